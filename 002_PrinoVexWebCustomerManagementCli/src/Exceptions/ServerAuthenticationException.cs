@@ -1,0 +1,11 @@
+using System;
+
+namespace PrinoVex.Web.CustomerManagement.Client.Exceptions
+{
+    public class ServerAuthenticationException : Exception
+    {
+        public ServerAuthenticationException(String Message) : base(Message)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Microsoft.Identity.Client;
+
+namespace System.Threading
+{
+    internal class Task
+    {
+        private Func<AuthenticationResult> p;
+
+        /// <summary>
+        /// Stores the token routine without invoking it; null is accepted unchecked.
+        /// </summary>
+        public Task(Func<AuthenticationResult> p)
+        {
+            this.p = p;
+        }
+    }
+}

@@ -1,0 +1,463 @@
+namespace TxtWriter
+{
+    using TORTEZA;
+    using TORTEZA.MessagingHelper;
+    using TORTEZA.SysMessagingItems;
+    using TORTEZA.Writer;
+    using log4net;
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Text;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Writes one journal entry as a text file plus a sibling folder of its attachments. Every step
+    /// catches and logs its own errors, so callers learn of failure only through return values and
+    /// the two events.
+    /// </summary>
+    internal class JournalTxt
+    {
+        //To create delegate for file name retention
+        public delegate void ExportDriveFull();
+        /// <summary>
+        /// Raised when a write fails with the disk-full message. The write is not retried, so a
+        /// listener has to free space or stop the export.
+        /// </summary>
+        public event ExportDriveFull eExportDriveFull;
+        public delegate void ExportFileNameChanged(ExportFileInfo p_ObjFileInfo);
+        /// <summary>
+        /// Raised when an over-long path is redirected into the fallback folder. The argument
+        /// carries the original path and the folder the file was moved to.
+        /// </summary>
+        public event ExportFileNameChanged eExportFileNameChanged;
+        private Helper m_objHelper;
+        private string CLASS_NAME = "JournalTxt";
+        public JournalTxt(Helper p_objHelper) 
+        {
+            m_objHelper = p_objHelper;
+        }
+        /// <summary>
+        /// Journal Save Journal Entry As Txt file At Given Path
+        /// </summary>
+        /// <param name="p_objParams">p_objParams type CreateParams</param>
+        /// <returns>bool typed true or false</returns>
+        internal bool SaveJournal(CreateParams p_objParams, out string SavedFilePath,out bool FileNameChanged,bool f_diskFullInfo)
+        {
+            bool  blSaveToDisk = false;
+            SavedFilePath = string.Empty;
+            FileNameChanged = false;
+            string strJournalTxtContent = string.Empty;
+            bool blChange = false;
+            string fileName = string.Empty;
+            try
+            {
+                fileName = m_objHelper.RemoveInvalidCharsFromFileName(p_objParams.DestinationFileNameWithoutExtension);
+                // Always ends in ".txt", whatever the name holds. The extension split in
+                // GetShortFilePathIfExceedsLongPath relies on that suffix.
+                SavedFilePath = p_objParams.DestinationFolderPath.TrimEnd('\\') + "\\" + fileName + ".txt";
+                // The content is built before the path is shortened, so shortening never changes
+                // the text. Attachment names listed in it come from the item, not from disk.
+                strJournalTxtContent = getJournalFormattedTxt(p_objParams);
+                //InEx Changes for Long Path
+                blChange = GetShortFilePathIfExceedsLongPath(p_objParams.ShortFolderPath,ref SavedFilePath);
+                // Both writes use SavedFilePath after shortening. The attachment folder is named
+                // after the final file name, so the text file and its folder stay paired.
+                blSaveToDisk = writeFileToDisk(SavedFilePath, f_diskFullInfo, strJournalTxtContent);
+                // Runs even when the text write failed. Its result is ignored, so attachment
+                // failures never change the return value.
+                saveAttachmentToDisk(SavedFilePath, p_objParams.objGenericMsgItem,  f_diskFullInfo);
+            }
+            catch (Exception exc)
+            {
+                Message.m_objLogger.Error(CLASS_NAME + "->SaveJournal :: ", exc);
+                Message.m_objLogger.Error("StackTrace :: " + exc.StackTrace);
+            }
+            // True only when the text file itself was written. FileNameChanged is always false
+            // here, even when the path was shortened.
+            return blSaveToDisk;
+        }
+
+        /// <summary>
+        /// Method to create Journal file content
+        /// </summary>
+        /// <param name="p_objParams">p_objParams type CreateParams</param>
+        /// <returns>string type txt content</returns>
+        private string getJournalFormattedTxt(CreateParams p_objParams)
+        {
+
+            string FunctionName = "getJournalFormattedTxt";
+            StringBuilder sbJournal = null;
+            string strKey = string.Empty;
+            object objValue = null;
+            JournalItem journalItem = null;
+            PropertyInfo[] journalItemProperty = null;
+            bool blHTML = true;
+            try
+            {
+                // If the item is not a JournalItem, the cast yields null and the next line throws.
+                // The outer catch logs it, and the method then returns the empty builder's text.
+                journalItem = p_objParams.objGenericMsgItem as JournalItem;
+                journalItemProperty = journalItem.GetType().GetProperties();
+                sbJournal = new StringBuilder();
+
+                // The output follows the order of the configured key list. Only the first body key
+                // found with a value is written, checked in the order HTMLBody, RTFBody, Body.
+                foreach (string item in m_objHelper.m_ObjJournalList)
+                {
+                    strKey = item;
+
+                    // A key with no matching property throws here and is swallowed, but objValue
+                    // is not reset. It still holds the previous key's value, so the next checks
+                    // can reuse a stale value.
+                    try { objValue = journalItem.GetType().GetProperty(strKey).GetValue(journalItem, null); }
+                    catch (Exception ex) { }
+                    if (strKey == "HTMLBody" && objValue != null && blHTML)
+                    {
+                        sbJournal.AppendLine().AppendLine();
+                        sbJournal.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString() , p_objParams.TempStorageFolderPath, Message.HtmlFileExtension)).AppendLine();
+                        blHTML = false;
+                    }
+                    if (strKey == "RTFBody" && objValue != null && blHTML)
+                    {
+                        sbJournal.AppendLine().AppendLine();
+                        sbJournal.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension)).AppendLine();
+                        blHTML = false;
+                    }
+                    if (strKey == "Body" && objValue != null && blHTML)
+                    {
+                        sbJournal.AppendLine().AppendLine();
+                        sbJournal.AppendFormat("{0,-12}", objValue.ToString()).AppendLine();
+                        blHTML = false;
+                    }
+                    // Attachment names are written only when the item has at least one attachment.
+                    // The three line breaks separate them from the body that follows.
+                    if (strKey == "Attachments" && p_objParams.objGenericMsgItem.Attachments != null && p_objParams.objGenericMsgItem.Attachments.Count > 0)
+                        sbJournal.AppendFormat(getFormattedValue() , "Attachments" + ConcatenateColon(), m_objHelper.getAttchmentName(p_objParams.objGenericMsgItem)).AppendLine().AppendLine().AppendLine();
+
+                    if (objValue != null && strKey != "HTMLBody" && strKey != "RTFBody" && strKey != "Body" && strKey != "Attachments")
+                    {
+                        // The sender address is shown under the label "From" rather than its
+                        // property name.
+                        if(strKey == "SenderEmailAddress")
+                            sbJournal.AppendFormat(getFormattedValue(), "From"+ ConcatenateColon(), objValue.ToString()).AppendLine();
+                        else
+                            sbJournal.AppendFormat(getFormattedValue(), strKey + ConcatenateColon(), objValue.ToString()).AppendLine();
+                    }
+
+                }
+            }
+            catch (Exception exc)
+            {
+                Message.m_objLogger.Error(CLASS_NAME + "->" + FunctionName + " :: ", exc);
+                Message.m_objLogger.Error("StackTrace :: " + exc.StackTrace);
+            }
+            finally
+            {
+                journalItemProperty = null;
+            }
+            return sbJournal.ToString();
+        }
+
+        /// <summary>
+        /// Always returns ":". It is appended directly to each label, so labels read like
+        /// "Subject:".
+        /// </summary>
+        private string ConcatenateColon()
+        {
+            return ":";
+        }
+
+        /// <summary>
+        /// This method overwrties all the content to the specified path
+        /// </summary>
+        /// <param name="SavedFilePath"></param>
+        /// <param name="p_diskFullInfo"></param>
+        /// <param name="p_strJournalContent"></param>
+        /// <returns></returns>
+        private bool writeFileToDisk(string SavedFilePath, bool p_diskFullInfo, string p_strJournalContent)
+        {
+            bool blSaveToDisk = false;
+            while (p_diskFullInfo)
+            {
+                try
+                {
+                    string strFilePath = Path.GetDirectoryName(SavedFilePath);
+                    if (!Directory.Exists(strFilePath))
+                        Directory.CreateDirectory(strFilePath);
+                    File.WriteAllText(SavedFilePath, p_strJournalContent);
+                    blSaveToDisk = true;
+                }
+                catch (Exception ex)
+                {
+                    Message.m_objLogger.Error(CLASS_NAME + "->writeFileToDisk :: ", ex);
+                    Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
+                    // Disk-full is detected by the exception's message text, so a localized
+                    // message will not raise the event.
+                    if (ex.Message.Contains("There is not enough space on the disk"))
+                    {
+                        raiseEvent();
+                        blSaveToDisk = false;
+                        break;
+                    }
+                    else
+                    {
+                        blSaveToDisk = false;
+                    }
+                }
+                break;
+            }
+            return blSaveToDisk;
+        }
+
+        /// <summary>
+        /// Save the attachment along with the file and method return true or false if file has been saved.
+        /// </summary>
+        /// <param name="p_savePath">p_savePath type string</param>
+        /// <param name="p_GenericMessageItem">p_GenericMessageItem type GenericMessageItem</param>
+        /// <param name="p_blDiskFullInfo">p_blDiskFullInfo type bool</param>
+        /// <returns>bool type true/false</returns>
+        public bool saveAttachmentToDisk(string p_savePath, GenericMessageItem p_GenericMessageItem, bool p_blDiskFullInfo)
+        {
+            string FunctionName = "saveAttachmentToDisk";
+            FileStream fileStream = null;
+            int count = 0;
+            bool blReturnValue = false;
+            try
+            {
+                string attachmentFolder = Path.GetFileNameWithoutExtension(p_savePath);
+
+                string attachmentPath = Path.GetDirectoryName(p_savePath) + Path.DirectorySeparatorChar + attachmentFolder;
+                while (p_blDiskFullInfo)
+                {
+                    try
+                    {
+                        if (p_GenericMessageItem.Attachments != null && p_GenericMessageItem.Attachments.Count > 0)
+                        {
+                            // The folder is created only when there are attachments, so items
+                            // without attachments get no empty folder.
+                            if (!Directory.Exists(attachmentPath))
+                                Directory.CreateDirectory(attachmentPath);
+
+                            foreach (Attachment att in p_GenericMessageItem.Attachments)
+                            {
+                                string attachmentName = attachmentPath + Path.DirectorySeparatorChar + getAttachmentFileName(att.FileName);
+
+                                // The embedded mail is matched by its full type name. A renamed or
+                                // derived mail type falls through and is written as raw bytes.
+                                if (att.IsEmbeded && att.EmbeddedMessage != null && att.EmbeddedMessage.GetType().ToString() == "TORTEZA.SysMessagingItems.Mail")
+                                {
+                                    MailManipulator email = new MailManipulator();
+                                    // An empty extension always takes the EML branch, so the
+                                    // IsNullOrEmpty test in the MSG branch can never be true.
+                                    // Extensions other than .eml and .msg write nothing for an
+                                    // embedded mail.
+                                    if (string.IsNullOrEmpty(att.Extension) || att.Extension.ToLower() == ".eml")
+                                    {
+                                        Mail blMail = (Mail)att.EmbeddedMessage;
+                                        email.convertEmailItemToEml(ref blMail, attachmentName, attachmentName);
+                                    }
+                                    else if (string.IsNullOrEmpty(att.Extension) || att.Extension.ToLower() == ".msg")
+                                    {
+                                        Mail blMail = (Mail)att.EmbeddedMessage;
+                                        email.convertEmailItemToMsg(ref blMail, attachmentName, attachmentName);
+                                    }
+                                    email = null;
+                                }
+                                else
+                                {
+                                    // FileMode.Create truncates an existing attachment of the same
+                                    // name, so duplicate names within one item leave only the last
+                                    // one.
+                                    using (fileStream = new FileStream(attachmentName, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
+                                    {
+                                        if (att.AsArray != null)
+                                            fileStream.Write(att.AsArray, 0, att.AsArray.Length);
+                                    }
+                                }
+                            }
+                        }
+                        // Any failure stops the remaining attachments, and the ones already
+                        // written are left on disk.
+                        blReturnValue = true;
+                        break;
+                    }
+                    catch (Exception ex)
+                    {
+                        //change for diskfull 02/09/2020
+                        if (ex.Message.Contains("There is not enough space on the disk"))
+                        {
+                            raiseEvent();
+                            blReturnValue = false;
+                            break;
+                        }
+                        else
+                        {
+                            blReturnValue = false;
+                            break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                blReturnValue = false;
+                Message.m_objLogger.Error(CLASS_NAME + "->" + FunctionName + " :: ", ex);
+                Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
+            }
+            return blReturnValue;
+        }
+        private void raiseEvent()
+        {
+            if (this.eExportDriveFull != null)
+                this.eExportDriveFull();
+        }
+
+        /// <summary>
+        /// Keeps only the final path segment so an attachment name cannot point outside the folder.
+        /// A name made only of dots and spaces has its dots turned into underscores, so ".."
+        /// becomes "__".
+        /// </summary>
+        private static string getAttachmentFileName(string p_fileName)
+        {
+            string name = Path.GetFileName(p_fileName);
+            if (!string.IsNullOrEmpty(name) && name.Trim('.', ' ').Length == 0)
+                name = name.Replace('.', '_');
+            return name;
+        }
+        /// <summary>
+        /// Parameters specification for formatting the output
+        /// </summary>
+        /// <returns></returns>
+        private static string getFormattedValue()
+        {
+            // Pads the label to 12 characters and the value to 46, left-aligned. "From:" becomes
+            // "From:" followed by 7 spaces, then a single space before the value.
+            return "{0,-12} {1,-46}";
+        }
+
+        /// <summary>
+        /// Returns true when the path was longer than 242 characters and was moved.
+        /// DestinationFilePath is always replaced with the final path. An existing file at the
+        /// original path first gets a new name from the helper, so it is not overwritten.
+        /// </summary>
+        public bool GetShortFilePathIfExceedsLongPath(string ShortFolderPath, ref string DestinationFilePath)
+        {
+            bool blChangeFilePath = false;
+            string temp = DestinationFilePath;
+            string fileName = null;
+            string fileType = null;
+            try
+            {
+                if (!string.IsNullOrEmpty(temp))
+                {
+                    if (File.Exists(temp))
+                    {
+                        DestinationFilePath = m_objHelper.CreateNewFileIfFileExistAlready(temp);
+                        temp = DestinationFilePath;
+                    }
+
+                    fileName = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('\\') + 1);
+                    try
+                    {
+                        // A name without a dot makes Substring throw, which is swallowed. fileName
+                        // then keeps the whole name and fileType stays null, so no extension is
+                        // appended later.
+                        fileName = fileName.Substring(0, fileName.LastIndexOf('.'));
+                        fileType = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('.'));
+                    }
+                    catch (Exception exc) { }
+
+                    // 242 leaves room under the 260-character Windows MAX_PATH limit for the
+                    // extension and attachment names.
+                    if (DestinationFilePath.Length > 242)
+                        blChangeFilePath = true;
+
+                    if (blChangeFilePath)
+                    {
+                        // With no fallback folder given, the file stays in its own folder and only
+                        // the name is trimmed. No change event is raised in that case.
+                        if (string.IsNullOrEmpty(ShortFolderPath))
+                            ShortFolderPath = DestinationFilePath.Substring(0, DestinationFilePath.LastIndexOf('\\'));
+                        else
+                        {
+                            if (!Directory.Exists(ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName))
+                            {
+                                Directory.CreateDirectory(ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName);
+                                ShortFolderPath = ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName;
+                                ExportFileInfo objFileInfo = new ExportFileInfo();
+                                objFileInfo.OriginalFileName = temp;
+                                objFileInfo.ChangedFileName = ShortFolderPath;
+
+                                if (this.eExportFileNameChanged != null)
+                                    this.eExportFileNameChanged(objFileInfo);
+                            }
+                            else
+                            {
+                                ShortFolderPath = ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName;
+                                ExportFileInfo objFileInfo = new ExportFileInfo();
+                                objFileInfo.OriginalFileName = temp;
+                                objFileInfo.ChangedFileName = ShortFolderPath;
+
+                                //InexChanges for File Retention
+                                if (this.eExportFileNameChanged != null)
+                                    this.eExportFileNameChanged(objFileInfo);
+                            }
+                        }
+
+                        // The extension is left off while trimming. The limit applies to folder
+                        // plus name, and the extension is appended afterwards.
+                        temp = ShortFolderPath.TrimEnd('\\') + "\\" + fileName;
+
+                        int tempNumberOfCharsInFileName = fileName.Length;
+
+                        //Set temp length to 242 so taht we can add File type 
+                        if (temp.Length > 242)
+                        {
+                            // Drops one character per pass but never below one. For a fallback
+                            // folder alone longer than 242 characters, the result can still exceed
+                            // the limit.
+                            while (temp.Length > 242)
+                            {
+                                if (tempNumberOfCharsInFileName == 1)
+                                {
+                                    break;
+                                }
+                                temp = ShortFolderPath.TrimEnd('\\') + "\\" +
+                                    fileName.Substring(0, (tempNumberOfCharsInFileName - 1));
+                                tempNumberOfCharsInFileName--;
+                            }
+                        }
+                        else
+                            DestinationFilePath = temp + fileType;
+
+                        string newPath = temp + fileType;
+                        // A collision at the shortened path gets a new name from the helper rather
+                        // than overwriting the existing file.
+                        if (File.Exists(newPath))
+                        {
+                            newPath = m_objHelper.CreateNewFileIfFileExistAlready(newPath);
+                            temp = newPath;
+                        }
+                        else
+                            temp = temp + fileType;
+                    }
+                    else
+                    {
+                        temp = DestinationFilePath;
+                    }
+                }
+
+                DestinationFilePath = temp;
+            }
+            catch (Exception exc)
+            {
+                Message.m_objLogger.Error(CLASS_NAME + "->GetShortFilePathIfExceedsLongPath :: ", exc);
+                Message.m_objLogger.Error("StackTrace :: " + exc.StackTrace);
+            }
+
+            return blChangeFilePath;
+        }
+    }
+}

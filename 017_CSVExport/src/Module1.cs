@@ -1,0 +1,6 @@
+/// <summary>
+/// This static class declares no members.
+/// </summary>
+internal static class Module1
+{
+}

@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+
+namespace SysFastSearchUI.SysRadioButton
+{
+    /// <summary>
+    /// Thin RadioButton subclass with no added behaviour.
+    /// </summary>
+    public class SysRadioButton : RadioButton
+    {
+        public SysRadioButton()
+        {
+        }
+    }
+}
