@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using TORTEZA.SysLogger.Logger;
 
 namespace TORTEZA.SysMessagingItems
 {

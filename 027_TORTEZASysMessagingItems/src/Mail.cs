@@ -5,11 +5,9 @@ namespace TORTEZA.SysMessagingItems
 	using System.Runtime.Serialization.Formatters.Binary;
 	using System.Collections;
 	using System.Collections.Generic;
-	using TORTEZA.SysMessageBoxItems;
 	using System.IO;
 	using Microsoft.Win32;
 	using System.Security.Cryptography;
-	using TORTEZA.Core.Utility;
 
 	using System.Security.AccessControl;
 	using Logger;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using TORTEZA.SysLogger;
 
 namespace TORTEZA.SysMessagingItems
 {

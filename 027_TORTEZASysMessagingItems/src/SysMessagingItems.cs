@@ -1,4 +1,3 @@
-using TORTEZA.SearchItems;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

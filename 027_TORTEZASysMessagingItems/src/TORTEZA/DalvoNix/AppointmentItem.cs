@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace TORTEZA.DalvoNix
+namespace TORTEZA.SysMessagingItems
 {
     /// <summary>
     /// Marked serializable so whole items can be written out and read back; every field, including
