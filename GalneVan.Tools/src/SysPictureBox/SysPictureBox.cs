@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace SysFastSearchUI.SysPictureBox
+namespace GalneVan.Tools.SysPictureBox
 {
     /// <summary>
     /// Thin PictureBox subclass with no added behaviour.

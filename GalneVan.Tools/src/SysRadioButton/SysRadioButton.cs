@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 
-namespace SysFastSearchUI.SysRadioButton
+namespace GalneVan.Tools.SysRadioButton
 {
     /// <summary>
     /// Thin RadioButton subclass with no added behaviour.

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace SysFastSearchUI.SysPanel
+namespace GalneVan.Tools.SysPanel
 {
     /// <summary>
     /// Panel that can drag its top-level control and carries border-colour and curved-edge
@@ -10,7 +10,7 @@ namespace SysFastSearchUI.SysPanel
     /// </summary>
     public class SysPanel : Panel
     {
-        public enum MyEnum { Default, Black, Red, Blue, Green };
+        public enum MyEnum { Default, Black, Red, Blue, Green, None, Gray, Color_ActiveBorder, All, RED = Red };
         Control m_parent;
         private Point PanelMouseDownLocation;
         private bool isDoubleBuffer;

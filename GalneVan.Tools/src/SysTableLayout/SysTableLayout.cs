@@ -1,6 +1,3 @@
-using SYSLocalLibrary;
-using Common;
-
 using System.Windows.Forms;
 
 namespace GalneVan.Tools.SysTableLayout

@@ -1,0 +1,48 @@
+using System.Globalization;
+using System.Reflection;
+using System.Resources;
+
+namespace SYSLocalLibrary
+{
+    /// <summary>
+    /// Reads the localized strings of one resource base name in one assembly.
+    /// </summary>
+    public class ClassResourceManager
+    {
+        /// <summary>
+        /// Culture name (e.g. "de", "pt-PT") of the language that the program chose; it is
+        /// used for every lookup while set.
+        /// </summary>
+        public static string setLanguage { get; set; }
+
+        private readonly ResourceManager m_objResourceManager;
+
+        /// <summary>
+        /// Reads the resources named p_strBaseName (e.g. "RalneLio.Tools.OutlookComponent") from p_objAssembly.
+        /// </summary>
+        public ClassResourceManager(string p_strBaseName, Assembly p_objAssembly)
+        {
+            m_objResourceManager = new ResourceManager(p_strBaseName, p_objAssembly);
+        }
+
+        /// <summary>
+        /// Gets the string p_strName in the language that setLanguage chose, else in p_strLanguage,
+        /// else in the current UI language. A string that the language lacks comes from its parent
+        /// language and then from the neutral resources; a name that no resources hold gives null.
+        /// </summary>
+        public string GetString(string p_strName, string p_strLanguage)
+        {
+            string l_strLanguage = setLanguage;
+            if (string.IsNullOrEmpty(l_strLanguage))
+            {
+                l_strLanguage = p_strLanguage;
+            }
+            CultureInfo l_objCulture = null;
+            if (!string.IsNullOrEmpty(l_strLanguage))
+            {
+                l_objCulture = CultureInfo.GetCultureInfo(l_strLanguage);
+            }
+            return m_objResourceManager.GetString(p_strName, l_objCulture);
+        }
+    }
+}
