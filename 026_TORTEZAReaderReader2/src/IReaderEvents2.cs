@@ -1,4 +1,3 @@
-using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
 
 namespace TORTEZA.Reader.Reader2

@@ -1,4 +1,3 @@
-using TORTEZA.SysMessagingItems;
 using TORTEZA.MailExaminerCommon;
 
 namespace TORTEZA.Reader
