@@ -22,7 +22,8 @@ namespace MapControl.Classes
         GoogleMap =0,
         BingMapProvider = 1,
         OpenStreetMapQuestHybrid =2,
-        BingHybridMapProvider =3
+        BingHybridMapProvider =3,
+        MicrosoftMap = BingMapProvider
     }
 
     public enum SysAccessMode
@@ -35,6 +36,18 @@ namespace MapControl.Classes
     /// <summary>
     /// The zero value, OnMouseOver, is what an unset field holds.
     /// </summary>
+    /// <summary>
+    /// Marker icon; GMapControl turns each into the matching Google marker, none into yellow.
+    /// </summary>
+    public enum SysMarkerType
+    {
+        none, arrow, blue, blue_small, blue_dot, blue_pushpin, brown_small, gray_small, green, green_small,
+        green_dot, green_pushpin, green_big_go, yellow, yellow_small, yellow_dot, yellow_big_pause, yellow_pushpin,
+        lightblue, lightblue_dot, lightblue_pushpin, orange, orange_small, orange_dot, pink, pink_dot, pink_pushpin,
+        purple, purple_small, purple_dot, purple_pushpin, red, red_small, red_dot, red_pushpin, red_big_stop,
+        black_small, white_small, MarkerSizeLarge
+    }
+
     public enum SysMarkerTooltipMode
     {
         OnMouseOver =0,

@@ -143,6 +143,7 @@ namespace MapControl.Classes
     {
         image,
         FillColor,
+        Image_Destination_IP,
     }
 
     /// <summary>

@@ -1,5 +1,3 @@
-using System.Resources;
-using System.Text;
 using System.Configuration;
 using SYSLocalLibrary;
 

@@ -1,9 +1,3 @@
-using Microsoft.Graph;
-using Microsoft.Identity.Client;
-using System.Net.Http.Headers;
-using System.Security.Cryptography.X509Certificates;
-
-
 namespace TORTEZA.ADExchangeManager
 {
     #region AdminLoginCredentials class
