@@ -830,57 +830,57 @@ namespace TORTEZA.SysReader2Helper
                 {
                     case "1":
                         {
-                            p_oMonth = Months.JanuaryFeb;
+                            p_oMonth = Months.January;
                             break;
                         }
                     case "2":
                         {
-                            p_oMonth = Months.FebruaryMarch;
+                            p_oMonth = Months.February;
                             break;
                         }
                     case "3":
                         {
-                            p_oMonth = Months.MarchApril;
+                            p_oMonth = Months.March;
                             break;
                         }
                     case "4":
                         {
-                            p_oMonth = Months.AprilMay;
+                            p_oMonth = Months.April;
                             break;
                         }
                     case "5":
                         {
-                            p_oMonth = Months.MayJune;
+                            p_oMonth = Months.May;
                             break;
                         }
                     case "6":
                         {
-                            p_oMonth = Months.JuneJuly;
+                            p_oMonth = Months.June;
                             break;
                         }
                     case "7":
                         {
-                            p_oMonth = Months.JulyAug;
+                            p_oMonth = Months.July;
                             break;
                         }
                     case "8":
                         {
-                            p_oMonth = Months.AugustSept;
+                            p_oMonth = Months.August;
                             break;
                         }
                     case "9":
                         {
-                            p_oMonth = Months.SeptemberOct;
+                            p_oMonth = Months.September;
                             break;
                         }
                     case "10":
                         {
-                            p_oMonth = Months.OctoberNov;
+                            p_oMonth = Months.October;
                             break;
                         }
                     case "11":
                         {
-                            p_oMonth = Months.NovemberDec;
+                            p_oMonth = Months.November;
                             break;
                         }
                     case "12":

@@ -4,16 +4,14 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Reflection;
 using System.IO;
-using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
-using SharedCode;
 
 namespace TORTEZA.MessagingHelper
 {
     class HashCodeCalculator
     {
 
-        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger();
+        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("HashCodeCalculator");
         int ChunkSize;
         public HashCodeCalculator()
         {

@@ -9,13 +9,9 @@ using Aspose.Email.Mapi;
 using System.IO;
 using Aspose.Email;
 using Itenso.Rtf;
-using Itenso.Rtf.Parser;
-using Itenso.Rtf.Interpreter;
 using Itenso.Rtf.Support;
 using Itenso.Rtf.Converter.Html;
-using Itenso.Sys;
 using Itenso.Rtf.Converter.Image;
-using IxLog;
 using System.Configuration;
 using System.Collections.Specialized;
 using log4net;
@@ -163,7 +159,7 @@ namespace TORTEZA.MessagingHelper
             try
             {
                 objHashCode = new HashCodeCalculator();
-                l_strHashValue = objHashCode.getHash(pObj, pMd5HashPropertiesList, enum_hash.enum_MD5);
+                l_strHashValue = objHashCode.getHash(pObj, pMd5HashPropertiesList, enum_hash.MD5);
             }
             catch (Exception objEx)
             {
@@ -463,7 +459,7 @@ namespace TORTEZA.MessagingHelper
             try
             {
                 objHashCode = new HashCodeCalculator();
-                l_strHashValue = objHashCode.getHash(pObj, psha1HashPropertiesList, enum_hash.enum_SHA1);
+                l_strHashValue = objHashCode.getHash(pObj, psha1HashPropertiesList, enum_hash.SHA1);
             }
             catch (Exception objEx)
             {

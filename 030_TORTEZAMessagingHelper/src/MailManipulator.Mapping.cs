@@ -1,0 +1,241 @@
+using System;
+using System.Collections;
+using System.IO;
+using TORTEZA.SysMessagingItems;
+using TORTEZA.MailExaminerCommon;
+using Chilkat;
+using Aspose.Email.Mapi;
+using Itenso.Rtf;
+using Itenso.Rtf.Support;
+using Itenso.Rtf.Converter.Html;
+using Itenso.Rtf.Converter.Image;
+using Attachment = TORTEZA.SysMessagingItems.Attachment;
+
+namespace TORTEZA.MessagingHelper
+{
+    /// <summary>
+    /// Mapping of EML (Chilkat) and MSG (Aspose) messages to the system wrapper mail, and the RTF
+    /// conversion steps used by convertRTF_To_HTML.
+    /// </summary>
+    public partial class MailManipulator
+    {
+        /// <summary>
+        /// Attachment filter of the current mapping; with ExcludeAll set, attachment bytes are not kept.
+        /// </summary>
+        private AttachFilterOptions m_objAttachFilter = null;
+
+        /// <summary>
+        /// Maps an EML file to m_objMail, applying the attachment filter.
+        /// </summary>
+        public bool MailHeaderPropertiesMapping(string p_strEMLFilePath, string p_strFolderPath, string p_strTempPath, AttachFilterOptions p_objAttachFilter)
+        {
+            m_objAttachFilter = p_objAttachFilter;
+            return MailHeaderPropertiesMappingUsingChilkat(p_strEMLFilePath, p_strFolderPath, p_strTempPath);
+        }
+
+        /// <summary>
+        /// Maps an MSG file to p_objMail (and m_objMail). Returns false when the file is missing or
+        /// cannot be read.
+        /// </summary>
+        public bool MailHeaderPropertyMapping_MSG(string p_strMSGFilePath, string p_strFolderPath, string p_strTempPath, AttachFilterOptions p_objAttachFilter, ref Mail p_objMail)
+        {
+            MapiMessage objMessage = null;
+            if (string.IsNullOrEmpty(p_strMSGFilePath) || !File.Exists(p_strMSGFilePath))
+            {
+                m_objLogFile.Info("File does not Exists.");
+                return false;
+            }
+            try
+            {
+                m_objAttachFilter = p_objAttachFilter;
+                if (p_objMail == null)
+                    p_objMail = new Mail();
+                m_objMail = p_objMail;
+                objMessage = MapiMessage.Load(p_strMSGFilePath);
+
+                m_objMail.Subject = objMessage.Subject;
+                m_objMail.ConversationTopic = objMessage.Subject;
+                m_objMail.SenderEmailAddress = objMessage.SenderEmailAddress;
+                m_objMail.SenderName = objMessage.SenderName;
+                m_objMail.To = objMessage.DisplayTo;
+                m_objMail.CC = objMessage.DisplayCc;
+                m_objMail.Body = objMessage.Body;
+                m_objMail.HTMLBody = objMessage.BodyHtml;
+                m_objMail.RTFBody = objMessage.BodyRtf;
+                // An RTF-only message gets its HTML body from the RTF.
+                if (string.IsNullOrEmpty(m_objMail.HTMLBody) && !string.IsNullOrEmpty(m_objMail.RTFBody))
+                    m_objMail.HTMLBody = convertRTF_To_HTML(m_objMail.RTFBody);
+                m_objMail.ReceivedDateTime = objMessage.DeliveryTime;
+                m_objMail.SentOn = objMessage.DeliveryTime;
+                m_objMail.CreationTime = objMessage.DeliveryTime;
+
+                m_objMail.Attachments = new ArrayList();
+                int l_iIndex = 0;
+                foreach (MapiAttachment objMapiAttachment in objMessage.Attachments)
+                {
+                    string l_strName = string.IsNullOrEmpty(objMapiAttachment.LongFileName) ? objMapiAttachment.FileName : objMapiAttachment.LongFileName;
+                    AddAttachment(l_strName, objMapiAttachment.BinaryData, null, p_strFolderPath, l_iIndex++);
+                }
+                m_objMail.AttachmentCount = m_objMail.Attachments.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("MailHeaderPropertyMapping_MSG:: " + ex.Message + "\n" + ex.StackTrace);
+                return false;
+            }
+            finally
+            {
+                if (objMessage != null)
+                    objMessage.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Fills m_objMail from a loaded Chilkat message: headers, addresses, bodies, attachments
+        /// (written to p_strFolderPath when it exists) and attached messages (saved as .eml under
+        /// p_strTempPath). Returns the message for the caller to dispose.
+        /// </summary>
+        private Email CreateTalvoLixUsingChilkat(string p_strFolderPath, string p_strTempPath, Email p_objMessage)
+        {
+            if (m_objMail == null)
+                m_objMail = new Mail();
+            m_objMail.TransportMessageHeader = p_objMessage.Header;
+            m_objMail.Subject = p_objMessage.Subject == null ? "" : p_objMessage.Subject;
+            m_objMail.ConversationTopic = m_objMail.Subject;
+            m_objMail.SenderEmailAddress = p_objMessage.FromAddress;
+            m_objMail.SenderName = p_objMessage.FromName;
+            m_objMail.InternetMessageID = p_objMessage.GetHeaderField("Message-ID");
+            m_objMail.ReplyTo = p_objMessage.ReplyTo;
+            m_objMail.CreationTime = p_objMessage.LocalDate;
+            m_objMail.SentOn = p_objMessage.LocalDate;
+            m_objMail.ReceivedDateTime = p_objMessage.LocalDate;
+
+            string l_strRecipients = string.Empty;
+            for (int i = 0; i < p_objMessage.NumTo; i++)
+                l_strRecipients += p_objMessage.GetTo(i) + "; ";
+            m_objMail.To = l_strRecipients.TrimEnd(' ', ';');
+            l_strRecipients = string.Empty;
+            for (int i = 0; i < p_objMessage.NumCC; i++)
+                l_strRecipients += p_objMessage.GetCC(i) + "; ";
+            m_objMail.CC = l_strRecipients.TrimEnd(' ', ';');
+            l_strRecipients = string.Empty;
+            for (int i = 0; i < p_objMessage.NumBcc; i++)
+                l_strRecipients += p_objMessage.GetBcc(i) + "; ";
+            m_objMail.BCC = l_strRecipients.TrimEnd(' ', ';');
+
+            if (p_objMessage.HasHtmlBody())
+                m_objMail.HTMLBody = p_objMessage.GetHtmlBody();
+            if (p_objMessage.HasPlainTextBody())
+                m_objMail.Body = p_objMessage.GetPlainTextBody();
+            else if (!string.IsNullOrEmpty(m_objMail.HTMLBody))
+                m_objMail.Body = RemoveAlternativeLines(StripHTML(m_objMail.HTMLBody));
+
+            m_objMail.Attachments = new ArrayList();
+            for (int i = 0; i < p_objMessage.NumAttachments; i++)
+            {
+                AddAttachment(p_objMessage.GetAttachmentFilename(i), p_objMessage.GetAttachmentData(i), p_objMessage.GetAttachmentContentID(i), p_strFolderPath, m_objMail.Attachments.Count);
+            }
+            for (int i = 0; i < p_objMessage.NumAttachedMessages; i++)
+            {
+                Email l_objEmbeded = p_objMessage.GetAttachedMessage(i);
+                Attachment l_objAttachment = new Attachment();
+                l_objAttachment.IsEmbeded = true;
+                l_objAttachment.FileSize = l_objEmbeded.Size;
+                l_objAttachment.Attachment_ID = new AttachmentID();
+                l_objAttachment.Attachment_ID.m_strAttachmentID = MakeAttachmentID("EMB", i.ToString());
+                if (GetDataForEmbeded(l_objAttachment, l_objEmbeded, p_strTempPath))
+                {
+                    l_objAttachment.DisplayName = l_objAttachment.FileName;
+                    l_objAttachment.Extension = Path.GetExtension(l_objAttachment.FileName);
+                    m_objMail.Attachments.Add(l_objAttachment);
+                    if (eGetAttachment != null)
+                        eGetAttachment(l_objAttachment);
+                }
+                l_objEmbeded.Dispose();
+            }
+            m_objMail.AttachmentCount = m_objMail.Attachments.Count;
+            return p_objMessage;
+        }
+
+        /// <summary>
+        /// Adds one attachment to m_objMail. Its bytes are dropped when the filter excludes all
+        /// attachments; otherwise they are also written to p_strFolderPath when that folder exists.
+        /// </summary>
+        private void AddAttachment(string p_strFileName, byte[] p_arrData, string p_strContentID, string p_strFolderPath, int p_iIndex)
+        {
+            Attachment l_objAttachment = new Attachment();
+            l_objAttachment.FileName = RemoveInvalidCharsFromFileName(string.IsNullOrEmpty(p_strFileName) ? "Attachment" : p_strFileName);
+            l_objAttachment.DisplayName = l_objAttachment.FileName;
+            l_objAttachment.Extension = Path.GetExtension(l_objAttachment.FileName);
+            l_objAttachment.ContentID = p_strContentID;
+            l_objAttachment.FileSize = p_arrData == null ? 0 : p_arrData.Length;
+            l_objAttachment.Attachment_ID = new AttachmentID();
+            l_objAttachment.Attachment_ID.m_strAttachmentID = MakeAttachmentID("ATT", p_iIndex.ToString());
+            if (m_objAttachFilter == null || !m_objAttachFilter.ExcludeAll)
+            {
+                l_objAttachment.AsArray = p_arrData;
+                if (p_arrData != null && !string.IsNullOrEmpty(p_strFolderPath) && Directory.Exists(p_strFolderPath))
+                {
+                    l_objAttachment.Attachment_Path = Path.Combine(p_strFolderPath, l_objAttachment.FileName);
+                    File.WriteAllBytes(l_objAttachment.Attachment_Path, p_arrData);
+                    m_tempPathAttachment.Add(l_objAttachment.Attachment_Path);
+                }
+            }
+            m_objMail.Attachments.Add(l_objAttachment);
+            if (eGetAttachment != null)
+                eGetAttachment(l_objAttachment);
+        }
+
+        /// <summary>
+        /// SHA-256 counterpart of GetSHA1Value.
+        /// </summary>
+        public string GetSHA256Value(Mail p_objMail)
+        {
+            const string METHODNAME = "GetSHA256Value()";
+            string l_strHashCode = string.Empty;
+            HashCodeCalculator hashCode = null;
+            try
+            {
+                hashCode = new HashCodeCalculator();
+                if (this.MD5PropertyList != null && this.MD5PropertyList.Count > 0)
+                    l_strHashCode = hashCode.getMailSHA256HashCode(p_objMail, this.MD5PropertyList);
+                else
+                    l_strHashCode = hashCode.getMailSHA256HashCode(p_objMail);
+            }
+            catch (Exception objExcep)
+            {
+                m_objLogFile.Error(CLASS_NAME + METHODNAME, objExcep);
+            }
+            return l_strHashCode;
+        }
+
+        /// <summary>
+        /// Parses RTF text into its group structure.
+        /// </summary>
+        private IRtfGroup ParseRtf(string p_strRtf)
+        {
+            return RtfParserTool.Parse(p_strRtf);
+        }
+
+        /// <summary>
+        /// Interprets the parsed RTF into a document; null when there is nothing to interpret.
+        /// </summary>
+        private IRtfDocument InterpretRtf(IRtfGroup p_objRtfGroup, RtfVisualImageAdapter p_objImageAdapter)
+        {
+            if (p_objRtfGroup == null)
+                return null;
+            return RtfInterpreterTool.BuildDoc(p_objRtfGroup);
+        }
+
+        /// <summary>
+        /// Converts an interpreted RTF document to a whole HTML document. Pictures are not written
+        /// out, so the image adapter is not used here.
+        /// </summary>
+        private string ConvertHtml(IRtfDocument p_objDocument, RtfVisualImageAdapter p_objImageAdapter)
+        {
+            RtfHtmlConverter l_objConverter = new RtfHtmlConverter(p_objDocument, new RtfHtmlConvertSettings());
+            return l_objConverter.Convert();
+        }
+    }
+}
