@@ -276,14 +276,14 @@ namespace Aspose.Email.Mapi
         /// Writes the GUID, entry and string streams of the name-id map, one entry a property id
         /// in the order of the new ids.
         /// </summary>
-        private static void WriteNameIds(CfbStorage p_storage, SortedDictionary<long, MapiNamedProperty> l_named, Dictionary<int, int> p_idMap)
+        private static void WriteNameIds(CfbStorage p_storage, SortedDictionary<long, MapiNamedProperty> p_named, Dictionary<int, int> p_idMap)
         {
             List<Guid> l_guids = new List<Guid>();
             using (MemoryStream l_entries = new MemoryStream())
             using (MemoryStream l_strings = new MemoryStream())
             {
                 HashSet<int> l_ids = new HashSet<int>();
-                foreach (MapiNamedProperty l_property in l_named.Values)
+                foreach (MapiNamedProperty l_property in p_named.Values)
                 {
                     int l_id = (int)(l_property.Tag >> 16);
                     if (!l_ids.Add(l_id))
