@@ -1,5 +1,4 @@
 using System;
-using TORTEZA.Writer.SysLogger;
 using log4net;
 using TORTEZA.Writer.SysWriterCommon;
 

@@ -1099,7 +1099,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         text4 = text4 + "\"" + this.m_Contact.ContactList[i].ToString() + ";";
                     }
-                    text2 = text4.ToString().Replace("\"", " ") + "\",";
+                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
                     text4 = null;
                     text4 = text2;
                 }
@@ -1125,7 +1125,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         text4 = text4 + "\"" + ((this.m_Contact.EmailList[i] != null) ? this.m_Contact.EmailList[i].ToString() : null) + ";";
                     }
-                    text2 = text4.ToString().Replace("\"", " ") + "\",";
+                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
                     text4 = null;
                     text4 = text2;
                 }
@@ -1141,7 +1141,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         text4 = text4 + "\"" + this.m_Contact.URLList[i].ToString() + ";";
                     }
-                    text2 = text4.ToString().Replace("\"", " ") + "\",";
+                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
                     text4 = null;
                     text4 = text2;
                 }
@@ -1403,7 +1403,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         text4 = text4 + "\"" + ((this.m_Contact.XSOCIALPROFILE[i] != null) ? this.m_Contact.XSOCIALPROFILE[i].ToString() : null) + ";";
                     }
-                    text4 = text4 + text4.Replace("\"", " ") + "\",";
+                    text4 = "\"" + text4.Replace("\"", " ").Trim() + "\",";
                 }
                 else
                 {
@@ -1473,7 +1473,7 @@ namespace TORTEZA.YahooCSVWriter
                         {
                             text4 = "\"" + text4.Replace(array[0], "");
                         }
-                        text4 = text4 + text4.Replace("\"", " ") + "\",";
+                        text4 = "\"" + text4.Replace("\"", " ").Trim() + "\",";
                     }
                 }
                 else
