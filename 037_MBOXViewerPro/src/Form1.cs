@@ -1,6 +1,4 @@
-using Logger;
 using GalneVan.Tools;
-using GalneVan.Tools.SysCommonLib;
 using GalneVan.Tools.SysMVPCommon;
 using RalneLio.Tools.OutlookComponent;
 using System;
@@ -9,12 +7,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Security.Permissions;
-using System.Collections.Concurrent;
-using RalneLio.Tools.OutlookComponent.DataStructures;
-using GalneVan.Tools.SysInterface;
-using RalneLio.Tools.OutlookComponent.Class;
-using static RalneLio.Tools.OutlookComponent.Common;
 
 namespace MBOXViewerPro
 {
