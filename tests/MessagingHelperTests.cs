@@ -96,8 +96,6 @@ namespace Tests
             Assert.Equal("a_b", manipulator.RemoveInvalidCharsFromFileName("a/b"));
             Assert.Equal(-1, manipulator.GetFileSize(Path.Combine(m_strDir, "none")));
         }
-    #if SYSREADER2HELPER
-        // 022 references 032 (ICS writer), which does not build yet; define SYSREADER2HELPER once it does.
         [Fact]
         public void Reader2Helper_ScanSelectionFilterAndTimeZone()
         {
@@ -125,6 +123,5 @@ namespace Tests
             Assert.Equal(" Chennai", appointment.StartTimeZone);
             Assert.Equal("+0530", appointment.StartTimeZoneOffset);
         }
-#endif
     }
 }

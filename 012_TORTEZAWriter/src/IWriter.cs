@@ -547,7 +547,8 @@ namespace TORTEZA.Writer
         DOCUMENT = 10,
         CHAT = 11,
         CALL = 12,
-        SMS = 13
+        SMS = 13,
+        EMAIL = 14
     }
     #endregion
 

@@ -13,7 +13,11 @@ namespace TORTEZA.Writer.SysWriterCommon
     public enum Mode
     {
         CREATE,
-        APPEND
+        APPEND,
+        /// <summary>
+        /// The name the MBOX writer reads for appending to an existing file.
+        /// </summary>
+        UPDATE = APPEND
     }
 
     /// <summary>
@@ -92,7 +96,12 @@ namespace TORTEZA.Writer.SysWriterCommon
         Exchange_Server_2013,    // Microsoft Exchange Server 2013
         Exchange_Server_2010,    // Microsoft Exchange Server 2010
         Exchange_Server_2007,    // Microsoft Exchange Server 2007
-        Exchange_Server_2003    // Microsoft Exchange Server 2003
+        Exchange_Server_2003,    // Microsoft Exchange Server 2003
+        EN2013SP1,               // the server versions chosen in the export options' Live Exchange settings
+        EN2010SP3,
+        EN2010SP2,
+        EN2010,
+        None
     }
 
     public enum WriterSubTypes

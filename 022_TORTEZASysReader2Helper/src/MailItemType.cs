@@ -24,6 +24,14 @@ namespace TORTEZA.SysReader2Helper
         RuleMessage,
         ExtendedRuleMessage,
         ConfigurationRssRule,
-        Journal
+        Journal,
+        /// <summary>
+        /// The names the readers pass for a mail: applyFilter's Note case (IPM.Note) filters mails.
+        /// </summary>
+        Mail = Note,
+        Email = Note,
+        IPM_NOTE = Note,
+        PST = Note,
+        SystemMail = Journal + 1
     }
 }

@@ -16,6 +16,25 @@ namespace TORTEZA.SysMessagingItems
 		DISTRIBUTIONLIST,
 		OTHERS,
 		MEETING,
-		DOCUMENT
+		DOCUMENT,
+		EMAIL,
+		/// <summary>
+		/// The MSG reader's names: a mail message is NOTE (IPM.Note), a sticky note STICKYNOTE,
+		/// and its journals' attachments are fetched through the journal.
+		/// </summary>
+		ipmNote = NOTE,
+		ipmMail = NOTE,
+		Mail = NOTE,
+		MAIL = NOTE,
+		MSGSCANItemsMail = NOTE,
+		IPM_MESSAGE_EMAIL_MSG = NOTE,
+		Appointment = APPOINTMENT,
+		Contact = CONTACT,
+		Task = TASK,
+		Journal = JOURNAL,
+		Attachment = JOURNAL,
+		e_CLSNote = STICKYNOTE,
+		IPM_POST = EMAIL + 1,
+		Configuration
 	}
 }

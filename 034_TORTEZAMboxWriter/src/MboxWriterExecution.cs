@@ -10,6 +10,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Chilkat;
 using TORTEZA.Writer;
+using SysWriterCommon = TORTEZA.Writer.SysWriterCommon;
 
 namespace TORTEZA.MboxWriter
 {
@@ -856,7 +857,7 @@ namespace TORTEZA.MboxWriter
                 oEmail.FromAddress = formatSenderEmailAddress(p_objMail.SenderEmailAddress);
 
                 StringBuilder sbEMLStandardString = new StringBuilder("From ");
-                sbEMLStandardString = sbEMLStandardString.Append(p_objMail.SenderEmailAddress).Append(" ").Append(oEmail.LocalDate.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
+                sbEMLStandardString = sbEMLStandardString.Append(p_objMail.SenderEmailAddress).Append(" ").Append(p_objMail.ReceivedDateTime.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
                 sbEMLStandardString = sbEMLStandardString.Append(p_objMail.ReceivedDateTime.ToString("MMMM").Substring(0, 3)).Append(" ").Append(p_objMail.ReceivedDateTime.Day).Append(" ").Append(p_objMail.ReceivedDateTime.TimeOfDay.ToString()).Append(" ").Append(p_objMail.ReceivedDateTime.Year);
 
                 if (!string.IsNullOrEmpty(p_objMail.HTMLBody))

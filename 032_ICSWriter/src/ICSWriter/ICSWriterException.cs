@@ -1,6 +1,4 @@
 using System;
-using SysMessaging;
-using SysWriterCommon;
 
 namespace ICSWriter
 {

@@ -232,9 +232,9 @@ namespace TORTEZA.ICSWriter
                         try
                         {
                             if (m_objAppoitment.Sensitivity.ToString().Equals("0"))
-                                m_strIcsText += "CLASS:PRIVATE\r\n";
-                            else
                                 m_strIcsText += "CLASS:PUBLIC\r\n";
+                            else
+                                m_strIcsText += "CLASS:PRIVATE\r\n";
                         }
                         catch (System.Exception ex1)
                         {
