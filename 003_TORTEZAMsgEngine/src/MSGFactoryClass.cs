@@ -2,7 +2,6 @@ using System;
 using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.Reader;
 
 
 namespace TORTEZA.MsgEngine
@@ -60,6 +59,11 @@ namespace TORTEZA.MsgEngine
 				// may be null or empty.
 				return new MSGReader(p_objCreateInstanceParams.m_strSourcePath, p_objCreateInstanceParams.m_strFileType, p_objCreateInstanceParams.m_strDestinationPath, p_strkey);
 			}
+		}
+
+		public override object InitialiseSession()
+		{
+			return null;
 		}
 	}
 }

@@ -5,10 +5,10 @@ using System.IO;
 using System.Text;
 using System.Data;
 using System.Windows.Forms;
-using GalneVan.Tools;
 using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
+using GalneVan.Tools;
 using Logger;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysReader2Helper;
@@ -67,7 +67,7 @@ namespace TORTEZA.MsgEngine
                             // without overwrite, so it throws if a file of that name already
                             // exists. That exception, and any load failure, is swallowed here and
                             // leaves m_Msg null.
-                            sTempFileName = MailExaminerCommon.MessageClass.TempMailPath + @"\" + contactId.m_strGenericID + ".msg";
+                            sTempFileName = MessageClass.TempMailPath + @"\" + contactId.m_strGenericID + ".msg";
                             System.IO.File.Copy(p_strMsgFilePath, sTempFileName);
                             m_Msg = MapiMessage.Load(sTempFileName);
                         }
@@ -374,8 +374,8 @@ namespace TORTEZA.MsgEngine
                     {
                         m_objFileInfo = new System.IO.FileInfo(p_strMsgFilePath);
                         m_objContactItem.Size = (int)m_objFileInfo.Length;
-                        if (!System.IO.Directory.Exists(MailExaminerCommon.MessageClass.TempMailPath)) System.IO.Directory.CreateDirectory(MailExaminerCommon.MessageClass.TempMailPath);
-                        m_objContactItem.AbsoluteFilePath = MailExaminerCommon.MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + @".eml";
+                        if (!System.IO.Directory.Exists(MessageClass.TempMailPath)) System.IO.Directory.CreateDirectory(MessageClass.TempMailPath);
+                        m_objContactItem.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + @".eml";
                     }
                     catch (Exception m_ex)
                     {

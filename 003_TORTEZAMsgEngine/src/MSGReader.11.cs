@@ -8,12 +8,8 @@ using System.Threading;
 using Aspose.Email.Mapi;
 
 using TORTEZA;
-using TORTEZA.LicenseManager;
-using TORTEZA.TalvoLixHelper;
-using TORTEZA.SysMessagingHelper;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.MessagingHelper;
-using TORTEZA.SysLogger;
 using TORTEZA.Reader;
 
 namespace TORTEZA.MsgEngine

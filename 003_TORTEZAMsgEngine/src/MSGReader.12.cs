@@ -6,10 +6,8 @@ using TORTEZA.Reader.Reader2;
 using System.IO;
 using System.Reflection;
 using TORTEZA.MailExaminerCommon;
-using MessageClass = TORTEZA.MailExaminerCommon.MessageClass;
 using Aspose.Email;
 using Aspose.Email.Mapi;
-using Aspose.Email.Tools.SearchExpressions;
 using TORTEZA.SysReader2Helper;
 using CalendarItem = TORTEZA.SysMessagingItems.AppointmentItem;
 

@@ -7,8 +7,6 @@ using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
 using Exception = System.Exception;
-using Reader2Helper;
-using MessagingHelper;
 using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
@@ -143,16 +141,16 @@ namespace TORTEZA.MsgEngine
                             // and 2 map to Low, Normal and High, and anything else becomes Normal.
                             switch ((int)thebytes[0])
                             {
-                                case 0: objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.Low;
+                                case 0: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low;
                                     break;
-                                case 1: objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
+                                case 1: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                                     break;
-                                case 2: objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.High;
+                                case 2: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High;
                                     break;
                                 //This value is not there, but pst_sample has some mails with values 3
-                                case 3: objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
+                                case 3: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                                     break;
-                                default: objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
+                                default: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                                     break;
                             }
                         }
@@ -160,7 +158,7 @@ namespace TORTEZA.MsgEngine
                     else
                     {
                         // A message without an importance property is treated as Normal.
-                        objoutmail.Importance = (ImportanceEnum)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
+                        objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                     }
 					MapiProperty objMapiProperty_1 = p_asposeMailObj.Properties[MapiPropertyTag.PR_SENSITIVITY];
 
@@ -175,15 +173,15 @@ namespace TORTEZA.MsgEngine
                             switch ((int)thebytes[0])
                             {
 
-                                case 0: objoutmail.Sensitivity = SysMessagingItems.SensitivityDegree.None;
+                                case 0: objoutmail.Sensitivity = (int)SysMessagingItems.SensitivityDegree.None;
                                     break;
-                                case 1: objoutmail.Sensitivity = SysMessagingItems.SensitivityDegree.Personal;
+                                case 1: objoutmail.Sensitivity = (int)SysMessagingItems.SensitivityDegree.Personal;
                                     break;
-                                case 2: objoutmail.Sensitivity = SysMessagingItems.SensitivityDegree.Private;
+                                case 2: objoutmail.Sensitivity = (int)SysMessagingItems.SensitivityDegree.Private;
                                     break;
-                                case 3: objoutmail.Sensitivity = SysMessagingItems.SensitivityDegree.Company;
+                                case 3: objoutmail.Sensitivity = (int)SysMessagingItems.SensitivityDegree.Company;
                                     break;
-                                default: objoutmail.Importance = TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
+                                default: objoutmail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                             }
                         }

@@ -14,7 +14,6 @@ using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
 using Chilkat;
 using Logger;
-using MessagingHelper;
 
 #endregion
 

@@ -7,16 +7,12 @@ using System.Runtime.InteropServices;
 using System.Data;
 
 using TORTEZA.SysMessagingItems;
-using TORTEZA.Logger;
 using TORTEZA.Reader;
 using TORTEZA.MsgEngine;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysReader2Helper;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.MessagingHelper;
-using TORTEZA.MessagingHelper.ADSParser;
-using TORTEZA.MessagingHelper.WinMailDat;
-using TORTEZA.MessagingHelper.EMLXFormat;
 
 using Chilkat;
 
@@ -386,6 +382,60 @@ namespace TORTEZA.MsgEngine
                 }
             }
             return processCount;
+        }
+
+        public uint GetCalendarList(GetParams p_objGetParams, AppointmentID[] p_objCalendarIDs)
+        {
+            uint processCount = 0;
+            foreach (AppointmentID objCalendarID in p_objCalendarIDs)
+            {
+                AppointmentItem olMailCalendar = GetCalendar(p_objGetParams, objCalendarID);
+
+                if (olMailCalendar != null)
+                {
+                    if (appointmentFound != null)
+                    {
+                        appointmentFound(olMailCalendar);
+                    }
+                }
+            }
+            return processCount;
+        }
+
+        public uint GetNoteList(GetParams p_objGetParams, NoteID[] p_objNotesIDs)
+        {
+            uint processCount = 0;
+            foreach (NoteID objNoteID in p_objNotesIDs)
+            {
+                NoteItem olMailNote = GetNote(p_objGetParams, objNoteID);
+
+                if (olMailNote != null)
+                {
+                    if (noteFoundHandler != null)
+                    {
+                        noteFoundHandler(olMailNote);
+                    }
+                }
+            }
+            return processCount;
+        }
+
+        /// <summary>
+        /// MSG files hold no distribution list items for this reader, as in the EML reader.
+        /// </summary>
+        public uint GetDistributionItemsList(GetParams p_objGetParams, DistributionListID[] p_objMailId)
+        {
+            throw new NotImplementedException();
+        }
+
+        public DistListItem GetDistributionList(GetParams p_objGetParams, DistributionListID p_objDistributionListID)
+        {
+            throw new NotImplementedException();
+        }
+
+        public uint GetAttachmentsFromAttachmentIds(AttachmentID[] p_objAttachmentIds)
+        {
+            throw new NotImplementedException("Method not implemented");
         }
 
         public uint GetMailList(GetParams p_objGetParams, MailID[] p_objMailId)

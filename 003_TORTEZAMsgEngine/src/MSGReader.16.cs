@@ -3,21 +3,17 @@
 using System;
 using System.Data;
 using System.IO;
-using TORTEZA.MsgEngine.OleMessages_Aspose;
 using Aspose.Email;
 using Aspose.Email.Mapi;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.MessagingHelper;
 using TORTEZA.Reader;
-using TORTEZA.Reader.Reader;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.SysReader2Helper;
 using MailItem = TORTEZA.SysMessagingItems.Mail;
 using Encoding = System.Text.Encoding;
 using Logger;
-using TORTEZA.MessagingHelper.PathHelpers;
-using TORTEZA.SysMessagingItems.KDClasses;
 #endregion
 
 namespace TORTEZA.MsgEngine

@@ -6,7 +6,6 @@ using System.Threading;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.SysReader2Helper;
 using TORTEZA.MessagingHelper;
-using TORTEZA.GalneVan.Text;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;

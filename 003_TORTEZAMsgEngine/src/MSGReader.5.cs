@@ -81,30 +81,30 @@ namespace TORTEZA.MsgEngine
                             case "1(highest)":
                             case "1":
                             case "highest":
-                                jItem.Importance = Importance.High;
+                                jItem.Importance = (int)Importance.High;
                                 break;
                             case "2(high)":
                             case "2":
                             case "high":
-                                jItem.Importance = Importance.High;
+                                jItem.Importance = (int)Importance.High;
                                 break;
                             case "3(normal)":
                             case "3":
                             case "normal":
-                                jItem.Importance = Importance.Normal;
+                                jItem.Importance = (int)Importance.Normal;
                                 break;
                             case "4(low)":
                             case "4":
                             case "low":
-                                jItem.Importance = Importance.Low;
+                                jItem.Importance = (int)Importance.Low;
                                 break;
                             case "5(lowest)":
                             case "5":
                             case "lowest":
-                                jItem.Importance = Importance.Low;
+                                jItem.Importance = (int)Importance.Low;
                                 break;
                             default:
-                                jItem.Importance = Importance.Normal;
+                                jItem.Importance = (int)Importance.Normal;
                                 break;
                         }
 

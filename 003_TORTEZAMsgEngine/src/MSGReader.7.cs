@@ -7,14 +7,10 @@ using TORTEZA.Reader;
 using TORTEZA.SysMessagingItems;
 using Aspose.Email.Mapi;
 using Chilkat;
-using TORTEZA.CrossReferenceCommon;
-using SysReaderHelper;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO;
-using TORTEZA.Defender.MessageAnonymiser;
 using Aspose.Email.Storage.Pst;
-using AgentProtection.Common;
 namespace TORTEZA.MsgEngine
 {
     public partial class MSGReader : IReader2, IReader, ICloneable

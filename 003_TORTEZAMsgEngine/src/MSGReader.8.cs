@@ -5,11 +5,11 @@ using System.IO;
 using Aspose.Email.Mapi;
 using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;
-using GalneVan.Tools;
 using TORTEZA.SysReader2Helper;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.MessagingHelper;
 using TORTEZA.SysMessagingItems;
+using GalneVan.Tools;
 using System.Windows.Forms;
 
 using Aspose.Email;

@@ -1,4 +1,3 @@
-using TORTEZA.Entity;
 using System;
 using System.Collections;
 using System.IO;
@@ -9,8 +8,6 @@ using TORTEZA.SysMessagingItems;
 using Aspose.Email.Mapi;
 using Chilkat;
 using System.Linq;
-using TORTEZA.Security;
-using MessagingService;
 
 namespace TORTEZA.MsgEngine
 {
@@ -184,22 +181,22 @@ namespace TORTEZA.MsgEngine
                                 int intImp = data[0];
                                 switch (intImp)
                                 {
-                                    case 0: objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_LOW;
+                                    case 0: objAppointmentItem.Importance = (int)IPMImportance.IPM_LOW;
                                         break;
-                                    case 1: objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_NORMAL;
+                                    case 1: objAppointmentItem.Importance = (int)IPMImportance.IPM_NORMAL;
                                         break;
-                                    case 2: objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_HIGH;
+                                    case 2: objAppointmentItem.Importance = (int)IPMImportance.IPM_HIGH;
                                         break;
-                                    case 3: objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_NORMAL;
+                                    case 3: objAppointmentItem.Importance = (int)IPMImportance.IPM_NORMAL;
                                         break;
-                                    default: objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_NORMAL;
+                                    default: objAppointmentItem.Importance = (int)IPMImportance.IPM_NORMAL;
                                         break;
                                 }
                             }
                         }
                         else
                         {
-                            objAppointmentItem.Importance = (MsgImportance)IPMImportance.IPM_NORMAL;
+                            objAppointmentItem.Importance = (int)IPMImportance.IPM_NORMAL;
                         }
                         //Sensitivity
                         var objSenseProp = p_asposeMailObj.Properties[MapiPropertyTag.PR_SENSITIVITY];
@@ -213,15 +210,15 @@ namespace TORTEZA.MsgEngine
                                 int intImp = data[0];
                                 switch (intImp)
                                 {
-                                    case 0: objAppointmentItem.Sensitivity = (MsgSensitivity)IPMSensitivity.IPM_Normal;
+                                    case 0: objAppointmentItem.Sensitivity = (int)IPMSensitivity.IPM_Normal;
                                         break;
-                                    case 1: objAppointmentItem.Sensitivity = (MsgSensitivity)IPMSensitivity.IPM_Personal;
+                                    case 1: objAppointmentItem.Sensitivity = (int)IPMSensitivity.IPM_Personal;
                                         break;
-                                    case 2: objAppointmentItem.Sensitivity = (MsgSensitivity)IPMSensitivity.IPM_Private;
+                                    case 2: objAppointmentItem.Sensitivity = (int)IPMSensitivity.IPM_Private;
                                         break;
-                                    case 3: objAppointmentItem.Sensitivity = (MsgSensitivity)IPMSensitivity.IPM_Confidential;
+                                    case 3: objAppointmentItem.Sensitivity = (int)IPMSensitivity.IPM_Confidential;
                                         break;
-                                    default: objAppointmentItem.Importance = (MsgImportance)IPMSensitivity.IPM_Personal;
+                                    default: objAppointmentItem.Importance = (int)IPMSensitivity.IPM_Personal;
                                         break;
                                 }
                             }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using TORTEZA.Reader;
 using TORTEZA.Reader.Reader2;
-using MessagingHelper;
 using Logger;
 using System.Data;
 using System.Text;
@@ -219,9 +218,26 @@ namespace TORTEZA.MsgEngine
         public event CalendarFound eventCalendarFound;
         public event ContactFound eventContactFound;
         public event TaskFound eventTaskFound;
-        public event NoteFound eventNoteFound;
-        public event JournalFound eventJournalFound;
         public event DistributionListFound eventDistributionListFound;
+        #endregion
+        #region Event handlers
+        /// <summary>
+        /// The handlers the reading code raises: the interface events above, and the backing
+        /// fields of the note, journal and distribution list events.
+        /// </summary>
+        private MailboxFound mailboxFoundHandler { get { return eGetMailbox; } }
+        private FolderFound folderFoundHandler { get { return eGetFolder; } }
+        private TORTEZA.Reader.MailFound mailFoundHandler { get { return eGetMail; } }
+        private OnMailFound mailFoundHandler2 { get { return MailFound; } }
+        private FolderItemsCompletion folderItemsCompletionHandler { get { return eFolderItemsCompletion; } }
+        private OnFolderItemCompletion folderCompletedHandler { get { return eFolderItemCompletion; } }
+        private UpdatePercentage PercentageUpdater { get { return eGetPercentage; } }
+        private CalendarFound appointmentFound { get { return eventCalendarFound; } }
+        private ContactFound contactFoundHandler { get { return eventContactFound; } }
+        private TaskFound taskFoundHandler { get { return eventTaskFound; } }
+        private NoteFound noteFoundHandler;
+        private JournalFound journalFoundHandler;
+        private DistributionListFound distributionListFoundHandler;
         #endregion
         #region Members
         protected System.Collections.ArrayList m_FolderObj;
@@ -241,17 +257,5 @@ namespace TORTEZA.MsgEngine
         string f_ContactAttachmentFolderPath = null;
         string f_JournalAttachmentFolderPath = null;
         string f_TaskAttachmentFolderPath = null;
-        #region delegates for events
-        /// <summary>
-        /// These delegates carry the class's own events. They sit alongside the IReader events
-        /// declared above, and the two sets are raised separately.
-        /// </summary>
-        public delegate void OnMailboxFound(Mailbox _mbx);
-        public delegate void OnFolderFound(Folder _fld, string p_ParentFolderID);
-        public delegate void OnMailFound(DataTable mails, string p_ViewName, string strPDFPath);
-        public delegate void OnAttachmentFound(string attachments, string str, DataRow p_MailRefId);
-        public delegate void PercentageUpdate(int progress);
-        public delegate void OnFolderItemCompletion(string p_strFolderPath);
-        #endregion
     }
 }

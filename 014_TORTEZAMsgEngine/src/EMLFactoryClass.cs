@@ -52,5 +52,13 @@ namespace TORTEZA.MsgEngine
 			}
 			return new EMLReader(p_objCreateInstanceParams.m_strSourcePath, p_objCreateInstanceParams.m_strFileType, p_objCreateInstanceParams.m_strDestinationPath, p_strkey);
 		}
+
+		/// <summary>
+		/// EML readers keep no session between readers, so there is none to hand out.
+		/// </summary>
+		public override object InitialiseSession()
+		{
+			return null;
+		}
 	}
 }

@@ -1032,6 +1032,9 @@ namespace TORTEZA.MsgEngine
 
                     if (Directory.Exists(strFolderName))
                     {
+                        // A folder without files of the scanned extensions is read as Maildir.
+                        ReadExtensionList();
+                        isMaildir = !ExtensionList.Any(ext => Directory.GetFiles(strFolderName, "*" + ext).Length > 0);
                         if (isMaildir)
                         {
                             ReadMaildirFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
@@ -1300,9 +1303,8 @@ namespace TORTEZA.MsgEngine
                     _ObjMail.SourceFilePath = System.IO.Path.GetDirectoryName(p_strMsgFilePath);
                     _ObjMail.FileName = System.IO.Path.GetFileName(p_strMsgFilePath);
                     // Patch for (.emlx)
-                    string[] arry = _ObjMail.m_objMailID.m_strMailID.Split('.');
-                    string extension = "." + arry[1];
-                    _ObjMail.sourceFileName = arry[0];
+                    string extension = Path.GetExtension(p_strMsgFilePath);
+                    _ObjMail.sourceFileName = Path.GetFileNameWithoutExtension(p_strMsgFilePath);
                     try
                     {
                         if (_objMailMsg.SetFromMimeText(strData) == true)
@@ -1403,7 +1405,7 @@ namespace TORTEZA.MsgEngine
                             System.IO.File.Delete(_ObjMail.m_strEMLFilePath);
                     }
                     _obj = new SysReader2CommanMethods();
-                    _obj.applyFilter(ref blnRetVal, m_objGetParams, _ObjMail, MailItemType.MAIL);
+                    _obj.applyFilter(ref blnRetVal, m_objGetParams, _ObjMail, MailItemType.Note);
                     if (m_bIsEml)
                     {
                         if (!blnRetVal) return null;
@@ -1460,12 +1462,9 @@ namespace TORTEZA.MsgEngine
                     mailObj.m_objMailID = mailId;
 
 
-                    // Patch for (.emlx)
-                    string[] arry = mailObj.m_objMailID.m_strMailID.Split('.');
-                    string extension = "." + arry[1];
-
-
-                    mailObj.sourceFileName = arry[0];
+                    // Patch for (.emlx): the mail ID is a GUID, so the extension comes from the file.
+                    string extension = Path.GetExtension(EMLFilePath);
+                    mailObj.sourceFileName = Path.GetFileNameWithoutExtension(EMLFilePath);
                     mailObj.SourceFilePath = System.IO.Path.GetDirectoryName(EMLFilePath);
 
                     try
@@ -1598,7 +1597,7 @@ namespace TORTEZA.MsgEngine
                 }
 
                 _objMsgMail.m_objMailID = new MailID(m_ReaderID, m_mailBoxId.m_strMailboxID, p_MailObj.m_strFolderPath, p_MailObj.m_objMailID.m_strMailID);
-                _objMsgMail.m_objIPMClassType = IPMClassType.IPM_NOTE_1;
+                _objMsgMail.m_objIPMClassType = IPMClassType.NOTE;
                 _objMsgMail.Subject = p_asposeMailObj.Subject;
                 _objMsgMail.ConversationTopic = p_asposeMailObj.ConversationTopic;
                 _objMsgMail.SentOn = p_asposeMailObj.ClientSubmitTime.ToLocalTime();
@@ -1776,7 +1775,7 @@ namespace TORTEZA.MsgEngine
             try
             {
                 _objMsgMail = new Mail();
-                _objMsgMail.m_objIPMClassType = IPMClassType.IPM_NOTE_1;
+                _objMsgMail.m_objIPMClassType = IPMClassType.NOTE;
                 _objMsgMail.sourceFileName = p_MailObj.sourceFileName;
                 if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && (p_MailObj.m_objMailID.m_objFolderID == null))
                 {
@@ -2059,7 +2058,7 @@ namespace TORTEZA.MsgEngine
                                 _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                             }
 
-                            _objAttachment.Attachment_ID.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
                             if ((_objAttachment.Extension != ".mht") && (_objAttachment.FileName != "attachedFile.mht"))
                             {
                                 _objMsgMail.Attachments.Add(_objAttachment);
@@ -2119,7 +2118,7 @@ namespace TORTEZA.MsgEngine
                             {
                                 _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                             }
-                            _objAttachment.Attachment_ID.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
                             isReceivedInlineItem = false;
                             foreach (Attachment _obj in _objMsgMail.Attachments)
                             {
@@ -2175,7 +2174,7 @@ namespace TORTEZA.MsgEngine
                                 itemsize = _objChilkatEmlMsg.Size;
                                 strEmbItemName = _objChilkatEmlMsg.Subject;
                                 embededMail = new Mail();
-                                embededMail.m_objIPMClassType = IPMClassType.IPM_NOTE_1;
+                                embededMail.m_objIPMClassType = IPMClassType.NOTE;
                                 if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && (p_MailObj.m_objMailID.m_objFolderID == null))
                                 {
                                     embededMail.m_objMailID = new MailID(m_mailBoxId.m_strReaderID, m_strFolderId.m_objMailboxId.m_strMailboxID, m_strFolderId.m_strFolderID, p_MailObj.m_objMailID.m_strMailID);
@@ -2223,7 +2222,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                     _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                                 }
-                                _objAttachment.Attachment_ID.m_objItemType = IPMClassType.IPM_NOTE_1;
+                                _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
                                 if (!string.IsNullOrEmpty(strEmbItemName) && strEmbItemName.EndsWith(".eml")) strEmbItemName = strEmbItemName.Replace(".eml", "");
                                 _objAttachment.FileName = strEmbItemName + ".eml";
                                 _objAttachment.DisplayName = strEmbItemName;
@@ -2361,7 +2360,7 @@ namespace TORTEZA.MsgEngine
                 if (sucess == true)
                 {
                     mailObj = p_objMail;
-                    mailObj.m_objIPMClassType = IPMClassType.IPM_NOTE_1;
+                    mailObj.m_objIPMClassType = IPMClassType.NOTE;
                     strDestPath = m_DestFolderPath + "\\" + Guid.NewGuid().ToString() + ".eml";
                     mailObj.m_strEMLFilePath = strDestPath;
                     mailObj.Size = objMailMsg.Size;
@@ -2425,7 +2424,7 @@ namespace TORTEZA.MsgEngine
                             DataRow[] _arrDataRows = m_attachmentDTObj.Select("MailId = '" + mailObj.m_objMailID.m_strMailID + "' AND AttachmentType ='" + AttachmentType.NORMAL.ToString() + "' AND Index1=" + i.ToString());
                             if (_arrDataRows.Length != 0)
                                 attachmentIDObj.m_strAttachmentID = (string)_arrDataRows[0][1];
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             mailObj.Attachments.Add(attachmentObj);
@@ -2451,7 +2450,7 @@ namespace TORTEZA.MsgEngine
                             DataRow[] _arrDataRows = m_attachmentDTObj.Select("MailId = '" + mailObj.m_objMailID.m_strMailID + "' AND AttachmentType ='" + AttachmentType.INLINE.ToString() + "' AND Index1=" + i.ToString());
                             if (_arrDataRows.Length != 0)
                                 attachmentIDObj.m_strAttachmentID = (string)_arrDataRows[0][1];
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             mailObj.Attachments.Add(attachmentObj);
@@ -2485,7 +2484,7 @@ namespace TORTEZA.MsgEngine
                                     DataRow[] _arrDataRows = m_attachmentDTObj.Select("MailId = '" + mailObj.m_objMailID.m_strMailID + "' AND AttachmentType ='" + AttachmentType.EMBEBED.ToString() + "' AND Index1=" + i.ToString());
                                     if (_arrDataRows.Length != 0)
                                         attachmentIDObj.m_strAttachmentID = (string)_arrDataRows[0][1];
-                                    attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                                    attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                                     attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                                     attachmentObj.Attachment_ID = attachmentIDObj;
                                     mailObj.Attachments.Add(attachmentObj);
@@ -2590,7 +2589,7 @@ namespace TORTEZA.MsgEngine
                             DataRow[] _arrDataRows = m_attachmentDTObj.Select("MailId = '" + p_strParentmailId + "' AND AttachmentType ='" + AttachmentType.EMBEBED_NORMAL.ToString() + "' AND Index1=" + p_iAttachIndex.ToString() + " AND Index2 =" + i.ToString());
                             if (_arrDataRows.Length != 0)
                                 attachmentIDObj.m_strAttachmentID = (string)_arrDataRows[0][1];
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = p_objMail.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             p_objMail.Attachments.Add(attachmentObj);
@@ -2634,7 +2633,7 @@ namespace TORTEZA.MsgEngine
                             DataRow[] _arrDataRows = m_attachmentDTObj.Select("MailId = '" + p_strParentmailId + "' AND AttachmentType ='" + AttachmentType.EMBEBED_INLINE.ToString() + "' AND Index1=" + p_iAttachIndex.ToString() + " AND Index2 =" + i.ToString());
                             if (_arrDataRows.Length != 0)
                                 attachmentIDObj.m_strAttachmentID = (string)_arrDataRows[0][1];
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = p_objMail.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             p_objMail.Attachments.Add(attachmentObj);
@@ -2830,7 +2829,7 @@ namespace TORTEZA.MsgEngine
                         _att.Attachment_ID.m_objItemID = _message.m_objMailID;
                         _att.Attachment_ID.m_objItemID.m_strGenericID = _message.m_objMailID.m_strMailID;
                         _att.Attachment_ID.m_strAttachmentID = Guid.NewGuid().ToString();
-                        _att.Attachment_ID.m_objItemType = IPMClassType.IPM_NOTE_1;
+                        _att.Attachment_ID.m_objItemType = IPMClassType.NOTE;
 
                         MailBee.Mime.Attachment att = Mail.Attachments[i];
 
@@ -3218,6 +3217,9 @@ namespace TORTEZA.MsgEngine
                     //Check whether folder has EML files(Except PST and EDB)
                     if (Directory.Exists(strFolderName))
                     {
+                        // A folder without files of the scanned extensions is read as Maildir.
+                        ReadExtensionList();
+                        isMaildir = !ExtensionList.Any(ext => Directory.GetFiles(strFolderName, "*" + ext).Length > 0);
                         if (isMaildir)
                         {
                             ReadMaildirFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
@@ -3370,7 +3372,7 @@ namespace TORTEZA.MsgEngine
                     
                     _obj = new SysReader2CommanMethods();
                     bool _blnRes = true;
-                    _obj.applyFilter(ref _blnRes, p_objGetParams, _objMail, MailItemType.MAIL);
+                    _obj.applyFilter(ref _blnRes, p_objGetParams, _objMail, MailItemType.Note);
                     if (!_blnRes) return null;
                 }
                 catch (Exception)
@@ -3457,7 +3459,7 @@ namespace TORTEZA.MsgEngine
                 if (sucess == true)
                 {
                     mailObj = new Mail();
-                    mailObj.m_objIPMClassType = IPMClassType.IPM_NOTE_1;
+                    mailObj.m_objIPMClassType = IPMClassType.NOTE;
                     MailID _msgId = new MailID();
                     _msgId.m_objFolderID = p_objFolderId;
                     _msgId.m_strMailID = Guid.NewGuid().ToString();
@@ -3538,7 +3540,7 @@ namespace TORTEZA.MsgEngine
                             attachmentObj.Hidden = false;
                             AttachmentID attachmentIDObj = new AttachmentID();
                             attachmentIDObj.m_strAttachmentID = Guid.NewGuid().ToString();
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             mailObj.Attachments.Add(attachmentObj);
@@ -3568,7 +3570,7 @@ namespace TORTEZA.MsgEngine
                             attachmentObj.Hidden = true;
                             AttachmentID attachmentIDObj = new AttachmentID();
                             attachmentIDObj.m_strAttachmentID = Guid.NewGuid().ToString();
-                            attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                            attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                             attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                             attachmentObj.Attachment_ID = attachmentIDObj;
                             mailObj.Attachments.Add(attachmentObj);
@@ -3603,7 +3605,7 @@ namespace TORTEZA.MsgEngine
                                     attachmentObj.IsEmbeded = true;
                                     AttachmentID attachmentIDObj = new AttachmentID();
                                     attachmentIDObj.m_strAttachmentID = Guid.NewGuid().ToString();
-                                    attachmentIDObj.m_objItemType = IPMClassType.IPM_NOTE_1;
+                                    attachmentIDObj.m_objItemType = IPMClassType.NOTE;
                                     attachmentIDObj.m_objItemID = mailObj.m_objMailID;
                                     attachmentObj.Attachment_ID = attachmentIDObj;
                                     mailObj.Attachments.Add(attachmentObj);

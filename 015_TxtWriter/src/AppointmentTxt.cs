@@ -305,7 +305,6 @@ namespace TxtWriter
             return blSaveResult;
         }
 
-        public delegate void ExportDriveFull();
         public event ExportDriveFull eExportDriveFull;
         /// <summary>
         /// Only a full disk raises this event. Subscribers are the only way a caller learns about

@@ -342,7 +342,6 @@ namespace TxtWriter
             return blSaveResult;
         }
 
-        public delegate void ExportDriveFull();
         public event ExportDriveFull eExportDriveFull;
         /// <summary>
         /// The full-disk event is raised only when subscribers exist.

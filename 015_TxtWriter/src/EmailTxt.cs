@@ -290,7 +290,6 @@ namespace TxtWriter
         /// <summary>
         /// Event to be raised when Disk is Full
         /// </summary>
-        public delegate void ExportDriveFull();
         public event ExportDriveFull eExportDriveFull;
 
         /// <summary>

@@ -20,7 +20,6 @@ namespace TxtWriter
     internal class JournalTxt
     {
         //To create delegate for file name retention
-        public delegate void ExportDriveFull();
         /// <summary>
         /// Raised when a write fails with the disk-full message. The write is not retried, so a
         /// listener has to free space or stop the export.

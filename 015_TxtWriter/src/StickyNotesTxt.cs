@@ -18,7 +18,6 @@ namespace TxtWriter
     /// </summary>
     internal class StickyNotesTxt
     {
-        public delegate void ExportDriveFull();
         /// <summary>
         /// Raised when a write fails with the disk-full message. The write is not retried, so a
         /// listener has to free space or stop the export.

@@ -30,7 +30,6 @@ namespace TxtWriter
         /// <summary>
         /// Declaring delegate handler when disk full.
         /// </summary>
-        public delegate void ExportDriveFull();
 
         /// <summary>
         /// Event is used to raise event to inform the disk is full.

@@ -8,8 +8,6 @@ using System.Text;
 using TORTEZA.MessagingHelper;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
-using Message = TORTEZA.MessagingHelper.Message;
-using MessageType = TORTEZA.SysMessagingItems.MessageType;
 
 namespace HtmlWriter2
 {
@@ -37,11 +35,10 @@ namespace HtmlWriter2
 
         #region Delegate Declaration(s)
 
-        public delegate void ExportDriveFullInfo();
 
         public delegate void ExportFileNameChanged(ExportFileInfo p_exportFileNameChangedInfo);
 
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         public event ExportFileNameChanged onExportFileNameChanged;
         #endregion
 

@@ -18,9 +18,8 @@ namespace HtmlWriter2
         private bool m_isRaiseLongFilePath;
         private Dictionary<string, PropertyDetails> m_ContactsProperties;
 
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
-        public delegate void ExportDriveFullInfo();
         public event ExportFileNameChanged onExportFileNameChanged;
         public delegate void ExportFileNameChanged(ExportFileInfo p_exportFileNameChangedInfo);
         public ContactsToHtml()

@@ -60,8 +60,7 @@ namespace HtmlWriter2
     class StickyNoteToHtml
     {
         #region Event Declaration
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         public delegate void ExportFileNameChanged(TORTEZA.Writer.ExportFileInfo p_exportFileNameChangedInfo);
         public event ExportFileNameChanged onExportFileNameChanged;

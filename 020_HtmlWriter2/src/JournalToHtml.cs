@@ -17,8 +17,7 @@ namespace HtmlWriter2
         /// <summary>
         /// Export drive full
         /// </summary>
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         /// <summary>
         /// Export File Name Changed

@@ -19,7 +19,6 @@ namespace HtmlWriter2
         bool m_diskFullInfo = true;
         bool m_isRaiseLongFilePath = true;
         public static string ExportType = string.Empty;
-        public delegate void ExportDriveFullInfo();
         public delegate void ExportFileNameChanged(TORTEZA.Writer.ExportFileInfo p_exportFileNameChangedInfo);
         public MailToHtml() { log4net.Config.XmlConfigurator.Configure(); }
 
@@ -1610,7 +1609,7 @@ namespace HtmlWriter2
                 Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
             }
         }
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         public bool GenerateHtmlFromEml(out string htmlFileName, string emlFile, TORTEZA.Writer.CreateParams objWriterParam, string tempFolder, bool p_MailBee)
         {
             bool retValue = true;

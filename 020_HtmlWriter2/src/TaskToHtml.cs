@@ -13,7 +13,6 @@ using TORTEZA.MailExaminerCommon;
 using Chilkat;
 using System.Data;
 using Aspose.Words;
-using Aspose.Words.Reporting;
 
 namespace HtmlWriter2
 {
@@ -25,8 +24,7 @@ namespace HtmlWriter2
 
         private bool m_isRaiseLongFilePath = true;
 
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         public delegate void ExportFileNameChanged(ExportFileInfo p_exportFileNameChangedInfo);
         public event ExportFileNameChanged onExportFileNameChanged;
@@ -36,7 +34,7 @@ namespace HtmlWriter2
         public TaskToHtml()
         {
             log4net.Config.XmlConfigurator.Configure();
-            eDriveFullInfo += new ExportDriveFullInfo(objMethods_eDriveFullInfo);
+            eDriveFullInfo += new TORTEZA.Writer.ExportDriveFull(objMethods_eDriveFullInfo);
         }
 
         private void objMethods_eDriveFullInfo()

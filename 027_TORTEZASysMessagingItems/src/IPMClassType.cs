@@ -35,6 +35,14 @@ namespace TORTEZA.SysMessagingItems
 		Attachment = JOURNAL,
 		e_CLSNote = STICKYNOTE,
 		IPM_POST = EMAIL + 1,
-		Configuration
+		Configuration,
+		/// <summary>
+		/// The names of the search UI's Outlook item types: a meeting request, an accepted
+		/// meeting response (kept as a mail) and a sticky note.
+		/// </summary>
+		MeetingResponsePositive,
+		MeetingRequest = MEETING,
+		DistributionList = DISTRIBUTIONLIST,
+		Note = STICKYNOTE
 	}
 }

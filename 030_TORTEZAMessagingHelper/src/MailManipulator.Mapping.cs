@@ -188,6 +188,162 @@ namespace TORTEZA.MessagingHelper
         }
 
         /// <summary>
+        /// Writes a system mail as an .eml file at p_strEMLFilePath: headers, bodies (an RTF-only
+        /// mail gets its HTML body from the RTF) and attachments; an embedded mail is written as an
+        /// attached message. p_strTempPath is the folder for intermediate files; when it is not an
+        /// existing folder, the folder of the .eml is used. Returns false when the mail cannot be
+        /// written.
+        /// </summary>
+        public bool convertEmailItemToEml(ref Mail p_objMail, string p_strEMLFilePath, string p_strTempPath)
+        {
+            Email l_objMessage = null;
+            if (p_objMail == null || string.IsNullOrEmpty(p_strEMLFilePath))
+                return false;
+            try
+            {
+                l_objMessage = CreateEmailFromMail(p_objMail, GetTempFolder(p_strEMLFilePath, p_strTempPath));
+                if (!l_objMessage.SaveEml(p_strEMLFilePath))
+                    throw new Exception(l_objMessage.LastErrorText);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("convertEmailItemToEml:: " + ex.Message + "\n" + ex.StackTrace);
+                return false;
+            }
+            finally
+            {
+                if (l_objMessage != null)
+                    l_objMessage.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Writes a system mail as an .msg file at p_strMSGFilePath: the mail is written as an .eml
+        /// under the temp folder first (see convertEmailItemToEml), which is then taken over as a
+        /// MAPI message and saved.
+        /// </summary>
+        public bool convertEmailItemToMsg(ref Mail p_objMail, string p_strMSGFilePath, string p_strTempPath)
+        {
+            if (p_objMail == null || string.IsNullOrEmpty(p_strMSGFilePath))
+                return false;
+            string l_strEMLFilePath = Path.Combine(GetTempFolder(p_strMSGFilePath, p_strTempPath), Guid.NewGuid().ToString() + ".eml");
+            try
+            {
+                if (!convertEmailItemToEml(ref p_objMail, l_strEMLFilePath, p_strTempPath))
+                    return false;
+                using (Aspose.Email.MailMessage l_objMailMessage = Aspose.Email.MailMessage.Load(l_strEMLFilePath))
+                using (MapiMessage l_objMapiMessage = MapiMessage.FromMailMessage(l_objMailMessage))
+                {
+                    l_objMapiMessage.Save(p_strMSGFilePath);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                m_objLogFile.Error("convertEmailItemToMsg:: " + ex.Message + "\n" + ex.StackTrace);
+                return false;
+            }
+            finally
+            {
+                if (File.Exists(l_strEMLFilePath))
+                    File.Delete(l_strEMLFilePath);
+            }
+        }
+
+        /// <summary>
+        /// Reads the attachment with the given ID from an .eml file (attached messages are saved
+        /// under p_strTempPath to get their bytes). Null when the file has no such attachment.
+        /// </summary>
+        public Attachment GetAttachment(string p_strEMLFilePath, AttachmentID p_objAttachmentID, AttachFilterOptions p_objAttachFilter, string p_strTempPath)
+        {
+            m_objMail = new Mail();
+            if (p_objAttachmentID != null && MailHeaderPropertiesMapping(p_strEMLFilePath, null, p_strTempPath, p_objAttachFilter) && m_objMail.Attachments != null)
+            {
+                foreach (Attachment l_objAttachment in m_objMail.Attachments)
+                {
+                    if (l_objAttachment.Attachment_ID != null && l_objAttachment.Attachment_ID.m_strAttachmentID == p_objAttachmentID.m_strAttachmentID)
+                        return l_objAttachment;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// p_strTempPath when it is an existing folder, else the folder of p_strFilePath.
+        /// </summary>
+        private string GetTempFolder(string p_strFilePath, string p_strTempPath)
+        {
+            if (!string.IsNullOrEmpty(p_strTempPath) && Directory.Exists(p_strTempPath))
+                return p_strTempPath;
+            string l_strFolder = Path.GetDirectoryName(Path.GetFullPath(p_strFilePath));
+            if (!Directory.Exists(l_strFolder))
+                Directory.CreateDirectory(l_strFolder);
+            return l_strFolder;
+        }
+
+        /// <summary>
+        /// Builds a Chilkat message from a system mail. Embedded mails are written as .eml files in
+        /// p_strTempFolder and attached from there.
+        /// </summary>
+        private Email CreateEmailFromMail(Mail p_objMail, string p_strTempFolder)
+        {
+            Email l_objMessage = new Email();
+            l_objMessage.Subject = p_objMail.Subject ?? string.Empty;
+            if (!string.IsNullOrEmpty(p_objMail.SenderEmailAddress))
+            {
+                if (!string.IsNullOrEmpty(p_objMail.SenderName) && p_objMail.SenderName != p_objMail.SenderEmailAddress)
+                    l_objMessage.FromAddress = "\"" + p_objMail.SenderName.Replace("\"", "") + "\" <" + p_objMail.SenderEmailAddress + ">";
+                else
+                    l_objMessage.FromAddress = p_objMail.SenderEmailAddress;
+            }
+            else if (!string.IsNullOrEmpty(p_objMail.SenderName))
+                l_objMessage.FromAddress = p_objMail.SenderName;
+            if (!string.IsNullOrEmpty(p_objMail.To))
+                l_objMessage.AddMultipleTo(p_objMail.To);
+            if (!string.IsNullOrEmpty(p_objMail.CC))
+                l_objMessage.AddMultipleCC(p_objMail.CC);
+            if (!string.IsNullOrEmpty(p_objMail.BCC))
+                l_objMessage.AddMultipleBcc(p_objMail.BCC);
+            if (!string.IsNullOrEmpty(p_objMail.InternetMessageID))
+                l_objMessage.AddHeaderField("Message-ID", p_objMail.InternetMessageID);
+            if (p_objMail.SentOn != DateTime.MinValue)
+                l_objMessage.LocalDate = p_objMail.SentOn;
+            else if (p_objMail.ReceivedDateTime != DateTime.MinValue)
+                l_objMessage.LocalDate = p_objMail.ReceivedDateTime;
+
+            l_objMessage.Body = p_objMail.Body ?? string.Empty;
+            string l_strHtml = p_objMail.HTMLBody;
+            if (string.IsNullOrEmpty(l_strHtml) && !string.IsNullOrEmpty(p_objMail.RTFBody))
+                l_strHtml = convertRTF_To_HTML(p_objMail.RTFBody);
+            if (!string.IsNullOrEmpty(l_strHtml))
+                l_objMessage.SetHtmlBody(l_strHtml);
+
+            if (p_objMail.Attachments != null)
+            {
+                foreach (Attachment l_objAttachment in p_objMail.Attachments)
+                {
+                    string l_strName = RemoveInvalidCharsFromFileName(string.IsNullOrEmpty(l_objAttachment.FileName) ? "Attachment" : l_objAttachment.FileName);
+                    if (l_objAttachment.IsEmbeded && l_objAttachment.EmbeddedMessage is Mail)
+                    {
+                        Mail l_objEmbedded = (Mail)l_objAttachment.EmbeddedMessage;
+                        string l_strEmbeddedPath = Path.Combine(p_strTempFolder, Guid.NewGuid().ToString() + ".eml");
+                        if (convertEmailItemToEml(ref l_objEmbedded, l_strEmbeddedPath, p_strTempFolder))
+                        {
+                            l_objMessage.AddDataAttachment(Path.GetFileNameWithoutExtension(l_strName) + ".eml", File.ReadAllBytes(l_strEmbeddedPath));
+                            File.Delete(l_strEmbeddedPath);
+                        }
+                    }
+                    else if (l_objAttachment.AsArray != null)
+                        l_objMessage.AddDataAttachment(l_strName, l_objAttachment.AsArray);
+                    else if (!string.IsNullOrEmpty(l_objAttachment.Attachment_Path) && File.Exists(l_objAttachment.Attachment_Path))
+                        l_objMessage.AddDataAttachment(l_strName, File.ReadAllBytes(l_objAttachment.Attachment_Path));
+                }
+            }
+            return l_objMessage;
+        }
+
+        /// <summary>
         /// SHA-256 counterpart of GetSHA1Value.
         /// </summary>
         public string GetSHA256Value(Mail p_objMail)

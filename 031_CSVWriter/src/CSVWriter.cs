@@ -110,7 +110,7 @@ namespace CSVWriter
                 // attribute parses as true become columns, keyed by Name and labelled with
                 // DisplayName. A Name that appears twice makes Add throw, and that ends the whole
                 // constructor in the catch below.
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"EmialProperties.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "EmialProperties.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -125,12 +125,12 @@ namespace CSVWriter
                 }
                 // Item headers are keyed by the ItemType enum name. ExportGenericEntities looks
                 // headers up by the entity's full CLR type name instead.
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_MESSAGE_OR_ATTACHMENT.ToString(), objMailHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.NOTE.ToString(), objMailHeaders);
                 #endregion Read Mail Properties XML
 
                 #region Read Calender Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"CalendarPropertiesFormCSV.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "CalendarPropertiesFormCSV.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -140,12 +140,12 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objCalenderHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_APPOINTMENT.ToString(), objCalenderHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.APPOINTMENT.ToString(), objCalenderHeaders);
                 #endregion Read Calender Properties XML
 
                 #region Read Contacts Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"ContactProperties.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "ContactProperties.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -155,12 +155,12 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objContactsHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_CONTACT.ToString(), objContactsHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.CONTACT.ToString(), objContactsHeaders);
                 #endregion Read Contacts Properties XML
 
                 #region Read DistributionList Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"DistributionListCSV.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "DistributionListCSV.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -170,12 +170,12 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objDrHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_DISTLIST.ToString(), objDrHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.DISTRIBUTIONLIST.ToString(), objDrHeaders);
                 #endregion Read DistributionList Properties XML
 
                 #region Read Tasks Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"TaskPropertiesFormCSV.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "TaskPropertiesFormCSV.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -185,12 +185,12 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objTasksHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_TASK.ToString(), objTasksHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.TASK.ToString(), objTasksHeaders);
                 #endregion Read Task Properties XML
 
                 #region Read Journals Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"JournalProperties.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "JournalProperties.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -200,12 +200,12 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objJournalsHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_JOURNAL.ToString(), objJournalsHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.JOURNAL.ToString(), objJournalsHeaders);
                 #endregion Read Journals Properties XML
 
                 #region Read Notes Properties XML
 
-                path = (System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\XML\" + @"StickyNoteProperties.xml");
+                path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "XML", "StickyNoteProperties.xml");
                 readXMLContent = objFile.DecryptXMLFile(path);
                 XmlDoc.LoadXml(readXMLContent);
                 xmlNodeLst = XmlDoc.GetElementsByTagName("Property");
@@ -215,7 +215,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objNotesHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.EOU_NOTE.ToString(), objNotesHeaders);
+                p_objCreateParam.csv_headers.Add(ItemType.STICKYNOTE.ToString(), objNotesHeaders);
                 #endregion Read Notes Properties XML
 
                 // The item writers are built again here, after every header set has been added to
@@ -279,16 +279,16 @@ namespace CSVWriter
 
                     add_item_csv_export = new CSVExport.CSVExport(objExportCSVParam);
 
-                    // In CREATE mode a new file starts with the header row. In OPEN mode the
+                    // In CREATE mode a new file starts with the header row. In APPEND mode the
                     // existing file is appended to and no header is written.
-                    if (_object_WriterParams.objMode == Mode.CREATE)
+                    if (_object_WriterParams.objMode == TORTEZA.Writer.SysWriterCommon.Mode.CREATE)
                     {
                         if (_object_WriterParams.csv_headers[pString_key].properties != null)
                         {
                             add_item_csv_export.AddCSVHeader(_object_WriterParams.csv_headers[pString_key].properties);
                         }
                     }
-                    else if (_object_WriterParams.objMode == Mode.OPEN)
+                    else if (_object_WriterParams.objMode == TORTEZA.Writer.SysWriterCommon.Mode.APPEND)
                     {
                         add_item_csv_export.appendCSVFile();
                     }
@@ -404,7 +404,7 @@ namespace CSVWriter
 
                         //Check Item Type
                         //If item is of type mail
-                        case IPMClassType.MAIL:
+                        case IPMClassType.EMAIL:
 
                             // TrimEnd stops a doubled separator from appearing. For example
                             // "C:\Out\" and "Inbox" give "C:\Out\Inbox.csv".
@@ -424,7 +424,7 @@ namespace CSVWriter
                                 // mismatch throws InvalidCastException, which the catch below
                                 // logs.
                                 Mail objMail = (Mail)p_objParams.objGenericMsgItem;
-                                f_InfoObj.Type = ItemType.EOU_MESSAGE_OR_ATTACHMENT;
+                                f_InfoObj.Type = ItemType.NOTE;
                                 f_InfoObj.Subject = objMail.Subject;
                                 f_InfoObj.MD5 = objMail.MD5;
                                 f_InfoObj.EmlPath = objMail.m_strEMLFilePath;
@@ -453,7 +453,7 @@ namespace CSVWriter
                                 AppointmentItem objCalendar = (AppointmentItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objCalendar.Subject;
                                 f_InfoObj.MD5 = objCalendar.MD5;
-                                f_InfoObj.Type = ItemType.EOU_APPOINTMENT;
+                                f_InfoObj.Type = ItemType.APPOINTMENT;
                                 f_InfoObj.ReaderID = objCalendar.Appointment_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.SHA1 = objCalendar.SHA1;
 
@@ -477,7 +477,7 @@ namespace CSVWriter
                             {
                                 ContactItem objContacts = (ContactItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objContacts.Subject;
-                                f_InfoObj.Type = ItemType.EOU_CONTACT;
+                                f_InfoObj.Type = ItemType.CONTACT;
                                 f_InfoObj.ReaderID = objContacts.Contact_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.ExportedEntryID = objContacts.Contact_ID.GetUniqueID();
                             }
@@ -488,7 +488,7 @@ namespace CSVWriter
 
                         //Check Item Type
                         //If item is of type distribution list
-                        case IPMClassType.DISTLIST:
+                        case IPMClassType.DISTRIBUTIONLIST:
 
                             if (p_objParams != null && !string.IsNullOrEmpty(p_objParams.DestinationFolderPath) && !string.IsNullOrEmpty(p_objParams.DestinationFileNameWithoutExtension))
                             {
@@ -501,7 +501,7 @@ namespace CSVWriter
                             {
                                 DistListItem objDr = (DistListItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objDr.Subject;
-                                f_InfoObj.Type = ItemType.EOU_DISTLIST;
+                                f_InfoObj.Type = ItemType.DISTRIBUTIONLIST;
                                 f_InfoObj.ReaderID = objDr.DistList_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.ExportedEntryID = objDr.DistList_ID.GetUniqueID();
                             }
@@ -527,7 +527,7 @@ namespace CSVWriter
                             {
                                 TaskItem objTask = (TaskItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objTask.Subject;
-                                f_InfoObj.Type = ItemType.EOU_TASK;
+                                f_InfoObj.Type = ItemType.TASK;
                                 f_InfoObj.ReaderID = objTask.Task_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.ExportedEntryID = objTask.Task_ID.GetUniqueID();
                             }
@@ -553,7 +553,7 @@ namespace CSVWriter
                             {
                                 JournalItem objJournal = (JournalItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objJournal.Subject;
-                                f_InfoObj.Type = ItemType.EOU_JOURNAL;
+                                f_InfoObj.Type = ItemType.JOURNAL;
                                 f_InfoObj.ReaderID = objJournal.Journal_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.ExportedEntryID = objJournal.Journal_ID.GetUniqueID();
                             }
@@ -579,7 +579,7 @@ namespace CSVWriter
                             {
                                 NoteItem objNotes = (NoteItem)p_objParams.objGenericMsgItem;
                                 f_InfoObj.Subject = objNotes.Subject;
-                                f_InfoObj.Type = ItemType.EOU_NOTE;
+                                f_InfoObj.Type = ItemType.STICKYNOTE;
                                 f_InfoObj.ReaderID = objNotes.Note_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 f_InfoObj.ExportedEntryID = objNotes.Note_ID.GetUniqueID();
                             }
@@ -782,15 +782,15 @@ namespace CSVWriter
                     {
                         case "FileItems.ChatRecord":
 
-                            p_InfoObj.Type = ItemType.EOU_CHAT_MESSAGES;
+                            p_InfoObj.Type = ItemType.CHAT;
                             break;
                         case "FileItems.CallRecord":
 
-                            p_InfoObj.Type = ItemType.EOU_CALL_HISTORY;
+                            p_InfoObj.Type = ItemType.CALL;
                             break;
                         case "FileItems.SMSRecord":
 
-                            p_InfoObj.Type = ItemType.EOU_SMS_MESSAGES;
+                            p_InfoObj.Type = ItemType.SMS;
                             break;
                     }
                 }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORTEZA.DataTypes.Common;
-using TORTEZA.DataTypes.Readers;
-using TORTEZA.DataTypes.Media;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer.SysWriterCommon;
 using TORTEZA.Writer;
@@ -105,7 +102,7 @@ namespace CSVWriter
                     // In new mode the header row is written from the configured properties. In
                     // append mode the existing file is reopened instead, so no second header row
                     // is added.
-                    if (_object_WriterParams.objMode == TORTEZA.Writer.SysWriterCommon.Mode.E_NEW)
+                    if (_object_WriterParams.objMode == TORTEZA.Writer.SysWriterCommon.Mode.CREATE)
                     {
                         if (_object_WriterParams.csv_headers[pString_key].properties != null)
                         {
@@ -113,7 +110,7 @@ namespace CSVWriter
                         }
 
                     }
-                    else if (_object_WriterParams.objMode == Mode.E_APPEND)
+                    else if (_object_WriterParams.objMode == TORTEZA.Writer.SysWriterCommon.Mode.APPEND)
                     {
                         add_item_csv_export.appendCSVFile();
                     }
@@ -156,7 +153,7 @@ namespace CSVWriter
 
                     switch (p_objParams.objGenericMsgItem.m_objIPMClassType)
                     {
-                        case IPMClassType.E_APPOINTMENT:
+                        case IPMClassType.APPOINTMENT:
 
                             // The export is looked up under "APPOINTMENT", but the columns are
                             // read under the enum name. Both keys must be present in csv_headers.
@@ -172,7 +169,7 @@ namespace CSVWriter
                             // One value is produced for every configured column. A column whose
                             // property is missing or fails to read still gets an empty string, so
                             // every row has the same set of keys.
-                            foreach (string tempkey in m_header_content[IPMClassType.E_APPOINTMENT.ToString()].properties.Keys)
+                            foreach (string tempkey in m_header_content[ItemType.APPOINTMENT.ToString()].properties.Keys)
                             {
                                 temp_data = new object();
                                 temp_data = "";
@@ -238,14 +235,14 @@ namespace CSVWriter
                                 AppointmentItem objAppointmentItem = (AppointmentItem)p_objParams.objGenericMsgItem;
                                 objInfo.Subject = objAppointmentItem.Subject;
                                 objInfo.MD5 = objAppointmentItem.MD5;
-                                objInfo.Type = ItemType.E_Appointment;
+                                objInfo.Type = ItemType.APPOINTMENT;
                                 objInfo.ReaderID = objAppointmentItem.Appointment_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 objInfo.SHA1 = objAppointmentItem.SHA1;
                                 objInfo.ExportedEntryID = objAppointmentItem.Appointment_ID.GetUniqueID();
                             }
                             break;
 
-                        case IPMClassType.E_MAIL:
+                        case IPMClassType.EMAIL:
 
                             // Mail rows go to the export stored under "NOTE", while their columns
                             // come from the E_MAIL header entry.
@@ -258,7 +255,7 @@ namespace CSVWriter
                                 createCSVFiles("NOTE");
                                 exportInstance.TryGetValue("NOTE", out m_add_item_csv_export);
                             }
-                            foreach (string tempkey in m_header_content[IPMClassType.E_MAIL.ToString()].properties.Keys)
+                            foreach (string tempkey in m_header_content[ItemType.NOTE.ToString()].properties.Keys)
                             {
                                 try
                                 {
@@ -317,7 +314,7 @@ namespace CSVWriter
                             if (p_objParams.objGenericMsgItem != null)
                             {
                                 Mail objMail = (Mail)p_objParams.objGenericMsgItem;
-                                objInfo.Type = ItemType.E_Mail;
+                                objInfo.Type = ItemType.NOTE;
                                 objInfo.Subject = objMail.Subject;
                                 objInfo.MD5 = objMail.MD5;
                                 objInfo.EmlPath = objMail.m_strEMLFilePath;
@@ -330,18 +327,18 @@ namespace CSVWriter
 
                         // Contacts take no body conversion or attachment joining. Every column is
                         // read directly by property name.
-                        case IPMClassType.E_CONTACT:
+                        case IPMClassType.CONTACT:
 
-                            if (exportInstance.ContainsKey(IPMClassType.E_CONTACT.ToString()))
+                            if (exportInstance.ContainsKey(ItemType.CONTACT.ToString()))
                             {
-                                exportInstance.TryGetValue(IPMClassType.E_CONTACT.ToString(), out m_add_item_csv_export);
+                                exportInstance.TryGetValue(ItemType.CONTACT.ToString(), out m_add_item_csv_export);
                             }
                             else
                             {
-                                createCSVFiles(IPMClassType.E_CONTACT.ToString());
-                                exportInstance.TryGetValue(IPMClassType.E_CONTACT.ToString(), out m_add_item_csv_export);
+                                createCSVFiles(ItemType.CONTACT.ToString());
+                                exportInstance.TryGetValue(ItemType.CONTACT.ToString(), out m_add_item_csv_export);
                             }
-                            foreach (string tempkey in m_header_content[IPMClassType.E_CONTACT.ToString()].properties.Keys)
+                            foreach (string tempkey in m_header_content[ItemType.CONTACT.ToString()].properties.Keys)
                             {
                                 temp_data = new object();
                                 temp_data = "";
@@ -363,7 +360,7 @@ namespace CSVWriter
                             {
                                 ContactItem objContactItem = (ContactItem)p_objParams.objGenericMsgItem;
                                 objInfo.Subject = objContactItem.Subject;
-                                objInfo.Type = ItemType.E_Contact;
+                                objInfo.Type = ItemType.CONTACT;
                                 objInfo.ReaderID = objContactItem.Contact_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
                                 objInfo.ExportedEntryID = objContactItem.Contact_ID.GetUniqueID();
 
@@ -550,13 +547,13 @@ namespace CSVWriter
                     switch (objType_GenericEntityType.FullName)
                     {
                         case "FileItems.ChatRecord":
-                            p_InfoObj.Type = ItemType.E_ChatRecord;
+                            p_InfoObj.Type = ItemType.CHAT;
                             break;
                         case "FileItems.CallRecord":
-                            p_InfoObj.Type = ItemType.E_CallRecord;
+                            p_InfoObj.Type = ItemType.CALL;
                             break;
                         case "FileItems.SMSRecord":
-                            p_InfoObj.Type = ItemType.E_SMSRecord;
+                            p_InfoObj.Type = ItemType.SMS;
                             break;
                     }
 

@@ -4,11 +4,9 @@ using System.Linq;
 using System.IO;
 using System.Reflection;
 using TORTEZA.Writer.SysWriterCommon;
-using Fixer;
 using Logger;
 using TORTEZA.Writer;
 using CSVExport;
-using TORTEZA.WriterError;
 using TORTEZA.SysMessagingItems;
 
 namespace CSVWriter
@@ -60,10 +58,10 @@ namespace CSVWriter
             createCSVFiles("CONTACT", p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, p_objParams.ExportIntoSingleCSV);
 
             // If no CONTACT exporter was created, m_add_item_csv_export is null here.
-            exportInstance.TryGetValue(IPMClassType.CONTACT.ToString(), out m_add_item_csv_export);
+            exportInstance.TryGetValue(ItemType.CONTACT.ToString(), out m_add_item_csv_export);
 
 
-            foreach (string Item in m_header_content[IPMClassType.CONTACT.ToString()].properties.Keys)
+            foreach (string Item in m_header_content[ItemType.CONTACT.ToString()].properties.Keys)
             {
                 val = new object();
                 val = "";

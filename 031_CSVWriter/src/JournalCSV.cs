@@ -6,7 +6,6 @@ using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer.SysWriterCommon;
 using CSVExport;
 using TORTEZA.Writer;
-using MessagingHelper;
 using Logger;
 
 namespace CSVWriter
@@ -68,11 +67,11 @@ namespace CSVWriter
             JournalItem objJournalItem = (JournalItem)p_objParams.objGenericMsgItem;
             Body = objJournalItem.Body;
             // Opens or reuses the JOURNAL CSV, continuing the shared static current file name.
-            createCSVFiles(IPMClassType.JOURNAL.ToString(), p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
-            exportInstance.TryGetValue(IPMClassType.JOURNAL.ToString(), out m_add_item_csv_export);
+            createCSVFiles(ItemType.JOURNAL.ToString(), p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
+            exportInstance.TryGetValue(ItemType.JOURNAL.ToString(), out m_add_item_csv_export);
 
             //Code to save items in CSV Starts
-            foreach (string str_prop in m_header_content[IPMClassType.JOURNAL.ToString()].properties.Keys)
+            foreach (string str_prop in m_header_content[ItemType.JOURNAL.ToString()].properties.Keys)
             {
                 o_property_value = new object();
                 o_property_value = "";

@@ -6,19 +6,11 @@ using System.Text;
 using System.IO;
 using Logger;
 using TORTEZA.Writer;
-using EDMsg;
-using Slipstream;
-using IO;
-using TORTEZA.Writer.Utility;
-using UseOffice;
 using TORTEZA.SysMessagingItems;
 using MailBee.Mime;
 using MailBee;
-using EdmsgConstants;
 using TORTEZA.Writer.SysWriterCommon;
 using CSVExport;
-using MessagingHelper;
-using HeaderProcessor;
 using Aspose.Email;
 using Aspose.Email.Mime;
 
@@ -171,7 +163,7 @@ namespace CSVWriter
             // One value is produced for every configured column key of the IPM_NOTE header set, so
             // the row always has the same keys in the same order as the header. A key that matches
             // no case gets an empty string.
-            foreach (string keyList in m_header_content[IPMClassType.IPM_NOTE.ToString()].properties.Keys)
+            foreach (string keyList in m_header_content[ItemType.NOTE.ToString()].properties.Keys)
             {
                 // properties_output is dynamic so that a single variable can hold strings,
                 // numbers, enums and dates. Each case then stores its ToString() result.

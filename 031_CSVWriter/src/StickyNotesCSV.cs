@@ -4,15 +4,9 @@ using System.Linq;
 using System.IO;
 using Logger;
 using TORTEZA.Writer;
-using Slipstream;
-using IO;
-using TORTEZA.Writer.Utility;
-using UseOffice;
 using TORTEZA.SysMessagingItems;
-using EdmsgConstants;
 using TORTEZA.Writer.SysWriterCommon;
 using CSVExport;
-using MessagingHelper;
 
 namespace CSVWriter
 {
@@ -81,9 +75,9 @@ namespace CSVWriter
 
             // Unlike mails, notes use the IPM_STICKYNOTE key both for their export file and for
             // their column set.
-            createCSVFiles(IPMClassType.IPM_STICKYNOTE.ToString(), p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
-            exportInstance.TryGetValue(IPMClassType.IPM_STICKYNOTE.ToString(), out m_add_item_csv_export);
-            foreach (string keyList in m_header_content[IPMClassType.IPM_STICKYNOTE.ToString()].properties.Keys)
+            createCSVFiles(ItemType.STICKYNOTE.ToString(), p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
+            exportInstance.TryGetValue(ItemType.STICKYNOTE.ToString(), out m_add_item_csv_export);
+            foreach (string keyList in m_header_content[ItemType.STICKYNOTE.ToString()].properties.Keys)
             {
                 properties_output = new object();
                 properties_output = "";

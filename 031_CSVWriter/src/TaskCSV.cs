@@ -3,7 +3,6 @@ using TORTEZA.Writer.SysWriterCommon;
 using Logger;
 using CSVExport;
 using TORTEZA.Writer;
-using TORTEZA.Writer.MBCommon;
 
 using System;
 using System.IO;
@@ -76,9 +75,9 @@ namespace CSVWriter
         // exportInstance.
         createCSVFiles ("TASK", p_objFolder, _object_WriterParams, exportInstance,  CurrentcsvFileName, false);
 
-        exportInstance.TryGetValue(IPMClassType.Task.ToString(), out m_add_item_csv_export);
+        exportInstance.TryGetValue(ItemType.TASK.ToString(), out m_add_item_csv_export);
 
-        foreach (String header_key in m_header_content[IPMClassType.Task.ToString()].properties.Keys)
+        foreach (String header_key in m_header_content[ItemType.TASK.ToString()].properties.Keys)
         {
             property_value = new object();
             property_value = "";
@@ -135,7 +134,7 @@ namespace CSVWriter
                 else if (header_key == "Importance")
                 {
                     // Every importance other than High, including normal, is written as "Low".
-                    if (objTask.Importance == (int)ItemImportance.High)
+                    if (objTask.Importance == (int)Importance.High)
                         property_value = "High";
                     else
                         property_value = "Low";

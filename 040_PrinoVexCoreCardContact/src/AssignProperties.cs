@@ -56,9 +56,9 @@ namespace PrinoVex.Core.CardContact
 			string m_strModuleName = "assignContact";
 			try
 			{
-				f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.Default;
+				f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.General;
 				f_ObjConatctItem.IPMClass = "CONTACT";
-				f_ObjConatctItem.m_objIPMClassType = TORTEZA.SysMessagingItems.IPMClassType.Contact;
+				f_ObjConatctItem.m_objIPMClassType = TORTEZA.SysMessagingItems.IPMClassType.CONTACT;
 				// This rewrites the card object itself, so after this call the caller sees "3.0"
 				// on its card as well as on the item. Any other version string, and null, is
 				// passed through unchanged.
@@ -127,10 +127,10 @@ namespace PrinoVex.Core.CardContact
 				{
 					f_ObjConatctItem.PHOTOURL = objCardContact.PHOTOURL;
 				}
-				// Order matters for m_enumContactType. It is set to Default above, then possibly
-				// to Gmail here, then to Skype in SkypeDetails, then to vCard in iCloudDetails.
+				// Order matters for m_enumContactType. It is set to General above, then possibly
+				// to Gsuit here, then to Skype in SkypeDetails, then to Icloud in iCloudDetails.
 				// The last one that applies wins, so a card with both a Skype username and a
-				// ProductId ends up as vCard.
+				// ProductId ends up as Icloud.
 				AssignProperties.GsuitProperties(objCardContact, f_ObjConatctItem);
 				if (objCardContact.X_MANAGER != null)
 				{
@@ -221,13 +221,13 @@ namespace PrinoVex.Core.CardContact
 
 		/// <summary>
 		/// Copies messenger IDs. Null and empty strings are both ignored. A Google Talk ID also
-		/// marks the contact as Gmail.
+		/// marks the contact as Gsuit.
 		/// </summary>
 		private static void GsuitProperties(CardContact objCardContact, TORTEZA.SysMessagingItems.ContactItem f_ObjConatctItem)
 		{
 			if (objCardContact.Gsuit_gtalk != null && objCardContact.Gsuit_gtalk != "")
 			{
-				f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.Gmail;
+				f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.Gsuit;
 				f_ObjConatctItem.GoogleTalk = objCardContact.Gsuit_gtalk;
 			}
 			if (objCardContact.XYAHOO != null && objCardContact.XYAHOO != "")
@@ -257,7 +257,7 @@ namespace PrinoVex.Core.CardContact
 		}
 
 		/// <summary>
-		/// Copies vendor and phonetic fields. A non-empty ProductId marks the contact as vCard,
+		/// Copies vendor and phonetic fields. A non-empty ProductId marks the contact as Icloud,
 		/// which overrides any earlier type. Social profiles are appended to the list created in
 		/// AssignContactProperty.
 		/// </summary>
@@ -268,7 +268,7 @@ namespace PrinoVex.Core.CardContact
 			{
 				if (objCardContact.ProductId != null && objCardContact.ProductId != "")
 				{
-					f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.vCard;
+					f_ObjConatctItem.m_enumContactType = TORTEZA.SysMessagingItems.ContactItem.ContactType.Icloud;
 					f_ObjConatctItem.XPRODID = objCardContact.ProductId;
 				}
 				if (objCardContact.X_IMPP != null)
@@ -748,7 +748,7 @@ namespace PrinoVex.Core.CardContact
 					string AttachmentID = guid.ToString();
 					objidAttachmentInfo.m_strAttachmentID = AttachmentID;
 					objidAttachmentInfo.m_objItemID = f_ObjConatctItem.Contact_ID;
-					objidAttachmentInfo.m_objItemType = TORTEZA.SysMessagingItems.IPMClassType.Contact;
+					objidAttachmentInfo.m_objItemType = TORTEZA.SysMessagingItems.IPMClassType.CONTACT;
 					this.objSysMessaging.Attachment_ID = objidAttachmentInfo;
 					f_ObjConatctItem.Attachments.Add(this.objSysMessaging);
 				}

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
-using Reader;
 using Logger;
 using System.Threading;
 

@@ -407,6 +407,8 @@ namespace PrinoVex.Core.CardContact
                 m_strMailBoxName = Path.GetFileNameWithoutExtension(m_strSourcePath);
                 m_objMailBoxID = new MailboxID(m_ReaderID, m_strMailBoxID);
                 m_objMailBox = new Mailbox(m_objMailBoxID, m_strMailBoxName);
+                if (eGetMailbox != null)
+                    eGetMailbox(m_objMailBox);
             }
             catch (Exception ex)
             {
@@ -433,5 +435,80 @@ namespace PrinoVex.Core.CardContact
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, ex);
             }
         }
+
+        public Guid GetReaderGuid()
+        {
+            return m_ReaderGuid;
+        }
+
+        public string GetReaderSubType()
+        {
+            return "VCF";
+        }
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+
+        /// <summary>
+        /// Raises eGetMailbox for the mailbox found by Scan; 0 before Scan has found one.
+        /// </summary>
+        public uint GetAllMailBoxes()
+        {
+            if (m_objMailBox == null)
+                return 0;
+            if (eGetMailbox != null)
+                eGetMailbox(m_objMailBox);
+            return 1;
+        }
+
+        /// <summary>
+        /// Raises eGetFolder for each folder found by Scan.
+        /// </summary>
+        public uint GetAllFolders(MailboxID p_objMailBoxId)
+        {
+            foreach (Folder objFolder in m_FolderList.Values)
+            {
+                if (eGetFolder != null)
+                    eGetFolder(objFolder);
+            }
+            return (uint)m_FolderList.Count;
+        }
+
+        /// <summary>
+        /// Fills the array with the IDs of the contacts found by Scan, as many as it holds.
+        /// </summary>
+        public uint GetContactList(GetParams p_objGetParams, ContactID[] p_objContactIDs)
+        {
+            uint iCount = 0;
+            foreach (ContactItem objContact in m_ContactItem)
+            {
+                if (p_objContactIDs == null || iCount >= p_objContactIDs.Length)
+                    break;
+                p_objContactIDs[iCount++] = objContact.Contact_ID;
+            }
+            return iCount;
+        }
+
+        // A vCard file holds only contacts: the other item kinds, mails and attachments are none,
+        // and the reader keeps no session to serialise.
+        public uint GetCalendarList(GetParams p_objGetParams, AppointmentID[] p_objCalendarIDs) { return 0; }
+        public uint GetNoteList(GetParams p_objGetParams, NoteID[] p_objNotesIDs) { return 0; }
+        public uint GetTaskList(GetParams p_objGetParams, TaskID[] p_objTaskIDs) { return 0; }
+        public uint GetJournalList(GetParams p_objGetParams, JournalID[] p_objJournalIDs) { return 0; }
+        public uint GetMailList(GetParams p_objGetParams, MailID[] p_objMailId) { return 0; }
+        public uint GetDistributionItemsList(GetParams p_objGetParams, DistributionListID[] p_objMailId) { return 0; }
+        public JournalItem GetJournal(GetParams p_objGetParams, JournalID p_objJournalID) { return null; }
+        public NoteItem GetNote(GetParams p_objGetParams, NoteID p_objNoteID) { return null; }
+        public TaskItem GetTask(GetParams p_objGetParams, TaskID p_objTaskID) { return null; }
+        public AppointmentItem GetCalendar(GetParams p_objGetParams, AppointmentID p_objCalendarID) { return null; }
+        public DistListItem GetDistributionList(GetParams p_objGetParams, DistributionListID p_objDistributionListID) { return null; }
+        public Mail GetMail(GetParams p_objGetParams, MailID p_objMailId) { return null; }
+        public Mail GetMail(MailID p_objMailId) { return null; }
+        public uint GetMailList(MailID[] p_objMailId) { return 0; }
+        public uint GetAttachmentsFromAttachmentIds(AttachmentID[] p_objAttachmentIds) { return 0; }
+        public bool Serialize(string p_strSerialiseFilePath) { return false; }
+        public bool DeSerialize(string p_strDeSerialiseFilePath) { return false; }
     }
 }

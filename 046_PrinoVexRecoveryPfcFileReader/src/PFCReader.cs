@@ -739,7 +739,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                    m_strReaderID, m_strMailBoxID,
                    System.Convert.ToString(p_Node.Parent),
                    System.Convert.ToString(p_Node.Data));
-                sysEmail.m_objMail_ID.m_objFolderID.m_FolderType = FolderType.MAIL;
+                sysEmail.m_objMail_ID.m_objFolderID.m_FolderType = (int)FolderType.MAIL;
                 sysEmail.m_strFolderPath = p_Node.FolderPath;
                 if (blIscreateEml)
                 {
@@ -2075,6 +2075,13 @@ namespace PrinoVex.Recovery.PfcFileReader
         public void Reset()
         {
             m_blRest = false;
+        }
+        /// <summary>
+        /// Makes a shallow copy, so the clone shares the open file and the folder and mail maps.
+        /// </summary>
+        public object Clone()
+        {
+            return this.MemberwiseClone();
         }
 
         protected bool m_blRest;

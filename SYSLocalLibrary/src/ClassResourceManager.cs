@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
@@ -16,6 +17,18 @@ namespace SYSLocalLibrary
         public static string setLanguage { get; set; }
 
         private readonly ResourceManager m_objResourceManager;
+
+        /// <summary>
+        /// Maps a key code (a Keys value) to the list command it runs: "down", "up", "check"
+        /// (Space) or "checkall" (Ctrl+A).
+        /// </summary>
+        public Dictionary<int, string> m_dictShortcutKeys = new Dictionary<int, string>
+        {
+            { 0x28, "down" },
+            { 0x26, "up" },
+            { 0x20, "check" },
+            { 0x20000 | 0x41, "checkall" }
+        };
 
         /// <summary>
         /// Reads the resources named p_strBaseName (e.g. "RalneLio.Tools.OutlookComponent") from p_objAssembly.

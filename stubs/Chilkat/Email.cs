@@ -255,6 +255,9 @@ namespace Chilkat
 
         public int NumTo { get { return m_objMessage.To.Mailboxes.Count(); } }
 
+        /// <summary>True when the mail asks for a read receipt (a Disposition-Notification-To header).</summary>
+        public bool ReturnReceipt { get { return m_objMessage.Headers.Contains("Disposition-Notification-To"); } }
+
         public int NumCC { get { return m_objMessage.Cc.Mailboxes.Count(); } }
 
         public int NumBcc { get { return m_objMessage.Bcc.Mailboxes.Count(); } }

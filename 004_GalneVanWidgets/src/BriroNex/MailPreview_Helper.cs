@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 
-namespace GalneVan.Widgets.BriroNex
+namespace GalneVan.Widgets.SysMessagingPreviewList
 {
     /// <summary>
     /// Resource Mapper to Auto get the resource as per name
@@ -292,7 +292,7 @@ namespace GalneVan.Widgets.BriroNex
     }
 }
 
-namespace GalneVan.Widgets.BriroNex
+namespace GalneVan.Widgets.SysMessagingPreviewList
 {
     /// <summary>
     /// ResourceFetcher to get the appropriate resource as per the class and property name

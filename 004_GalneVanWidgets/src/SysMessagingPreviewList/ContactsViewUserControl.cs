@@ -7,14 +7,9 @@ using System.Text;
 using System.Windows.Forms;
 using log4net;
 using log4net.Config;
-using Utility = TORTEZA.LocalLibrary.Utility;
-using GeneralComponents = GalneVan.Tools.SysGeneralComponents.GeneralComponents;
-using LocalLibrary = TORTEZA;
-using TORTEZA.LocalLibrary;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
 using GalneVan.Tools.SysMVPCommon;
-using LocalConstants = TORTEZA.Constants;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList
 {

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using log4net;
 using GalneVan.Tools.SysMVPCommon;
-using GalneVan.Tools.SysObservable;
-using GalneVan.Widgets.SysUIWidgets;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList
 {

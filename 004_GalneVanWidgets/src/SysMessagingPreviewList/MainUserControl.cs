@@ -6,10 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalneVan.Tools;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
-using TORTEZA.SysMessagingItems.AttachmentItem;
-using TORTEZA.SysMessagingItems.MessageItem;
-using TORTEZA.SysMessagingItems.PasswordProtectedDataItem;
-using TORTEZA.SysMessagingItems.TaskItem;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList
 {

@@ -23,6 +23,25 @@ namespace GalneVan.Tools.SysDataGridView
             set { m_PagingSize = value; }
         }
 
+        private bool m_bAllowSort = true;
+        /// <summary>
+        /// When false a click on a column header leaves the rows in their order.
+        /// </summary>
+        public bool AllowSort
+        {
+            get { return m_bAllowSort; }
+            set { m_bAllowSort = value; }
+        }
+
+        /// <summary>
+        /// Shows a cell's text as its tool tip.
+        /// </summary>
+        public bool AllowToolTipText
+        {
+            get { return base.ShowCellToolTips; }
+            set { base.ShowCellToolTips = value; }
+        }
+
         //Cons 
         public SysDataGridView()
         {
@@ -128,6 +147,10 @@ namespace GalneVan.Tools.SysDataGridView
         {
             try
             {
+                if (!m_bAllowSort)
+                {
+                    return;
+                }
                 string colName = Columns[e.ColumnIndex].HeaderText;
 
                 if (string.IsNullOrEmpty(colName))

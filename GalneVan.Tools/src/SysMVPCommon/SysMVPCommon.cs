@@ -11,6 +11,21 @@ namespace GalneVan.Tools.SysMVPCommon
         public MVPUserControlView()
         {
         }
+
+        /// <summary>
+        /// True while the view is shown in its container.
+        /// </summary>
+        public bool IsDisplayed { get; set; }
+
+        /// <summary>
+        /// Control that holds the view.
+        /// </summary>
+        public Control ViewContainer { get; set; }
+
+        /// <summary>
+        /// View that opened this one.
+        /// </summary>
+        public Control ViewParent { get; set; }
     }
 
     /// <summary>

@@ -38,6 +38,15 @@ namespace GalneVan.Tools.SysTreeView
         private const int WM_PAINT = 0xF;
         
         /// <summary>
+        /// How the node text is drawn; the same as TreeView.DrawMode.
+        /// </summary>
+        public TreeViewDrawMode TextDrawMode
+        {
+            get { return base.DrawMode; }
+            set { base.DrawMode = value; }
+        }
+
+        /// <summary>
         /// SysTreeView - Default constructor.
         /// </summary>
         public SysTreeView()

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Aspose.Email.Mail;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.MessagingHelper;
-using MailExaminerCommon;
 using System.Runtime.CompilerServices;
 
 namespace App.Mailbox

@@ -1,6 +1,5 @@
 using TORTEZA.SysMessagingItems;
 using SelriVel.UI.MailPreview;
-using MessagingHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using TORTEZA.SysMessagingItems;
-using GalneVan.Library;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -22,7 +22,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
     /// <summary>
     /// Custom tab control which wraps different tab pages(views), displaying its information.
     /// </summary>
-    public class SysPreviewTabControl : MVPUserControlView
+    public partial class SysPreviewTabControl : MVPUserControlView
     {
         internal delegate void delegate_EnableTabControl(bool p_enable);
         internal delegate void delegate_SetTabVisiblity(string p_tabName, bool p_visible);
@@ -30,57 +30,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         internal delegate bool delegate_LoadView(object p_viewDetails);
         internal delegate void delegate_UIChanges();
 
-        public class TabsVisibilityDetails
-        {
-            public bool NormalMailView;
-            public bool HexView;
-            public bool MailPropertiesView;
-            public bool CommentsView;
-            public bool ContactView;
-            public bool AttachmentPropertiesView;
-            public bool MIMEView;
-            public bool HTMLView;
-            public bool RTFView;
-            public bool EmailHopView;
-            public bool AttachmentView;
-            public bool MessageHeaderView;
-            public bool ContactPropertyView;
-            public bool HierarchicalView;
-            public bool ImportanceView;
-            public bool CalendarView;
-            public bool CalendarPropertiesView;
-            public bool GPSLocationView;
-            public bool JournalView;
-            public bool TaskView;
-
-            /// <summary>
-            /// Defaults: every view is shown except importance, calendar, GPS location, journal and
-            /// task.
-            /// </summary>
-            public TabsVisibilityDetails()
-            {
-                NormalMailView = true;
-                HexView = true;
-                MailPropertiesView = true;
-                CommentsView = true;
-                ContactView = true;
-                AttachmentPropertiesView = true;
-                MIMEView = true;
-                HTMLView = true;
-                RTFView = true;
-                EmailHopView = true;
-                AttachmentView = true;
-                MessageHeaderView = true;
-                ContactPropertyView = true;
-                HierarchicalView = true;
-                ImportanceView = false;
-                CalendarView = false;
-                CalendarPropertiesView = true;
-                GPSLocationView = false;
-                JournalView = false;
-                TaskView = false;
-            }
-        }
 
         #region Events
 

@@ -564,7 +564,7 @@ namespace SysPreviewControls.UserControls.Contacts
                 // The inner catch swallows the error, so the common fields below are still filled.
                 // The branches are independent ifs, and the last matching one decides what
                 // pnl_ExtraProperty holds.
-                if (_objContactItem.m_enumContactType.Equals(ContactItem.ContactType.Outlook))
+                if (_objContactItem.m_enumContactType.Equals(ContactItem.ContactType.General))
                 {
                     try
                     {
@@ -618,7 +618,7 @@ namespace SysPreviewControls.UserControls.Contacts
                     catch (Exception ex) { }
                 }
 
-                if (_objContactItem.m_enumContactType.Equals(ContactItem.ContactType.GSuite))
+                if (_objContactItem.m_enumContactType.Equals(ContactItem.ContactType.Gsuit))
                 {
                     try
                     {

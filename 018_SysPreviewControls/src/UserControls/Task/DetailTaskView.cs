@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using SysWinControlsLibrary;
 using TORTEZA.SysMessagingItems;
 using SysPreviewControls.Classes;
 using GalneVan.Tools.SysMVPCommon;

@@ -1,7 +1,5 @@
-using GalneVan.Widgets.BriroNex.TabPages.View;
-using SysMVPCommon;
 
-namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
+namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {
     internal  class GpsLocationPresenter : ViewPresenter
     {

@@ -1,6 +1,5 @@
-using SysMVPCommon;
 
-namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
+namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 {
     internal class TaskViewPresenter:ViewPresenter
     {

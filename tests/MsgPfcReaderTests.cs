@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using PrinoVex.Recovery.PfcFileReader;
+using TORTEZA.MailExaminerCommon;
+using TORTEZA.MsgEngine;
+using TORTEZA.SysMessagingItems;
+using Xunit;
+
+namespace Tests
+{
+    public class MsgPfcReaderTests
+    {
+        const string KEY = "{01B5D572-D8B6-4ae0-95A2-01AA812F54B4}";
+
+        static string NewDir()
+        {
+            string l_dir = Path.Combine(Path.GetTempPath(), "msgpfc_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_dir);
+            return l_dir;
+        }
+
+        [Fact]
+        public void MsgReaderRefusesToStartWithoutLicenceAndAWrongKeyBeforeThat()
+        {
+            string l_dir = NewDir();
+            CreateParam l_param = new CreateParam();
+            l_param.m_strSourcePath = Path.Combine(l_dir, "a.msg");
+            l_param.m_strDestinationPath = l_dir;
+            l_param.m_strFileType = "MSG";
+            File.WriteAllBytes(l_param.m_strSourcePath, new byte[0]);
+            Exception l_ex = Assert.Throws<Exception>(() => new MSGFactoryClass().CreateInstance(l_param, KEY));
+            Assert.Contains("Invalid license", l_ex.Message);
+            l_ex = Assert.Throws<Exception>(() => new MSGFactoryClass().CreateInstance(l_param, "{00000000-0000-0000-0000-000000000000}"));
+            Assert.DoesNotContain("Invalid license", l_ex.Message);
+        }
+
+        /// <summary>Index node as PFCReader.readFolders reads it (134 bytes).</summary>
+        static void Node(BinaryWriter w, int p_offset, int p_icon, string p_name, int p_data, int p_parent)
+        {
+            w.Seek(p_offset, SeekOrigin.Begin);
+            w.Write(0x5352); w.Write(0); w.Write((short)0); w.Write((short)0); w.Write((short)0);
+            w.Write(p_icon); w.Write(0); w.Write(0);
+            w.Write(Encoding.ASCII.GetBytes(p_name)); w.Write((byte)0);
+            w.Seek(p_offset + 114, SeekOrigin.Begin);
+            w.Write(p_data); w.Write(0); w.Write(0); w.Write(p_parent); w.Write(0);
+        }
+
+        static byte[] Prop(short p_id, string p_value)
+        {
+            byte[] l_val = Encoding.UTF8.GetBytes(p_value);
+            MemoryStream l_ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(l_ms);
+            w.Write(p_id); w.Write((byte)5); w.Write(l_val.Length); w.Write(l_val);
+            return l_ms.ToArray();
+        }
+
+        [Fact]
+        public void PfcReaderReportsMailboxFoldersAndMailOfAFileItWrote()
+        {
+            string l_dir = NewDir();
+            string l_path = Path.Combine(l_dir, "a.pfc");
+            using (BinaryWriter w = new BinaryWriter(File.Create(l_path)))
+            {
+                w.Write(0x3030314D564C4F41L);                   // "AOLVM100"
+                w.Seek(16, SeekOrigin.Begin); w.Write(24);
+                w.Seek(24, SeekOrigin.Begin);
+                w.Write(0x15352); w.Write(4 * 7);                // index: msg, folders, nodes 1 to 4, end
+                foreach (int l_off in new[] { 0, 100, 200, 400, 600, 800, 0 }) w.Write(l_off);
+                Node(w, 200, 0, "Mailbox", 0, 0);
+                Node(w, 400, 0, "Inbox", 0, 1);
+                Node(w, 600, 7, "", 4, 2);                       // a mail in Inbox, data at index 4
+                List<byte> l_props = new List<byte>();
+                l_props.AddRange(Prop(6, "ann@example.com"));
+                l_props.AddRange(Prop(10, "Hello PFC"));
+                w.Seek(800, SeekOrigin.Begin);
+                w.Write(0x5352); w.Write(8 + l_props.Count);
+                w.Write(0x484C4F41); w.Write(8 + l_props.Count); // "AOLH" block, no subnodes
+                w.Write(l_props.ToArray());
+            }
+            PFCReader l_reader = new PFCReader(KEY, l_path, l_dir);
+            List<Mailbox> l_boxes = new List<Mailbox>();
+            List<Folder> l_folders = new List<Folder>();
+            List<Mail> l_mails = new List<Mail>();
+            l_reader.eGetMailbox += o => l_boxes.Add((Mailbox)o);
+            l_reader.eGetFolder += o => l_folders.Add((Folder)o);
+            l_reader.eGetMail += o => l_mails.Add((Mail)o);
+            Assert.True(l_reader.Scan(new ScanParams()));
+            Assert.Single(l_boxes);
+            Assert.Equal(2, l_folders.Count);
+            Folder l_inbox = l_folders.Find(f => f.m_strFolderName == "Inbox");
+            Assert.Equal(l_path + "\\Inbox", l_inbox.m_folderPath);
+            Assert.Equal(1u, l_reader.GetFolderItems(l_inbox.m_objFolderID));
+            Assert.Equal("Hello PFC", l_mails[0].Subject);
+            Assert.Equal("ann@example.com", l_mails[0].SenderEmailAddress);
+        }
+
+        [Fact]
+        public void PfcReaderRefusesANonPfcFile()
+        {
+            string l_dir = NewDir();
+            string l_path = Path.Combine(l_dir, "a.pfc");
+            File.WriteAllText(l_path, "From: a@b.c\r\nSubject: not a PFC\r\n\r\nbody\r\n");
+            PFCReader l_reader = new PFCReader(KEY, l_path, l_dir);
+            int l_found = 0;
+            l_reader.eGetFolder += o => l_found++;
+            Assert.False(l_reader.Scan(new ScanParams()));
+            Assert.Equal(0, l_found);
+        }
+    }
+}

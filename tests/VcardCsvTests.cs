@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PrinoVex.Core.CardContact;
+using TORTEZA.MailExaminerCommon;
+using TORTEZA.Reader.Reader2;
+using TORTEZA.SysMessagingItems;
+using TORTEZA.Writer;
+using TORTEZA.Writer.SysWriterCommon;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 040 vCard reader (CardContactManager made by CardContactFactoryClass) and 031 CSV writer.
+    /// </summary>
+    public class VcardCsvTests : IDisposable
+    {
+        private readonly string m_strDir = Path.Combine(Path.GetTempPath(), "vc" + Guid.NewGuid().ToString("N"));
+
+        public VcardCsvTests() { Directory.CreateDirectory(m_strDir); }
+
+        public void Dispose() { Directory.Delete(m_strDir, true); }
+
+        private const string Card21 =
+            "BEGIN:VCARD\r\nVERSION:2.1\r\nN;CHARSET=UTF-8;ENCODING=QUOTED-PRINTABLE:M=C3=BCller;J=C3=BCrgen;;Dr.;\r\nFN:Juergen\r\n" +
+            "TEL;WORK;VOICE:+49 30 1234\r\nTEL;CELL:+49 170 5555\r\nEMAIL;PREF;INTERNET:jm@example.de\r\n" +
+            "ADR;HOME:;;Hauptstr. 1;Berlin;;10115;Germany\r\n" +
+            "NOTE;ENCODING=QUOTED-PRINTABLE;CHARSET=UTF-8:First line=0D=0A=\r\nsecond line\r\nEND:VCARD\r\n";
+
+        private const string Card30 =
+            "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nORG:Acme\\, Inc.;Sales\r\n" +
+            "TEL;TYPE=HOME,VOICE:+1 555 0100\r\nEMAIL;TYPE=INTERNET:anna@exa\r\n mple.com\r\nBDAY:1980-05-17\r\n" +
+            "URL:http://example.com/anna\r\nEND:VCARD\r\n";
+
+        private List<ContactItem> Scan(string p_strText, out bool p_scanned, List<object> p_reported)
+        {
+            string l_strPath = Path.Combine(m_strDir, "contacts.vcf");
+            File.WriteAllText(l_strPath, p_strText);
+            CreateParam l_params = new CreateParam();
+            l_params.m_strSourcePath = l_strPath;
+            l_params.m_strDestinationPath = m_strDir;
+            l_params.m_strFileType = "VCF";
+            IReader2 l_reader = new CardContactFactoryClass().CreateInstance(l_params, TORTEZA.Reader.Message.CHECK);
+            List<ContactItem> l_contacts = new List<ContactItem>();
+            l_reader.eventContactFound += c => l_contacts.Add(c);
+            l_reader.eGetMailbox += o => p_reported.Add(o);
+            l_reader.eGetFolder += o => p_reported.Add(o);
+            p_scanned = l_reader.Scan(new ScanParams());
+            return l_contacts;
+        }
+
+        [Fact]
+        public void VcardReader_ReadsTwoContacts_OfVersions21And30()
+        {
+            bool l_scanned;
+            List<object> l_reported = new List<object>();
+            List<ContactItem> l_contacts = Scan(Card21 + Card30, out l_scanned, l_reported);
+
+            Assert.True(l_scanned);
+            Assert.Equal("contacts", Assert.IsType<Mailbox>(l_reported[0]).m_strMailboxName);
+            Assert.Equal(FolderType.STVCard, Assert.IsType<Folder>(l_reported[1]).m_FolderType);
+            Assert.Equal(2, l_contacts.Count);
+            ContactItem l_first = l_contacts[0];
+            Assert.Equal("Jürgen", l_first.FirstName);
+            Assert.Equal("Müller", l_first.LastName);
+            Assert.Equal("Dr.", l_first.Title);
+            Assert.Equal("+49 30 1234", l_first.BusinessTelephoneNumber);
+            Assert.Equal("+49 170 5555", l_first.MobileTelephoneNumber);
+            Assert.Equal("jm@example.de", l_first.Email1Address);
+            Assert.Equal("Berlin", l_first.HomeAddressCity);
+            Assert.Equal("Hauptstr. 1,Berlin,Germany,10115", l_first.HomeAddress);
+            Assert.Equal("First line\r\nsecond line", l_first.Notes);
+            ContactItem l_second = l_contacts[1];
+            Assert.Equal("Anna Smith", l_second.FullName);
+            Assert.Equal("Acme, Inc.", l_second.CompanyName);
+            Assert.Equal("+1 555 0100", l_second.HomeTelephoneNumber);
+            Assert.Equal("anna@example.com", l_second.Email1Address);
+            Assert.Equal(new DateTime(1980, 5, 17), l_second.Birthday);
+            Assert.Equal("http://example.com/anna", l_second.WebPage);
+        }
+
+        [Fact]
+        public void VcardReader_VersionsAndFolding()
+        {
+            // 2.1 is reported as 3.0; 4.0 stays, with its TYPE="..." lists, PREF=1, data: photo and tab folding.
+            string l_str40 = "BEGIN:VCARD\nVERSION:4.0\nFN:Bo\nTEL;TYPE=\"work,voice\";PREF=1:tel:+1-555-0111\nTEL;TYPE=work:+1-555-0112\n" +
+                "NOTE:one\n\ttwo\nPHOTO:data:image/jpeg;base64,/9j/\n 4A==\nEND:VCARD\n";
+            bool l_scanned;
+            List<ContactItem> l_contacts = Scan(Card21.Replace("\r\n", "\n") + l_str40, out l_scanned, new List<object>());
+
+            Assert.Equal("3.0", l_contacts[0].OutlookVersion);
+            Assert.Equal("4.0", l_contacts[1].OutlookVersion);
+            Assert.Equal("+1-555-0111", l_contacts[1].BusinessTelephoneNumber);
+            Assert.Equal("+1-555-0111", l_contacts[1].PreferredByName);
+            Assert.Equal("onetwo", l_contacts[1].Notes);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[1].Attachments[0]).AsArray);
+        }
+
+        [Fact]
+        public void VcardReader_EmptyFile_ScanFailsAndReportsNothing()
+        {
+            bool l_scanned;
+            List<object> l_reported = new List<object>();
+            Assert.Empty(Scan(string.Empty, out l_scanned, l_reported));
+            Assert.False(l_scanned);
+            Assert.Empty(l_reported);
+        }
+
+        /// <summary>Loads the CSV writer DLL by path and factory name, as 045's ViewManager does.</summary>
+        private IWriter LoadCsvWriter(string p_strFactory)
+        {
+            CreateWriterParams l_params = new CreateWriterParams();
+            l_params.p_strPath = m_strDir + Path.DirectorySeparatorChar;
+            object l_writer = new TORTEZA.WriterManager.WriterManager().GetWriter(
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CSVWriter.dll"), p_strFactory, new object[] { l_params });
+            return (IWriter)l_writer;
+        }
+
+        private string[] ExportContacts(List<ContactItem> p_contacts)
+        {
+            IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
+            Folder l_folder = new Folder();
+            l_folder.m_folderPath = "Contacts";
+            l_folder.m_strFolderName = "Contacts";
+            foreach (ContactItem l_contact in p_contacts)
+            {
+                CreateParams l_params = new CreateParams();
+                l_params.objGenericMsgItem = l_contact;
+                l_params.DestinationFolderPath = m_strDir;
+                l_params.TempStorageFolderPath = m_strDir;
+                Assert.True(l_writer.AddItem(l_folder, l_params));
+            }
+            l_writer.Release();
+            string[] l_files = Directory.GetFiles(m_strDir, "*_Contacts.csv", SearchOption.AllDirectories);
+            return File.ReadAllLines(Assert.Single(l_files));
+        }
+
+        [Fact]
+        public void CsvWriter_WritesContactsThatTheVcardReaderRead()
+        {
+            bool l_scanned;
+            string[] l_lines = ExportContacts(Scan(Card21 + Card30, out l_scanned, new List<object>()));
+
+            Assert.Equal(3, l_lines.Length);
+            Assert.StartsWith("Full Name,First Name,Last Name,Company,", l_lines[0]);
+            Assert.Contains("Jürgen,Müller,", l_lines[1]);
+            Assert.Contains("jm@example.de", l_lines[1]);
+            Assert.StartsWith("Anna Smith,Anna,Smith,\"Acme, Inc.\",", l_lines[2]);
+            Assert.Contains("+1 555 0100", l_lines[2]);
+        }
+
+        [Fact]
+        public void CsvWriter_QuotesCommasQuotesAndNewlines()
+        {
+            ContactItem l_contact = new ContactItem();
+            l_contact.m_objIPMClassType = IPMClassType.CONTACT;
+            l_contact.FullName = "Say \"hi\"";
+            l_contact.FirstName = "Line\r\nbreak";
+            l_contact.LastName = "Doe, \"JD\"";
+            string l_strRow = ExportContacts(new List<ContactItem> { l_contact })[1];
+            Assert.StartsWith("Say \"\"hi\"\",Line break,\" Doe, \"\"JD\"\" \" ,", l_strRow);
+        }
+
+        [Fact]
+        public void CsvWriter_UnknownFactoryClass_GivesNoWriter()
+        {
+            Assert.Null(LoadCsvWriter("NoSuchFactory"));
+        }
+    }
+}
