@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Xml;
 using System.Data;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using GalneVan.Tools;
 using TORTEZA.MailExaminerCommon;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Logger;
 using SYSLocalLibrary;
 using RalneLio.Tools.OutlookComponent.Properties;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 namespace RalneLio.Tools.OutlookComponent
 {

@@ -7,10 +7,9 @@ using System.Windows.Forms;
 using RalneLio.Tools.OutlookComponent.Properties;
 
 #region Custom dlls
-using SysMVPCommon;
 using SYSLocalLibrary;
-using Common;
-using ClassObjects = Common.ClassObjects;
+using static RalneLio.Tools.OutlookComponent.Common;
+using ClassObjects = RalneLio.Tools.OutlookComponent.Common.ClassObjects;
 #endregion
 
 namespace RalneLio.Tools.OutlookComponent

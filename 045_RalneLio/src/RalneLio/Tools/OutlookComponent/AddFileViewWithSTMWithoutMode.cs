@@ -4,8 +4,6 @@ using System.Drawing;
 using System.IO;
 using GalneVan.Tools;
 using System.Windows.Forms;
-using Common;
-using SysLogger;
 using TORTEZA.MailExaminerCommon;
 
 namespace RalneLio.Tools.OutlookComponent

@@ -1,6 +1,6 @@
 namespace RalneLio.Tools.OutlookComponent
 {
-    using Common;
+    using static RalneLio.Tools.OutlookComponent.Common;
     using Logger;
     using System;
     using System.Windows.Forms;

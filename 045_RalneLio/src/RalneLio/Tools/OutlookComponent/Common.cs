@@ -2,11 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
-using RalneLio.Framework.MVP.View.Common;
-using RalneLio.Libraries.Messaging.Items;
-using RalneLio.Libraries.Messaging.Items.Manager;
-using RalneLio.Libraries.Messaging.Previews.Controls;
-using RalneLio.Libraries.Messaging.Previews.List;
 
 namespace RalneLio.Tools.OutlookComponent
 {

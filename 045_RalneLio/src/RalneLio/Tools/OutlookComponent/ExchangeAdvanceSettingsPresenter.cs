@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.Writer.Writer;
 using RalneLio.Tools.OutlookComponent.Classes;
 using TORTEZA.Writer.SysWriterCommon;
 

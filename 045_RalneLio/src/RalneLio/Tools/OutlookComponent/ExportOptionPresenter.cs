@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using PrinoVex.Gadgets;
-using RalneLio.Tools.Common;
 using SYSLocalLibrary;
 
 namespace RalneLio.Tools.OutlookComponent

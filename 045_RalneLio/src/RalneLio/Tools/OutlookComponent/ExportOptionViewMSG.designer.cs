@@ -12,7 +12,6 @@ using GalneVan.Tools.SysTreeView;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysCheckBox;
 using System.Collections.Generic;
-using RalneLio.Tools.XLib;
 using GalneVan.Tools.SysRadioButton;
 using GalneVan.Tools.SysPictureBox;
 using GalneVan.Tools.SysProgressBar;

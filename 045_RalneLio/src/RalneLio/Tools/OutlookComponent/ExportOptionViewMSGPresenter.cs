@@ -1,7 +1,7 @@
 namespace RalneLio.Tools.OutlookComponent
 {
     using TORTEZA.ADExchangeManager;
-    using Common;
+    using static RalneLio.Tools.OutlookComponent.Common;
     using Logger;
     using System;
     using System.Drawing;

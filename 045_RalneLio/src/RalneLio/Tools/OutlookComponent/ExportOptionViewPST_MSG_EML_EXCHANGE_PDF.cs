@@ -8,11 +8,8 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using TORTEZA.Reader;
-using TORTEZA.SysMVPCommon;
-using TORTEZA.SysMVPCommon.Model;
-using TORTEZA.PstReadWrite.PstWriting;
 
 using PrinoVex.Gadgets;
 using RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter;
@@ -20,15 +17,12 @@ using RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter;
 using GalneVan.Tools.SysForm;
 using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysPanel;
-using GalneVan.Tools.SysLoader;
 using GalneVan.Tools.SysCheckBox;
-using GalneVan.Tools.SysCustomToolTip;
 using GalneVan.Tools.SysPictureBox;
 using GalneVan.Tools.SysRadioButton;
 using GalneVan.Tools.SysTableLayout;
 using GalneVan.Tools.SysTreeView;
 using GalneVan.Tools.SysLabel;
-using ExchangeManager;
 #endregion
 
 namespace RalneLio.Tools.OutlookComponent

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 
 

@@ -6,25 +6,16 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using DevComponents.AdvTree;
-using DevComponents.DotNetBar;
 using Microsoft.Win32;
 
-using CG.Controls.Grid;
 
 using GalneVan.Tools;
 using SYSLocalLibrary;
-using Localization;
 using Logger;
-using FileSystemItems;
 using GalneVan.Tools;
 using GalneVan.Tools.SysDataGridView;
 using SYSLocalLibrary;
-using GalneVan.Resolver.Resolver;
-using GalneVan.Resolver;
 using GalneVan.Tools.SysMVPCommon;
-using SysMessagingPreviewList.SysMessagingPreviewListViewStructures.UnstructuredView;
-using WriterManager;
 
 using ExportModule;
 

@@ -3,7 +3,7 @@ using GalneVan.Tools.SysDataGridView;
 using GalneVan.Tools;
 using System.Data;
 using System.IO;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using Logger;
 using RalneLio.Tools.OutlookComponent.Classes;
 

@@ -8,7 +8,7 @@ using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysTableLayout;
 using GalneVan.Tools.SysPictureBox;
 using GalneVan.Tools;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 namespace RalneLio.Tools.OutlookComponent
 {

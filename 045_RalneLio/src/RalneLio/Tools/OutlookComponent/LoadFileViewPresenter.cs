@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using TORTEZA.Reader.Reader;
-using TORTEZA.Writer.Writer;
 using TORTEZA.MailExaminerCommon;
 using GalneVan.Tools.SysDataGridView;
-using DevComponents.DotNetBar.Controls;
-using DevComponents.AdvTree;
 using System.ComponentModel;
-using TORTEZA.Reader.Reader2.Outlook;
 using TORTEZA.Reader.Reader2;
 namespace RalneLio.Tools.OutlookComponent
 {

@@ -1,5 +1,5 @@
 using Logger;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using SYSLocalLibrary;
 
 namespace RalneLio.Tools.OutlookComponent

@@ -12,11 +12,9 @@ using RalneLio.Tools.OutlookComponent.Properties;
 using GalneVan.Tools;
 using GalneVan.Tools.SysMVPCommon;
 using TORTEZA.FileSystemItems;
-using TORTEZA.FileSystemItems.Reader2;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.Storage;
 
-using VMDKStreamReader;
 using GalneVan.Tools.SysDataGridView;
 
 namespace RalneLio.Tools.OutlookComponent

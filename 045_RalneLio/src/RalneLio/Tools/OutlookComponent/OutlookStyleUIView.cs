@@ -3,10 +3,12 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using GalneVan.Tools.SysMVPCommon;
 using Logger;
+using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
 
 namespace RalneLio.Tools.OutlookComponent
@@ -28,6 +30,19 @@ namespace RalneLio.Tools.OutlookComponent
     {
         internal static string m_strAddFileScanFilter = "";
         internal static ControlToLoadInOutlookComponent m_ControlToLoadInOutlookComponent = ControlToLoadInOutlookComponent.FOLDERVIEW;
+        /// <summary>
+        /// Kind of reader of the running scan; a mail file found in a storage is read as EDB.
+        /// </summary>
+        internal static ReaderType m_ReaderType = ReaderType.Storage;
+    }
+
+    /// <summary>
+    /// Kind of reader of a scan.
+    /// </summary>
+    internal enum ReaderType
+    {
+        Storage,
+        EDB
     }
 
     /// <summary>
@@ -478,7 +493,10 @@ namespace RalneLio.Tools.OutlookComponent
             toolStripStatusLabel_Status.Text = p_strFilePath;
             ReaderScanParam l_ReaderScanParam = new ReaderScanParam();
             l_ReaderScanParam.FILE_PATH = p_strFilePath;
-            ViewManager.Scan(l_ReaderScanParam);
+            // The reader's events fill the tree through Invoke, so the scan runs off the UI thread.
+            Thread l_ScanThread = new Thread(delegate () { ViewManager.Scan(l_ReaderScanParam); });
+            l_ScanThread.IsBackground = true;
+            l_ScanThread.Start();
         }
         #endregion
 

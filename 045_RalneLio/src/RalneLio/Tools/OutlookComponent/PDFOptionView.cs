@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GalneVan.Tools;
 using TORTEZA.Writer.SysWriterCommon;
 using RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter;
-using SelriVel.Tools.SearchUI.Classes;
 using RalneLio.Tools.OutlookComponent.Presenter;
 
 namespace RalneLio.Tools.OutlookComponent

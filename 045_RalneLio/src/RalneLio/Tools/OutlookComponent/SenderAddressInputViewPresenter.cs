@@ -3,7 +3,7 @@ using System.Linq;
 using System.Resources;
 using System.Reflection;
 using GalneVan.Tools;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using Logger;
 using GalneVan;
 using SYSLocalLibrary;

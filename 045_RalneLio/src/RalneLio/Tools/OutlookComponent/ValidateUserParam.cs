@@ -1,4 +1,3 @@
-using RalneLio.Tools.ADExchange;
 using System.Threading;
 
 namespace RalneLio.Tools.OutlookComponent

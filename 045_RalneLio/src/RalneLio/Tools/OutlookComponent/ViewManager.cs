@@ -4,14 +4,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Data;
 using Microsoft.Win32;
-using TORTEZA.Logger;
-using TORTEZA.ADExchange.ADExchangeManager;
 using TORTEZA.SysMessaging.ReaderManager;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Reader;
 using TORTEZA.Writer;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.SysWriterCommon;
 
 namespace RalneLio.Tools.OutlookComponent
 {

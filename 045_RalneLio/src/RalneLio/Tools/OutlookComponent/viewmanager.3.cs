@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using Logger;
 using RalneLio.Tools.OutlookComponent.Classes;
 using GalneVan.Tools.SysMVPCommon;

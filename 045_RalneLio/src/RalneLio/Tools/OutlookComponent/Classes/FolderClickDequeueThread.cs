@@ -1,5 +1,4 @@
 using Logger;
-using Store;
 using System.Windows.Forms;
 using PrinoVex.ISearch;
 

@@ -1,7 +1,6 @@
 using TORTEZA;
 using Logger;
 using PrinoVex.ISearch;
-using PrinoVex.SearchUI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.IO;
 using System.Xml;
 using static PrinoVex.ISearch.ISearch;
 using TORTEZA.MailExaminerCommon;
-using global::FrameWork.Business.Logs;
 using System.Linq;
 using TORTEZA.SysMessagingItems;
 

@@ -7,7 +7,7 @@ using System.Drawing;
 using SYSLocalLibrary;
 using PrinoVex.Gadgets;
 using Logger;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 namespace RalneLio.Tools.OutlookComponent.Presenter
 {

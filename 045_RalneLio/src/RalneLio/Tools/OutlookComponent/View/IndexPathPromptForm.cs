@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 using Logger;
 using GalneVan.Tools;
 using GalneVan.Tools.SysForm;

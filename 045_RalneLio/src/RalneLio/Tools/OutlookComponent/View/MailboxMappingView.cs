@@ -1,6 +1,5 @@
 namespace RalneLio.Tools.OutlookComponent.View
 {
-    using Common;
     using Logger;
     using System;
     using System.ComponentModel;

@@ -1,6 +1,6 @@
 namespace RalneLio.Tools.OutlookComponent.View
 {
-    using Common;
+    using static RalneLio.Tools.OutlookComponent.Common;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using SYSLocalLibrary;
-using SYSMvpCommon;
-using SysHWFUIGadgets;
 using PrinoVex;
-using PrinoVex.Utilities;
 
 using System.IO;
 

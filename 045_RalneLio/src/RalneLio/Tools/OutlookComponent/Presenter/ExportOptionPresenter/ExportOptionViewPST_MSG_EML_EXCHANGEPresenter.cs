@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using RalneLio.Tools.OutlookComponent;
-using Common;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 using TORTEZA.ADExchangeManager;
 using SYSLocalLibrary;

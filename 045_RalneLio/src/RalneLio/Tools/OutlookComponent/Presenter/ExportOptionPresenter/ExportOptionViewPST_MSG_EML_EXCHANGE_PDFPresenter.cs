@@ -6,14 +6,9 @@ using System.Windows.Forms;
 using System.Data.Common;
 using PrinoVex.Gadgets;
 using System.Xml.Serialization;
-using SMP = SysMVPCommon.Presenter;
 using System.Runtime.CompilerServices;
 using System.Drawing.Design;
 using System.Drawing;
-using GridCell = CG.Controls.Grid.Cell;
-using GridView = CG.Controls.Grid.GridView;
-using GridArg = CG.Controls.Grid.GridCellClickEventArgs;
-using GridRow = CG.Controls.Grid.Row;
 
 namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
 {

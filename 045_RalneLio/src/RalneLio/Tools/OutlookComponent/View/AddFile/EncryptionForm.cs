@@ -1,6 +1,5 @@
 namespace RalneLio.Tools.OutlookComponent.View.AddFile
 {
-  using DevComponents.DotNetBar;
   using Logger;
   using RalneLio.Tools.OutlookComponent.Classes;
   using GalneVan.Tools;
