@@ -117,23 +117,43 @@ namespace Tests
             return (IWriter)l_writer;
         }
 
-        private string[] ExportContacts(List<ContactItem> p_contacts)
+        private string[] Export(IEnumerable<GenericMessageItem> p_items, string p_strPattern)
         {
             IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
             Folder l_folder = new Folder();
-            l_folder.m_folderPath = "Contacts";
-            l_folder.m_strFolderName = "Contacts";
-            foreach (ContactItem l_contact in p_contacts)
+            l_folder.m_folderPath = "Box";
+            foreach (GenericMessageItem l_item in p_items)
             {
                 CreateParams l_params = new CreateParams();
-                l_params.objGenericMsgItem = l_contact;
+                l_params.objGenericMsgItem = l_item;
                 l_params.DestinationFolderPath = m_strDir;
                 l_params.TempStorageFolderPath = m_strDir;
                 Assert.True(l_writer.AddItem(l_folder, l_params));
             }
             l_writer.Release();
-            string[] l_files = Directory.GetFiles(m_strDir, "*_Contacts.csv", SearchOption.AllDirectories);
-            return File.ReadAllLines(Assert.Single(l_files));
+            return File.ReadAllLines(Assert.Single(Directory.GetFiles(m_strDir, p_strPattern, SearchOption.AllDirectories)));
+        }
+
+        private string[] ExportContacts(List<ContactItem> p_contacts)
+        {
+            return Export(p_contacts.ConvertAll(c => (GenericMessageItem)c), "*_Contacts.csv");
+        }
+
+        [Fact]
+        public void CsvWriter_WritesMailFromItsEmlFile()
+        {
+            string l_strEml = Path.Combine(m_strDir, "m.eml");
+            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nTo: bob@example.com, carol@example.com\r\nSubject: Budget, Q3\r\n" +
+                "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nHello\r\n");
+            Mail l_mail = new Mail();
+            l_mail.m_objIPMClassType = IPMClassType.EMAIL;
+            l_mail.m_strEMLFilePath = l_strEml;
+            l_mail.Subject = "Budget, Q3";
+            l_mail.m_objMailID = new MailID("R", "M", "F", "1");
+            string[] l_lines = Export(new GenericMessageItem[] { l_mail }, "*_Mails.csv");
+
+            Assert.Equal("Subject,From,To,Cc,Bcc,Sent On,Received,Importance,Size (KB),Attachments,", l_lines[0]);
+            Assert.StartsWith("\"Budget, Q3\",alice@example.com,\"bob@example.com, carol@example.com\",", l_lines[1]);
         }
 
         [Fact]
