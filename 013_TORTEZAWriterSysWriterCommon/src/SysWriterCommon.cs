@@ -17,7 +17,19 @@ namespace TORTEZA.Writer.SysWriterCommon
         /// <summary>
         /// The name the MBOX writer reads for appending to an existing file.
         /// </summary>
-        UPDATE = APPEND
+        UPDATE = APPEND,
+        /// <summary>
+        /// NSF writer: all mailboxes into one new database.
+        /// </summary>
+        SingleNSF,
+        /// <summary>
+        /// NSF writer: one database per mailbox (always so on a Domino server).
+        /// </summary>
+        NSFPerMailBox,
+        /// <summary>
+        /// The DOCX writer's name for a plain new file when it calls the HTML writer.
+        /// </summary>
+        STANDARD = CREATE
     }
 
     /// <summary>
@@ -112,7 +124,9 @@ namespace TORTEZA.Writer.SysWriterCommon
         MSG_MAILB_WRITER = 3,
         DOCUMNET_DOCX_Type = 4,
         DOCUMNET_DOC_Type = 5,
-        DOCUMNET_RTF_Type = 6
+        DOCUMNET_RTF_Type = 6,
+        OUTLOOK = 7,
+        MSG_OUTLOOK = 8
     }
 
     [Serializable()]

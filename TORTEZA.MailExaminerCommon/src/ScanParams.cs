@@ -33,7 +33,8 @@ namespace TORTEZA.MailExaminerCommon
         DetailMode,
         PreviewMode,
         MessageConvert,
-        Emails
+        Emails,
+        INCREENTALID
     }
 
     /// <summary>

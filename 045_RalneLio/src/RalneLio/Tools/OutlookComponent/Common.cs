@@ -618,5 +618,13 @@ namespace RalneLio.Tools.OutlookComponent
                 FilePath = p_FilePath;
             }
         }
+
+        /// <summary>
+        /// The items of one folder chosen for export: their ids; none means the whole folder.
+        /// </summary>
+        internal class ExportValue
+        {
+            internal System.Collections.ArrayList MailIdList = new System.Collections.ArrayList();
+        }
     }
 }

@@ -8,6 +8,35 @@ namespace RalneLio.Tools.OutlookComponent {
     // with the /str option, or rebuild your VS project.
     public partial class OutlookComponent_de_de___Copy {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("RalneLio.Tools.OutlookComponent.OutlookComponent", typeof(OutlookComponent_de_de___Copy).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized string similar to Das Remote-Tool wird auf den Server upgeloadet und in wenigen Minuten freigegeben. Details dazu finden Sie Online im Bereich Support unter &quot;E-Discovery auf Mailserver&quot;..
         /// </summary>

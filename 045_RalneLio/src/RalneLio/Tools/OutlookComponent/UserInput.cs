@@ -18,6 +18,7 @@ namespace RalneLio.Tools.OutlookComponent
         internal static string AppDirname = "OutlookComponent";
         internal static string TempFolderPath = Path.Combine(Path.GetTempPath(), AppDirname);
         internal static string StorageReaderXmlFilePath = DynamicDllPath + "\\XML\\StorageReader.xml";
+        internal static string WriterXmlFilePath = DynamicDllPath + "\\XML\\Writer.xml";
         internal static string SearchGridXmlFilePath = DynamicDllPath + "\\XML\\SearchGrid.xml";
         internal static string ExtractReportColsXmlPath = DynamicDllPath + "\\XML\\ExtractReportCols.xml";
         internal static string str_IndexingFieldsXmlFilePath = DynamicDllPath + "\\XML\\IndexingFields.xml";

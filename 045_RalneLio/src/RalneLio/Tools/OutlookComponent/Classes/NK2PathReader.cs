@@ -18,6 +18,38 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             m_objCommonStruct = OutlookCompCommonStructures.GetInstance();
             LogObj = m_objCommonStruct.GetLoggerInstance();
         }
+
+        /// <summary>
+        /// Lists the Outlook nickname (.nk2) files of the user: they lie in Microsoft\Outlook under
+        /// the AppData folder that the registry names for the user.
+        /// </summary>
+        public override System.Object GetPathFromRegistry()
+        {
+            System.Collections.ArrayList objList = new System.Collections.ArrayList();
+            try
+            {
+                using (RegistryKey objKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders"))
+                {
+                    if (objKey != null)
+                    {
+                        string strAppData = objKey.GetValue("AppData") as string;
+                        if (!string.IsNullOrEmpty(strAppData))
+                        {
+                            string strOutlookPath = strAppData + "\\Microsoft\\Outlook";
+                            if (System.IO.Directory.Exists(strOutlookPath))
+                            {
+                                objList.AddRange(System.IO.Directory.GetFiles(strOutlookPath, "*.nk2"));
+                            }
+                        }
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                LogObj.LogError("NK2PathReader", "GetPathFromRegistry", ex);
+            }
+            return objList;
+        }
     }
 
 

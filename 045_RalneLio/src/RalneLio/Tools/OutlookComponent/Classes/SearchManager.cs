@@ -379,7 +379,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         /// null filter, or an item type other than calendar, email or contact, returns an empty
         /// SearchReturnTypeParams rather than null.
         /// </summary>
-        public SearchReturnTypeParams Search(Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> p_Filter, string p_Folder, MessagingItemType p_ItemType, SearchMode objSearchMode )
+        public SearchReturnTypeParams Search(Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> p_Filter, string p_Folder, MessagingItemType p_ItemType, ISearch.SearchMode objSearchMode )
         {
             SearchReturnTypeParams pObjSearchReturnTypeParams = new SearchReturnTypeParams();
             m_Search.IndexFolder = p_Folder;

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace RalneLio.Tools.OutlookComponent
+{
+    /// <summary>
+    /// View of ExportOptionPresenter.
+    /// </summary>
+    public partial class ExportOptionView : Form
+    {
+    }
+}
