@@ -548,7 +548,21 @@ namespace TORTEZA.Writer
         CHAT = 11,
         CALL = 12,
         SMS = 13,
-        EMAIL = 14
+        EMAIL = 14,
+        /// <summary>
+        /// The NSF writer's names for the same types.
+        /// </summary>
+        Email = EMAIL,
+        Calendar = APPOINTMENT,
+        Task = TASK,
+        Contact = CONTACT,
+        Group = DISTRIBUTIONLIST,
+        Journal = JOURNAL,
+        /// <summary>
+        /// The DOCX and printer writers' names.
+        /// </summary>
+        Mail = EMAIL,
+        CALENDAR = APPOINTMENT
     }
     #endregion
 

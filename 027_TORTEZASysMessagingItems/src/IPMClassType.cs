@@ -19,16 +19,19 @@ namespace TORTEZA.SysMessagingItems
 		DOCUMENT,
 		EMAIL,
 		/// <summary>
-		/// The MSG reader's names: a mail message is NOTE (IPM.Note), a sticky note STICKYNOTE,
-		/// and its journals' attachments are fetched through the journal.
+		/// The readers' names: a mail message is EMAIL, the type the writers and the main window
+		/// test; an attachment's item type for a mail stays NOTE, as AttachmentID builds it (MAIL,
+		/// the name the preview tabs test it by); a sticky note is STICKYNOTE, and the MSG
+		/// reader's journals' attachments are fetched through the journal.
 		/// </summary>
-		ipmNote = NOTE,
-		ipmMail = NOTE,
-		Mail = NOTE,
+		ipmNote = EMAIL,
+		ipmMail = EMAIL,
+		Mail = EMAIL,
 		MAIL = NOTE,
-		MSGSCANItemsMail = NOTE,
-		IPM_MESSAGE_EMAIL_MSG = NOTE,
+		MSGSCANItemsMail = EMAIL,
+		IPM_MESSAGE_EMAIL_MSG = EMAIL,
 		Appointment = APPOINTMENT,
+		ipmAppointment = APPOINTMENT,
 		Contact = CONTACT,
 		Task = TASK,
 		Journal = JOURNAL,
@@ -43,6 +46,11 @@ namespace TORTEZA.SysMessagingItems
 		MeetingResponsePositive,
 		MeetingRequest = MEETING,
 		DistributionList = DISTRIBUTIONLIST,
+		/// <summary>
+		/// The NSF writer's names: a mail message and a distribution list.
+		/// </summary>
+		Email = EMAIL,
+		DistList = DISTRIBUTIONLIST,
 		Note = STICKYNOTE
 	}
 }

@@ -10,6 +10,14 @@ namespace TORTEZA.SysMessagingItems
 		DoNotMove,
 		MoveToFriday,
 		MoveToMonday,
-		MoveToNearestWeekday
+		MoveToNearestWeekday,
+		/// <summary>
+		/// The NSF writer's names, in the same order: leave the date, keep it exact (Friday),
+		/// move to the following day (Monday), move to the next workday.
+		/// </summary>
+		RepeatDefault = DoNotMove,
+		RepeatExact = MoveToFriday,
+		RepeatMoveToFollowing = MoveToMonday,
+		RepeatMoveToNextWorkday = MoveToNearestWeekday
 	}
 }

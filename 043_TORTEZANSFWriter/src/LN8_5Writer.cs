@@ -199,7 +199,7 @@ namespace TORTEZA.NSFWriter
         }
         private void LN8_5Writer_eOnLongPathToExport(ExportFileInfo p_objEptFileInfo)
         {
-            RaiseOnLongPathToExport(p_objEptFileInfo);
+            RaiseOnFileNameChanged(p_objEptFileInfo);
         }
         private void LN8_5Writer_eDriveFullInfo()
         {

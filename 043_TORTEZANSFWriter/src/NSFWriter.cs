@@ -63,7 +63,7 @@ namespace TORTEZA.NSFWriter
             }
         }
        
-        public void RaiseOnLongPathToExport(ExportFileInfo p_Info)
+        public void RaiseOnFileNameChanged(ExportFileInfo p_Info)
         {
             if (this.onExportFileNameChanged != null)
             {

@@ -4,7 +4,6 @@ using Logger;
 using System.Text;
 using Microsoft.Exchange.WebServices.Data;
 
-using Microsoft.Exchange.WebServices.Autodiscover;
 using System.Linq;
 using System.Web;
 using TORTEZA.MessagingHelper;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Resources;
 using Microsoft.Exchange.WebServices.Data;
 
-using TORTEZA = CommonDataTypes;
 using Office365EWSWriter;
 using System.Linq;
 using System.Runtime.InteropServices;

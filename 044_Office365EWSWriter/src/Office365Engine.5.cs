@@ -12,9 +12,9 @@ namespace Office365EWSWriter
     using TORTEZA.ADExchangeManager;
     using TORTEZA.SysMessagingItems;
     using Logger;
-    using TORTEZA.IWriter;
-    using MailExaminerCommon;
-    using TORTEZA.IMailboxWriter;
+    using TORTEZA.Writer;
+    using TORTEZA.MailExaminerCommon;
+    using TORTEZA.Writer.IMailboxWriter;
     using TORTEZA.MessagingHelper;
 
     using Microsoft.Exchange.WebServices.Data;
@@ -22,8 +22,7 @@ namespace Office365EWSWriter
     using Microsoft.Identity.Client;
     using Microsoft.Graph;
     using Aspose.Email;
-    using TORTEZA.SysWriterCommon;
-    using TORTEZA.SysWriterCommon.RetryLogic;
+    using TORTEZA.Writer.SysWriterCommon;
     using System.Net.Http;
 
     public partial class Office365Engine

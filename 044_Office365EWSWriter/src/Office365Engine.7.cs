@@ -1,9 +1,10 @@
 using Aspose.Email.Storage.Pst;
-using TORTEZA.IMailboxWriter;
-using TORTEZA.Logger;
+using TORTEZA.Writer.IMailboxWriter;
+using Logger;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
 using Microsoft.Exchange.WebServices.Data;
+using Recurrence = Microsoft.Exchange.WebServices.Data.Recurrence;
 using Microsoft.Graph;
 using Microsoft.Identity.Client;
 using System;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Exchange.WebServices.Data;
+using Recurrence = Microsoft.Exchange.WebServices.Data.Recurrence;
 using TORTEZA.SysMessagingItems;
 using System.Runtime.Serialization.Formatters.Binary;
 
