@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using PrinoVex.Recovery.PfcFileReader;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.MsgEngine;
+using TORTEZA.Reader.Reader2;
+using TORTEZA.SysMessaging.ReaderManager;
 using TORTEZA.SysMessagingItems;
 using Xunit;
 
@@ -22,18 +23,16 @@ namespace Tests
         }
 
         [Fact]
-        public void MsgReaderRefusesToStartWithoutLicenceAndAWrongKeyBeforeThat()
+        public void MsgReaderThroughTheManagerIsRefusedByItsLicenceCheck()
         {
             string l_dir = NewDir();
-            CreateParam l_param = new CreateParam();
-            l_param.m_strSourcePath = Path.Combine(l_dir, "a.msg");
-            l_param.m_strDestinationPath = l_dir;
-            l_param.m_strFileType = "MSG";
-            File.WriteAllBytes(l_param.m_strSourcePath, new byte[0]);
-            Exception l_ex = Assert.Throws<Exception>(() => new MSGFactoryClass().CreateInstance(l_param, KEY));
-            Assert.Contains("Invalid license", l_ex.Message);
-            l_ex = Assert.Throws<Exception>(() => new MSGFactoryClass().CreateInstance(l_param, "{00000000-0000-0000-0000-000000000000}"));
-            Assert.DoesNotContain("Invalid license", l_ex.Message);
+            string l_path = Path.Combine(l_dir, "a.msg");
+            File.WriteAllBytes(l_path, new byte[0]);
+            Assert.Null(new ReaderManager().CreateReader(l_path, l_dir));
+            CreateParam l_param = new CreateParam { m_strSourcePath = l_path, m_strDestinationPath = l_dir, m_strFileType = "MSG" };
+            IReaderFactory2 l_factory = ReaderManager.GetReaderFactory(ReaderManager.GetFileType(l_path));
+            Assert.IsType<MSGFactoryClass>(l_factory);
+            Assert.Contains("Invalid license", Assert.Throws<Exception>(() => l_factory.CreateInstance(l_param, KEY)).Message);
         }
 
         /// <summary>Index node as PFCReader.readFolders reads it (134 bytes).</summary>
@@ -79,21 +78,23 @@ namespace Tests
                 w.Write(0x484C4F41); w.Write(8 + l_props.Count); // "AOLH" block, no subnodes
                 w.Write(l_props.ToArray());
             }
-            PFCReader l_reader = new PFCReader(KEY, l_path, l_dir);
+            ReaderManager l_manager = new ReaderManager();
             List<Mailbox> l_boxes = new List<Mailbox>();
             List<Folder> l_folders = new List<Folder>();
             List<Mail> l_mails = new List<Mail>();
-            l_reader.eGetMailbox += o => l_boxes.Add((Mailbox)o);
-            l_reader.eGetFolder += o => l_folders.Add((Folder)o);
-            l_reader.eGetMail += o => l_mails.Add((Mail)o);
+            l_manager.eGetMailbox += o => l_boxes.Add((Mailbox)o);
+            l_manager.eGetFolder += o => l_folders.Add((Folder)o);
+            l_manager.eGetMail += o => l_mails.Add((Mail)o);
+            IReader2 l_reader = l_manager.CreateReader(l_path, l_dir);
             Assert.True(l_reader.Scan(new ScanParams()));
             Assert.Single(l_boxes);
             Assert.Equal(2, l_folders.Count);
             Folder l_inbox = l_folders.Find(f => f.m_strFolderName == "Inbox");
             Assert.Equal(l_path + "\\Inbox", l_inbox.m_folderPath);
-            Assert.Equal(1u, l_reader.GetFolderItems(l_inbox.m_objFolderID));
+            Assert.Equal(1u, l_reader.GetFolderItems(new GetParams(), l_inbox.m_objFolderID));
             Assert.Equal("Hello PFC", l_mails[0].Subject);
             Assert.Equal("ann@example.com", l_mails[0].SenderEmailAddress);
+            Assert.Equal(IPMClassType.EMAIL, l_mails[0].m_objIPMClassType);
         }
 
         [Fact]
@@ -102,10 +103,10 @@ namespace Tests
             string l_dir = NewDir();
             string l_path = Path.Combine(l_dir, "a.pfc");
             File.WriteAllText(l_path, "From: a@b.c\r\nSubject: not a PFC\r\n\r\nbody\r\n");
-            PFCReader l_reader = new PFCReader(KEY, l_path, l_dir);
+            ReaderManager l_manager = new ReaderManager();
             int l_found = 0;
-            l_reader.eGetFolder += o => l_found++;
-            Assert.False(l_reader.Scan(new ScanParams()));
+            l_manager.eGetFolder += o => l_found++;
+            Assert.False(l_manager.CreateReader(l_path, l_dir).Scan(new ScanParams()));
             Assert.Equal(0, l_found);
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using SysPreviewControls.Classes;
 using SysPreviewControls.UserControls;
@@ -50,6 +51,36 @@ namespace Tests
             };
             Assert.Single(methods.GetToken(tokens, "Subject"));
             Assert.Null(methods.GetToken(tokens, "Body"));
+        }
+
+        [Fact]
+        public void HexView_FormatsSixteenBytesALineWithOffsetAndText()
+        {
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes("Hello, hex view!\n");
+            string[] lines = GalneVan.Widgets.SysMessagingPreviewList.TabPages.View.HexView.FormatHex(bytes)
+                .Split(new[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("00000000  48 65 6C 6C 6F", lines[0]);
+            Assert.EndsWith(" Hello, hex view!", lines[0]);
+            Assert.Equal("00000010  0A" + new string(' ', 15 * 3 + 2) + ".", lines[1]);
+        }
+
+        [Fact]
+        public void PreviewAction_PutsTheFileTypesControlInThePreviewPanel()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "plain text");
+            Panel container = new Panel();
+            Panel pnlPreview = new Panel { Name = "pnlPreview" };
+            container.Controls.Add(pnlPreview);
+            PreviewHandlers.FileType type = new PreviewHandlers.FileType("Text", "*.txt", typeof(PreviewHandlers.PreviewControls.TextPreview), null);
+
+            new PreviewHandlers.Actions.Preview().DoAction(path, type, container);
+
+            RichTextBox shown = Assert.IsType<PreviewHandlers.PreviewControls.TextPreview>(Assert.Single(pnlPreview.Controls.Cast<Control>()));
+            Assert.Contains("plain text", shown.Text);
+            System.IO.File.Delete(path);
         }
     }
 }

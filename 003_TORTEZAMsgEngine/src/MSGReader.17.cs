@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -583,24 +582,6 @@ namespace TORTEZA.MsgEngine
         public object Clone()
         {
             return this.MemberwiseClone();
-        }
-    }
-
-    [Serializable()]
-    public class FolderEntry
-    {
-        public TORTEZA.SysMessagingItems.Folder folder;
-        public string FolderPath;
-        public string folderEntryPath;
-        public Dictionary<string, string> MailList;
-
-        public FolderEntry()
-        {
-            this.folder = null;
-            this.FolderPath = null;
-            this.folderEntryPath = null;
-            // MailList starts empty rather than null, so callers can add to it straight away.
-            this.MailList = new Dictionary<string, string>();
         }
     }
 

@@ -5,7 +5,6 @@ using TORTEZA.MessagingHelper;
 using TORTEZA.Writer;
 using log4net;
 using Itenso.Rtf.Converter.Html;
-using Itenso.Rtf.Interpreter;
 using System.Text;
 using System.IO;
 
@@ -13,8 +12,7 @@ namespace MHTWriter
 {
     internal class CalendarToMHTConverter
     {
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         Methods objMethods;
         Dictionary<string, PropertyDetails> m_dictPropertyDetails;
        
@@ -27,7 +25,7 @@ namespace MHTWriter
             {
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
                 m_dictPropertyDetails = new Dictionary<string, PropertyDetails>();
                 m_dictPropertyDetails = objMethods.GetPropertyDetailsFromXMLFile(objMethods.getApplicationPath() + "\\XML\\" + MessageClass.CalendarPropertiesXmlFileName);
             }

@@ -6,7 +6,6 @@ using TORTEZA.Writer;
 using log4net;
 using Aspose.Email;
 using Itenso.Rtf.Converter.Html;
-using Itenso.Rtf.Interpreter;
 using System.Text;
 using System.IO;
 
@@ -14,8 +13,7 @@ namespace MHTWriter
 {
     internal class ContactToMHTConverter
     {
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         Methods objMethods;
         Dictionary<string, PropertyDetails> m_dictPropertyDetails;
 
@@ -28,7 +26,7 @@ namespace MHTWriter
             {
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
                 m_dictPropertyDetails = m_dictPropertyDetails = objMethods.GetPropertyDetailsFromXMLFile(objMethods.getApplicationPath() + "\\XML\\" + MessageClass.ContactPropertiesXmlFileName);
             }
             catch (Exception ex)

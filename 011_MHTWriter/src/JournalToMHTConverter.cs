@@ -12,8 +12,7 @@ namespace MHTWriter
     internal class JournalToMHTConverter
     {
         #region Events
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         #endregion
 
         private Methods objMethods;
@@ -27,7 +26,7 @@ namespace MHTWriter
             {
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
                 m_dictPropertyDetails = new Dictionary<string, PropertyDetails>();
                 m_dictPropertyDetails = objMethods.GetPropertyDetailsFromXMLFile(objMethods.getApplicationPath() + "\\XML\\" + MessageClass.JournalPropertiesXmlFileName);
             }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
-using MessageConverter;
 using log4net; //For using log4net.dll
 using System.Windows.Forms;
+using CreateParams = TORTEZA.Writer.CreateParams;
 using TORTEZA.MailExaminerCommon;
 
 namespace MHTWriter
@@ -59,25 +59,25 @@ namespace MHTWriter
                 // Every helper and converter can detect a full drive on its own. Each one's signal
                 // is wired to RaiseOnExportDriveFull, so the host hears about it from whichever
                 // component hit it.
-                m_objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(m_objMethods_eDriveFullInfo);
+                m_objMethods.eDriveFullInfo += new ExportDriveFull(m_objMethods_eDriveFullInfo);
 
                 m_objCalToMHTConverter = new CalendarToMHTConverter();
-                m_objCalToMHTConverter.eDriveFullInfo += new CalendarToMHTConverter.ExportDriveFullInfo(m_objCalToMHTConverter_eDriveFullInfo);
+                m_objCalToMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objCalToMHTConverter_eDriveFullInfo);
                 
                 m_objContactToMHTConverter = new ContactToMHTConverter();
-                m_objContactToMHTConverter.eDriveFullInfo += new ContactToMHTConverter.ExportDriveFullInfo(m_objContactToMHTConverter_eDriveFullInfo);
+                m_objContactToMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objContactToMHTConverter_eDriveFullInfo);
                 
                 m_objTaskToMHTConverter = new TaskToMHTConverter();
-                m_objTaskToMHTConverter.eDriveFullInfo += new TaskToMHTConverter.ExportDriveFullInfo(m_objTaskToMHTConverter_eDriveFullInfo);
+                m_objTaskToMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objTaskToMHTConverter_eDriveFullInfo);
 
                 m_objJournalToMHTConverter = new JournalToMHTConverter();
-                m_objJournalToMHTConverter.eDriveFullInfo += new JournalToMHTConverter.ExportDriveFullInfo(m_objJournalToMHTConverter_eDriveFullInfo);
+                m_objJournalToMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objJournalToMHTConverter_eDriveFullInfo);
 
                 m_objStickyNoteMHTConverter = new StickyNoteToMHTConverter();
-                m_objStickyNoteMHTConverter.eDriveFullInfo += new StickyNoteToMHTConverter.ExportDriveFullInfo(m_objStickyNoteMHTConverter_eDriveFullInfo);
+                m_objStickyNoteMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objStickyNoteMHTConverter_eDriveFullInfo);
 
                 m_objMailToMHTConverter = new MailToMHTConverter();
-                m_objMailToMHTConverter.eDriveFullInfo += new MailToMHTConverter.ExportDriveFullInfo(m_objMailToMHTConverter_eDriveFullInfo);
+                m_objMailToMHTConverter.eDriveFullInfo += new ExportDriveFull(m_objMailToMHTConverter_eDriveFullInfo);
 
                 // A new id is made per instance, so two writers built by the factory report
                 // different ids from GetWriterID.
@@ -407,7 +407,7 @@ namespace MHTWriter
                     }
                     _objMailItem = (Mail)p_Params.objGenericMsgItem;
                     f_InfoObj.Subject = _objMailItem.Subject;
-                    f_InfoObj.Type = ItemType.Mail;
+                    f_InfoObj.Type = ItemType.EMAIL;
                     // Mail is the only kind that carries a source EML path. The other kinds set
                     // EmlPath to null.
                     f_InfoObj.EmlPath = _objMailItem.m_strEMLFilePath;
@@ -422,7 +422,7 @@ namespace MHTWriter
                     }
                     _objAppointmentItem = (AppointmentItem)p_Params.objGenericMsgItem;
                     f_InfoObj.Subject = _objAppointmentItem.Subject;
-                    f_InfoObj.Type = ItemType.Calendar;
+                    f_InfoObj.Type = ItemType.APPOINTMENT;
                     f_InfoObj.EmlPath = null;
                     f_InfoObj.SavedFilePath = DestinationPath;
                     f_InfoObj.ReaderID = _objAppointmentItem.Appointment_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
@@ -437,7 +437,7 @@ namespace MHTWriter
                     // Contacts have no subject field, so the report uses the same name that is
                     // used for the contact's file.
                     f_InfoObj.Subject = m_objMethods.GetContactFileName(_objContactItem);
-                    f_InfoObj.Type = ItemType.Contact;
+                    f_InfoObj.Type = ItemType.CONTACT;
                     f_InfoObj.EmlPath = null;
                     f_InfoObj.SavedFilePath = DestinationPath;
                     f_InfoObj.ReaderID = _objContactItem.Contact_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
@@ -450,7 +450,7 @@ namespace MHTWriter
                     }
                     _objjournalItem = (JournalItem)p_Params.objGenericMsgItem;
                     f_InfoObj.Subject = _objjournalItem.Subject;
-                    f_InfoObj.Type = ItemType.Journal;
+                    f_InfoObj.Type = ItemType.JOURNAL;
                     f_InfoObj.EmlPath = null;
                     f_InfoObj.SavedFilePath = DestinationPath;
                     f_InfoObj.ReaderID = _objjournalItem.Journal_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
@@ -463,7 +463,7 @@ namespace MHTWriter
                     }
                     _objNoteItem = (NoteItem)p_Params.objGenericMsgItem;
                     f_InfoObj.Subject = _objNoteItem.Subject;
-                    f_InfoObj.Type = ItemType.Notes;
+                    f_InfoObj.Type = ItemType.STICKYNOTE;
                     f_InfoObj.EmlPath = null;
                     f_InfoObj.SavedFilePath = DestinationPath;
                     f_InfoObj.ReaderID = _objNoteItem.Note_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
@@ -476,7 +476,7 @@ namespace MHTWriter
                     }
                     _objtaskItem = (TaskItem)p_Params.objGenericMsgItem;
                     f_InfoObj.Subject = _objtaskItem.Subject;
-                    f_InfoObj.Type = ItemType.Task;
+                    f_InfoObj.Type = ItemType.TASK;
                     f_InfoObj.EmlPath = null;
                     f_InfoObj.SavedFilePath = DestinationPath;
                     f_InfoObj.ReaderID = _objtaskItem.Task_ID.m_objFolderID.m_objMailboxId.m_strReaderID;

@@ -12,8 +12,7 @@ namespace MHTWriter
     internal class MailToMHTConverter
     {
         #region Events
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
         #endregion
         #region Private Variables
 
@@ -29,7 +28,7 @@ namespace MHTWriter
             {
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
             }
             catch (Exception objException)
             {
@@ -69,7 +68,7 @@ namespace MHTWriter
                 IsCompletedSuccefullyMail = convertMailToMHT(ObjParams, out SavedFilePath);
                 if ((ObjParams) != (null))
                 {
-                    IsCompletedSuccefullyMail = SaveAllAttachmentsToDestFolder(ObjParams, AttachmentList, SavedFilePath);
+                    IsCompletedSuccefullyMail = SaveAllAttachmentsToDestFolder(ObjParams, AttachmentList, SavedFilePath) && IsCompletedSuccefullyMail;
                 }
             }
             catch (Exception objException)

@@ -40,8 +40,7 @@ namespace MHTWriter
         public object m_objLock = new object();
         private bool Registered = false;
 
-        public delegate void ExportDriveFullInfo();
-        public event ExportDriveFullInfo eDriveFullInfo;
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         /// <summary>
         /// Saves the eml file to as mht file
@@ -649,7 +648,7 @@ namespace MHTWriter
             {
                 switch (objAppointment)
                 {
-                    case TORTEZA.SysMessagingItems.AppoinmentType.Appointment:
+                    case TORTEZA.SysMessagingItems.AppoinmentType.Appoinment:
                         AppointmentString = "Appoinment";
                         break;
                     case TORTEZA.SysMessagingItems.AppoinmentType.Reminder:
@@ -1828,10 +1827,10 @@ namespace MHTWriter
                             {
                                 objEmail.AddDataAttachment(FileNameWithExtension, objAttachment.AsArray);
                                 string ContentID = objEmail.AddRelatedData(FileNameWithExtension, objAttachment.AsArray);
-                                cnt++;
                                 ContentID = ReplaceCIDKeyWordWithEmptyString(ContentID);
 
                                 objEmail.AddAttachmentHeader(cnt, "Content-ID", ContentID);
+                                cnt++;
                                 ContentID = AddCIDKeywordToContentID(ContentID);
                                 AttachmentNames = AttachmentNames + "  ,  <a href=" + ContentID + ">" + FileNameWithExtension + "</a>";
                             }

@@ -1,5 +1,3 @@
-using TORTEZA.ClassLibrary.CalneLiaMessaging;
-using TORTEZA.ClassLibrary.Logger;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 using log4net;
@@ -10,7 +8,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using Chilkat;
-using MessagingHelper;
 
 namespace MHTWriter
 {
@@ -24,8 +21,7 @@ namespace MHTWriter
         Methods objMethods = null;
         Dictionary<string, PropertyDetails> m_dictPropertyDetails = null;
 
-        public event ExportDriveFullInfo eDriveFullInfo;
-        public delegate void ExportDriveFullInfo();
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         public StickyNoteToMHTConverter()
         {
@@ -35,7 +31,7 @@ namespace MHTWriter
                 // creating either one reloads the log4net setup from the application config.
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
 
                 m_dictPropertyDetails = new Dictionary<string, PropertyDetails>();
                 // Row order in the page follows the enumeration order of this dictionary. If

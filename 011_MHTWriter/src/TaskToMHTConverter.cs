@@ -1,5 +1,3 @@
-using TORTEZA.ClassLibrary.CalneLiaMessaging;
-using TORTEZA.ClassLibrary.Logger;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 using log4net;
@@ -10,7 +8,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using Chilkat;
-using MessagingHelper;
 
 
 namespace MHTWriter
@@ -25,8 +22,7 @@ namespace MHTWriter
         Methods objMethods = null;
         Dictionary<string, PropertyDetails> m_dictPropertyDetails = null;
 
-        public event ExportDriveFullInfo eDriveFullInfo;
-        public delegate void ExportDriveFullInfo();
+        public event TORTEZA.Writer.ExportDriveFull eDriveFullInfo;
 
         public TaskToMHTConverter()
         {
@@ -34,7 +30,7 @@ namespace MHTWriter
             {
                 log4net.Config.XmlConfigurator.Configure();
                 objMethods = new Methods();
-                objMethods.eDriveFullInfo += new Methods.ExportDriveFullInfo(objMethods_eDriveFullInfo);
+                objMethods.eDriveFullInfo += new ExportDriveFull(objMethods_eDriveFullInfo);
 
                 m_dictPropertyDetails = new Dictionary<string, PropertyDetails>();
                 m_dictPropertyDetails = objMethods.GetPropertyDetailsFromXMLFile(objMethods.getApplicationPath() + "\\XML\\" + MessageClass.TaskPropertiesXmlFileName);

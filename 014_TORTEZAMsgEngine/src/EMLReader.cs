@@ -1597,7 +1597,7 @@ namespace TORTEZA.MsgEngine
                 }
 
                 _objMsgMail.m_objMailID = new MailID(m_ReaderID, m_mailBoxId.m_strMailboxID, p_MailObj.m_strFolderPath, p_MailObj.m_objMailID.m_strMailID);
-                _objMsgMail.m_objIPMClassType = IPMClassType.NOTE;
+                _objMsgMail.m_objIPMClassType = IPMClassType.EMAIL;
                 _objMsgMail.Subject = p_asposeMailObj.Subject;
                 _objMsgMail.ConversationTopic = p_asposeMailObj.ConversationTopic;
                 _objMsgMail.SentOn = p_asposeMailObj.ClientSubmitTime.ToLocalTime();
@@ -1775,7 +1775,7 @@ namespace TORTEZA.MsgEngine
             try
             {
                 _objMsgMail = new Mail();
-                _objMsgMail.m_objIPMClassType = IPMClassType.NOTE;
+                _objMsgMail.m_objIPMClassType = IPMClassType.EMAIL;
                 _objMsgMail.sourceFileName = p_MailObj.sourceFileName;
                 if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && (p_MailObj.m_objMailID.m_objFolderID == null))
                 {
@@ -2174,7 +2174,7 @@ namespace TORTEZA.MsgEngine
                                 itemsize = _objChilkatEmlMsg.Size;
                                 strEmbItemName = _objChilkatEmlMsg.Subject;
                                 embededMail = new Mail();
-                                embededMail.m_objIPMClassType = IPMClassType.NOTE;
+                                embededMail.m_objIPMClassType = IPMClassType.EMAIL;
                                 if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && (p_MailObj.m_objMailID.m_objFolderID == null))
                                 {
                                     embededMail.m_objMailID = new MailID(m_mailBoxId.m_strReaderID, m_strFolderId.m_objMailboxId.m_strMailboxID, m_strFolderId.m_strFolderID, p_MailObj.m_objMailID.m_strMailID);
@@ -2360,7 +2360,7 @@ namespace TORTEZA.MsgEngine
                 if (sucess == true)
                 {
                     mailObj = p_objMail;
-                    mailObj.m_objIPMClassType = IPMClassType.NOTE;
+                    mailObj.m_objIPMClassType = IPMClassType.EMAIL;
                     strDestPath = m_DestFolderPath + "\\" + Guid.NewGuid().ToString() + ".eml";
                     mailObj.m_strEMLFilePath = strDestPath;
                     mailObj.Size = objMailMsg.Size;
@@ -3459,7 +3459,7 @@ namespace TORTEZA.MsgEngine
                 if (sucess == true)
                 {
                     mailObj = new Mail();
-                    mailObj.m_objIPMClassType = IPMClassType.NOTE;
+                    mailObj.m_objIPMClassType = IPMClassType.EMAIL;
                     MailID _msgId = new MailID();
                     _msgId.m_objFolderID = p_objFolderId;
                     _msgId.m_strMailID = Guid.NewGuid().ToString();

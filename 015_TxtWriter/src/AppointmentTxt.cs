@@ -6,8 +6,6 @@ using TORTEZA.Writer;
 using System.IO;
 using TORTEZA.SysMessagingItems;
 using log4net;
-using TORTEZA.Helper;
-using System.Windows.Forms;
 
 namespace TxtWriter
 {

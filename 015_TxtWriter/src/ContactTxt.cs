@@ -6,9 +6,7 @@ using TORTEZA.Writer;
 using log4net.Repository.Hierarchy;
 using System.IO;
 using System.Reflection;
-using TORTEZA.Helper;
 using log4net;
-using System.Windows.Forms;
 
 namespace TxtWriter
 {

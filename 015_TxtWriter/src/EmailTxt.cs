@@ -55,6 +55,7 @@ namespace TxtWriter
                 isShortPath = GetShortFilePathIfExceedsLongPath(p_objParams.ShortFolderPath, ref strDestfilePath);
 
                 blReturnValue = writeFileToDisk(strDestfilePath, f_diskFullInfo, strTextValue);
+                SavedFilePath = strDestfilePath;
                 // Attachments go to a folder named after the final text file, without its
                 // extension, in the same directory. Their outcome does not change the value this
                 // method returns.

@@ -10,7 +10,6 @@ namespace TxtWriter
     using System.Linq;
     using System.Reflection;
     using System.Text;
-    using System.Windows.Forms;
 
     /// <summary>
     /// Writes one journal entry as a text file plus a sibling folder of its attachments. Every step

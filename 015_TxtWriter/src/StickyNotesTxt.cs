@@ -10,7 +10,6 @@ namespace TxtWriter
     using System.Linq;
     using System.Reflection;
     using System.Text;
-    using System.Windows.Forms;
 
     /// <summary>
     /// Same flow as the journal writer, but for sticky notes read from NoteItem, with keys taken

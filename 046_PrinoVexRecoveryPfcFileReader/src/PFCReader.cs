@@ -810,7 +810,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             DataRow row;
             try
             {
-                sysEmail.m_objIPMClassType = IPMClassType.MAIL;
+                sysEmail.m_objIPMClassType = IPMClassType.EMAIL;
                 sysEmail.MessageClass = "IPM.Note";
                 row = f_dtTable.Rows[f_dtTable.Rows.Count - 1];
                 foreach (DataColumn col in row.Table.Columns)

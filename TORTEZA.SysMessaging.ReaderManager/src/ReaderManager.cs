@@ -8,6 +8,7 @@ using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
 using Logger;
 using PrinoVex.Core.CardContact;
+using PrinoVex.Recovery.PfcFileReader;
 
 namespace TORTEZA.SysMessaging.ReaderManager
 {
@@ -102,8 +103,12 @@ namespace TORTEZA.SysMessaging.ReaderManager
                     return new EMLFactoryClass();
                 case ReaderFileType.MBOX:
                     return new MBOXFactoryClass();
+                case ReaderFileType.MSG:
+                    return new MSGFactoryClass();
                 case ReaderFileType.VCF:
                     return new CardContactFactoryClass();
+                case ReaderFileType.PFC:
+                    return new PFCFactoryClass();
                 default:
                     return null;
             }

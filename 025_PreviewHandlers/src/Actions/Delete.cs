@@ -1,5 +1,6 @@
 using System;
 using PreviewHandlers.AbstractClasses;
+using Action = PreviewHandlers.AbstractClasses.Action;
 using PreviewHandlers.Attributes;
 using PreviewHandlers.Enums;
 using System.IO;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using PreviewHandlers.AbstractClasses;
+using Action = PreviewHandlers.AbstractClasses.Action;
 using PreviewHandlers.Attributes;
 using PreviewHandlers.Enums;
 

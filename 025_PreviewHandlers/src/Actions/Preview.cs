@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using PreviewHandlers.AbstractClasses;
+using Action = PreviewHandlers.AbstractClasses.Action;
 using PreviewHandlers.Attributes;
 using PreviewHandlers.Controls;
 using PreviewHandlers.Enums;

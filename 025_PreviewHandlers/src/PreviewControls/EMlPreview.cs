@@ -296,7 +296,7 @@ namespace PreviewHandlers.PreviewControls
                     {
                         // The AttachmentID is stored as the item's tag. Both event handlers cast
                         // the tag back to AttachmentID.
-                        this.AddAttachment(pMail.Attachments[itr].FileName, pMail.Attachments[itr].Attachment_ID, false, System.Drawing.Color.BlueViolet);
+                        this.AddAttachment(((Attachment)pMail.Attachments[itr]).FileName, ((Attachment)pMail.Attachments[itr]).Attachment_ID, false, System.Drawing.Color.BlueViolet);
                     }
                 }
                 // Body precedence is HTML (as the .mht file when one exists), then plain text,

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TarDevTask;
-using MailPreview.Common;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter;
 using GalneVan.Widgets.SysMessagingPreviewList.TabPages.View;
 

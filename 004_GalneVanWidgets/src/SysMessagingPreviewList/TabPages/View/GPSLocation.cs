@@ -14,7 +14,6 @@ using TORTEZA.MailExaminerCommon;
 using System.Xml;
 using System.IO;
 using System.Drawing;
-using SysLocalLibrary;
 
 namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 {

@@ -67,7 +67,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             {
                 object l_objDetails = p_objectToView;
                 if (ObjViewPresenter != null)
+                {
+                    ObjViewPresenter.m_OnRequestItem = m_OnRequestItem;
                     l_objDetails = ObjViewPresenter.InitViewDetails(p_objectToView);
+                }
                 l_blnIsLoaded = LoadViewDetails(l_objDetails);
             }
             catch (Exception ex)
@@ -113,6 +116,26 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             if (OnGetHighlightTokens != null)
                 return OnGetHighlightTokens();
             return null;
+        }
+
+        /// <summary>
+        /// The body with the host's search hits highlighted; the body itself when the host has
+        /// no highlighter.
+        /// </summary>
+        protected string GetHighlightedBody(string p_HtmlBody)
+        {
+            if (OnGetHighlightedHtmlBody != null)
+                return OnGetHighlightedHtmlBody(p_HtmlBody);
+            return p_HtmlBody;
+        }
+
+        /// <summary>
+        /// Tells the host that the item shown has a plain text body only.
+        /// </summary>
+        protected void NotifyNonHtmlBody(string p_body)
+        {
+            if (onNonHtmlBodyFound != null)
+                onNonHtmlBodyFound(p_body);
         }
 
         /// <summary>
