@@ -1,10 +1,7 @@
-using Aspose.Html.Dom.Events;
-using Aspose.Html.Dom.Traversal;
 using TORTEZA;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 using TORTEZA.Writer.SysWriterCommon;
-using TORTEZA.Writer.utils;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -674,6 +671,7 @@ hr {
 
                 if (boolSuccess == true)
                 {
+                    SavedFilePath = destPath;
                     this.getAttachment(p_SourceFilePath, MailObj, objParam, p_diskFullInfo);
                 }
             }

@@ -1,6 +1,8 @@
 // Stand-in for Aspose.Words (Document, Node, Run, Font, NodeType, SaveFormat): the library is not
 // served by any registry. The document is an HTML tree held by HtmlAgilityPack; an RTF file is
-// turned into HTML by RtfPipe first. Only HTML output is written.
+// turned into HTML by RtfPipe first. It is saved as HTML, or for any other file extension as a
+// DOCX package written with DocumentFormat.OpenXml (its text in paragraphs, the page layout of
+// its section).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,6 +112,7 @@ namespace Aspose.Words
     public class Document
     {
         private readonly HtmlDocument m_html = new HtmlDocument();
+        private readonly Section m_section = new Section();
 
         /// <summary>
         /// Loads an HTML or RTF file (RTF is recognised by its "{\rtf" start).
@@ -159,12 +162,26 @@ namespace Aspose.Words
             return l_runs;
         }
 
-        /// <summary>Writes the document as HTML (UTF-8).</summary>
-        public void Save(string p_strFilePath)
+        /// <summary>The sections of the document: one for a loaded HTML document.</summary>
+        public IEnumerable<Node> Sections
         {
-            this.Save(p_strFilePath, SaveFormat.Html);
+            get { return new List<Node> { m_section }; }
         }
 
+        /// <summary>
+        /// Writes the document in the format that the file extension names: HTML for .htm and
+        /// .html, a Word document otherwise.
+        /// </summary>
+        public void Save(string p_strFilePath)
+        {
+            string l_strExt = Path.GetExtension(p_strFilePath).ToLowerInvariant();
+            if (l_strExt == ".htm" || l_strExt == ".html")
+                this.Save(p_strFilePath, SaveFormat.Html);
+            else
+                WordWriter.Write(m_html, m_section.PageSetup, p_strFilePath);
+        }
+
+        /// <summary>Writes the document as HTML (UTF-8).</summary>
         public void Save(string p_strFilePath, SaveFormat p_format)
         {
             File.WriteAllText(p_strFilePath, m_html.DocumentNode.OuterHtml, new UTF8Encoding(false));
