@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using ExportModule.Settings;
+using static ExportModule.Settings;
 using ExportModule.UserControls;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using Logger;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using ADExchangeManager;
 using SYSLocalLibrary;
 using System.Reflection;
 

@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Settings;
+using static ExportModule.Settings;
 using GalneVan.Tools;
 using TORTEZA.Writer.SysWriterCommon;
-using Message = Settings.Message;
+using Message = ExportModule.Settings.Message;
 
 namespace ExportModule
 {
@@ -963,5 +963,175 @@ namespace ExportModule
         }
 
        
+            /// <summary>
+        /// Live Exchange and Office 365 export to a server, not a folder: the destination is
+        /// taken away and Next leads to the mailbox mapping page, where Export is shown.
+        /// </summary>
+        private void SetExportToExchangeView(ExportAs p_ExpAs)
+        {
+            try
+            {
+                if (sysPnlControls.Controls.Contains(sysGrpDestination))
+                    sysPnlControls.Controls.Remove(sysGrpDestination);
+                this.sysChkUseOutlook.Visible = false;
+                GeneralSettings.m_bUseOutlook = false;
+                this.sysChkMergeVcard.Visible = false;
+                this.cb_singlepdf.Visible = false;
+                this.lblnsfPrerequisite.Visible = false;
+                sysBtnAdvSettings.Visible = true;
+                sysBtnExport.Visible = false;
+                sysBtnBack.Visible = false;
+                sysBtnNext.Visible = true;
+                if (ctrlExchangeExport != null)
+                    ctrlExchangeExport.Visible = p_ExpAs == ExportAs.EXCHANGE;
+            }
+            catch (Exception Ex)
+            {
+                m_objLogFile.LogError("ExportOptionView", "SetExportToExchangeView", Ex);
+            }
+        }
+
+        /// <summary>
+        /// Shows the mailbox mapping page: one row for each mailbox chosen in the folder tree,
+        /// with the target mailbox still to be entered. Back undoes it.
+        /// </summary>
+        private void sysBtnNext_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (m_bShowTreeView && !CheckIfMailsSelectedForExport())
+                {
+                    SysUtil.ShowAlert("PrinoVex ", Constant.m_Product, Message.m_SelectFolderForExport, Choice.OK, IconType.Error);
+                    return;
+                }
+                if (ctrlMailboxMapping == null)
+                {
+                    ctrlMailboxMapping = new ExportModule.UserControls.MailboxMappingGridControl();
+                    ctrlMailboxMapping.Dock = DockStyle.Fill;
+                    foreach (string l_strMailbox in m_lstMailBoxNames)
+                    {
+                        string l_strFilePath;
+                        m_dictMailboxNames_FilePath.TryGetValue(l_strMailbox, out l_strFilePath);
+                        ctrlMailboxMapping.sysDataGridMailbox.Rows.Add(l_strMailbox, l_strFilePath, "<Enter mailbox name here>", "", "");
+                    }
+                }
+                sysPanelMainContainer.Visible = false;
+                sysTblLayPnl_Main.Controls.Add(ctrlMailboxMapping, 0, 1);
+                sysBtnBack.Visible = true;
+                sysBtnNext.Visible = false;
+                sysBtnExport.Visible = true;
+            }
+            catch (Exception Ex)
+            {
+                m_objLogFile.LogError("ExportOptionView", "sysBtnNext_Click", Ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens the advanced settings of the chosen export type; what it saves is read back
+        /// into the shared settings when it closes.
+        /// </summary>
+        private void sysBtnAdvSettings_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (ExportSettings l_objAdvSettings = new ExportSettings(false, GeneralSettings.m_strSelectedExportType))
+                {
+                    l_objAdvSettings.ShowDialog(this);
+                }
+                if (m_objExportSettings == null)
+                    m_objExportSettings = new ExportSettings(true, null);
+                m_objExportSettings.ReadAllExportSettings(ExpAs);
+            }
+            catch (Exception Ex)
+            {
+                m_objLogFile.LogError("ExportOptionView", "sysBtnAdvSettings_Click", Ex);
+            }
+        }
+
+        private void sysBtnDestination_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (FolderDlgObj == null)
+                    FolderDlgObj = new FolderBrowserDialog();
+                if (Directory.Exists(txtbxDestinationPath.Text))
+                    FolderDlgObj.SelectedPath = txtbxDestinationPath.Text;
+                if (FolderDlgObj.ShowDialog(this) == DialogResult.OK)
+                {
+                    txtbxDestinationPath.Text = FolderDlgObj.SelectedPath;
+                    txtbxDestinationPath_Validated(txtbxDestinationPath, EventArgs.Empty);
+                }
+            }
+            catch (Exception Ex)
+            {
+                m_objLogFile.LogError("ExportOptionView", "sysBtnDestination_Click", Ex);
+            }
+        }
+
+        /// <summary>
+        /// True when at least one folder of the export tree is checked.
+        /// </summary>
+        private bool CheckIfMailsSelectedForExport()
+        {
+            m_FolderSelected = IsAnyTreeItemChecked(sysTreeView_ExportList.Nodes);
+            return m_FolderSelected;
+        }
+
+        private bool IsAnyTreeItemChecked(TreeNodeCollection p_TreeNodes)
+        {
+            foreach (TreeNode l_node in p_TreeNodes)
+            {
+                if (l_node.Checked || IsAnyTreeItemChecked(l_node.Nodes))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Writes and deletes a probe file, so the answer is the one the export will meet.
+        /// </summary>
+        private bool HasWritePermissionOnDir(string p_strPath)
+        {
+            try
+            {
+                string l_strProbe = Path.Combine(p_strPath, Path.GetRandomFileName());
+                using (FileStream l_fs = File.Create(l_strProbe, 1, FileOptions.DeleteOnClose))
+                {
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The Tag keeps the last choice, which SetOtherExportOptionView restores.
+        /// </summary>
+        private void sysChkSkipSystemFolders_CheckedChanged(object sender, EventArgs e)
+        {
+            GeneralSettings.m_bSkipSystemFolder = sysChkSkipSystemFolders.Checked;
+            sysChkSkipSystemFolders.Tag = sysChkSkipSystemFolders.Checked;
+        }
+
+        private void sysChkUseOutlook_CheckedChanged(object sender, EventArgs e)
+        {
+            GeneralSettings.m_bUseOutlook = sysChkUseOutlook.Checked;
+            sysChkUseOutlook.Tag = sysChkUseOutlook.Checked;
+        }
+
+        private void lnkLblSystemFolders_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SysUtil.ShowAlert("PrinoVex ", Constant.m_Product, Message.EXPORTOPTIONVIEW_SYSTEM_FOLDER, Choice.OK, IconType.Information);
+        }
+
+        private void txtbxDestinationPath_MouseHover(object sender, EventArgs e)
+        {
+            if (txtBxToolTip == null)
+                txtBxToolTip = new ToolTip();
+            txtBxToolTip.SetToolTip(txtbxDestinationPath, txtbxDestinationPath.Text);
+        }
     }
 }

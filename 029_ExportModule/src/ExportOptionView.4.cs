@@ -4,16 +4,10 @@ using System.Text;
 using System.Windows.Forms;
 using log4net;
 using Logger;
-using MailExaminerCommon;
-using GalneVan;
-using GalneVan.Services;
-using SysWriterCommon;
 
 namespace ExportModule
 {
-    using ExportModule.Classes.Commons;
-    using GalneVan.Model;
-    using GalneVan.Services.UserAccountControl;
+    using static ExportModule.Classes.Commons;
 
     public partial class ExportOptionView : Form
     {

@@ -9,9 +9,9 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Text;
 using ExportModule.UserControls;
-using ExportModule.Classes.Commons;
-using ExportModule.Classes.Commons.ClassObjects;
-using Settings;
+using static ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons.ClassObjects;
+using static ExportModule.Settings;
 using GalneVan.Tools.SysGroupBox;
 using GalneVan.Tools.SysLabel;
 using GalneVan.Tools.SysPanel;
@@ -19,16 +19,15 @@ using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysDataGridView;
 using GalneVan.Tools.SysTextBox;
 using GalneVan.Tools.SysPictureBox;
-using LogicNP.FolderViewControl;
 using GalneVan.Tools.SysTableLayout;
-using CommonLibrary;
 using GalneVan.Tools.SysCheckBox;
 using System.Xml;
 using System.Reflection;
+using SysLabel = GalneVan.Tools.SysLabel.SysLabel;
+using SysGroupBox = GalneVan.Tools.SysGroupBox.SysGroupBox;
+using SysTextBox = GalneVan.Tools.SysTextBox.SysTextBox;
 using GalneVan.Tools.SysTreeView;
 using System.Configuration;
-using ExportModule.DecryptionLogic;
-using MBDecryption;
 namespace ExportModule
 {
     public partial class ExportOptionView : Form

@@ -1,7 +1,7 @@
 using TORTEZA.Writer.SysWriterCommon;
 using ExportModule.Classes;
-using ExportModule.Classes.Commons;
-using ExportModule.Classes.Commons.ClassObjects;
+using static ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons.ClassObjects;
 using log4net;
 using GalneVan.Tools;
 using GalneVan.Tools.SysButton;
@@ -17,7 +17,8 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using static ExportModule.Classes.Commons.Settings;
+using static ExportModule.Settings;
+using Message = ExportModule.Settings.Message;
 
 namespace ExportModule
 { public partial class ExportSettings : Form

@@ -13,13 +13,10 @@ using GalneVan.Tools.SysGroupBox;
 using GalneVan.Tools.SysTextBox;
 using System.Xml;
 using GalneVan.Tools.SysCheckBox;
-using TORTEZA.ExchangeDatabaseManager;
 using GalneVan.Tools.SysComboBox;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.Writer.SysWriterCommon;
 using ExportModule.UserControls;
-using ProtectedPST;
-using GalneVan.Tools.SysToolTip;
 
 namespace ExportModule
 {

@@ -5,26 +5,11 @@ using log4net;
 using System.Windows.Forms;
 using Logger;
 using ExportModule.UserControls;
-using TORTEZA;
 using TORTEZA.Writer.SysWriterCommon;
-using TORTEZA.Writer.FAC;
 using System.Xml.Schema;
-using TORTEZA.Writer;
-using TreeViewControlLibrary;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.FAC;
-using TORTEZA.QueryGenerator;
-using TORTEZA.SysMessages;
-using static TORTEZA.QueryGenerator.cQueryType;
-using TORTEZA.ADExchangeManager;
-using TORTEZA.SysMessages.NotificationLib;
-using TORTEZA.Writer.SysWriter;
-using TORTEZA.Common.Processing.Enumerations;
-using TORTEZA.Writer.Classes;
-using TORTEZA.Writer.Engines;
-using static TORTEZA.Common.Processing.Enumerations.Enums;
 
 namespace ExportModule
 {

@@ -1,4 +1,4 @@
-using ExportModule.Settings;
+using static ExportModule.Settings;
 using ExportModule.UserControls;
 using System;
 using System.Collections.Generic;

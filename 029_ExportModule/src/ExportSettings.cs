@@ -1,6 +1,5 @@
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using ExportModule.UserControls;
-using FrameworkControls.TaskbarProgress;
 using Logger;
 using GalneVan.Tools.SysTableLayout;
 using System;
@@ -12,10 +11,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using UnameEncryption;
 using System.Xml;
-using ExportModule.Classes.ExternalECA;
-using FrameworkControls.FileExtensionDialog;
 using GalneVan.Tools.SysButton;
 namespace ExportModule
 {

@@ -353,27 +353,27 @@ namespace ExportModule
                 switch (xmlNode.ChildNodes[1].Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString().ToLower())
                 {
                     case "top left":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TopLeft;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TOP_LEFT;
                         break;
 
                     case "top middle":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TopMiddle;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TOP_MIDDLE;
                         break;
 
                     case "top right":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TopRight;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.TOP_RIGHT;
                         break;
 
                     case "bottom left":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BottomLeft;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BOTTOM_LEFT;
                         break;
 
                     case "bottom middle":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BottomMiddle;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BOTTOM_MIDDLE;
                         break;
 
                     case "bottom right":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BottomRight;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._BatesNumberPosition = Position.BOTTOM_RIGHT;
                         break;
                 }
 
@@ -407,27 +407,27 @@ namespace ExportModule
                 switch (xmlNode.ChildNodes[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString().ToLower())
                 {
                     case "top left":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TopLeft;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TOP_LEFT;
                         break;
 
                     case "top middle":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TopMiddle;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TOP_MIDDLE;
                         break;
 
                     case "top right":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TopRight;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.TOP_RIGHT;
                         break;
 
                     case "bottom left":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BottomLeft;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BOTTOM_LEFT;
                         break;
 
                     case "bottom middle":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BottomMiddle;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BOTTOM_MIDDLE;
                         break;
 
                     case "bottom right":
-                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BottomRight;
+                        Settings.DefalutPDFSettings.f_objPDFBatesNum._DateStampPosition = Position.BOTTOM_RIGHT;
                         break;
                 }
                 Settings.DefalutPDFSettings.f_objPDFBatesNum._DateTimeFormat = xmlNode.ChildNodes[1].Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString();

@@ -4,9 +4,8 @@ using System.IO;
 using System.Reflection;
 using System.Data;
 using TORTEZA.Writer.SysWriterCommon;
-using ExportModule.Classes.Commons.ClassObjects;
-using ExportModule.Classes.Commons;
-using ExportModule.Classes.Commons.AppObjects;
+using static ExportModule.Classes.Commons.ClassObjects;
+using static ExportModule.Classes.Commons;
 
 using System;
 using System.Windows.Forms;
@@ -220,6 +219,11 @@ namespace ExportModule
             /// Read only when m_bApplySplitLimit is set.
             /// </summary>
             public static long m_lngPSTSplitLimit;
+            /// <summary>
+            /// Split limit of an ICS export, read only when m_bApplySplitICSLimit is set.
+            /// </summary>
+            public static long m_lngICSSplitLimit;
+            public static bool m_bApplySplitICSLimit;
 
             /// <summary>
             /// All item types start enabled, so a fresh run exports everything unless a type is
@@ -452,7 +456,8 @@ namespace ExportModule
             MHT = 19,
             DOCUMENT=20,
             DOCUMNET_RTF_Type = 21,
-            DOCUMNET_DOC_Type = 22
+            DOCUMNET_DOC_Type = 22,
+            None = -1
         }
     }
 }

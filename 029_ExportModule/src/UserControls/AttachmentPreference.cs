@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 
 
 namespace ExportModule.UserControls

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Settings;
+using static ExportModule.Settings;
 using Logger;
 using System.Xml;
 using GalneVan.Tools.SysButton;
@@ -12,8 +12,7 @@ using GalneVan.Tools.SysGroupBox;
 using GalneVan.Tools.SysLabel;
 using GalneVan.Tools.SysPanel;
 using GalneVan.Tools.SysTextBox;
-using GalneVan.Tools.SysToolTip;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using SysLibResourceManager = SYSLocalLibrary.ClassResourceManager;
 
 

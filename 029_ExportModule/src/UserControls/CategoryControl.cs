@@ -1,4 +1,4 @@
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using SYSLocalLibrary;
 using System;
 using System.ComponentModel;

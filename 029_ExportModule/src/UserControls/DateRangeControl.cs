@@ -1,4 +1,4 @@
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using Logger;
 using log4net;
 using SYSLocalLibrary;
@@ -12,7 +12,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using Settings;
+using static ExportModule.Settings;
 using System.IO;
 
 namespace ExportModule.UserControls
@@ -336,7 +336,7 @@ namespace ExportModule.UserControls
             int i = 0;
             // Bytes are walked from the end of the file. Positions 13 to 20 in that reversed
             // order, eight bytes in all, are joined as hex and read as a tick count.
-            foreach (byte b in bytes.Reverse())
+            foreach (byte b in Enumerable.Reverse(bytes))
             {
                 char c = (char)b;
                 i++;

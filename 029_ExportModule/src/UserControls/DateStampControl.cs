@@ -12,7 +12,7 @@ namespace ExportModule.UserControls
     using System.Windows.Forms;
     using System.Xml;
 
-    using ExportModule.Classes.Commons;
+    using static ExportModule.Classes.Commons;
 
     using GalneVan.Tools.SysGroupBox;
     using GalneVan.Tools.SysLabel;

@@ -1,5 +1,5 @@
-using ExportModule.Classes.Commons;
-using Settings;
+using static ExportModule.Classes.Commons;
+using static ExportModule.Settings;
 using GalneVan.Tools;
 using GalneVan.Tools.SysGroupBox;
 using GalneVan.Tools.SysLabel;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using System.Xml;
 using SYSLocalLibrary;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 using System.Reflection;
 using ExportModule.Classes;
 

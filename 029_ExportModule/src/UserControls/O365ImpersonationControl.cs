@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
 using Logger;
-using Settings;
-using ExportModule.Classes.Commons;
+using static ExportModule.Settings;
+using static ExportModule.Classes.Commons;
 using TORTEZA.Writer.SysWriterCommon;
 using log4net;
 

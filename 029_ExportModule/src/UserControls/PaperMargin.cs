@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SYSLocalLibrary;
 using System.Xml;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 namespace ExportModule.UserControls
 {
 	public class PaperMargin : UserControl
@@ -89,9 +89,9 @@ namespace ExportModule.UserControls
 			components = null;
 			InitializeComponent();
 			InitializePaperMarginControlLabelsFromResourceFile();
-			if (xmlNode.Attributes[global::Settings.XMLDoc.m_strAttribBackColor].Value.ToString().Contains(","))
+			if (xmlNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribBackColor].Value.ToString().Contains(","))
 			{
-				f_colorCode = xmlNode.Attributes[global::Settings.XMLDoc.m_strAttribBackColor].Value.ToString().Split(',');
+				f_colorCode = xmlNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribBackColor].Value.ToString().Split(',');
 				// Expects "R,G,B" with three integer parts; fewer parts or non-numeric text throws
 				// here and aborts construction.
 				objColor = Color.FromArgb(int.Parse(f_colorCode[0]), int.Parse(f_colorCode[1]), int.Parse(f_colorCode[2]));
@@ -100,7 +100,7 @@ namespace ExportModule.UserControls
 			{
 				// Any value without a comma is treated as a known colour name; an unrecognised
 				// name yields a colour with all components zero rather than an error.
-				objColor = Color.FromName(xmlNode.Attributes[global::Settings.XMLDoc.m_strAttribBackColor].Value.ToString());
+				objColor = Color.FromName(xmlNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribBackColor].Value.ToString());
 			}
 			grbMargine.BackColor = objColor;
 			if (xmlNode.HasChildNodes)
@@ -114,16 +114,16 @@ namespace ExportModule.UserControls
 					case "Left":
 						// Assigning Text to a NumericUpDown leaves the value to be parsed and
 						// clamped to the 2.0 to 10.0 range by the control itself.
-						tbxLeftMargin.Text = childNode.Attributes[global::Settings.XMLDoc.m_strAttribValue].Value.ToString();
+						tbxLeftMargin.Text = childNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue].Value.ToString();
 						continue;
 					case "Right":
-						tbxRightMargin.Text = childNode.Attributes[global::Settings.XMLDoc.m_strAttribValue].Value.ToString();
+						tbxRightMargin.Text = childNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue].Value.ToString();
 						continue;
 					case "Top":
-						tbxTopMargin.Text = childNode.Attributes[global::Settings.XMLDoc.m_strAttribValue].Value.ToString();
+						tbxTopMargin.Text = childNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue].Value.ToString();
 						continue;
 					case "Bottom":
-						tbxBottomMargin.Text = childNode.Attributes[global::Settings.XMLDoc.m_strAttribValue].Value.ToString();
+						tbxBottomMargin.Text = childNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue].Value.ToString();
 						continue;
 					}
 				}

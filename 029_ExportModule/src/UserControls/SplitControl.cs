@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
-using ExportModule.Classes.Commons;
+using static ExportModule.Classes.Commons;
 
 namespace ExportModule.UserControls
 {

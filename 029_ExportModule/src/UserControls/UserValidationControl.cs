@@ -102,7 +102,7 @@ namespace ExportModule.UserControls
             // With impersonation, only the user name is needed. The password box and its label are
             // hidden, and the control shrinks to 86 pixels high, so the button and labels move up
             // into the smaller area.
-            if (Settings.GeneralSettings.m_useImpersonationExch && ExportModule.UserControls.ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
+            if (Settings.GeneralSettings.m_useImpersonationExch && ExportModule.ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
             {
                 this.Size = new System.Drawing.Size(460, 86);
                 this.sysBtnValidate.Location = new System.Drawing.Point(340, 32);
@@ -115,7 +115,7 @@ namespace ExportModule.UserControls
                 if (Settings.GeneralSettings.m_objExchangeUserCredentials != null)
                     Settings.GeneralSettings.m_objExchangeUserCredentials.UseImpersonation = Settings.GeneralSettings.m_useImpersonationExch;
             }
-            else if (Settings.GeneralSettings.m_UseImpersonationO365 && ExportModule.UserControls.ExportOptionView.ExpAs == Settings.ExportAs.Office365)
+            else if (Settings.GeneralSettings.m_UseImpersonationO365 && ExportModule.ExportOptionView.ExpAs == Settings.ExportAs.Office365)
             {                
                 this.Size = new System.Drawing.Size(460, 86);
                 this.sysBtnValidate.Location = new System.Drawing.Point(346, 32);
@@ -146,7 +146,7 @@ namespace ExportModule.UserControls
             {
                 if (!string.IsNullOrEmpty(sysTextBoxSamActName.Text))
                 {
-                    if (ExportModule.UserControls.ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
+                    if (ExportModule.ExportOptionView.ExpAs == Settings.ExportAs.EXCHANGE)
                     {
                         // For Exchange, the shared credentials must already exist. If they don't,
                         // only the error is shown, and the export button is not changed.
@@ -176,7 +176,7 @@ namespace ExportModule.UserControls
                         }
                     }
                    
-                    else if (ExportModule.UserControls.ExportOptionView.ExpAs == Settings.ExportAs.Office365)
+                    else if (ExportModule.ExportOptionView.ExpAs == Settings.ExportAs.Office365)
                     {
                         //Set values in Credential object
                         if (Settings.GeneralSettings.m_objO365UserCredentials != null)
@@ -219,7 +219,7 @@ namespace ExportModule.UserControls
                 // Later calls reuse it, even if the user switches export type or the credentials
                 // object is replaced.
                 if (f_objUserValidationControlPresenter == null)
-                    this.f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportModule.UserControls.ExportOptionView.ExpAs);
+                    this.f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportModule.ExportOptionView.ExpAs);
 
                 ValidateUserParam objValidateUserParam = new ValidateUserParam();
                 // Both expressions compare "false" with "true" and so always give false. The

@@ -8,7 +8,6 @@ using SYSLocalLibrary;
 using System.Reflection;
 using GalneVan.Widgets.SysMessagingPreviewList;
 using System.Xml.XPath;
-using SysMVPInterface;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
 
 

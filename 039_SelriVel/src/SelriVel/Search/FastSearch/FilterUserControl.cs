@@ -4,13 +4,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Text;
-using PrinoVex.SearchMessaging;
 using System.Xml;
 using TORTEZA.MailExaminerCommon;
 using Logger;
 using System.Diagnostics;
 using DevComponents.DotNetBar;
-using MessagingHelper;
 
 namespace SelriVel.Search.FastSearch
 {

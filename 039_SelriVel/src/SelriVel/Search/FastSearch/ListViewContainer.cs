@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Logger;
-using TORTEZA.SysFileSearch;
 using GalneVan.Tools;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysPanel;

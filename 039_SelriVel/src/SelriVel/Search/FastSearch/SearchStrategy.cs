@@ -157,6 +157,7 @@ namespace SelriVel.Search.FastSearch
             {
                 if (null != p_objQueryBuilder.m_filtersFromUI)
                 {
+                    dictionary = p_objQueryBuilder.m_filtersFromUI[FastSearch.MessagingItemType.MAIL];
                     dictionary.TryGetValue(FilterType.None, out list);
                     for (int i = 0; i < list.Count; i++)
                     {
