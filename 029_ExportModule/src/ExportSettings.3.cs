@@ -320,7 +320,7 @@ namespace ExportModule
             this.sysBtnSave = new GalneVan.Tools.SysButton.SysButton();
             this.sysBtnCancle = new GalneVan.Tools.SysButton.SysButton();
             this.sysPanel1 = new GalneVan.Tools.SysPanel.SysPanel();
-            this.exportTabControl = new ExportModule.UserControls.FlatTabControl();
+            this.exportTabControl = new GalneVan.Tools.SysMessagingItems.FlatTabControl();
             this.tabPSTSettings = new System.Windows.Forms.TabPage();
             this.sysTblPnlPSTSettings = new GalneVan.Tools.SysTableLayout.SysTableLayoutPanel();
             this.tabPDFSettings = new System.Windows.Forms.TabPage();
@@ -458,7 +458,7 @@ namespace ExportModule
             this.exportTabControl.ShowToolTips = true;
             this.exportTabControl.Size = new System.Drawing.Size(758, 440);
             this.exportTabControl.TabIndex = 0;
-            this.exportTabControl.TabPagesStyle = ExportModule.UserControls.TabPageStyle.Flat;
+            this.exportTabControl.TabPagesStyle = GalneVan.Tools.SysMessagingItems.TabPageStyle.Flat;
             // 
             // tabPSTSettings
             // 

@@ -87,7 +87,7 @@ namespace ExportModule
         private TabPage tabMsgSettings;
         private SysTableLayoutPanel sysTblPanelMSGSettings;
         private GalneVan.Tools.SysLabel.SysLabel sysLblTitle;
-        private FlatTabControl exportTabControl;
+        private GalneVan.Tools.SysMessagingItems.FlatTabControl exportTabControl;
         #endregion
 
         #endregion
