@@ -6,8 +6,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The Lotus Notes NSF writer (043), loaded through WriterManager as the program does. No
-    /// Notes client is installed here, so its error path is what runs.
+    /// The Lotus Notes NSF (043) and Office 365 (044) writers, loaded through WriterManager as the
+    /// program does. No Notes client or Office 365 licence is here, so their error paths run.
     /// </summary>
     public class NsfO365WritersTests
     {
@@ -22,10 +22,33 @@ namespace Tests
             string l_strDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TORTEZA.NSFWriter.dll");
             Assert.True(File.Exists(l_strDll));
 
-            object l_objWriter = new TORTEZA.WriterManager.WriterManager().GetWriter(l_strDll, "TORTEZA.NSFWriter.NSFWriterFactory", new object[] { l_objParams });
+            object l_objWriter = new TORTEZA.WriterManager.WriterManager().GetWriter(l_strDll, "NSFWriterFactory", new object[] { l_objParams });
 
             Assert.Null(l_objWriter);
             Assert.Empty(Directory.GetFileSystemEntries(l_strFolder));
+        }
+
+        /// <summary>
+        /// The Office 365 writer (044): its constructor's licence check refuses, so the factory
+        /// gives no writer, even with impersonation and an admin name, where a built writer would
+        /// be handed back whatever the sign-in gave.
+        /// </summary>
+        [Fact]
+        public void O365Writer_LicenceRefused_GivesNoWriter()
+        {
+            ExchangeUserCredentials l_objUser = new ExchangeUserCredentials();
+            l_objUser.SamAccountName = "user@example.com";
+            l_objUser.UserAdmin = new Credentials("admin@example.com", "pw");
+            CreateMailboxWriterParams l_objParams = new CreateMailboxWriterParams();
+            l_objParams.tempPath = Path.GetTempPath();
+            l_objParams.userInfo = l_objUser;
+            l_objParams.ISOffice365UserImpersonation = true;
+            string l_strDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Office365EWSWriter.dll");
+            Assert.True(File.Exists(l_strDll));
+
+            object l_objWriter = new TORTEZA.WriterManager.WriterManager().GetWriter(l_strDll, "Office365EWSFactory", new object[] { l_objParams });
+
+            Assert.Null(l_objWriter);
         }
     }
 }

@@ -562,7 +562,12 @@ namespace TORTEZA.Writer
         /// The DOCX and printer writers' names.
         /// </summary>
         Mail = EMAIL,
-        CALENDAR = APPOINTMENT
+        CALENDAR = APPOINTMENT,
+        /// <summary>
+        /// The Office 365 writer's names.
+        /// </summary>
+        MAIL = EMAIL,
+        DISTLIST = DISTRIBUTIONLIST
     }
     #endregion
 

@@ -3,6 +3,7 @@ using Logger;
 using TORTEZA.Writer.IMailboxWriter;
 using TORTEZA.Writer.SysWriterCommon;
 using Microsoft.Exchange.WebServices.Data;
+using ExchangeVersion = Microsoft.Exchange.WebServices.Data.ExchangeVersion;
 
 namespace Office365EWSWriter
 {

@@ -18,6 +18,7 @@ namespace Office365EWSWriter
     using TORTEZA.MessagingHelper;
 
     using Microsoft.Exchange.WebServices.Data;
+    using Recurrence = Microsoft.Exchange.WebServices.Data.Recurrence;
 
     using Microsoft.Identity.Client;
     using Microsoft.Graph;

@@ -762,5 +762,14 @@ namespace Office365EWSWriter
 
             return recurrenceItem;
         }
+
+        /// <summary>
+        /// True for a character a task category may hold: a letter or digit of any script,
+        /// Chinese ideographs included, as for the mail and appointment categories.
+        /// </summary>
+        private bool IsChinaLanguageChar(char p_chValue)
+        {
+            return char.IsLetterOrDigit(p_chValue);
+        }
     }
 }

@@ -583,13 +583,13 @@ namespace Office365EWSWriter
                 {
                     if (!isExportStopped)
                     {
-                        // Each record is handed to the ae callback in the order it was written,
+                        // Each record is handed to the eve_ExportDeserialisedObj callback in the order it was written,
                         // and m_isItemDeSerialised is set only when a callback is registered.
                         m_objSerializeParams = (SerializeParams)BinFormatter.Deserialize(stream);
-                        if (this.ae != null)
+                        if (this.eve_ExportDeserialisedObj != null)
                         {
                             m_isItemDeSerialised = true;
-                            this.ae(m_objSerializeParams);
+                            this.eve_ExportDeserialisedObj(m_objSerializeParams);
                         }
                     }
                     else

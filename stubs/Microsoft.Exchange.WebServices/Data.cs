@@ -84,9 +84,16 @@ namespace Microsoft.Exchange.WebServices.Data
     public class FolderId : ServiceId
     {
         public FolderId(WellKnownFolderName folderName) { }
+        public FolderId(string uniqueId) { UniqueId = uniqueId; }
+        public static implicit operator FolderId(string uniqueId) { return new FolderId(uniqueId); }
+        public static implicit operator FolderId(WellKnownFolderName folderName) { return new FolderId(folderName); }
     }
 
-    public class ItemId : ServiceId { }
+    public class ItemId : ServiceId
+    {
+        public ItemId(string uniqueId) { UniqueId = uniqueId; }
+        public static implicit operator ItemId(string uniqueId) { return new ItemId(uniqueId); }
+    }
 
     public class EmailAddress
     {
@@ -122,6 +129,8 @@ namespace Microsoft.Exchange.WebServices.Data
     public class Flag
     {
         public ItemFlagStatus FlagStatus { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime DueDate { get; set; }
     }
 
     public class ExtendedPropertyDefinition

@@ -7,7 +7,7 @@ namespace TORTEZA.ADExchangeManager
     /// <summary>
     /// Active Directory look-ups behind the export options' user validation.
     /// </summary>
-    public class ADOperations
+    public partial class ADOperations
     {
         private Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("ADOperations");
 
