@@ -113,7 +113,13 @@ namespace TORTEZA.Writer.SysWriterCommon
         EN2010SP3,
         EN2010SP2,
         EN2010,
-        None
+        None,
+        EXCHANGE_2007,           // the versions the export's Exchange advanced settings read and save
+        EXCHANGE_2010,
+        EXCHANGE_2013,
+        Exchange2010,
+        Exchange2010SP1,
+        Exchange2007SP1
     }
 
     public enum WriterSubTypes

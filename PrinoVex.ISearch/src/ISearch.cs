@@ -11,7 +11,7 @@ namespace PrinoVex.ISearch
     {
         public enum MessagingItemType
         {
-            MAIL, CONTACTITEM, ATTACHMENT, NONE
+            MAIL, CONTACTITEM, ATTACHMENT, NONE, EmailItem, CAlendarItem, ContactItem
         }
 
         /// <summary>
@@ -45,6 +45,9 @@ namespace PrinoVex.ISearch
         /// </summary>
         public class AttachField
         {
+            public object AttachID;
+            public string AttachName;
+            public string AttachExt;
         }
 
         /// <summary>
@@ -68,14 +71,14 @@ namespace PrinoVex.ISearch
     /// <summary>
     /// Counts the items an index writer still has to take, so it is closed only when all are in.
     /// </summary>
-    public class WorkerCounter
+    public partial class WorkerCounter
     {
     }
 
     /// <summary>
     /// One item to index.
     /// </summary>
-    public class IndexParams
+    public partial class IndexParams
     {
     }
 

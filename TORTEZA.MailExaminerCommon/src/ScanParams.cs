@@ -13,7 +13,15 @@ namespace TORTEZA.MailExaminerCommon
         /// Only the meta data of the file: its folders, not their items.
         /// </summary>
         Meta_Data,
-        NONE_EXCEPT_FOLDERS
+        NONE_EXCEPT_FOLDERS,
+        /// <summary>
+        /// The scan modes that the Add File dialogs offer, in each of their spellings.
+        /// </summary>
+        Quick,
+        Advance,
+        Basic,
+        QuickScan,
+        AdvanceScan
     }
 
     /// <summary>

@@ -22,6 +22,15 @@ namespace GalneVan.Tools.SysTableLayout
             set { m_strCueText = value; base.Invalidate(); }
         }
 
+        /// <summary>
+        /// The box's text under the name the views' designers set; the same value as Text.
+        /// </summary>
+        public string text
+        {
+            get { return base.Text; }
+            set { base.Text = value; }
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);

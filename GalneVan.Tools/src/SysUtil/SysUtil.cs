@@ -81,6 +81,14 @@ namespace GalneVan.Tools
         }
 
         /// <summary>
+        /// Shows a modal alert without an icon.
+        /// </summary>
+        public static DialogResult ShowAlert(string p_strCaption, string p_strMessage, Choice p_objChoice)
+        {
+            return ShowAlert(p_strCaption, p_strMessage, p_objChoice, IconType.NONE);
+        }
+
+        /// <summary>
         /// Shows a modal alert of a company's product; the product line is the title.
         /// </summary>
         public static DialogResult ShowAlert(string p_strCompany, string p_strProduct, string p_strMessage, Choice p_objChoice, IconType p_IconType)

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace RalneLio.Tools.OutlookComponent
 {
-    internal class Common
+    internal partial class Common
     {
         /// <summary>
         /// Both flags are plain static fields with one value for the whole process. IsReleaseBuild
@@ -17,7 +17,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// A single static value shared by the whole process, not one per window.
         /// </summary>
         internal static string CurrentContext;
-        internal class ClassObjects
+        internal partial class ClassObjects
         {
             /// <summary>
             /// Null until assigned. Every property of Message dereferences it, so it has to be set
@@ -39,7 +39,7 @@ namespace RalneLio.Tools.OutlookComponent
         internal static Bitmap BitMapTaskImg = Properties.Resources.tasks16;
         internal static Bitmap BitMapJournalImg = Properties.Resources.journal16;
         internal static TORTEZA.MailExaminerCommon.ScanType Scantype;
-        internal class Strings
+        internal partial class Strings
         {
             /// <summary>
             /// Icons are matched by these string values, not by the field names, so RssFeeds looks
@@ -136,7 +136,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// reloading anything. Reading any of them before ClassObjects.ResourceStrManager is
         /// assigned throws a NullReferenceException.
         /// </summary>
-        internal class Message
+        internal partial class Message
         {
             internal static string STOPPING_EXPORT
             {
@@ -539,13 +539,23 @@ namespace RalneLio.Tools.OutlookComponent
             MSG,
             EML,
             PDF,
-            EXCHANGE
+            EXCHANGE,
+            Office365
         }
         internal enum ExportType
         {
             ExpAllSelectedItems,
             ExpFolders,
-            ExpCurrentItem
+            ExpCurrentItem,
+            ExpEntireMailBox,
+            ExpMailbox,
+            ExpMailBoxes,
+            ExpMail,
+            ExpMails,
+            Mails,
+            ExpComplStore,
+            Full_Mailbox,
+            EXPORT
         }
         /// <summary>
         /// Members have the same names, in the same order, as the NamingConventions constants. The

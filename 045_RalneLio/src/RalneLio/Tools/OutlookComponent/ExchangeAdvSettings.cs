@@ -18,6 +18,7 @@ namespace RalneLio.Tools.OutlookComponent
     /// </summary>
     public class ExchangeAdvSettings : SysForm
     {
+        private const string CLASS_NAME = "ExchangeAdvSettings";
         private bool m_bisValidIP = false;
         private ExchangeAdvanceSettingsPresenter m_objExchAdvSettingPresenter = null;
         public bool m_bIsSettingsSave = false;
@@ -67,7 +68,7 @@ namespace RalneLio.Tools.OutlookComponent
                 {
                     // Items are added in dictionary key order, and that position is the index the
                     // rest of the form relies on.
-                    comBxExchangeVersion.Items.Add(new SelriVel.Tools.SearchUI.Classes.ComboBoxItem(dictExchangeVersions[strKey], strKey));
+                    comBxExchangeVersion.Items.Add(new SelriVel.Search.FastSearch.ComboBoxItem(dictExchangeVersions[strKey], strKey));
                 }
 
                 // Entry 0 is the default, and Save refuses index 0, so the user must pick another

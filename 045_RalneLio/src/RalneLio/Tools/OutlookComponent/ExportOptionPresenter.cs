@@ -4,6 +4,7 @@ using System.IO;
 using System.Data;
 using PrinoVex.Gadgets;
 using SYSLocalLibrary;
+using static RalneLio.Tools.OutlookComponent.Common;
 
 namespace RalneLio.Tools.OutlookComponent
 {
@@ -77,8 +78,8 @@ namespace RalneLio.Tools.OutlookComponent
                     // string. It stops with an alert and leaves both export flags untouched.
                     if (string.IsNullOrEmpty(m_ExpOptViewObj.DestPath))
                     {
-                        PrinoVex.Gadgets.Util.ShowAlert(RalneLio.Tools.Common.Strings.Company, RalneLio.Tools.Common.Strings.Company + " " + RalneLio.Tools.Common.Strings.Product,
-                             RalneLio.Tools.Common.Message.SELECT_DESTINATION_EXPORT, PrinoVex.Gadgets.Choice.OK, IconType.Information);
+                        PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product,
+                             Common.Message.SELECT_DESTINATION_EXPORT, PrinoVex.Gadgets.Choice.OK, IconType.Information);
                         return;
                     }
 
@@ -94,8 +95,8 @@ namespace RalneLio.Tools.OutlookComponent
                             string[] words = m_ExpOptViewObj.DestPath.Split('\\');
                             if (words.Length != 2)
                             {
-                                PrinoVex.Gadgets.Util.ShowAlert(RalneLio.Tools.Common.Strings.Company, RalneLio.Tools.Common.Strings.Company + " " + RalneLio.Tools.Common.Strings.Product
-                                , RalneLio.Tools.Common.Message.DEST_DIR_DOES_NOT_EXITS, PrinoVex.Gadgets.Choice.OK, IconType.Information);
+                                PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product
+                                , Common.Message.DEST_DIR_DOES_NOT_EXITS, PrinoVex.Gadgets.Choice.OK, IconType.Information);
                                 return;
                             }
                         }
@@ -106,8 +107,8 @@ namespace RalneLio.Tools.OutlookComponent
                 // of them blocks the export.
                 if (m_ExpOptViewObj.ExpType == ExportType.ExpFolders && !m_ExpOptViewObj.CheckIfMailsSelectedForExport())
                 {
-                    PrinoVex.Gadgets.Util.ShowAlert(RalneLio.Tools.Common.Strings.Company, RalneLio.Tools.Common.Strings.Company + " " + RalneLio.Tools.Common.Strings.Product,
-                        RalneLio.Tools.Common.Message.SELECT_FOLDERS_TO_EXPORT, PrinoVex.Gadgets.Choice.OK, IconType.Information);
+                    PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product,
+                        Common.Message.SELECT_FOLDERS_TO_EXPORT, PrinoVex.Gadgets.Choice.OK, IconType.Information);
                     return;
                 }
                 // Only these two assignments mark the export as started. Every early return above
@@ -172,7 +173,7 @@ namespace RalneLio.Tools.OutlookComponent
                             }
                             else
                             {
-                                PrinoVex.Gadgets.Util.ShowAlert(RalneLio.Tools.Common.Strings.Company, RalneLio.Tools.Common.Strings.Company + " " + RalneLio.Tools.Common.Strings.Product
+                                PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product
                                 , " Please provide the proper pst file name.", PrinoVex.Gadgets.Choice.OK, IconType.Information);
                             }
                         }

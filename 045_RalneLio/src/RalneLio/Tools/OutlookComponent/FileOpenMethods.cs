@@ -14,7 +14,9 @@ namespace RalneLio.Tools.OutlookComponent
         TBB = 5,
         MBX = 6,
         IMM = 7,
-        NSF = 8
+        NSF = 8,
+        MSG = 9,
+        MBOX = 10
     }
 
     enum enumExportOptionForm

@@ -483,7 +483,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Adds a file to the folder tree and hands it to ViewManager to be read.
         /// </summary>
-        private void ScanFile(string p_strFilePath)
+        internal void ScanFile(string p_strFilePath)
         {
             GetFileNode(p_strFilePath, true);
             sysPictureBox_Step.Visible = false;

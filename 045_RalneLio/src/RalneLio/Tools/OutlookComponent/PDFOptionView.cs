@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using GalneVan.Tools;
 using TORTEZA.Writer.SysWriterCommon;
 using RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter;
-using RalneLio.Tools.OutlookComponent.Presenter;
+using SelriVel.Search.FastSearch;
 
 namespace RalneLio.Tools.OutlookComponent
 {

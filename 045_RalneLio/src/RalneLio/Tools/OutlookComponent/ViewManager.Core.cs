@@ -119,7 +119,7 @@ namespace RalneLio.Tools.OutlookComponent
 
         /// <summary>
         /// Reads a file: creates its reader through the reader manager, hands its events to the
-        /// p_IReaderObj_ handlers, and scans it. Returns when the scan ends.
+        /// p_IReaderObj_ handlers (the found items fill the folders' item tables), and scans it. Returns when the scan ends.
         /// </summary>
         /// <param name="p_ReaderScanParam">File to read</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -139,6 +139,13 @@ namespace RalneLio.Tools.OutlookComponent
                 l_ReaderManager.eGetFolder += new FolderFound(p_IReaderObj_eGetFolder);
                 l_ReaderManager.eGetPercentage += new UpdatePercentage(p_IReaderObj_eGetPercentage);
                 l_ReaderManager.eFolderItemsCompleted += new FolderItemsCompletion(p_IReaderObj_eFolderItemsCompletion);
+                l_ReaderManager.eGetMail += new MailFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetCalendar += new ItemFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetContact += new ItemFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetDistList += new ItemFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetNote += new ItemFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetTask += new ItemFound(p_IReaderObj_eGetItem);
+                l_ReaderManager.eGetJournal += new ItemFound(p_IReaderObj_eGetItem);
                 IReader2 l_IReader = l_ReaderManager.CreateReader(l_strFilePath, UserInput.TempFolderPath);
                 if (l_IReader == null)
                 {

@@ -1,10 +1,47 @@
 using System;
+using System.Collections;
+using System.IO;
 using System.Xml;
+using GalneVan.Tools;
+using TORTEZA.MailExaminerCommon;
+using TORTEZA.Reader.Reader2;
+using TORTEZA.SysMessagingItems;
+using TORTEZA.Writer;
 
 namespace RalneLio.Tools.OutlookComponent
 {
     internal static partial class ViewManager
     {
+        #region Export fields
+        /// <summary>
+        /// Writer of the current output, loaded through TORTEZA.WriterManager; null for EML,
+        /// which is written here from the items' MIME content.
+        /// </summary>
+        private static IWriter m_IWriterObj;
+        /// <summary>
+        /// "name,destination" pairs of the outputs of the last export.
+        /// </summary>
+        internal static ArrayList m_lstExportMap;
+        private static string m_DestFolderPath;
+        private static string m_DestFileName;
+        private static Common.NamingConvention m_NamingConv;
+        private static Common.ExportInfo m_ExpInfoObj;
+        /// <summary>
+        /// Set to stop the export; the export loops poll it.
+        /// </summary>
+        internal static bool m_ExpStopFlag;
+        /// <summary>
+        /// Items exported from the current folder (the demo version stops at 25).
+        /// </summary>
+        internal static int ExpItmCnt;
+        internal static bool ExportFailed;
+        private static readonly object lockDtaTable = new object();
+        /// <summary>
+        /// Next number of the AutoIncrement naming convention.
+        /// </summary>
+        private static int m_AutoIncreamentName = 1;
+        #endregion
+
         /// <summary>
         /// Reads XML\Writer.xml beside the program: the Writer element named p_WriterName gives the
         /// factory class name (ClassName) and the DLL file name (Path) of that export format. Both
@@ -33,5 +70,316 @@ namespace RalneLio.Tools.OutlookComponent
                 LogObj.LogError(CLASS_NAME, "GetClassNameFromWriterXMLFile", ex);
             }
         }
+
+        #region Export of items
+        /// <summary>
+        /// Reader of the file that an item's folder belongs to.
+        /// </summary>
+        private static IReader2 GetReaderOfFolder(FolderID p_FolderID)
+        {
+            return m_ReaderId_ReaderObj[p_FolderID.m_objMailboxId.m_strReaderID];
+        }
+
+        /// <summary>
+        /// Exports a mail (or the mail of a MailID) of a folder.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportMail(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                Mail l_MailObj = p_ObjId as Mail;
+                if (l_MailObj == null)
+                {
+                    MailID l_MailID = (MailID)p_ObjId;
+                    l_MailObj = GetReaderOfFolder(l_MailID.m_objFolderID).GetMail(new GetParams(), l_MailID);
+                }
+                if (l_MailObj != null)
+                {
+                    string l_strFrom = string.IsNullOrEmpty(l_MailObj.SenderName) ? l_MailObj.SenderEmailAddress : l_MailObj.SenderName;
+                    WriteItem(l_MailObj, p_FoldObj, GetExportFileName(l_MailObj.Subject, l_strFrom, l_MailObj.SentOn));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportMail", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportCalender(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                AppointmentItem l_ItemObj = p_ObjId as AppointmentItem;
+                if (l_ItemObj == null)
+                {
+                    AppointmentID l_ID = (AppointmentID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetCalendar(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportCalender", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportContact(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                ContactItem l_ItemObj = p_ObjId as ContactItem;
+                if (l_ItemObj == null)
+                {
+                    ContactID l_ID = (ContactID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetContact(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.FullName, string.Empty, DateTime.MinValue));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportContact", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportDistList(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                DistListItem l_ItemObj = p_ObjId as DistListItem;
+                if (l_ItemObj == null)
+                {
+                    DistributionListID l_ID = (DistributionListID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetDistributionList(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.DLName, string.Empty, DateTime.MinValue));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportDistList", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportNote(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                NoteItem l_ItemObj = p_ObjId as NoteItem;
+                if (l_ItemObj == null)
+                {
+                    NoteID l_ID = (NoteID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetNote(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, string.Empty, DateTime.MinValue));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportNote", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportTask(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                TaskItem l_ItemObj = p_ObjId as TaskItem;
+                if (l_ItemObj == null)
+                {
+                    TaskID l_ID = (TaskID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetTask(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportTask", e);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportJournal(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            try
+            {
+                JournalItem l_ItemObj = p_ObjId as JournalItem;
+                if (l_ItemObj == null)
+                {
+                    JournalID l_ID = (JournalID)p_ObjId;
+                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetJournal(new GetParams(), l_ID);
+                }
+                if (l_ItemObj != null)
+                {
+                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ExportJournal", e);
+            }
+        }
+
+        /// <summary>
+        /// Hands an item to the writer of the export, into the folder's path under the destination.
+        /// With no writer (EML) a mail's MIME content is saved as a .eml file there. Counts the item.
+        /// </summary>
+        private static void WriteItem(GenericMessageItem p_Item, Folder p_FoldObj, string p_strFileName)
+        {
+            string l_strFolderPath = m_DestFolderPath + p_FoldObj.m_folderPath;
+            if (m_IWriterObj != null)
+            {
+                CreateParams l_CreateParams = new CreateParams();
+                l_CreateParams.objGenericMsgItem = p_Item;
+                l_CreateParams.DestinationFolderPath = l_strFolderPath;
+                l_CreateParams.DestinationFileNameWithoutExtension = p_strFileName;
+                l_CreateParams.TempStorageFolderPath = UserInput.TempFolderPath;
+                l_CreateParams.ShortFolderPath = m_ExpInfoObj != null ? m_ExpInfoObj.ShortFolderPath : null;
+                l_CreateParams.demoLimitationDetails = new DemoLimitaionDetails();
+                l_CreateParams.demoLimitationDetails.IS_DEMO_VERSION = Common.IsDemoVersion;
+                m_IWriterObj.AddItem(p_FoldObj, l_CreateParams);
+            }
+            else
+            {
+                Mail l_MailObj = p_Item as Mail;
+                if (l_MailObj == null || l_MailObj.MimeContent == null)
+                {
+                    return;
+                }
+                string l_strFilePath = l_strFolderPath + "\\" + p_strFileName + ".eml";
+                int i = 1;
+                while (File.Exists(l_strFilePath))
+                {
+                    l_strFilePath = l_strFolderPath + "\\" + p_strFileName + "(" + (i++) + ").eml";
+                }
+                File.WriteAllBytes(l_strFilePath, l_MailObj.MimeContent);
+            }
+            ExpItmCnt++;
+        }
+
+        /// <summary>
+        /// File name of an exported item by the naming convention chosen for the export.
+        /// </summary>
+        private static string GetExportFileName(string p_strSubject, string p_strFrom, DateTime p_Date)
+        {
+            string l_strSubject = p_strSubject ?? string.Empty;
+            string l_strFrom = p_strFrom ?? string.Empty;
+            string l_strName;
+            switch (m_NamingConv)
+            {
+                case Common.NamingConvention.Subject_Date_DD_MM_YYYY:
+                    l_strName = l_strSubject + "_" + p_Date.ToString("dd-MM-yyyy");
+                    break;
+                case Common.NamingConvention.From_Subject_Date_YYYY_MM_DD:
+                    l_strName = l_strFrom + "_" + l_strSubject + "_" + p_Date.ToString("yyyy-MM-dd");
+                    break;
+                case Common.NamingConvention.Date_DD_MM_YYYY_From_Subject:
+                    l_strName = p_Date.ToString("dd-MM-yyyy") + "_" + l_strFrom + "_" + l_strSubject;
+                    break;
+                case Common.NamingConvention.Date_YYYY_MM_DD_From_Subject:
+                    l_strName = p_Date.ToString("yyyy-MM-dd") + "_" + l_strFrom + "_" + l_strSubject;
+                    break;
+                case Common.NamingConvention.Date_MM_DD_YYYY_Subject_From:
+                    l_strName = p_Date.ToString("MM-dd-yyyy") + "_" + l_strSubject + "_" + l_strFrom;
+                    break;
+                case Common.NamingConvention.Date_YYYY_MM_DD_Subject:
+                    l_strName = p_Date.ToString("yyyy-MM-dd") + "_" + l_strSubject;
+                    break;
+                case Common.NamingConvention.AutoIncrement:
+                    l_strName = (m_DestFileName ?? string.Empty) + (m_AutoIncreamentName++);
+                    break;
+                default:
+                    l_strName = l_strSubject;
+                    break;
+            }
+            if (string.IsNullOrEmpty(l_strName))
+            {
+                l_strName = "Untitled";
+            }
+            return RemoveInvalidCharsFromFileName(l_strName);
+        }
+
+        /// <summary>
+        /// Creates the folder p_strFoldPath (a "\\A\\B" path) under p_strDestFolderPath, for the
+        /// exports that write files without a writer.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void CreateDestinationFolders(string p_strDestFolderPath, string p_strFoldPath)
+        {
+            try
+            {
+                Directory.CreateDirectory(p_strDestFolderPath + p_strFoldPath);
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "CreateDestinationFolders", e);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the files that the reader left in the temporary folder (html bodies of the last
+        /// items read). A file still in use stays.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ClearTempFiles()
+        {
+            try
+            {
+                if (Directory.Exists(UserInput.TempFolderPath))
+                {
+                    foreach (string l_strFile in Directory.GetFiles(UserInput.TempFolderPath))
+                    {
+                        try
+                        {
+                            File.Delete(l_strFile);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "ClearTempFiles", e);
+            }
+        }
+
+        /// <summary>
+        /// The writer found the destination drive full: the export stops and the user is told.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void m_IWriterObj_OnExportDriveFull()
+        {
+            try
+            {
+                m_ExpStopFlag = true;
+                ExportFailed = true;
+                SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DESTINATION_DRIVE_IS_FULL, Choice.OK, IconType.Warning);
+            }
+            catch (Exception e)
+            {
+                LogObj.LogError(CLASS_NAME, "m_IWriterObj_OnExportDriveFull", e);
+            }
+        }
+        #endregion
     }
 }

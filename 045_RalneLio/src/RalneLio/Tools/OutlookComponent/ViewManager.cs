@@ -247,14 +247,15 @@ namespace RalneLio.Tools.OutlookComponent
                     l_DataRow[UserInput.MailsDtColumns.Subject] = l_MailObj.Subject;
                     l_DataRow[UserInput.MailsDtColumns.To] = l_MailObj.To;
                     // A DateTime.MinValue SentOn or ReceivedDateTime means the value is absent, so
-                    // the cell gets null instead of the minimum date.
+                    // the cell is left empty (DBNull; a null would throw for a DateTime column)
+                    // instead of the minimum date.
                     if (l_MailObj.SentOn != DateTime.MinValue)
                     {
                         l_DataRow[UserInput.MailsDtColumns.Sent] = l_MailObj.SentOn;
                     }
                     else
                     {
-                        l_DataRow[UserInput.MailsDtColumns.Sent] = null;
+                        l_DataRow[UserInput.MailsDtColumns.Sent] = DBNull.Value;
                     }
 
                     if (l_MailObj.ReceivedDateTime != DateTime.MinValue)
@@ -263,7 +264,7 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                     else
                     {
-                        l_DataRow[UserInput.MailsDtColumns.Received] = null;
+                        l_DataRow[UserInput.MailsDtColumns.Received] = DBNull.Value;
                     }
 
                     // Only mails have their size converted to kilobytes. The other item types

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using Common = RalneLio.Tools.OutlookComponent.Common;
+using MessageClass = RalneLio.Tools.OutlookComponent.Common.MessageClass;
 using System.Threading;
 using PrinoVex.ISearch;
 using System.Runtime.Serialization;
@@ -1919,7 +1920,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             return blnResult;
         }
 
-        public Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> getFilters(string keyword, ArrayList readerId, MessagingItemType p_oItemType)
+        public Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> getFilters(string keyword, ArrayList readerId, ISearch.MessagingItemType p_oItemType)
         {
             string strMessage = "getFilters";
             Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> objFilterColln = null;

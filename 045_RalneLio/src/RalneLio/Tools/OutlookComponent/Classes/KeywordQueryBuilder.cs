@@ -9,6 +9,7 @@ using System.Xml;
 using static PrinoVex.ISearch.ISearch;
 using TORTEZA.MailExaminerCommon;
 using System.Linq;
+using SearchMessage = RalneLio.Tools.OutlookComponent.Common.SearchMessage;
 using TORTEZA.SysMessagingItems;
 
 namespace RalneLio.Tools.OutlookComponent.Classes
@@ -620,7 +621,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 switch (p_itemType)
                 {
-                    case MessagingItemType.MAIL: strItemType = ItemType.Mail.ToString(); break;
+                    case MessagingItemType.MAIL: strItemType = ItemType.Email.ToString(); break;
                     case MessagingItemType.CONTACTITEM: strItemType = ItemType.Contact.ToString(); break;
                     default: strItemType = string.Empty; break;
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using PrinoVex.ISearch;
 using System.Reflection;
+using MessageClass = RalneLio.Tools.OutlookComponent.Common.MessageClass;
 
 namespace RalneLio.Tools.OutlookComponent.Classes
 {
@@ -354,7 +355,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 readerIdArray = (string[])readerId.ToArray(typeof(string));
             }
 
-            if (p_oItemType == MessagingItemType.EmailItem || p_oItemType == MessagingItemType.CAlendarItem)
+            if (p_oItemType == ISearch.MessagingItemType.EmailItem || p_oItemType == ISearch.MessagingItemType.CAlendarItem)
             {
                 obj = m_Search.GetClassicSearchFilters(keyword, readerIdArray, p_oItemType);
             }
@@ -379,7 +380,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         /// null filter, or an item type other than calendar, email or contact, returns an empty
         /// SearchReturnTypeParams rather than null.
         /// </summary>
-        public SearchReturnTypeParams Search(Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> p_Filter, string p_Folder, MessagingItemType p_ItemType, ISearch.SearchMode objSearchMode )
+        public SearchReturnTypeParams Search(Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> p_Filter, string p_Folder, ISearch.MessagingItemType p_ItemType, ISearch.SearchMode objSearchMode )
         {
             SearchReturnTypeParams pObjSearchReturnTypeParams = new SearchReturnTypeParams();
             m_Search.IndexFolder = p_Folder;
@@ -387,11 +388,11 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 switch (p_ItemType)
                 {
-                    case MessagingItemType.CAlendarItem:
-                    case MessagingItemType.EmailItem:
+                    case ISearch.MessagingItemType.CAlendarItem:
+                    case ISearch.MessagingItemType.EmailItem:
                         pObjSearchReturnTypeParams = m_Search.ClassicSearch(p_Filter, p_ItemType, objSearchMode);
                         break;
-                    case MessagingItemType.ContactItem:
+                    case ISearch.MessagingItemType.ContactItem:
                         pObjSearchReturnTypeParams = m_Search.ContactSearch(p_Filter, p_ItemType, objSearchMode, (uint)1);
                         break;
                 }

@@ -49,7 +49,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 {
                     // An attachment search with a null or empty keyword is skipped on purpose and
                     // leaves the result null, so it does not match every attachment.
-                    if (p_oItemType == MessagingItemType.MESSAGE)
+                    if (p_oItemType == MessagingItemType.MAIL)
                     {
                         searchFilterDictionary = BuildItemQueryForSearchEngine(objKeywordQueryBuilder, p_oItemType);
                     }

@@ -79,7 +79,7 @@ namespace RalneLio.Tools.OutlookComponent.View
 
             if (string.IsNullOrWhiteSpace(textBoxPath))
             {
-                SysUtil.ShowAlert(Strings.Company + " " + Strings.Product, Message.PLEASE_SELECT_FILE_PATH, GalneVan.Tools.Choice.OK,
+                SysUtil.ShowAlert(Strings.Company + " " + Strings.Product, Common.Message.PLEASE_SELECT_FILE_PATH, GalneVan.Tools.Choice.OK,
                     GalneVan.Tools.IconType.Warning);
                 return;
             }
@@ -116,13 +116,13 @@ namespace RalneLio.Tools.OutlookComponent.View
             }
             catch
             {
-                p_validationMessage = Message.ERROR_SELECTED_TEMP_PATH;
+                p_validationMessage = Common.Message.ERROR_SELECTED_TEMP_PATH;
                 return false;
             }
 
             if (!HasReadWritePermission(fullPath))
             {
-                p_validationMessage = Message.SELECT_FILEPATH_EMPTY_NEW;
+                p_validationMessage = Common.Message.SELECT_FILEPATH_EMPTY_NEW;
                 return false;
             }
 
@@ -199,7 +199,7 @@ namespace RalneLio.Tools.OutlookComponent.View
             var root = Path.GetPathRoot(Path.GetFullPath(p_folderPath));
             if (string.IsNullOrEmpty(root))
             {
-                p_validationMessage = Message.ERROR_SELECTED_TEMP_PATH;
+                p_validationMessage = Common.Message.ERROR_SELECTED_TEMP_PATH;
                 return false;
             }
 

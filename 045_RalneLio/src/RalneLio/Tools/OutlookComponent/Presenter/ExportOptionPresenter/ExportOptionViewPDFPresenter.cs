@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using SYSLocalLibrary;
-using PrinoVex;
+using Gadgets = PrinoVex.Gadgets;
 
 using System.IO;
 

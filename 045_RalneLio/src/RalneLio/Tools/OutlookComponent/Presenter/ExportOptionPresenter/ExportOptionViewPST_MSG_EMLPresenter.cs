@@ -144,7 +144,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 {
                     if (m_ExpOptViewObj.ExpAs == Common.ExportAs.MSG || m_ExpOptViewObj.ExpAs == Common.ExportAs.EML || m_ExpOptViewObj.ExpAs == Common.ExportAs.PDF)
                     {
-                        string l_NmConv = m_ExpOptViewObj.NameConv;
+                        string l_NmConv = m_ExpOptViewObj.NameConv.ToString();
                     }
 
                     // Null or empty paths are rejected here, so the null check further down is
