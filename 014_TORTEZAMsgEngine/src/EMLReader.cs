@@ -528,6 +528,14 @@ namespace TORTEZA.MsgEngine
                     eGetFolder(folderObj);
                 }
                 MailID _msgId = new MailID(m_Mailbox.m_objMailboxID.m_strReaderID, m_Mailbox.m_objMailboxID.m_strMailboxID, folderId.m_strFolderID, Guid.NewGuid().ToString());
+                // Registered as FolderScan registers its folders, so GetMail finds the file again.
+                FolderEntry folderEntry = new FolderEntry();
+                folderEntry.folder = folderObj;
+                folderEntry.FolderPath = emlFilePathFName;
+                folderEntry.folderEntryPath = folderObj.m_folderPath;
+                folderEntry.MailList.Add(_msgId.GetUniqueID(), m_strEMLFolderPathForEML);
+                if (m_ScannedFolders == null) m_ScannedFolders = new Dictionary<string, FolderEntry>();
+                m_ScannedFolders[folderId.GetUniqueFolderID()] = folderEntry;
 
                 Mail _objMail = getMailObj(_msgId, folderObj.m_folderPath, m_strEMLFolderPathForEML, true, true, false, 0);
                 if (eGetMail != null && _objMail != null)

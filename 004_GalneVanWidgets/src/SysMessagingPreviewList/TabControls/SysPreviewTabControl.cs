@@ -504,6 +504,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             }
         }
 
+        [Description("Select true if you want to show the Attachment View"), Category("AttachmentView")]
+        public bool ShowAttachmentView
+        {
+            get { return GetTabVisiblity(m_attachmentView.Name); }
+            set { SetTabVisiblity(m_attachmentView.Name, value); }
+        }
+
         public String Attachments_DisplayName
         {
             get
@@ -1953,6 +1960,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         private TabPage tabPageCommentsView;
         internal CommentsView m_commentsView;
         internal PropertiesView m_mailPropertiesView;
+        private TabPage tabPageAttachmentView;
+        internal AttachmentView m_attachmentView;
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -1970,6 +1979,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             this.m_mailPropertiesView = new PropertiesView();
             this.tabPageCommentsView = new TabPage();
             this.m_commentsView = new CommentsView();
+            this.tabPageAttachmentView = new TabPage();
+            this.m_attachmentView = new AttachmentView();
 
             this.m_tabControl.SuspendLayout();
             this.tabPageNormalMailView.SuspendLayout();
@@ -1985,6 +1996,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             this.m_tabControl.Controls.Add(this.tabPageHexView);
             this.m_tabControl.Controls.Add(this.tabPageMailPropertiesView);
             this.m_tabControl.Controls.Add(this.tabPageCommentsView);
+            this.m_tabControl.Controls.Add(this.tabPageAttachmentView);
             this.m_tabControl.Dock = DockStyle.Fill;
             this.m_tabControl.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tabControl.ItemSize = new System.Drawing.Size(70, 30);
@@ -2129,6 +2141,20 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             this.m_commentsView.TabIndex = 0;
             this.m_commentsView.ViewContainer = null;
             this.m_commentsView.ViewParent = null;
+
+            // 
+            // tabPageAttachmentView
+            // 
+            this.tabPageAttachmentView.BackColor = Color.Transparent;
+            this.tabPageAttachmentView.Controls.Add(this.m_attachmentView);
+            this.tabPageAttachmentView.Margin = new Padding(0);
+            this.tabPageAttachmentView.Name = "tabPageAttachmentView";
+            this.tabPageAttachmentView.TabIndex = 4;
+            this.tabPageAttachmentView.Text = "Attachments";
+            this.tabPageAttachmentView.ToolTipText = "Attachments";
+            this.m_attachmentView.Dock = DockStyle.Fill;
+            this.m_attachmentView.Margin = new Padding(0);
+            this.m_attachmentView.Name = "m_attachmentView";
 
             // 
             // SysPreviewTabControl

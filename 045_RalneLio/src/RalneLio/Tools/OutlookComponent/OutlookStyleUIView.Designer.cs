@@ -53,7 +53,6 @@ namespace RalneLio.Tools.OutlookComponent
             this.exNavigationPanel_Contacts = new GalneVan.Tools.SysButton.SysButton();
             this.exNavigationPanel_Tasks = new GalneVan.Tools.SysButton.SysButton();
             this.splitContainer_ItemPreview = new GalneVan.Tools.NonFlickerSplitContainer();
-            this.sysDataGridView_Items = new GalneVan.Tools.SysDataGridView.SysDataGridView();
             this.sysPictureBox_Step = new GalneVan.Tools.SysPictureBox.SysPictureBox();
             this.sysPictureBox_NoPreview = new GalneVan.Tools.SysPictureBox.SysPictureBox();
             this.sysPictureBox_Loading = new GalneVan.Tools.SysPictureBox.SysPictureBox();
@@ -74,7 +73,6 @@ namespace RalneLio.Tools.OutlookComponent
             this.splitContainer_ItemPreview.Panel1.SuspendLayout();
             this.splitContainer_ItemPreview.Panel2.SuspendLayout();
             this.splitContainer_ItemPreview.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.sysDataGridView_Items)).BeginInit();
             this.statusStrip_Main.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -241,7 +239,6 @@ namespace RalneLio.Tools.OutlookComponent
             this.splitContainer_ItemPreview.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer_ItemPreview.Name = "splitContainer_ItemPreview";
             this.splitContainer_ItemPreview.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            this.splitContainer_ItemPreview.Panel1.Controls.Add(this.sysDataGridView_Items);
             this.splitContainer_ItemPreview.Panel1.Controls.Add(this.sysPictureBox_Step);
             this.splitContainer_ItemPreview.Panel1.Controls.Add(this.sysPictureBox_Loading);
             this.splitContainer_ItemPreview.Panel2.Controls.Add(this.sysPictureBox_NoPreview);
@@ -249,16 +246,7 @@ namespace RalneLio.Tools.OutlookComponent
             this.splitContainer_ItemPreview.SplitterDistance = 280;
             this.splitContainer_ItemPreview.TabIndex = 0;
             // 
-            // sysDataGridView_Items
             // 
-            this.sysDataGridView_Items.AllowUserToAddRows = false;
-            this.sysDataGridView_Items.AllowUserToDeleteRows = false;
-            this.sysDataGridView_Items.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sysDataGridView_Items.Name = "sysDataGridView_Items";
-            this.sysDataGridView_Items.ReadOnly = true;
-            this.sysDataGridView_Items.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.sysDataGridView_Items.TabIndex = 0;
-            this.sysDataGridView_Items.Visible = false;
             // 
             // sysPictureBox_Step / sysPictureBox_Loading / sysPictureBox_NoPreview
             // 
@@ -321,7 +309,6 @@ namespace RalneLio.Tools.OutlookComponent
             this.splitContainer_ItemPreview.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer_ItemPreview)).EndInit();
             this.splitContainer_ItemPreview.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.sysDataGridView_Items)).EndInit();
             this.statusStrip_Main.ResumeLayout(false);
             this.statusStrip_Main.PerformLayout();
             this.ResumeLayout(false);
@@ -362,7 +349,6 @@ namespace RalneLio.Tools.OutlookComponent
         private GalneVan.Tools.SysButton.SysButton exNavigationPanel_Contacts;
         private GalneVan.Tools.SysButton.SysButton exNavigationPanel_Tasks;
         private GalneVan.Tools.NonFlickerSplitContainer splitContainer_ItemPreview;
-        private GalneVan.Tools.SysDataGridView.SysDataGridView sysDataGridView_Items;
         private GalneVan.Tools.SysPictureBox.SysPictureBox sysPictureBox_Step;
         private GalneVan.Tools.SysPictureBox.SysPictureBox sysPictureBox_NoPreview;
         private GalneVan.Tools.SysPictureBox.SysPictureBox sysPictureBox_Loading;

@@ -183,6 +183,7 @@ namespace RalneLio.Tools.OutlookComponent
         public OutlookStyleUIView()
         {
             InitializeComponent();
+            ViewManager.LoadViews(splitContainer_ItemPreview.Panel1, splitContainer_ItemPreview.Panel2);
             ShowExNavigationContactsPanel = false;
             SetExportCommand();
             m_NavigatorPresenter = new NavigatorPresenter(this);
@@ -487,7 +488,6 @@ namespace RalneLio.Tools.OutlookComponent
         {
             GetFileNode(p_strFilePath, true);
             sysPictureBox_Step.Visible = false;
-            sysDataGridView_Items.Visible = true;
             sysBtnStopLoading.Visible = true;
             sysPictureBox_Loading.Visible = !m_blDisableLoadingImage;
             toolStripStatusLabel_Status.Text = p_strFilePath;
@@ -513,6 +513,12 @@ namespace RalneLio.Tools.OutlookComponent
                     toolStripMenuItem_Activate.Enabled = false;
                 }
                 SetExportCommand();
+                GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl l_MailPreview =
+                    (GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl)ViewManager.ViewDict[Common.ViewsList.MailViewUserControl];
+                l_MailPreview.ShowNormalMailView = m_blNormalMailView;
+                l_MailPreview.ShowHexView = m_blHexView;
+                l_MailPreview.ShowMailPropertiesView = m_blMailPropertiesView;
+                l_MailPreview.ShowCommentsView = false;
                 switch (DefaultSelectedPanel)
                 {
                     case SelectedPanelForTreeView.Contact:
@@ -545,6 +551,10 @@ namespace RalneLio.Tools.OutlookComponent
                 l_ViewNames = new string[] { Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl };
             }
             m_NavigatorPresenter.OutlookStyleUIObj_NavigationPanelClicked(l_ViewNames, true);
+            if (sysPictureBox_Step.Visible)
+            {
+                sysPictureBox_Step.BringToFront();
+            }
         }
 
         private void sysTreeView_FolderList_AfterSelect(object sender, TreeViewEventArgs e)
@@ -555,9 +565,8 @@ namespace RalneLio.Tools.OutlookComponent
                 if (l_NodeInfo != null && l_NodeInfo.Nodetype == Common.NodeType.Folder)
                 {
                     sysPictureBox_Step.Visible = false;
-                    sysDataGridView_Items.Visible = true;
                     toolStripStatusLabel_Status.Text = e.Node.FullPath;
-                    ViewManager.UpdtateCurrentFolderName(Common.ViewsList.MailsViewUserControl, l_NodeInfo.NodeText);
+                    ViewManager.ShowFolderItems(((Folder)l_NodeInfo.Fldr).m_objFolderID, l_NodeInfo.NodeText);
                 }
             }
             catch (Exception f_ex)
@@ -616,15 +625,78 @@ namespace RalneLio.Tools.OutlookComponent
         {
             try
             {
+                Common.ExportInfo l_ExpInfoObj = null;
                 using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(true, sysTreeView_FolderList))
                 {
                     l_ExportOptionView.ShowDialog(this);
+                    if (!l_ExportOptionView.ExportCanceled)
+                    {
+                        // The dialog leaves its choices in its shared settings: the format (a
+                        // writer name of XML\Writer.xml), the destination and the checked folders.
+                        l_ExpInfoObj = new Common.ExportInfo();
+                        l_ExpInfoObj.WriterName = ExportModule.Settings.GeneralSettings.m_strSelectedExportType;
+                        l_ExpInfoObj.DestFolderPath = ExportModule.Settings.GeneralSettings.m_strDestinationFolderPath;
+                        l_ExpInfoObj.ExportType = Common.ExportType.ExpFolders;
+                        // The formats of the component's own views keep their branch of the
+                        // export; every other format is written by its writer as PDF is.
+                        Common.ExportAs l_ExpAs;
+                        l_ExpInfoObj.ExpAs = Enum.TryParse(ExportModule.ExportOptionView.ExpAs.ToString(), out l_ExpAs) ? l_ExpAs : Common.ExportAs.PDF;
+                        SelectCheckedFolders(l_ExportOptionView.sysTreeView_ExportList.Nodes);
+                    }
+                }
+                if (l_ExpInfoObj != null)
+                {
+                    Thread l_ExportThread = new Thread(delegate () { ExportFolders(l_ExpInfoObj); });
+                    l_ExportThread.IsBackground = true;
+                    l_ExportThread.Start();
                 }
             }
             catch (Exception f_ex)
             {
                 LogObj.LogError(CLASS_NAME, "sysBtnExport_Click", f_ex);
             }
+        }
+
+        /// <summary>
+        /// Hands the folders checked in the export dialog's tree to ViewManager's selection.
+        /// </summary>
+        private void SelectCheckedFolders(TreeNodeCollection p_Nodes)
+        {
+            foreach (TreeNode l_Node in p_Nodes)
+            {
+                Common.NodeInfo l_NodeInfo = l_Node.Tag as Common.NodeInfo;
+                if (l_NodeInfo != null && l_NodeInfo.Nodetype == Common.NodeType.Folder)
+                {
+                    ViewManager.AddFolderIdToSelectedList(((Folder)l_NodeInfo.Fldr).m_objFolderID, l_Node.Checked);
+                }
+                SelectCheckedFolders(l_Node.Nodes);
+            }
+        }
+
+        /// <summary>
+        /// Runs the export off the UI thread and tells the user how it ended.
+        /// </summary>
+        private void ExportFolders(Common.ExportInfo p_ExpInfoObj)
+        {
+            ViewManager.Export(p_ExpInfoObj);
+            if (IsDisposed || !IsHandleCreated)
+            {
+                return;
+            }
+            BeginInvoke(new Action(delegate ()
+            {
+                try
+                {
+                    if (null == Common.ClassObjects.ResourceStrManager)
+                        Common.ClassObjects.ResourceStrManager = new SYSLocalLibrary.ClassResourceManager(typeof(OutlookStyleUIView).Namespace + ".OutlookComponent", typeof(OutlookStyleUIView).Assembly);
+                    PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product,
+                        ViewManager.ExportFailed ? Common.Message.EXPORT_FAILED : Common.Message.EXPORT_COMPLETE, PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.Information);
+                }
+                catch (Exception f_ex)
+                {
+                    LogObj.LogError(CLASS_NAME, "ExportFolders", f_ex);
+                }
+            }));
         }
 
         private void sysBtnSearch_Click(object sender, EventArgs e)

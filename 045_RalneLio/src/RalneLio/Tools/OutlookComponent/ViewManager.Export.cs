@@ -71,6 +71,26 @@ namespace RalneLio.Tools.OutlookComponent
             }
         }
 
+        /// <summary>
+        /// Exports the folders selected through AddFolderIdToSelectedList with the writer that
+        /// p_ExpInfoObj.WriterName names. While it runs, the items that the readers find are
+        /// exported instead of listed (ExportFlag).
+        /// </summary>
+        internal static void Export(Common.ExportInfo p_ExpInfoObj)
+        {
+            m_ExpStopFlag = false;
+            ExportFailed = false;
+            ExportFlag = true;
+            try
+            {
+                ExportFolders(p_ExpInfoObj);
+            }
+            finally
+            {
+                ExportFlag = false;
+            }
+        }
+
         #region Export of items
         /// <summary>
         /// Reader of the file that an item's folder belongs to.
@@ -251,7 +271,6 @@ namespace RalneLio.Tools.OutlookComponent
                 l_CreateParams.objGenericMsgItem = p_Item;
                 l_CreateParams.DestinationFolderPath = l_strFolderPath;
                 l_CreateParams.DestinationFileNameWithoutExtension = p_strFileName;
-                l_CreateParams.TempStorageFolderPath = UserInput.TempFolderPath;
                 l_CreateParams.ShortFolderPath = m_ExpInfoObj != null ? m_ExpInfoObj.ShortFolderPath : null;
                 l_CreateParams.demoLimitationDetails = new DemoLimitaionDetails();
                 l_CreateParams.demoLimitationDetails.IS_DEMO_VERSION = Common.IsDemoVersion;

@@ -1,3 +1,13 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using GalneVan.Widgets.SysMessagingPreviewList;
+using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
+using GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls;
+using TORTEZA.MailExaminerCommon;
+using TORTEZA.Reader.Reader2;
+using TORTEZA.SysMessagingItems;
+
 namespace RalneLio.Tools.OutlookComponent
 {
     internal static partial class ViewManager
@@ -6,5 +16,174 @@ namespace RalneLio.Tools.OutlookComponent
         /// The main window that the reader events fill; the window sets it when it is created.
         /// </summary>
         internal static OutlookStyleUIView OutlookStyleUIObj;
+
+        /// <summary>
+        /// Item types in the order a folder's tables are looked up, with the list view and the
+        /// preview view that show each.
+        /// </summary>
+        private static readonly string[,] m_ItemTypeViews = new string[,]
+        {
+            { Common.ItemType.Mail, Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl },
+            { Common.ItemType.Contact, Common.ViewsList.ContactsViewUserControl, Common.ViewsList.ContactViewUserControl },
+            { Common.ItemType.Calendar, Common.ViewsList.CalendarsViewUserControl, Common.ViewsList.MailViewUserControl },
+            { Common.ItemType.Task, Common.ViewsList.TasksViewUserControl, Common.ViewsList.TaskViewUserControl },
+            { Common.ItemType.Note, Common.ViewsList.NotesViewUserControl, Common.ViewsList.MailViewUserControl },
+            { Common.ItemType.Journal, Common.ViewsList.JournalsViewUserControl, Common.ViewsList.MailViewUserControl }
+        };
+
+        /// <summary>
+        /// Creates the item list views (in p_ListContainer) and the preview views (in
+        /// p_PreviewContainer), hidden, and registers them in ViewDict by their names.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void LoadViews(Control p_ListContainer, Control p_PreviewContainer)
+        {
+            try
+            {
+                MailsViewUserControl l_MailsView = new MailsViewUserControl(GetColumnsTable(Common.ViewsList.MailsViewUserControl));
+                l_MailsView.eGetMailObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                ContactsViewUserControl l_ContactsView = new ContactsViewUserControl(GetColumnsTable(Common.ViewsList.ContactsViewUserControl));
+                l_ContactsView.eGetContactObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.ContactViewUserControl); };
+                CalendarsViewUserControl l_CalendarsView = new CalendarsViewUserControl(GetColumnsTable(Common.ViewsList.CalendarsViewUserControl));
+                l_CalendarsView.eGetCalendarObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                TasksViewUserControl l_TasksView = new TasksViewUserControl(GetColumnsTable(Common.ViewsList.TasksViewUserControl));
+                l_TasksView.eGetTaskObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.TaskViewUserControl); };
+                NotesViewUserControl l_NotesView = new NotesViewUserControl(GetColumnsTable(Common.ViewsList.NotesViewUserControl));
+                l_NotesView.eGetNoteObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                JournalsViewUserControl l_JournalsView = new JournalsViewUserControl(GetColumnsTable(Common.ViewsList.JournalsViewUserControl));
+                l_JournalsView.eGetJournalObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+
+                TaskTabControl l_TaskTabControl = new TaskTabControl();
+                l_TaskTabControl.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails();
+                l_TaskTabControl.TabsVisibility.ContactView = true;
+                l_TaskTabControl.TabsVisibility.AttachmentView = true;
+
+                AddView(p_ListContainer, Common.ViewsList.MailsViewUserControl, l_MailsView);
+                AddView(p_ListContainer, Common.ViewsList.ContactsViewUserControl, l_ContactsView);
+                AddView(p_ListContainer, Common.ViewsList.CalendarsViewUserControl, l_CalendarsView);
+                AddView(p_ListContainer, Common.ViewsList.TasksViewUserControl, l_TasksView);
+                AddView(p_ListContainer, Common.ViewsList.NotesViewUserControl, l_NotesView);
+                AddView(p_ListContainer, Common.ViewsList.JournalsViewUserControl, l_JournalsView);
+                AddView(p_PreviewContainer, Common.ViewsList.MailViewUserControl, new SysPreviewTabControl());
+                AddView(p_PreviewContainer, Common.ViewsList.ContactViewUserControl, new ContactTabControl());
+                AddView(p_PreviewContainer, Common.ViewsList.TaskViewUserControl, l_TaskTabControl);
+            }
+            catch (Exception f_ex)
+            {
+                LogObj.LogError(CLASS_NAME, "LoadViews", f_ex);
+            }
+        }
+
+        /// <summary>
+        /// The column table that a list view copies its grid columns from; the item id (Tag) and
+        /// type columns are hidden.
+        /// </summary>
+        private static DataTable GetColumnsTable(string p_strView)
+        {
+            DataTable l_DataTable = UserInput.GetDataTable(p_strView);
+            l_DataTable.Columns[UserInput.MailsDtColumns.Tag].ExtendedProperties["Hidden"] = true;
+            l_DataTable.Columns[UserInput.MailsDtColumns.Type].ExtendedProperties["Hidden"] = true;
+            return l_DataTable;
+        }
+
+        private static void AddView(Control p_Container, string p_strView, Control p_View)
+        {
+            p_View.Name = p_strView;
+            p_View.Dock = DockStyle.Fill;
+            p_View.Visible = false;
+            p_Container.Controls.Add(p_View);
+            ViewDict[p_strView] = p_View;
+        }
+
+        /// <summary>
+        /// Shows the items of a folder in the list view of their type (the first type the folder
+        /// has items of; the mail list when it has none) with the matching preview view.
+        /// Returns the name of the list view shown.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static string ShowFolderItems(FolderID p_FolderID, string p_strFolderName)
+        {
+            string l_strListView = Common.ViewsList.MailsViewUserControl;
+            try
+            {
+                DataTable l_DataTable = null;
+                int l_iType = 0;
+                for (int l_iIndex = 0; l_iIndex < m_ItemTypeViews.GetLength(0) && l_DataTable == null; l_iIndex++)
+                {
+                    l_DataTable = GetFolderItemsTable(p_FolderID, m_ItemTypeViews[l_iIndex, 0]);
+                    l_iType = l_DataTable != null ? l_iIndex : 0;
+                }
+                if (l_DataTable == null)
+                {
+                    l_DataTable = UserInput.GetDataTable(l_strListView);
+                }
+                l_strListView = m_ItemTypeViews[l_iType, 1];
+                string l_strPreview = m_ItemTypeViews[l_iType, 2];
+
+                foreach (string l_strView in ViewDict.Keys)
+                {
+                    if (l_strView != l_strListView && l_strView != l_strPreview)
+                    {
+                        ViewDict[l_strView].Visible = false;
+                    }
+                }
+                DisplayView(new string[] { l_strListView, l_strPreview }, true);
+                m_CurrentlyViewedReadrId = p_FolderID.m_objMailboxId.m_strReaderID;
+
+                Control l_View = ViewDict[l_strListView];
+                lock (lockDtaTable)
+                {
+                    if (l_View is MailsViewUserControl) ((MailsViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    else if (l_View is ContactsViewUserControl) ((ContactsViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    else if (l_View is CalendarsViewUserControl) ((CalendarsViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    else if (l_View is TasksViewUserControl) ((TasksViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    else if (l_View is NotesViewUserControl) ((NotesViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_DataTable);
+                }
+                UpdtateCurrentFolderName(l_strListView, p_strFolderName);
+                ((SysPreviewTabControl)ViewDict[l_strPreview]).SetObjectToView(null);
+            }
+            catch (Exception f_ex)
+            {
+                LogObj.LogError(CLASS_NAME, "ShowFolderItems", f_ex);
+            }
+            return l_strListView;
+        }
+
+        /// <summary>
+        /// Reads the item of an id (MailID, ContactID...) that a list view hands on from the reader
+        /// of its file and shows it in the named preview view.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShowItem(object p_ItemId, string p_strPreview)
+        {
+            try
+            {
+                GenericItemID l_ItemID = p_ItemId as GenericItemID;
+                Console.Error.WriteLine("DBG ShowItem " + (p_ItemId == null ? "null" : p_ItemId.GetType().FullName));
+                if (l_ItemID == null)
+                {
+                    return;
+                }
+                IReader2 l_Reader = GetReaderOfFolder(l_ItemID.m_objFolderID);
+                GetParams l_GetParams = new GetParams();
+                object l_Item = null;
+                if (l_ItemID is MailID) l_Item = l_Reader.GetMail(l_GetParams, (MailID)l_ItemID);
+                else if (l_ItemID is ContactID) l_Item = l_Reader.GetContact(l_GetParams, (ContactID)l_ItemID);
+                else if (l_ItemID is DistributionListID) l_Item = l_Reader.GetDistributionList(l_GetParams, (DistributionListID)l_ItemID);
+                else if (l_ItemID is AppointmentID) l_Item = l_Reader.GetCalendar(l_GetParams, (AppointmentID)l_ItemID);
+                else if (l_ItemID is TaskID) l_Item = l_Reader.GetTask(l_GetParams, (TaskID)l_ItemID);
+                else if (l_ItemID is NoteID) l_Item = l_Reader.GetNote(l_GetParams, (NoteID)l_ItemID);
+                else if (l_ItemID is JournalID) l_Item = l_Reader.GetJournal(l_GetParams, (JournalID)l_ItemID);
+                Console.Error.WriteLine("DBG item " + (l_Item == null ? "null" : l_Item.GetType().FullName));
+                ((SysPreviewTabControl)ViewDict[p_strPreview]).SetObjectToView(l_Item);
+                foreach (Control c in ((Control)ViewDict[p_strPreview]).Controls) { Console.Error.WriteLine("DBG c " + c.Name + " " + c.GetType().Name + " " + c.Visible+" "+c.Bounds);
+                 foreach (Control t in c.Controls) { Console.Error.WriteLine("DBG  t " + t.Name + " " + t.Text+" "+t.Visible+" "+t.Bounds);  foreach (Control v in t.Controls) { Console.Error.WriteLine("DBG   v " + v.Name + " " + v.GetType().Name+" "+v.Bounds); foreach (Control w in v.Controls) { Console.Error.WriteLine("DBG    w " + w.Name + " " + w.GetType().Name+" "+w.Bounds+" "+w.Text); foreach (Control x in w.Controls) Console.Error.WriteLine("DBG     x " + x.Name + " " + x.GetType().Name+" "+x.Bounds+" "+x.Text);}}}}
+            }
+            catch (Exception f_ex)
+            {
+                LogObj.LogError(CLASS_NAME, "ShowItem", f_ex);
+            }
+        }
     }
 }
