@@ -518,7 +518,6 @@ namespace RalneLio.Tools.OutlookComponent
                 l_MailPreview.ShowNormalMailView = m_blNormalMailView;
                 l_MailPreview.ShowHexView = m_blHexView;
                 l_MailPreview.ShowMailPropertiesView = m_blMailPropertiesView;
-                l_MailPreview.ShowCommentsView = false;
                 switch (DefaultSelectedPanel)
                 {
                     case SelectedPanelForTreeView.Contact:
@@ -567,6 +566,7 @@ namespace RalneLio.Tools.OutlookComponent
                     sysPictureBox_Step.Visible = false;
                     toolStripStatusLabel_Status.Text = e.Node.FullPath;
                     ViewManager.ShowFolderItems(((Folder)l_NodeInfo.Fldr).m_objFolderID, l_NodeInfo.NodeText);
+                    sysPictureBox_NoPreview.Visible = false;
                 }
             }
             catch (Exception f_ex)

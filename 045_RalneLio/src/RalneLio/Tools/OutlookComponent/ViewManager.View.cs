@@ -88,11 +88,36 @@ namespace RalneLio.Tools.OutlookComponent
 
         private static void AddView(Control p_Container, string p_strView, Control p_View)
         {
+            ShowEmptyImageCellsBlank(p_View);
             p_View.Name = p_strView;
             p_View.Dock = DockStyle.Fill;
             p_View.Visible = false;
             p_Container.Controls.Add(p_View);
             ViewDict[p_strView] = p_View;
+        }
+
+        /// <summary>
+        /// An empty (DBNull) cell of an image column (an item without attachment) is shown as no
+        /// image; Mono's grid cannot convert it and stops painting the list.
+        /// </summary>
+        private static void ShowEmptyImageCellsBlank(Control p_Control)
+        {
+            DataGridView l_Grid = p_Control as DataGridView;
+            if (l_Grid != null)
+            {
+                l_Grid.CellFormatting += delegate (object sender, DataGridViewCellFormattingEventArgs e)
+                {
+                    if (e.Value is DBNull && e.ColumnIndex >= 0 && l_Grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+                    {
+                        e.Value = null;
+                        e.FormattingApplied = true;
+                    }
+                };
+            }
+            foreach (Control l_Child in p_Control.Controls)
+            {
+                ShowEmptyImageCellsBlank(l_Child);
+            }
         }
 
         /// <summary>
@@ -160,7 +185,6 @@ namespace RalneLio.Tools.OutlookComponent
             try
             {
                 GenericItemID l_ItemID = p_ItemId as GenericItemID;
-                Console.Error.WriteLine("DBG ShowItem " + (p_ItemId == null ? "null" : p_ItemId.GetType().FullName));
                 if (l_ItemID == null)
                 {
                     return;
@@ -175,10 +199,7 @@ namespace RalneLio.Tools.OutlookComponent
                 else if (l_ItemID is TaskID) l_Item = l_Reader.GetTask(l_GetParams, (TaskID)l_ItemID);
                 else if (l_ItemID is NoteID) l_Item = l_Reader.GetNote(l_GetParams, (NoteID)l_ItemID);
                 else if (l_ItemID is JournalID) l_Item = l_Reader.GetJournal(l_GetParams, (JournalID)l_ItemID);
-                Console.Error.WriteLine("DBG item " + (l_Item == null ? "null" : l_Item.GetType().FullName));
                 ((SysPreviewTabControl)ViewDict[p_strPreview]).SetObjectToView(l_Item);
-                foreach (Control c in ((Control)ViewDict[p_strPreview]).Controls) { Console.Error.WriteLine("DBG c " + c.Name + " " + c.GetType().Name + " " + c.Visible+" "+c.Bounds);
-                 foreach (Control t in c.Controls) { Console.Error.WriteLine("DBG  t " + t.Name + " " + t.Text+" "+t.Visible+" "+t.Bounds);  foreach (Control v in t.Controls) { Console.Error.WriteLine("DBG   v " + v.Name + " " + v.GetType().Name+" "+v.Bounds); foreach (Control w in v.Controls) { Console.Error.WriteLine("DBG    w " + w.Name + " " + w.GetType().Name+" "+w.Bounds+" "+w.Text); foreach (Control x in w.Controls) Console.Error.WriteLine("DBG     x " + x.Name + " " + x.GetType().Name+" "+x.Bounds+" "+x.Text);}}}}
             }
             catch (Exception f_ex)
             {

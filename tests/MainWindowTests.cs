@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using GalneVan.Tools.SysDataGridView;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The EML viewer's main window: a file added as Add File does (ScanFile, internal) fills the
+    /// folder tree, and a click on the folder shows its mail in 004's mail list.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        [Fact]
+        public void AddFile_FolderClick_ShowsTheMailInTheMailList()
+        {
+            string l_strEml = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N") + ".eml");
+            File.WriteAllText(l_strEml, "From: Carol <carol@example.com>\r\nTo: Dan <dan@example.com>\r\nSubject: Window list check\r\n"
+                + "Date: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nHi.\r\n");
+
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strEml });
+                TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+
+                // The scan runs on its own thread: the folder is clicked until its mail is listed.
+                TreeNode l_Folder = null;
+                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count == 0); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    l_Folder = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
+                    if (l_Folder != null)
+                    {
+                        l_Tree.SelectedNode = null;
+                        l_Tree.SelectedNode = l_Folder;
+                    }
+                }
+
+                Assert.Equal(Path.GetFileName(l_strEml), l_Tree.Nodes[0].Text);
+                Assert.NotNull(l_Folder);
+                Assert.Equal("Window list check", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
+                Assert.Equal("carol@example.com", l_Grid.m_dtCacheSource.Rows[0]["From"]);
+            }
+        }
+    }
+}
