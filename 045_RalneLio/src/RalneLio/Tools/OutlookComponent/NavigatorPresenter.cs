@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using RalneLio.Tools.OutlookComponent;
 using Logger;
 namespace RalneLio.Tools.OutlookComponent
@@ -19,8 +20,21 @@ namespace RalneLio.Tools.OutlookComponent
             OutlookStyleUIObj = p_OutlookStyleUIObj;
             init();
         }
+        /// <summary>
+        /// Registers the search view (039's filter control) under the Search panel name, in the
+        /// item list pane, so the Search command shows it.
+        /// </summary>
         private void init()
         {
+            Control l_ListView;
+            if (ViewManager.ViewDict.TryGetValue(Common.ViewsList.MailsViewUserControl, out l_ListView) && l_ListView.Parent != null)
+            {
+                SelriVel.Search.FastSearch.FilterUserControl l_SearchView = new SelriVel.Search.FastSearch.FilterUserControl();
+                l_SearchView.Dock = DockStyle.Fill;
+                l_SearchView.Visible = false;
+                l_ListView.Parent.Controls.Add(l_SearchView);
+                ViewManager.ViewDict[Common.NavigationBarPanels.Search] = l_SearchView;
+            }
         }
 
         internal void OutlookStyleUIObj_NavigationPanelClicked(string[] ViewNames, bool p_DisplayView)
