@@ -1,5 +1,6 @@
 using System.IO;
 using ExportModule;
+using RalneLio.Tools.OutlookComponent.Classes;
 using SelriVel.Search.FastSearch;
 using Xunit;
 

@@ -9,6 +9,7 @@ using System.Reflection;
 using GalneVan.Widgets.SysMessagingPreviewList;
 using System.Xml.XPath;
 using GalneVan.Widgets.SysMessagingPreviewList.TabControls;
+using RalneLio.Tools.OutlookComponent.Classes;
 
 
 namespace SelriVel.Search.FastSearch

@@ -9,6 +9,7 @@ using TORTEZA.MailExaminerCommon;
 using Logger;
 using System.Diagnostics;
 using DevComponents.DotNetBar;
+using RalneLio.Tools.OutlookComponent.Classes;
 
 namespace SelriVel.Search.FastSearch
 {

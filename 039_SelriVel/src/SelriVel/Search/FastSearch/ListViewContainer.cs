@@ -11,6 +11,7 @@ using System.Collections;
 using System.Drawing;
 using TORTEZA.MessagingHelper;
 using DevComponents.DotNetBar;
+using RalneLio.Tools.OutlookComponent.Classes;
 
 namespace SelriVel.Search.FastSearch
 {

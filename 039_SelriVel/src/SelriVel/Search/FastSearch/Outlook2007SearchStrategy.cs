@@ -11,6 +11,7 @@ using TORTEZA.SysMessagingItems;
 using GalneVan;
 using System.IO;
 using TORTEZA.MailExaminerCommon;
+using RalneLio.Tools.OutlookComponent.Classes;
 
 namespace SelriVel.Search.FastSearch
 {

@@ -2,25 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using PrinoVex.ISearch;
+using RalneLio.Tools.OutlookComponent.Classes;
 
 namespace SelriVel.Search.FastSearch
 {
-    [Serializable]
-    public enum MessagingItemType
-    {
-        MAIL, CONTACTITEM, ATTACHMENT, NONE
-    }
-
-    /// <summary>
-    /// None: a filter of the advanced search rows; Global: a quick search term applied to every
-    /// field.
-    /// </summary>
-    [Serializable]
-    public enum FilterType
-    {
-        None, Global
-    }
-
     /// <summary>
     /// Highlighting tokens of one item type: each token with the words it stands for.
     /// </summary>

@@ -11,6 +11,7 @@ namespace SelriVel.Search.FastSearch
     using PrinoVex.ISearch;
     using System.Runtime.CompilerServices;
     using Logger;
+    using RalneLio.Tools.OutlookComponent.Classes;
 
     public abstract class SearchStrategy : ISearch
     {
@@ -157,7 +158,7 @@ namespace SelriVel.Search.FastSearch
             {
                 if (null != p_objQueryBuilder.m_filtersFromUI)
                 {
-                    dictionary = p_objQueryBuilder.m_filtersFromUI[FastSearch.MessagingItemType.MAIL];
+                    dictionary = p_objQueryBuilder.m_filtersFromUI[RalneLio.Tools.OutlookComponent.Classes.MessagingItemType.MAIL];
                     dictionary.TryGetValue(FilterType.None, out list);
                     for (int i = 0; i < list.Count; i++)
                     {

@@ -24,17 +24,6 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         WindowsLiveMailReader, DBXReader, OutlookPSTPathReader
     }
 
-    [Serializable()]
-    public enum MessagingItemType
-    {
-        MAIL, CONTACTITEM, ATTACHMENT, NONE
-    }
-    
-    [Serializable()]
-    public enum FilterType
-    {
-        None, Global
-    }
 
 
 }
