@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
@@ -9,7 +10,8 @@ namespace Tests
 {
     /// <summary>
     /// The EML viewer's main window: a file added as Add File does (ScanFile, internal) fills the
-    /// folder tree, and a click on the folder shows its mail in 004's mail list.
+    /// folder tree, and a click on the folder shows its mail in 004's mail list and its first
+    /// mail in the preview.
     /// </summary>
     public class MainWindowTests
     {
@@ -48,6 +50,9 @@ namespace Tests
                 Assert.NotNull(l_Folder);
                 Assert.Equal("Window list check", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
                 Assert.Equal("carol@example.com", l_Grid.m_dtCacheSource.Rows[0]["From"]);
+                // The list opens its first mail in the preview, whose header then shows it.
+                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
+                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Window list check");
             }
         }
     }

@@ -18,6 +18,11 @@ namespace RalneLio.Tools.OutlookComponent
         internal static OutlookStyleUIView OutlookStyleUIObj;
 
         /// <summary>
+        /// Set when an item is handed to a preview view; ShowFolderItems reads it.
+        /// </summary>
+        private static bool m_blItemShown;
+
+        /// <summary>
         /// Item types in the order a folder's tables are looked up, with the list view and the
         /// preview view that show each.
         /// </summary>
@@ -154,6 +159,8 @@ namespace RalneLio.Tools.OutlookComponent
                 }
                 DisplayView(new string[] { l_strListView, l_strPreview }, true);
                 m_CurrentlyViewedReadrId = p_FolderID.m_objMailboxId.m_strReaderID;
+                ((SysPreviewTabControl)ViewDict[l_strPreview]).SetObjectToView(null);
+                m_blItemShown = false;
 
                 Control l_View = ViewDict[l_strListView];
                 lock (lockDtaTable)
@@ -166,7 +173,12 @@ namespace RalneLio.Tools.OutlookComponent
                     else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_DataTable);
                 }
                 UpdtateCurrentFolderName(l_strListView, p_strFolderName);
-                ((SysPreviewTabControl)ViewDict[l_strPreview]).SetObjectToView(null);
+                // The list opens its first row itself only when its row count grows and the row is
+                // not the one it sent last; otherwise the preview is given that row here.
+                if (!m_blItemShown && l_DataTable.Rows.Count > 0)
+                {
+                    ShowItem(l_DataTable.Rows[0][UserInput.MailsDtColumns.Tag], l_strPreview);
+                }
             }
             catch (Exception f_ex)
             {
@@ -189,6 +201,7 @@ namespace RalneLio.Tools.OutlookComponent
                 {
                     return;
                 }
+                m_blItemShown = true;
                 IReader2 l_Reader = GetReaderOfFolder(l_ItemID.m_objFolderID);
                 GetParams l_GetParams = new GetParams();
                 object l_Item = null;
