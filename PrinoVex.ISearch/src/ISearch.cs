@@ -51,10 +51,11 @@ namespace PrinoVex.ISearch
         }
 
         /// <summary>
-        /// One hit of a search.
+        /// One hit of a search: the stored field values of the item, by field name.
         /// </summary>
         public class Result
         {
+            public Hashtable Fields;
         }
 
         public abstract void CreateIndex(string IndexPath, string ID, string FilePath, out WorkerCounter f_objWorkerCount, string FolderID);
@@ -90,16 +91,19 @@ namespace PrinoVex.ISearch
     }
 
     /// <summary>
-    /// What a search gives back.
+    /// What a search gives back: the number of hits, to be fetched with GetResults.
     /// </summary>
     public class SearchReturnTypeParams
     {
+        public int TotalCount;
     }
 
     /// <summary>
-    /// Which results of the last search to fetch.
+    /// Which results of the last search to fetch: Count hits from StartIndex on.
     /// </summary>
     public class GetResultsParams
     {
+        public int StartIndex;
+        public int Count;
     }
 }

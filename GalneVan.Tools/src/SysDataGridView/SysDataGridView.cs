@@ -88,6 +88,8 @@ namespace GalneVan.Tools.SysDataGridView
                 {
                     RowCount = 0;
                 }
+                // The cells are read again from the new table even when the row count stays.
+                Invalidate();
             }
             catch (Exception)
             {

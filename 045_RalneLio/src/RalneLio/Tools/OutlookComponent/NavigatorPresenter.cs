@@ -22,18 +22,38 @@ namespace RalneLio.Tools.OutlookComponent
         }
         /// <summary>
         /// Registers the search view (039's filter control) under the Search panel name, in the
-        /// item list pane, so the Search command shows it.
+        /// item list pane, so the Search command shows it, and creates the indexer that the search
+        /// runs on.
         /// </summary>
         private void init()
         {
             Control l_ListView;
             if (ViewManager.ViewDict.TryGetValue(Common.ViewsList.MailsViewUserControl, out l_ListView) && l_ListView.Parent != null)
             {
+                // The language and the string table that the search view's labels are read with.
+                SelriVel.Search.FastSearch.Common.m_objFastSearchInputParams = new SelriVel.Search.FastSearch.FastSerachInputParams();
+                SelriVel.Search.FastSearch.Common.m_objFastSearchInputParams.m_strSelectedResourceLang = Common.Strings.AppLanguage;
+                SelriVel.Search.FastSearch.Common.ResourceReader.GetInstance("SelriVel.Search.FastSearch");
                 SelriVel.Search.FastSearch.FilterUserControl l_SearchView = new SelriVel.Search.FastSearch.FilterUserControl();
-                l_SearchView.Dock = DockStyle.Fill;
+                // Above the item list, which shows the mails found.
+                l_SearchView.Dock = DockStyle.Top;
                 l_SearchView.Visible = false;
+                l_SearchView.OnEnterKeyPressed += SearchView_OnEnterKeyPressed;
                 l_ListView.Parent.Controls.Add(l_SearchView);
                 ViewManager.ViewDict[Common.NavigationBarPanels.Search] = l_SearchView;
+            }
+            ViewManager.CreateIndexer();
+        }
+
+        /// <summary>
+        /// Enter in a box of the search view searches its word in the indexed mails.
+        /// </summary>
+        private void SearchView_OnEnterKeyPressed(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Return && sender is Control)
+            {
+                e.Handled = true;
+                ViewManager.SearchItems(((Control)sender).Text.Trim());
             }
         }
 

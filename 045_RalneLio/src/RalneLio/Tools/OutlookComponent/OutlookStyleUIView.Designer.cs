@@ -149,34 +149,35 @@ namespace RalneLio.Tools.OutlookComponent
             this.sysPanel_Commands.Controls.Add(this.sysBtnAddFile);
             this.sysPanel_Commands.Dock = System.Windows.Forms.DockStyle.Top;
             this.sysPanel_Commands.Name = "sysPanel_Commands";
-            this.sysPanel_Commands.Size = new System.Drawing.Size(1000, 40);
+            this.sysPanel_Commands.Size = new System.Drawing.Size(1000, 44);
             this.sysPanel_Commands.TabIndex = 1;
-            this.sysBtnAddFile.Location = new System.Drawing.Point(4, 6);
+            this.sysBtnAddFile.Location = new System.Drawing.Point(4, 5);
             this.sysBtnAddFile.Name = "sysBtnAddFile";
-            this.sysBtnAddFile.Size = new System.Drawing.Size(90, 28);
+            this.sysBtnAddFile.Size = new System.Drawing.Size(90, 34);
             this.sysBtnAddFile.Text = "Add File";
             this.sysBtnAddFile.Click += new System.EventHandler(this.sysBtnAddFile_Click);
-            this.sysBtnExport.Location = new System.Drawing.Point(98, 6);
+            this.sysBtnExport.Location = new System.Drawing.Point(98, 5);
             this.sysBtnExport.Name = "sysBtnExport";
-            this.sysBtnExport.Size = new System.Drawing.Size(90, 28);
+            this.sysBtnExport.Size = new System.Drawing.Size(90, 34);
             this.sysBtnExport.Text = "Export";
             this.sysBtnExport.Click += new System.EventHandler(this.sysBtnExport_Click);
-            this.sysBtnSearch.Location = new System.Drawing.Point(192, 6);
+            this.sysBtnSearch.Location = new System.Drawing.Point(192, 5);
             this.sysBtnSearch.Name = "sysBtnSearch";
-            this.sysBtnSearch.Size = new System.Drawing.Size(90, 28);
+            this.sysBtnSearch.Size = new System.Drawing.Size(90, 34);
             this.sysBtnSearch.Text = "Search";
             this.sysBtnSearch.Click += new System.EventHandler(this.sysBtnSearch_Click);
-            this.sysBtnBack.Location = new System.Drawing.Point(286, 6);
+            this.sysBtnBack.Location = new System.Drawing.Point(286, 5);
             this.sysBtnBack.Name = "sysBtnBack";
-            this.sysBtnBack.Size = new System.Drawing.Size(90, 28);
+            this.sysBtnBack.Size = new System.Drawing.Size(90, 34);
             this.sysBtnBack.Text = "Back";
-            this.sysBtnTag.Location = new System.Drawing.Point(380, 6);
+            this.sysBtnBack.Click += new System.EventHandler(this.sysBtnBack_Click);
+            this.sysBtnTag.Location = new System.Drawing.Point(380, 5);
             this.sysBtnTag.Name = "sysBtnTag";
-            this.sysBtnTag.Size = new System.Drawing.Size(90, 28);
+            this.sysBtnTag.Size = new System.Drawing.Size(90, 34);
             this.sysBtnTag.Text = "Tag";
-            this.sysBtnUpgrade.Location = new System.Drawing.Point(474, 6);
+            this.sysBtnUpgrade.Location = new System.Drawing.Point(474, 5);
             this.sysBtnUpgrade.Name = "sysBtnUpgrade";
-            this.sysBtnUpgrade.Size = new System.Drawing.Size(120, 28);
+            this.sysBtnUpgrade.Size = new System.Drawing.Size(120, 34);
             this.sysBtnUpgrade.Text = "Upgrade";
             this.sysBtnUpgrade.Click += new System.EventHandler(this.sysBtnUpgrade_Click);
             // 
@@ -216,21 +217,21 @@ namespace RalneLio.Tools.OutlookComponent
             this.sysPanel_NavigationBar.Controls.Add(this.exNavigationPanel_Mail);
             this.sysPanel_NavigationBar.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.sysPanel_NavigationBar.Name = "sysPanel_NavigationBar";
-            this.sysPanel_NavigationBar.Size = new System.Drawing.Size(260, 96);
+            this.sysPanel_NavigationBar.Size = new System.Drawing.Size(260, 102);
             this.sysPanel_NavigationBar.TabIndex = 1;
             this.exNavigationPanel_Mail.Dock = System.Windows.Forms.DockStyle.Top;
             this.exNavigationPanel_Mail.Name = "exNavigationPanel_Mail";
-            this.exNavigationPanel_Mail.Size = new System.Drawing.Size(260, 32);
+            this.exNavigationPanel_Mail.Size = new System.Drawing.Size(260, 34);
             this.exNavigationPanel_Mail.Text = "Mail";
             this.exNavigationPanel_Mail.Click += new System.EventHandler(this.exNavigationPanel_Click);
             this.exNavigationPanel_Contacts.Dock = System.Windows.Forms.DockStyle.Top;
             this.exNavigationPanel_Contacts.Name = "exNavigationPanel_Contacts";
-            this.exNavigationPanel_Contacts.Size = new System.Drawing.Size(260, 32);
+            this.exNavigationPanel_Contacts.Size = new System.Drawing.Size(260, 34);
             this.exNavigationPanel_Contacts.Text = "Contacts";
             this.exNavigationPanel_Contacts.Click += new System.EventHandler(this.exNavigationPanel_Click);
             this.exNavigationPanel_Tasks.Dock = System.Windows.Forms.DockStyle.Top;
             this.exNavigationPanel_Tasks.Name = "exNavigationPanel_Tasks";
-            this.exNavigationPanel_Tasks.Size = new System.Drawing.Size(260, 32);
+            this.exNavigationPanel_Tasks.Size = new System.Drawing.Size(260, 34);
             this.exNavigationPanel_Tasks.Text = "Tasks";
             this.exNavigationPanel_Tasks.Click += new System.EventHandler(this.exNavigationPanel_Click);
             // 
@@ -286,8 +287,9 @@ namespace RalneLio.Tools.OutlookComponent
             // 
             // OutlookStyleUIView
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.ClientSize = new System.Drawing.Size(1000, 700);
             this.Controls.Add(this.nonFlickerSplitContainer);
             this.Controls.Add(this.sysPanel_Commands);

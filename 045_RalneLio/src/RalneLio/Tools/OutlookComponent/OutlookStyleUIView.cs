@@ -56,14 +56,17 @@ namespace RalneLio.Tools.OutlookComponent
         private const string CLASS_NAME = "OutlookStyleUIView";
         private static ExceptionLogger LogObj = new ExceptionLogger(CLASS_NAME);
         private NavigatorPresenter m_NavigatorPresenter;
+        /// <summary>Navigation button of the views that Back returns to from the search.</summary>
+        private object m_LastNavigationPanel;
 
         private bool m_blAdobeReader, m_blDisableLoadingImage, m_blExportAsMailPrinter, m_blExportAsPDF, m_blExportAsEML,
             m_blExportAsMSG, m_blExportAsPST, m_blFilterOptionsForExport, m_blShowMXAdvertise, m_blProVersion,
-            m_blAccessToFileSystem, m_blAttachmentView, m_blDisableExportButtonInDemoVersion, m_blDisableAttachmentClick,
+            m_blAccessToFileSystem, m_blAttachmentView = true, m_blDisableExportButtonInDemoVersion, m_blDisableAttachmentClick,
             m_blDisableUpgradeToMailXaminerOption, m_blExpandAllNodesOption, m_blIsSTMTRequired, m_blNormalMailView = true,
             m_blHTMLView = true, m_blRTFView = true, m_blHexView = true, m_blMIMEView = true, m_blMessageHeaderView = true,
             m_blMailPropertiesView = true, m_blOutlook, m_blRedemption, m_blShowExportOption, m_blContactView, m_blSplitPSTOption = true,
-            m_blFREEWARE, m_blProPlusVersion, m_blDisableUpgradeToProOption, m_blDisableUpgradeToProPlusOption;
+            m_blFREEWARE, m_blProPlusVersion, m_blDisableUpgradeToProOption, m_blDisableUpgradeToProPlusOption,
+            m_blShowMailPanel = true, m_blShowContactsPanel = true, m_blShowTasksPanel = true;
         private string m_strUpgradeToProLink = "", m_strUpgradeToProPlusLink = "", m_strScanTypeFilter = "*.*";
         private int m_iExportCount;
         #endregion
@@ -123,9 +126,9 @@ namespace RalneLio.Tools.OutlookComponent
         public string UpgradeToProLink { get { return m_strUpgradeToProLink; } set { m_strUpgradeToProLink = value; } }
         public string UpgradeToProPlusLink { get { return m_strUpgradeToProPlusLink; } set { m_strUpgradeToProPlusLink = value; } }
 
-        public bool ShowExNavigationMailPanel { get { return exNavigationPanel_Mail.Visible; } set { exNavigationPanel_Mail.Visible = value; SetNavigationBar(); } }
-        public bool ShowExNavigationContactsPanel { get { return exNavigationPanel_Contacts.Visible; } set { exNavigationPanel_Contacts.Visible = value; SetNavigationBar(); } }
-        public bool ShowExNavigationTasksPanel { get { return exNavigationPanel_Tasks.Visible; } set { exNavigationPanel_Tasks.Visible = value; SetNavigationBar(); } }
+        public bool ShowExNavigationMailPanel { get { return m_blShowMailPanel; } set { m_blShowMailPanel = exNavigationPanel_Mail.Visible = value; SetNavigationBar(); } }
+        public bool ShowExNavigationContactsPanel { get { return m_blShowContactsPanel; } set { m_blShowContactsPanel = exNavigationPanel_Contacts.Visible = value; SetNavigationBar(); } }
+        public bool ShowExNavigationTasksPanel { get { return m_blShowTasksPanel; } set { m_blShowTasksPanel = exNavigationPanel_Tasks.Visible = value; SetNavigationBar(); } }
         public bool ShowMXAdvertise { get { return m_blShowMXAdvertise; } set { m_blShowMXAdvertise = value; } }
         public bool ShowVersionInfo { get { return toolStripStatusLabel_Version.Visible; } set { toolStripStatusLabel_Version.Visible = value; } }
 
@@ -444,14 +447,8 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void SetNavigationBar()
         {
-            int l_iCount = 0;
-            foreach (Control l_Ctrl in sysPanel_NavigationBar.Controls)
-            {
-                if (l_Ctrl.Visible)
-                {
-                    l_iCount++;
-                }
-            }
+            // Control.Visible reads false until the window is shown, so the set values are counted.
+            int l_iCount = (m_blShowMailPanel ? 1 : 0) + (m_blShowContactsPanel ? 1 : 0) + (m_blShowTasksPanel ? 1 : 0);
             sysPanel_NavigationBar.Height = l_iCount * exNavigationPanel_Mail.Height;
             sysPanel_NavigationBar.Visible = l_iCount > 0;
         }
@@ -470,6 +467,10 @@ namespace RalneLio.Tools.OutlookComponent
         {
             bool l_blShow = !m_blProPlusVersion && !(m_blDisableUpgradeToProOption && m_blDisableUpgradeToProPlusOption);
             sysBtnUpgrade.Visible = l_blShow;
+            if (!l_blShow)
+            {
+                toolStripMenuItem_UpgradeToPro.Visible = false;
+            }
         }
 
         private string GetAddFileFilter()
@@ -518,6 +519,7 @@ namespace RalneLio.Tools.OutlookComponent
                 l_MailPreview.ShowNormalMailView = m_blNormalMailView;
                 l_MailPreview.ShowHexView = m_blHexView;
                 l_MailPreview.ShowMailPropertiesView = m_blMailPropertiesView;
+                l_MailPreview.ShowAttachmentView = m_blAttachmentView;
                 switch (DefaultSelectedPanel)
                 {
                     case SelectedPanelForTreeView.Contact:
@@ -549,6 +551,7 @@ namespace RalneLio.Tools.OutlookComponent
             {
                 l_ViewNames = new string[] { Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl };
             }
+            m_LastNavigationPanel = sender;
             m_NavigatorPresenter.OutlookStyleUIObj_NavigationPanelClicked(l_ViewNames, true);
             if (sysPictureBox_Step.Visible)
             {
@@ -697,6 +700,12 @@ namespace RalneLio.Tools.OutlookComponent
                     LogObj.LogError(CLASS_NAME, "ExportFolders", f_ex);
                 }
             }));
+        }
+
+        private void sysBtnBack_Click(object sender, EventArgs e)
+        {
+            m_NavigatorPresenter.OutlookStyleUIObj_NavigationPanelClicked(new string[] { Common.NavigationBarPanels.Search }, false);
+            exNavigationPanel_Click(m_LastNavigationPanel, e);
         }
 
         private void sysBtnSearch_Click(object sender, EventArgs e)

@@ -161,6 +161,7 @@ namespace RalneLio.Tools.OutlookComponent
                 l_ScanParams.m_objScanType = ScanType.Normal;
                 l_ScanParams.m_objMode = Mode.VIEW;
                 l_ScanParams.m_blIsDemoVersion = Common.IsDemoVersion;
+                IndexScan(l_ReaderManager, l_strReaderId, l_strFilePath);
                 ((IReader)l_IReader).Scan(l_ScanParams);
                 m_FileLoaded = true;
             }

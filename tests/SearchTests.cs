@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using GalneVan.Tools.SysDataGridView;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The EML viewer's search: two files added as Add File does (ScanFile, internal) are indexed
+    /// through IndexerManager and the index engine, and Enter in a box of the search view lists
+    /// the mails that hold the word.
+    /// </summary>
+    public class SearchTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        [Fact]
+        public void AddFiles_SearchAWord_ListsOnlyTheMailThatHoldsIt()
+        {
+            string l_strWord = "w" + Guid.NewGuid().ToString("N");
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "st_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            string[] l_Mails = { "Budget", "Picnic" };
+            foreach (string l_strSubject in l_Mails)
+            {
+                File.WriteAllText(Path.Combine(l_strFolder, l_strSubject + ".eml"), "From: Carol <carol@example.com>\r\nTo: Dan <dan@example.com>\r\nSubject: "
+                    + l_strSubject + "\r\nDate: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nSee "
+                    + (l_strSubject == "Budget" ? l_strWord : "you") + " soon.\r\n");
+            }
+            Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+            // The programs switch indexing on for a quick scan in their App.config.
+            l_WindowType.Assembly.GetType("RalneLio.Tools.OutlookComponent.Common+MessageClass").GetField("DoIndexing", ANY).SetValue(null, true);
+
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                foreach (string l_strSubject in l_Mails)
+                {
+                    l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { Path.Combine(l_strFolder, l_strSubject + ".eml") });
+                }
+                // The search view's filter rows come from XML\IndexAttribute.xml beside the starting
+                // program, which the test host is not: its Enter is raised as a box of it raises it.
+                Control l_SearchView = l_Window.Controls.Find("FilterUserControl", true)[0];
+                Delegate l_EnterKeyPressed = (Delegate)l_SearchView.GetType().GetField("OnEnterKeyPressed", ANY).GetValue(l_SearchView);
+                TextBox l_Box = new TextBox();
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+
+                // The files are read and indexed on their own threads: Enter is pressed until the mail is found.
+                l_Box.Text = l_strWord;
+                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count == 0); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                }
+                Assert.Single(l_Grid.m_dtCacheSource.Rows);
+                Assert.Equal("Budget", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
+
+                l_Box.Text = "zebra";
+                l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                Assert.Empty(l_Grid.m_dtCacheSource.Rows);
+            }
+        }
+    }
+}
