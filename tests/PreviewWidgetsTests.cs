@@ -82,5 +82,24 @@ namespace Tests
             Assert.Contains("plain text", shown.Text);
             System.IO.File.Delete(path);
         }
+
+        [Fact]
+        public void ContactTabControl_ShowsTheContactsFieldsInItsDetailView()
+        {
+            var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.ContactTabControl();
+            preview.SetObjectToView(new ContactItem { FullName = "Alice Smith", EmailList = new ArrayList { "alice@example.com" }, HomeAddress = "12 Elm Street" });
+
+            var texts = new System.Collections.Generic.List<string>();
+            var todo = new System.Collections.Generic.Stack<Control>(new Control[] { preview });
+            while (todo.Count > 0)
+            {
+                Control c = todo.Pop();
+                texts.Add(c.Text);
+                foreach (Control child in c.Controls) todo.Push(child);
+            }
+            Assert.Contains("Alice Smith", texts);
+            Assert.Contains(texts, t => t.Contains("alice@example.com"));
+            Assert.Contains(texts, t => t.Contains("12 Elm Street"));
+        }
     }
 }
