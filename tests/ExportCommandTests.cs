@@ -34,10 +34,11 @@ namespace Tests
                 Assembly l_Asm = l_WindowType.Assembly;
                 l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strEml });
 
-                // The reader fills the folder tree through BeginInvoke; a folder counts its items at the end.
+                // The reader fills the folder tree through BeginInvoke; the end of the scan clears the status text.
                 TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
+                ToolStripItem l_Status = (ToolStripItem)l_WindowType.GetField("toolStripStatusLabel_Status", ANY).GetValue(l_Window);
                 TreeNode l_Folder = null;
-                for (int i = 0; i < 300 && (l_Folder == null || !l_Folder.Text.Contains("(")); i++)
+                for (int i = 0; i < 300 && (l_Folder == null || l_Status.Text != ""); i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);

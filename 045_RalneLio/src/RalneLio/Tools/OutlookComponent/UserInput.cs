@@ -95,7 +95,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Empty table of the list of a view. The contacts list has the fourteen columns that
         /// ViewManager.AssignRowToContactDT fills; every other list has the eleven mail columns
-        /// that AssignRowToMailDT fills.
+        /// that AssignRowToMailDT fills; both end with the deleted flag.
         /// </summary>
         /// <param name="p_strView">Name of the view user control</param>
         internal static DataTable GetDataTable(string p_strView)
@@ -127,6 +127,8 @@ namespace RalneLio.Tools.OutlookComponent
             }
             l_DataTable.Columns.Add(MailsDtColumns.Tag, typeof(object));
             l_DataTable.Columns.Add(MailsDtColumns.Type, typeof(string));
+            // Read by the list views, which draw deleted items in red; rows added without it are not deleted.
+            l_DataTable.Columns.Add("m_IsDeleted", typeof(bool)).DefaultValue = false;
             return l_DataTable;
         }
     }

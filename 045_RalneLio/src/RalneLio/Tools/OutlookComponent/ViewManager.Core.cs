@@ -61,6 +61,10 @@ namespace RalneLio.Tools.OutlookComponent
 
         internal static bool ExportFlag;
         internal static Common.ExportAs m_ExportType;
+        /// <summary>
+        /// Held by Scan while it reads a file, so files added together are read one at a time.
+        /// </summary>
+        private static readonly object lockScan = new object();
         #endregion
 
         #region Events
@@ -120,12 +124,15 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Reads a file: creates its reader through the reader manager, hands its events to the
         /// p_IReaderObj_ handlers (the found items fill the folders' item tables), and scans it. Returns when the scan ends.
+        /// One scan runs at a time: the scans share the maps above and m_SelectedFilePath, and the end
+        /// of a scan (eScanComplete) ends the indexing of its reader id, which all EML files share.
         /// </summary>
         /// <param name="p_ReaderScanParam">File to read</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void Scan(ReaderScanParam p_ReaderScanParam)
         {
             string l_strReaderId = null;
+            Monitor.Enter(lockScan);
             try
             {
                 string l_strFilePath = p_ReaderScanParam.FILE_PATH;
@@ -176,6 +183,7 @@ namespace RalneLio.Tools.OutlookComponent
                 {
                     eScanComplete(l_strReaderId);
                 }
+                Monitor.Exit(lockScan);
             }
         }
 

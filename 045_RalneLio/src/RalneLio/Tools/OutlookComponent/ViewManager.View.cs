@@ -80,14 +80,18 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// The column table that a list view copies its grid columns from; the item id (Tag) and
-        /// type columns are hidden.
+        /// The column table that a list view copies its grid columns from; the item id (Tag), type
+        /// and deleted flag columns are hidden, and the headers of the two image columns show the
+        /// mail and attachment images.
         /// </summary>
         private static DataTable GetColumnsTable(string p_strView)
         {
             DataTable l_DataTable = UserInput.GetDataTable(p_strView);
             l_DataTable.Columns[UserInput.MailsDtColumns.Tag].ExtendedProperties["Hidden"] = true;
             l_DataTable.Columns[UserInput.MailsDtColumns.Type].ExtendedProperties["Hidden"] = true;
+            l_DataTable.Columns["m_IsDeleted"].ExtendedProperties["Hidden"] = true;
+            l_DataTable.Columns[UserInput.MailsDtColumns.Icon].ExtendedProperties["Image"] = Common.BitMapReadMailImg;
+            l_DataTable.Columns[UserInput.MailsDtColumns.Image].ExtendedProperties["Image"] = Common.BitMapAttachImg;
             return l_DataTable;
         }
 
