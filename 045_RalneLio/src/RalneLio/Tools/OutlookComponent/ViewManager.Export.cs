@@ -4,7 +4,6 @@ using System.IO;
 using System.Xml;
 using GalneVan.Tools;
 using TORTEZA.MailExaminerCommon;
-using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 
@@ -93,169 +92,77 @@ namespace RalneLio.Tools.OutlookComponent
 
         #region Export of items
         /// <summary>
-        /// Reader of the file that an item's folder belongs to.
-        /// </summary>
-        private static IReader2 GetReaderOfFolder(FolderID p_FolderID)
-        {
-            return m_ReaderId_ReaderObj[p_FolderID.m_objMailboxId.m_strReaderID];
-        }
-
-        /// <summary>
-        /// Exports a mail (or the mail of a MailID) of a folder.
+        /// Exports an item of a folder: p_ObjId is the item itself or its id, whose item is read
+        /// from the reader of its file. A failure is logged under p_strMethod; p_GetFileName names
+        /// the item's output file.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void ExportMail(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        private static void ExportItemOfType<T>(object p_ObjId, Folder p_FoldObj, string p_strMethod, Func<T, string> p_GetFileName) where T : GenericMessageItem
         {
             try
             {
-                Mail l_MailObj = p_ObjId as Mail;
-                if (l_MailObj == null)
+                T l_ItemObj = p_ObjId as T ?? (T)ReadItem((GenericItemID)p_ObjId);
+                if (l_ItemObj != null)
                 {
-                    MailID l_MailID = (MailID)p_ObjId;
-                    l_MailObj = GetReaderOfFolder(l_MailID.m_objFolderID).GetMail(new GetParams(), l_MailID);
-                }
-                if (l_MailObj != null)
-                {
-                    string l_strFrom = string.IsNullOrEmpty(l_MailObj.SenderName) ? l_MailObj.SenderEmailAddress : l_MailObj.SenderName;
-                    WriteItem(l_MailObj, p_FoldObj, GetExportFileName(l_MailObj.Subject, l_strFrom, l_MailObj.SentOn));
+                    WriteItem(l_ItemObj, p_FoldObj, p_GetFileName(l_ItemObj));
                 }
             }
             catch (Exception e)
             {
-                LogObj.LogError(CLASS_NAME, "ExportMail", e);
+                LogObj.LogError(CLASS_NAME, p_strMethod, e);
             }
+        }
+
+        /// <summary>
+        /// Exports a mail (or the mail of a MailID) of a folder; the other item types likewise.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ExportMail(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
+        {
+            ExportItemOfType<Mail>(p_ObjId, p_FoldObj, "ExportMail",
+                delegate (Mail p_Item) { return GetExportFileName(p_Item.Subject, string.IsNullOrEmpty(p_Item.SenderName) ? p_Item.SenderEmailAddress : p_Item.SenderName, p_Item.SentOn); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportCalender(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                AppointmentItem l_ItemObj = p_ObjId as AppointmentItem;
-                if (l_ItemObj == null)
-                {
-                    AppointmentID l_ID = (AppointmentID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetCalendar(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportCalender", e);
-            }
+            ExportItemOfType<AppointmentItem>(p_ObjId, p_FoldObj, "ExportCalender",
+                delegate (AppointmentItem p_Item) { return GetExportFileName(p_Item.Subject, p_Item.SenderEmailAddress, p_Item.SentOn); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportContact(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                ContactItem l_ItemObj = p_ObjId as ContactItem;
-                if (l_ItemObj == null)
-                {
-                    ContactID l_ID = (ContactID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetContact(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.FullName, string.Empty, DateTime.MinValue));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportContact", e);
-            }
+            ExportItemOfType<ContactItem>(p_ObjId, p_FoldObj, "ExportContact",
+                delegate (ContactItem p_Item) { return GetExportFileName(p_Item.FullName, string.Empty, DateTime.MinValue); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportDistList(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                DistListItem l_ItemObj = p_ObjId as DistListItem;
-                if (l_ItemObj == null)
-                {
-                    DistributionListID l_ID = (DistributionListID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetDistributionList(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.DLName, string.Empty, DateTime.MinValue));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportDistList", e);
-            }
+            ExportItemOfType<DistListItem>(p_ObjId, p_FoldObj, "ExportDistList",
+                delegate (DistListItem p_Item) { return GetExportFileName(p_Item.DLName, string.Empty, DateTime.MinValue); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportNote(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                NoteItem l_ItemObj = p_ObjId as NoteItem;
-                if (l_ItemObj == null)
-                {
-                    NoteID l_ID = (NoteID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetNote(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, string.Empty, DateTime.MinValue));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportNote", e);
-            }
+            ExportItemOfType<NoteItem>(p_ObjId, p_FoldObj, "ExportNote",
+                delegate (NoteItem p_Item) { return GetExportFileName(p_Item.Subject, string.Empty, DateTime.MinValue); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportTask(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                TaskItem l_ItemObj = p_ObjId as TaskItem;
-                if (l_ItemObj == null)
-                {
-                    TaskID l_ID = (TaskID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetTask(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportTask", e);
-            }
+            ExportItemOfType<TaskItem>(p_ObjId, p_FoldObj, "ExportTask",
+                delegate (TaskItem p_Item) { return GetExportFileName(p_Item.Subject, p_Item.SenderEmailAddress, p_Item.SentOn); });
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ExportJournal(object p_ObjId, Folder p_FoldObj, Common.ExportInfo p_ExpInfo)
         {
-            try
-            {
-                JournalItem l_ItemObj = p_ObjId as JournalItem;
-                if (l_ItemObj == null)
-                {
-                    JournalID l_ID = (JournalID)p_ObjId;
-                    l_ItemObj = GetReaderOfFolder(l_ID.m_objFolderID).GetJournal(new GetParams(), l_ID);
-                }
-                if (l_ItemObj != null)
-                {
-                    WriteItem(l_ItemObj, p_FoldObj, GetExportFileName(l_ItemObj.Subject, l_ItemObj.SenderEmailAddress, l_ItemObj.SentOn));
-                }
-            }
-            catch (Exception e)
-            {
-                LogObj.LogError(CLASS_NAME, "ExportJournal", e);
-            }
+            ExportItemOfType<JournalItem>(p_ObjId, p_FoldObj, "ExportJournal",
+                delegate (JournalItem p_Item) { return GetExportFileName(p_Item.Subject, p_Item.SenderEmailAddress, p_Item.SentOn); });
         }
 
         /// <summary>

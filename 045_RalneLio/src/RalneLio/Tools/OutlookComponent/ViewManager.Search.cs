@@ -63,7 +63,7 @@ namespace RalneLio.Tools.OutlookComponent
                 SearchReturnTypeParams l_Return = m_objIndexerManager.Search(l_Filters, ISearch.MessagingItemType.EmailItem, ISearch.SearchMode.GeneralSearch);
                 GetResultsParams l_Params = new GetResultsParams();
                 l_Params.Count = l_Return.TotalCount;
-                List<string> l_MailIds = new List<string>();
+                HashSet<string> l_MailIds = new HashSet<string>();
                 foreach (ISearch.Result l_Result in m_objIndexerManager.GetSearchResults(l_Params))
                 {
                     l_MailIds.Add(Convert.ToString(l_Result.Fields["m_strMailID"]));

@@ -206,22 +206,31 @@ namespace RalneLio.Tools.OutlookComponent
                     return;
                 }
                 m_blItemShown = true;
-                IReader2 l_Reader = GetReaderOfFolder(l_ItemID.m_objFolderID);
-                GetParams l_GetParams = new GetParams();
-                object l_Item = null;
-                if (l_ItemID is MailID) l_Item = l_Reader.GetMail(l_GetParams, (MailID)l_ItemID);
-                else if (l_ItemID is ContactID) l_Item = l_Reader.GetContact(l_GetParams, (ContactID)l_ItemID);
-                else if (l_ItemID is DistributionListID) l_Item = l_Reader.GetDistributionList(l_GetParams, (DistributionListID)l_ItemID);
-                else if (l_ItemID is AppointmentID) l_Item = l_Reader.GetCalendar(l_GetParams, (AppointmentID)l_ItemID);
-                else if (l_ItemID is TaskID) l_Item = l_Reader.GetTask(l_GetParams, (TaskID)l_ItemID);
-                else if (l_ItemID is NoteID) l_Item = l_Reader.GetNote(l_GetParams, (NoteID)l_ItemID);
-                else if (l_ItemID is JournalID) l_Item = l_Reader.GetJournal(l_GetParams, (JournalID)l_ItemID);
+                GenericMessageItem l_Item = ReadItem(l_ItemID);
                 ((SysPreviewTabControl)ViewDict[p_strPreview]).SetObjectToView(l_Item);
             }
             catch (Exception f_ex)
             {
                 LogObj.LogError(CLASS_NAME, "ShowItem", f_ex);
             }
+        }
+
+        /// <summary>
+        /// Reads the item of an id (MailID, ContactID...) from the reader of its file; null for an
+        /// id of another type.
+        /// </summary>
+        private static GenericMessageItem ReadItem(GenericItemID p_ItemID)
+        {
+            IReader2 l_Reader = m_ReaderId_ReaderObj[p_ItemID.m_objFolderID.m_objMailboxId.m_strReaderID];
+            GetParams l_GetParams = new GetParams();
+            if (p_ItemID is MailID) return l_Reader.GetMail(l_GetParams, (MailID)p_ItemID);
+            if (p_ItemID is ContactID) return l_Reader.GetContact(l_GetParams, (ContactID)p_ItemID);
+            if (p_ItemID is DistributionListID) return l_Reader.GetDistributionList(l_GetParams, (DistributionListID)p_ItemID);
+            if (p_ItemID is AppointmentID) return l_Reader.GetCalendar(l_GetParams, (AppointmentID)p_ItemID);
+            if (p_ItemID is TaskID) return l_Reader.GetTask(l_GetParams, (TaskID)p_ItemID);
+            if (p_ItemID is NoteID) return l_Reader.GetNote(l_GetParams, (NoteID)p_ItemID);
+            if (p_ItemID is JournalID) return l_Reader.GetJournal(l_GetParams, (JournalID)p_ItemID);
+            return null;
         }
     }
 }
