@@ -461,6 +461,14 @@ namespace RalneLio.Tools.OutlookComponent
             bool l_blEnabled = !(m_blDisableExportButtonInDemoVersion && Common.IsDemoVersion);
             sysBtnExport.Enabled = l_blEnabled;
             toolStripMenuItem_Export.Enabled = l_blEnabled;
+            // The lists' Export Selected (enabled by a click on a row) is shown only with the Export command.
+            foreach (Control l_View in ViewManager.ViewDict.Values)
+            {
+                foreach (Control l_Button in l_View.Controls.Find("sysBtnExport", true))
+                {
+                    l_Button.Visible = l_blShow && l_blEnabled;
+                }
+            }
         }
 
         private void SetUpgradeCommand()
@@ -626,10 +634,21 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void sysBtnExport_Click(object sender, EventArgs e)
         {
+            ShowExportOptions(Common.ExportType.ExpFolders, null);
+        }
+
+        /// <summary>
+        /// Opens the export options and exports with the chosen writer: the folders checked in its
+        /// tree (ExpFolders), or items of p_ItemId's folder, those checked in its list
+        /// (ExpAllSelectedItems) or p_ItemId's own (ExpCurrentItem), as the lists' Export Selected asks.
+        /// </summary>
+        internal void ShowExportOptions(Common.ExportType p_ExpType, object p_ItemId)
+        {
             try
             {
                 Common.ExportInfo l_ExpInfoObj = null;
-                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(true, sysTreeView_FolderList))
+                bool l_blFolders = p_ExpType == Common.ExportType.ExpFolders;
+                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(l_blFolders, l_blFolders ? sysTreeView_FolderList : null))
                 {
                     l_ExportOptionView.ShowDialog(this);
                     if (!l_ExportOptionView.ExportCanceled)
@@ -639,12 +658,17 @@ namespace RalneLio.Tools.OutlookComponent
                         l_ExpInfoObj = new Common.ExportInfo();
                         l_ExpInfoObj.WriterName = ExportModule.Settings.GeneralSettings.m_strSelectedExportType;
                         l_ExpInfoObj.DestFolderPath = ExportModule.Settings.GeneralSettings.m_strDestinationFolderPath;
-                        l_ExpInfoObj.ExportType = Common.ExportType.ExpFolders;
+                        l_ExpInfoObj.ExportType = p_ExpType;
+                        l_ExpInfoObj.ExportItem = p_ItemId;
                         // The formats of the component's own views keep their branch of the
                         // export; every other format is written by its writer as PDF is.
                         Common.ExportAs l_ExpAs;
                         l_ExpInfoObj.ExpAs = Enum.TryParse(ExportModule.ExportOptionView.ExpAs.ToString(), out l_ExpAs) ? l_ExpAs : Common.ExportAs.PDF;
-                        SelectCheckedFolders(l_ExportOptionView.sysTreeView_ExportList.Nodes);
+                        ViewManager.m_SelectedMailFolders.Clear();
+                        if (l_blFolders)
+                            SelectCheckedFolders(l_ExportOptionView.sysTreeView_ExportList.Nodes);
+                        else
+                            ViewManager.AddFolderIdToSelectedList(((GenericItemID)p_ItemId).m_objFolderID, true);
                     }
                 }
                 if (l_ExpInfoObj != null)
@@ -656,7 +680,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             catch (Exception f_ex)
             {
-                LogObj.LogError(CLASS_NAME, "sysBtnExport_Click", f_ex);
+                LogObj.LogError(CLASS_NAME, "ShowExportOptions", f_ex);
             }
         }
 

@@ -425,6 +425,11 @@ namespace RalneLio.Tools.OutlookComponent
                                                 return;
                                             }
 
+                                            if (!IsRowToExport(l_filesDataTable.Rows[i], p_ExpInfoObj))
+                                            {
+                                                continue;
+                                            }
+
                                             if (Common.IsDemoVersion && ExpItmCnt >= 25)
                                             {
                                                 ExpItmCnt = 0;

@@ -92,6 +92,28 @@ namespace RalneLio.Tools.OutlookComponent
 
         #region Export of items
         /// <summary>
+        /// Whether a row of a folder's item table is exported. An export from a list (ExportItem set,
+        /// the row its Export Selected was clicked on) writes the checked rows ([Select All]) for
+        /// ExpAllSelectedItems, the row of ExportItem for ExpCurrentItem; a folder export every row.
+        /// </summary>
+        private static bool IsRowToExport(System.Data.DataRow p_Row, Common.ExportInfo p_ExpInfoObj)
+        {
+            if (p_ExpInfoObj.ExportItem == null)
+            {
+                return true;
+            }
+            if (p_ExpInfoObj.ExportType == Common.ExportType.ExpAllSelectedItems)
+            {
+                return true.Equals(p_Row[UserInput.MailsDtColumns.Select_All]);
+            }
+            if (p_ExpInfoObj.ExportType == Common.ExportType.ExpCurrentItem)
+            {
+                return Equals(p_Row[UserInput.MailsDtColumns.Tag], p_ExpInfoObj.ExportItem);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Exports an item of a folder: p_ObjId is the item itself or its id, whose item is read
         /// from the reader of its file. A failure is logged under p_strMethod; p_GetFileName names
         /// the item's output file.

@@ -47,16 +47,22 @@ namespace RalneLio.Tools.OutlookComponent
             {
                 MailsViewUserControl l_MailsView = new MailsViewUserControl(GetColumnsTable(Common.ViewsList.MailsViewUserControl));
                 l_MailsView.eGetMailObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                l_MailsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
                 ContactsViewUserControl l_ContactsView = new ContactsViewUserControl(GetColumnsTable(Common.ViewsList.ContactsViewUserControl));
                 l_ContactsView.eGetContactObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.ContactViewUserControl); };
+                l_ContactsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
                 CalendarsViewUserControl l_CalendarsView = new CalendarsViewUserControl(GetColumnsTable(Common.ViewsList.CalendarsViewUserControl));
                 l_CalendarsView.eGetCalendarObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                l_CalendarsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
                 TasksViewUserControl l_TasksView = new TasksViewUserControl(GetColumnsTable(Common.ViewsList.TasksViewUserControl));
                 l_TasksView.eGetTaskObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.TaskViewUserControl); };
+                l_TasksView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
                 NotesViewUserControl l_NotesView = new NotesViewUserControl(GetColumnsTable(Common.ViewsList.NotesViewUserControl));
                 l_NotesView.eGetNoteObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                l_NotesView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
                 JournalsViewUserControl l_JournalsView = new JournalsViewUserControl(GetColumnsTable(Common.ViewsList.JournalsViewUserControl));
                 l_JournalsView.eGetJournalObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
+                l_JournalsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
 
                 TaskTabControl l_TaskTabControl = new TaskTabControl();
                 l_TaskTabControl.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails();
@@ -77,6 +83,15 @@ namespace RalneLio.Tools.OutlookComponent
             {
                 LogObj.LogError(CLASS_NAME, "LoadViews", f_ex);
             }
+        }
+
+        /// <summary>
+        /// Export Selected of a list view: the window's export options export the items checked in
+        /// the list, or, when none is, the item of the row that the list hands on (p_ItemId).
+        /// </summary>
+        private static void ExportFromList(object p_ItemId)
+        {
+            OutlookStyleUIObj.ShowExportOptions(IsItemsSelected(p_ItemId) ? Common.ExportType.ExpAllSelectedItems : Common.ExportType.ExpCurrentItem, p_ItemId);
         }
 
         /// <summary>

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GalneVan.Tools.SysDataGridView;
+using GalneVan.Widgets.SysMessagingPreviewList;
+using RalneLio.Tools.OutlookComponent;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The mail list's Export Selected, as the main window joins it: of a three-mail .mbox, two
+    /// mails are checked in the list; the export options open, HTML is chosen with a destination,
+    /// and only the two checked mails are written.
+    /// </summary>
+    public class ExportSelectedTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        [Fact]
+        public void ExportSelected_TwoCheckedOfThree_WritesTheTwo()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "expsel_" + Guid.NewGuid().ToString("N"));
+            string l_strDest = Path.Combine(l_strFolder, "out");
+            Directory.CreateDirectory(l_strDest);
+            string l_strMbox = Path.Combine(l_strFolder, "three.mbox");
+            File.WriteAllText(l_strMbox, string.Concat(new[] { "Alpha", "Beta", "Gamma" }.Select((s, i) =>
+                "From a@example.com Mon Jun  " + (i + 1) + " 10:00:00 2024\nFrom: A <a@example.com>\nSubject: " + s + " mail\n"
+                + "Date: Mon, " + (i + 1) + " Jun 2024 10:00:00 +0000\nMIME-Version: 1.0\nContent-Type: text/plain\n\n" + s + ".\n\n")));
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                typeof(OutlookStyleUIView).GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strMbox });
+                TreeView l_Tree = (TreeView)typeof(OutlookStyleUIView).GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
+                MailsViewUserControl l_List = (MailsViewUserControl)l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                SysDataGridView l_Grid = (SysDataGridView)l_List.Controls.Find("sysDataGridViewMails", true)[0];
+                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count < 3); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    if (l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0)
+                    {
+                        l_Tree.SelectedNode = null;
+                        l_Tree.SelectedNode = l_Tree.Nodes[0].Nodes[0].Nodes[0];
+                    }
+                }
+                // The list's check boxes set the row's [Select All].
+                l_Grid.m_dtCacheSource.Rows[0]["Select All"] = true;
+                l_Grid.m_dtCacheSource.Rows[2]["Select All"] = true;
+
+                // The export options keep their first format, HTML, get the destination typed in
+                // and close as their Export button closes them; the alert that ends the export is closed.
+                bool l_blEnded = false;
+                Timer l_Timer = new Timer();
+                l_Timer.Interval = 200;
+                l_Timer.Tick += delegate
+                {
+                    foreach (Form l_Form in Application.OpenForms.Cast<Form>().Where(f => f != l_Window).ToList())
+                    {
+                        ExportModule.ExportOptionView l_Options = l_Form as ExportModule.ExportOptionView;
+                        if (l_Options != null)
+                        {
+                            l_Options.Controls.Find("txtbxDestinationPath", true)[0].Text = l_strDest;
+                            l_Options.ExportCanceled = false;
+                        }
+                        else
+                        {
+                            l_blEnded = true;
+                            l_Form.Close();
+                        }
+                    }
+                };
+                l_Timer.Start();
+                l_List.GetType().GetMethod("sysBtnExport_Click", ANY).Invoke(l_List, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 300 && !l_blEnded; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                l_Timer.Dispose();
+            }
+
+            string[] l_Html = Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories);
+            Assert.Equal(2, l_Html.Length);
+            Assert.Contains(l_Html, f => File.ReadAllText(f).Contains("Alpha mail"));
+            Assert.Contains(l_Html, f => File.ReadAllText(f).Contains("Gamma mail"));
+        }
+    }
+}
