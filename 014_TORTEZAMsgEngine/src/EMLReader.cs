@@ -319,11 +319,12 @@ namespace TORTEZA.MsgEngine
             m_strEMLFolderPathForEML = p_strFolderPathForEML;
             m_DestFolderPath = p_strDestFolderPath;
             m_strSrcFilePath = m_strEMLFolderPathForEML;
-            m_ReaderGuid = GenerateGuidFromPath("PrinoVex" + ConfigurationManager.AppSettings.Get("ExeName"));
+            // One id a file or folder read, as ViewManager keeps each reader (and its items) by its id.
+            m_ReaderGuid = GenerateGuidFromPath("PrinoVex" + ConfigurationManager.AppSettings.Get("ExeName") + m_strEMLFolderPathForEML);
             m_ReaderID = m_ReaderGuid.ToString();
 
             m_strViewType = p_strViewType;
-            string _strMailboxId = GenerateGuidFromPath("PrinoVex" + ConfigurationManager.AppSettings.Get("ExeName")).ToString();
+            string _strMailboxId = GenerateGuidFromPath("PrinoVex" + ConfigurationManager.AppSettings.Get("ExeName") + m_strEMLFolderPathForEML).ToString();
             m_mailBoxId = new MailboxID(m_ReaderID, _strMailboxId);
             string _strMailboxName = Path.GetFileName(m_strEMLFolderPathForEML);
             m_Mailbox = new Mailbox(m_mailBoxId, _strMailboxName);
@@ -1508,6 +1509,9 @@ namespace TORTEZA.MsgEngine
                 if (mailMsgObj != null)
                     mailMsgObj.Dispose();
             }
+            // A mail read by its id (not raised by a scan) keeps the bytes it was read from, for its hex view.
+            if (mailObj != null && !p_raiseMailFound)
+                mailObj.MimeContent = arrAllBytes;
             mailMsgObj = null;
             arrAllBytes = null;
             strData = null;

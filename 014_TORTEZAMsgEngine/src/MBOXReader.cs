@@ -92,6 +92,8 @@ namespace TORTEZA.MsgEngine
             m_objEMLReader = new EMLReader(p_strMboxFilePath, p_strViewType, p_strDestFolderPath, p_strkey);
             m_strSrcFilePath = p_strMboxFilePath;
             m_strDestFolderPath = p_strDestFolderPath;
+            // The id of this file, which the EML reader takes from its path (and builds the ids of the mails'
+            // attachments with).
             m_ReaderGuid = m_objEMLReader.m_ReaderGuid;
             m_Mailbox = new Mailbox(m_objEMLReader.M_MailBoxId, Path.GetFileName(p_strMboxFilePath));
         }

@@ -125,7 +125,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// Reads a file: creates its reader through the reader manager, hands its events to the
         /// p_IReaderObj_ handlers (the found items fill the folders' item tables), and scans it. Returns when the scan ends.
         /// One scan runs at a time: the scans share the maps above and m_SelectedFilePath, and the end
-        /// of a scan (eScanComplete) ends the indexing of its reader id, which all EML files share.
+        /// of a scan (eScanComplete) ends the indexing of its reader id.
         /// </summary>
         /// <param name="p_ReaderScanParam">File to read</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
