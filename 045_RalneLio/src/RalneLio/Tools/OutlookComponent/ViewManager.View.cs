@@ -184,16 +184,16 @@ namespace RalneLio.Tools.OutlookComponent
                 Control l_View = ViewDict[l_strListView];
                 lock (lockDtaTable)
                 {
-                    if (l_View is MailsViewUserControl) ((MailsViewUserControl)l_View).AssignDataTable(l_DataTable);
-                    else if (l_View is ContactsViewUserControl) ((ContactsViewUserControl)l_View).AssignDataTable(l_DataTable);
-                    else if (l_View is CalendarsViewUserControl) ((CalendarsViewUserControl)l_View).AssignDataTable(l_DataTable);
-                    else if (l_View is TasksViewUserControl) ((TasksViewUserControl)l_View).AssignDataTable(l_DataTable);
-                    else if (l_View is NotesViewUserControl) ((NotesViewUserControl)l_View).AssignDataTable(l_DataTable);
-                    else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_DataTable);
+                    if (l_View is MailsViewUserControl) { ((MailsViewUserControl)l_View).AssignDataTable(null); ((MailsViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    else if (l_View is ContactsViewUserControl) { ((ContactsViewUserControl)l_View).AssignDataTable(null); ((ContactsViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    else if (l_View is CalendarsViewUserControl) { ((CalendarsViewUserControl)l_View).AssignDataTable(null); ((CalendarsViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    else if (l_View is TasksViewUserControl) { ((TasksViewUserControl)l_View).AssignDataTable(null); ((TasksViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    else if (l_View is NotesViewUserControl) { ((NotesViewUserControl)l_View).AssignDataTable(null); ((NotesViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    else if (l_View is JournalsViewUserControl) { ((JournalsViewUserControl)l_View).AssignDataTable(null); ((JournalsViewUserControl)l_View).AssignDataTable(l_DataTable); }
                 }
                 UpdtateCurrentFolderName(l_strListView, p_strFolderName);
-                // The list opens its first row itself only when its row count grows and the row is
-                // not the one it sent last; otherwise the preview is given that row here.
+                // The list, emptied first so that every row is added anew, opens its first row
+                // itself unless that row is the one it sent last; then the preview is given it here.
                 if (!m_blItemShown && l_DataTable.Rows.Count > 0)
                 {
                     ShowItem(l_DataTable.Rows[0][UserInput.MailsDtColumns.Tag], l_strPreview);
