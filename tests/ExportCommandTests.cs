@@ -9,56 +9,143 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The main window's Export command: a scanned .eml file's folder is checked and exported as
-    /// HTML through ViewManager, which finds the writer in XML\Writer.xml and loads it through
-    /// WriterManager. The window's members are internal, so they are reached as the window calls them.
+    /// The main window's Export command: a scanned .eml file's folder is checked and exported through
+    /// the export dialog; ViewManager finds the writer in XML\Writer.xml and loads it through
+    /// WriterManager. The members are internal, so they are reached as the windows call them.
     /// </summary>
     public class ExportCommandTests
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// The main window's Export button opens the export dialog; a user picks HTML, types a folder
+        /// of this machine ("/tmp/..." on Linux) and presses the dialog's Export. The mail is written
+        /// under the typed folder.
+        /// </summary>
         [Fact]
-        public void Export_CheckedFolderAsHtml_WritesTheMailSubject()
+        public void ExportDialog_FolderOfThisMachine_WritesUnderIt()
         {
             string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            string l_strDest = Path.Combine(l_strFolder, "out");
-            Directory.CreateDirectory(l_strDest);
+            Directory.CreateDirectory(l_strFolder);
             string l_strEml = Path.Combine(l_strFolder, "note.eml");
-            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nTo: Bob <bob@example.com>\r\nSubject: Export command check\r\n"
+            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nTo: Bob <bob@example.com>\r\nSubject: Dialog export check\r\n"
                 + "Date: Mon, 3 Jun 2024 10:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
 
-            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
-            {
-                IntPtr l_Handle = l_Window.Handle;
-                Type l_WindowType = typeof(OutlookStyleUIView);
-                Assembly l_Asm = l_WindowType.Assembly;
-                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strEml });
-
-                // The reader fills the folder tree through BeginInvoke; the end of the scan clears the status text.
-                TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
-                ToolStripItem l_Status = (ToolStripItem)l_WindowType.GetField("toolStripStatusLabel_Status", ANY).GetValue(l_Window);
-                TreeNode l_Folder = null;
-                for (int i = 0; i < 300 && (l_Folder == null || l_Status.Text != ""); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    l_Folder = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
-                }
-                Assert.NotNull(l_Folder);
-                l_Folder.Checked = true;
-                l_WindowType.GetMethod("SelectCheckedFolders", ANY).Invoke(l_Window, new object[] { l_Tree.Nodes });
-
-                Type l_InfoType = l_Asm.GetType("RalneLio.Tools.OutlookComponent.Common+ExportInfo");
-                object l_Info = Activator.CreateInstance(l_InfoType, true);
-                l_InfoType.GetField("WriterName", ANY).SetValue(l_Info, "HTML");
-                l_InfoType.GetField("DestFolderPath", ANY).SetValue(l_Info, l_strDest);
-                l_InfoType.GetField("ExpAs", ANY).SetValue(l_Info, Enum.Parse(l_Asm.GetType("RalneLio.Tools.OutlookComponent.Common+ExportAs"), "PDF"));
-                l_Asm.GetType("RalneLio.Tools.OutlookComponent.ViewManager").GetMethod("Export", ANY).Invoke(null, new object[] { l_Info });
-            }
+            RunExportDialog(l_strEml, l_strFolder, delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
 
             string[] l_Html = Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories);
             Assert.NotEmpty(l_Html);
-            Assert.Contains("Export command check", File.ReadAllText(l_Html[0]));
+            Assert.Contains("Dialog export check", File.ReadAllText(l_Html[0]));
+        }
+
+        /// <summary>
+        /// A typed folder that does not exist is named back to the user, and nothing is exported.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_FolderThatDoesNotExist_IsNamedInTheMessage()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            string l_strEml = Path.Combine(l_strFolder, "note.eml");
+            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Missing folder\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strMissing = Path.Combine(l_strFolder, "missing");
+
+            string l_strAlerts = RunExportDialog(l_strEml, l_strMissing, null);
+
+            Assert.Contains("\"" + l_strMissing + "\"", l_strAlerts);
+            Assert.False(Directory.Exists(l_strMissing));
+        }
+
+        /// <summary>
+        /// Scans p_strEml in the window and checks its folder in the folder tree.
+        /// </summary>
+        private static TreeView ScanAndCheck(OutlookStyleUIView p_Window, string p_strEml)
+        {
+            IntPtr l_Handle = p_Window.Handle;
+            Type l_WindowType = typeof(OutlookStyleUIView);
+            l_WindowType.GetMethod("ScanFile", ANY).Invoke(p_Window, new object[] { p_strEml });
+
+            // The reader fills the folder tree through BeginInvoke; the end of the scan clears the status text.
+            TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(p_Window);
+            ToolStripItem l_Status = (ToolStripItem)l_WindowType.GetField("toolStripStatusLabel_Status", ANY).GetValue(p_Window);
+            TreeNode l_Folder = null;
+            for (int i = 0; i < 300 && (l_Folder == null || l_Status.Text != ""); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+                l_Folder = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
+            }
+            Assert.NotNull(l_Folder);
+            l_Folder.Checked = true;
+            return l_Tree;
+        }
+
+        /// <summary>
+        /// Presses the window's Export button. In the dialog that opens, the folder is checked, HTML
+        /// is picked, p_strDest is typed into the destination box, which is then left, and the
+        /// dialog's Export is pressed; a dialog still open afterwards is cancelled. Every alert shown
+        /// is closed, its text kept. Returns once p_Done holds (or after the dialog, with none).
+        /// </summary>
+        private static string RunExportDialog(string p_strEml, string p_strDest, Func<bool> p_Done)
+        {
+            string l_strAlerts = string.Empty;
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            using (Timer l_Timer = new Timer())
+            {
+                ScanAndCheck(l_Window, p_strEml);
+                int l_iTicks = 0;
+                l_Timer.Interval = 200;
+                l_Timer.Tick += delegate
+                {
+                    foreach (Form l_Form in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (l_Form.GetType().Name == "AlertForm")
+                        {
+                            l_strAlerts += string.Join("\n", l_Form.Controls.Cast<Control>().Select(c => c.Text)) + "\n";
+                            l_Form.Close();
+                        }
+                        else if (l_Form is ExportModule.ExportOptionView && l_iTicks++ == 0)
+                        {
+                            Type l_DlgType = l_Form.GetType();
+                            foreach (TreeNode l_Node in ((TreeView)l_DlgType.GetField("sysTreeView_ExportList", ANY).GetValue(l_Form)).Nodes)
+                                CheckAll(l_Node);
+                            DataGridView l_Grid = (DataGridView)l_DlgType.GetField("sysDataGridViewExportOptionHolder", ANY).GetValue(l_Form);
+                            int l_iRow = l_Grid.Rows.Cast<DataGridViewRow>().First(r => "HTML".Equals(r.Cells["Export Type Name"].Value)).Index;
+                            l_DlgType.GetMethod("sysDataGridViewExportOptionHolder_CellMouseClick", ANY).Invoke(l_Form,
+                                new object[] { l_Grid, new DataGridViewCellMouseEventArgs(1, l_iRow, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                            TextBox l_Box = (TextBox)l_DlgType.GetField("txtbxDestinationPath", ANY).GetValue(l_Form);
+                            l_Box.Text = p_strDest;
+                            typeof(Control).GetMethod("OnValidated", ANY).Invoke(l_Box, new object[] { EventArgs.Empty });
+                            // Pressed once the tick has returned, so the alerts it may open are closed by later ticks.
+                            l_Form.BeginInvoke(new Action(((Button)l_DlgType.GetField("sysBtnExport", ANY).GetValue(l_Form)).PerformClick));
+                        }
+                        else if (l_Form is ExportModule.ExportOptionView && l_iTicks++ > 5)
+                        {
+                            l_Form.BeginInvoke(new Action(((Button)l_Form.GetType().GetField("sysBtnCancle", ANY).GetValue(l_Form)).PerformClick));
+                        }
+                    }
+                };
+                l_Timer.Start();
+                typeof(OutlookStyleUIView).GetMethod("sysBtnExport_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 300 && p_Done != null && !p_Done(); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            return l_strAlerts;
+        }
+
+        private static void CheckAll(TreeNode p_Node)
+        {
+            p_Node.Checked = true;
+            foreach (TreeNode l_Child in p_Node.Nodes)
+                CheckAll(l_Child);
         }
     }
 }

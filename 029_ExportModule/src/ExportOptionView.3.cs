@@ -32,9 +32,11 @@ namespace ExportModule
                     {
                         // The path must start with a drive letter such as "C:" or with a
                         // backslash, followed either by a single backslash or by one or more
-                        // backslash-led segments that contain none of / : * ? < > " |.
+                        // backslash-led segments that contain none of / : * ? < > " |. Where the
+                        // machine's separator is "/", a path rooted there, such as "/tmp/out",
+                        // is a folder of the machine and passes as well.
                         Regex r = new Regex(@"^(([a-zA-Z]\:)|(\\))(\\{1}|((\\{1})[^\\]([^/:*?<>""|]*))+)$");
-                        if (!r.IsMatch(txtbxDestinationPath.Text))
+                        if (!r.IsMatch(txtbxDestinationPath.Text) && !(Path.DirectorySeparatorChar == '/' && txtbxDestinationPath.Text.StartsWith("/")))
                         {
                             SysUtil.ShowAlert("PrinoVex ", Constant.m_Product, Message.m_strInvalidPath, Choice.OK, IconType.Error);
                             txtbxDestinationPath.Clear();

@@ -10,8 +10,8 @@ namespace PDFWriter
 {
     /// <summary>
     /// Writes a mail or an appointment as a text PDF "&lt;DestinationFileNameWithoutExtension&gt;.pdf"
-    /// in the destination folder: its header fields, then its plain-text body, in Helvetica on
-    /// A4 pages. Other items are reported as failed.
+    /// in the destination folder, which it creates: its header fields, then its plain-text body, in
+    /// Helvetica on A4 pages. Other items are reported as failed.
     /// </summary>
     public class PdfWriter : IWriter
     {
@@ -36,6 +36,7 @@ namespace PDFWriter
                 List<string> l_lines = GetLines(p_objParams.objGenericMsgItem, l_objInfo);
                 if (l_lines != null && !string.IsNullOrEmpty(p_objParams.DestinationFolderPath) && !string.IsNullOrEmpty(p_objParams.DestinationFileNameWithoutExtension))
                 {
+                    Directory.CreateDirectory(p_objParams.DestinationFolderPath);
                     l_objInfo.SavedFilePath = Path.Combine(p_objParams.DestinationFolderPath, p_objParams.DestinationFileNameWithoutExtension + ".pdf");
                     File.WriteAllBytes(l_objInfo.SavedFilePath, BuildPdf(l_lines));
                     l_blnSuccess = true;

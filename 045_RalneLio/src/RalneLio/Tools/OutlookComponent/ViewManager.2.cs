@@ -495,8 +495,9 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                     catch (Exception e)
                     {
-                        // Per-key failures are only logged. ExportFailed is not set here, and the
-                        // loop moves on to the next key.
+                        // A per-key failure (such as a writer that could not be created) is
+                        // logged and marks the export failed; the loop moves on to the next key.
+                        ExportFailed = true;
                         LogObj.LogInformation("In export file loop..!!");
                         LogObj.LogError(CLASS_NAME, "ExportFolders", e);
                     }
@@ -520,7 +521,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             catch (Exception e)
             {
-                // ExportFailed is set only for failures outside the per-key try and at 235.
+                // ExportFailed is also set by the per-key catch and at 235.
                 ExportFailed = true;
                 LogObj.LogError(CLASS_NAME, "ExportFolders", e);
             }
