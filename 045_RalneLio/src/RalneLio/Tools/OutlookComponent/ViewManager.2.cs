@@ -325,6 +325,8 @@ namespace RalneLio.Tools.OutlookComponent
                             m_IWriterObj = l_writerManager.GetWriter(l_strUIAssmName, l_strUIClassName, args) as IWriter;
                             //Added below line to get info if one of the destined drive is full.
                             m_IWriterObj.OnExportDriveFull += new ExportDriveFull(m_IWriterObj_OnExportDriveFull);
+                            // An item that the writer could not write makes the export end as failed.
+                            m_IWriterObj.OnExportFailure += delegate (ItemInfo p_Info) { ExportFailed = true; };
 
                             if (m_IWriterObj == null)
                             {
