@@ -1509,9 +1509,15 @@ namespace TORTEZA.MsgEngine
                 if (mailMsgObj != null)
                     mailMsgObj.Dispose();
             }
-            // A mail read by its id (not raised by a scan) keeps the bytes it was read from, for its hex view.
+            // A mail read by its id (not raised by a scan) keeps the bytes it was read from, for its
+            // hex view, and a copy of its file for the writers, as the MSG reader gives its mails.
             if (mailObj != null && !p_raiseMailFound)
+            {
                 mailObj.MimeContent = arrAllBytes;
+                mailObj.m_strEMLFilePath = m_DestFolderPath + "\\" + Guid.NewGuid().ToString() + ".eml";
+                Directory.CreateDirectory(m_DestFolderPath);
+                File.WriteAllBytes(mailObj.m_strEMLFilePath, arrAllBytes);
+            }
             mailMsgObj = null;
             arrAllBytes = null;
             strData = null;

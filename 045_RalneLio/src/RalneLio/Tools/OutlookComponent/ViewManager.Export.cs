@@ -115,7 +115,7 @@ namespace RalneLio.Tools.OutlookComponent
 
         /// <summary>
         /// Exports an item of a folder: p_ObjId is the item itself or its id, whose item is read
-        /// from the reader of its file. A failure is logged under p_strMethod; p_GetFileName names
+        /// from the reader of its file. A failure is logged under p_strMethod and fails the export; p_GetFileName names
         /// the item's output file.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -131,6 +131,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             catch (Exception e)
             {
+                ExportFailed = true;
                 LogObj.LogError(CLASS_NAME, p_strMethod, e);
             }
         }
