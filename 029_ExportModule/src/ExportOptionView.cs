@@ -440,14 +440,9 @@ namespace ExportModule
 
         public ExportOptionView(bool p_showTreeView, TreeView p_treeView)
         {
-            m_bShowTreeView = p_showTreeView;
             InitializeComponent();
-            InitializeExportModuleControlLabelsFromResourceFile();
-            Settings.InitializeMessageFromResourseFile();
             init();
             FillListViewWithSupportedExportTypes();
-            if (p_treeView != null)
-                ShowFolderSelTreeView(p_treeView.Nodes, p_treeView.ImageList);
         }
 
         public ExportOptionView(DataGridView p_DataGridFileMapping)

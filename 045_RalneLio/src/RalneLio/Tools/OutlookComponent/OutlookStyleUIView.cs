@@ -648,8 +648,11 @@ namespace RalneLio.Tools.OutlookComponent
             {
                 Common.ExportInfo l_ExpInfoObj = null;
                 bool l_blFolders = p_ExpType == Common.ExportType.ExpFolders;
-                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(l_blFolders, l_blFolders ? sysTreeView_FolderList : null))
+                // The options read their formats when they load; the folder tree is shown for a folder export only.
+                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(l_blFolders, !Common.IsDemoVersion))
                 {
+                    if (l_blFolders)
+                        l_ExportOptionView.ShowFolderSelTreeView(sysTreeView_FolderList.Nodes, sysTreeView_FolderList.ImageList);
                     l_ExportOptionView.ShowDialog(this);
                     if (!l_ExportOptionView.ExportCanceled)
                     {
