@@ -129,7 +129,8 @@ namespace GalneVan.Tools
 
             m_pnlButtons.FlowDirection = FlowDirection.RightToLeft;
             m_pnlButtons.AutoSize = true;
-            m_pnlButtons.Dock = DockStyle.Bottom;
+            // Placed below the icon and the message (a docked panel is laid over them under Mono).
+            m_pnlButtons.Location = new Point(12, Math.Max(m_picIcon.Bottom, m_lblMessage.Top + m_lblMessage.PreferredSize.Height) + 12);
             switch (p_objChoice)
             {
                 case Choice.YESNO:
