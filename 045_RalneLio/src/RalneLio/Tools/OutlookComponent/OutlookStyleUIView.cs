@@ -648,8 +648,9 @@ namespace RalneLio.Tools.OutlookComponent
             {
                 Common.ExportInfo l_ExpInfoObj = null;
                 bool l_blFolders = p_ExpType == Common.ExportType.ExpFolders;
-                // The options read their formats when they load; the folder tree is shown for a folder export only.
-                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(l_blFolders, !Common.IsDemoVersion))
+                // The options read their formats when they load; the folder tree is shown for a folder
+                // export only. Their second argument becomes their demo flag as it is.
+                using (ExportModule.ExportOptionView l_ExportOptionView = new ExportModule.ExportOptionView(l_blFolders, Common.IsDemoVersion))
                 {
                     if (l_blFolders)
                         l_ExportOptionView.ShowFolderSelTreeView(sysTreeView_FolderList.Nodes, sysTreeView_FolderList.ImageList);
