@@ -184,16 +184,20 @@ namespace RalneLio.Tools.OutlookComponent
                 Control l_View = ViewDict[l_strListView];
                 lock (lockDtaTable)
                 {
-                    if (l_View is MailsViewUserControl) { ((MailsViewUserControl)l_View).AssignDataTable(null); ((MailsViewUserControl)l_View).AssignDataTable(l_DataTable); }
-                    else if (l_View is ContactsViewUserControl) { ((ContactsViewUserControl)l_View).AssignDataTable(null); ((ContactsViewUserControl)l_View).AssignDataTable(l_DataTable); }
-                    else if (l_View is CalendarsViewUserControl) { ((CalendarsViewUserControl)l_View).AssignDataTable(null); ((CalendarsViewUserControl)l_View).AssignDataTable(l_DataTable); }
-                    else if (l_View is TasksViewUserControl) { ((TasksViewUserControl)l_View).AssignDataTable(null); ((TasksViewUserControl)l_View).AssignDataTable(l_DataTable); }
-                    else if (l_View is NotesViewUserControl) { ((NotesViewUserControl)l_View).AssignDataTable(null); ((NotesViewUserControl)l_View).AssignDataTable(l_DataTable); }
-                    else if (l_View is JournalsViewUserControl) { ((JournalsViewUserControl)l_View).AssignDataTable(null); ((JournalsViewUserControl)l_View).AssignDataTable(l_DataTable); }
+                    // Emptied first, so that every row of the folder's table is added anew.
+                    foreach (DataTable l_Table in new DataTable[] { null, l_DataTable })
+                    {
+                        if (l_View is MailsViewUserControl) ((MailsViewUserControl)l_View).AssignDataTable(l_Table);
+                        else if (l_View is ContactsViewUserControl) ((ContactsViewUserControl)l_View).AssignDataTable(l_Table);
+                        else if (l_View is CalendarsViewUserControl) ((CalendarsViewUserControl)l_View).AssignDataTable(l_Table);
+                        else if (l_View is TasksViewUserControl) ((TasksViewUserControl)l_View).AssignDataTable(l_Table);
+                        else if (l_View is NotesViewUserControl) ((NotesViewUserControl)l_View).AssignDataTable(l_Table);
+                        else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_Table);
+                    }
                 }
                 UpdtateCurrentFolderName(l_strListView, p_strFolderName);
-                // The list, emptied first so that every row is added anew, opens its first row
-                // itself unless that row is the one it sent last; then the preview is given it here.
+                // The list opens its first row itself unless that row is the one it sent last; then
+                // the preview is given it here.
                 if (!m_blItemShown && l_DataTable.Rows.Count > 0)
                 {
                     ShowItem(l_DataTable.Rows[0][UserInput.MailsDtColumns.Tag], l_strPreview);
