@@ -39,6 +39,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// A naming convention chosen in the export's Advanced Settings names the written file.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_NamingConventionChosen_NamesTheFileByIt()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            string l_strEml = Path.Combine(l_strFolder, "note.eml");
+            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Named export\r\n"
+                + "Date: Mon, 3 Jun 2024 12:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            ExportModule.Settings.GeneralSettings.m_strNamingConvention = "Date_YYYY_MM_DD_Subject";
+            try
+            {
+                RunExportDialog(l_strEml, l_strFolder, delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
+            }
+            finally
+            {
+                ExportModule.Settings.GeneralSettings.m_strNamingConvention = "";
+            }
+
+            Assert.Equal("2024-06-03_Named export.html", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
+        }
+
+        /// <summary>
         /// A typed folder that does not exist is named back to the user, and nothing is exported.
         /// </summary>
         [Fact]

@@ -658,7 +658,8 @@ namespace RalneLio.Tools.OutlookComponent
                     if (!l_ExportOptionView.ExportCanceled)
                     {
                         // The dialog leaves its choices in its shared settings: the format (a
-                        // writer name of XML\Writer.xml), the destination and the checked folders.
+                        // writer name of XML\Writer.xml), the destination, the naming convention
+                        // and the checked folders.
                         l_ExpInfoObj = new Common.ExportInfo();
                         l_ExpInfoObj.WriterName = ExportModule.Settings.GeneralSettings.m_strSelectedExportType;
                         l_ExpInfoObj.DestFolderPath = ExportModule.Settings.GeneralSettings.m_strDestinationFolderPath;
@@ -668,6 +669,10 @@ namespace RalneLio.Tools.OutlookComponent
                         // export; every other format is written by its writer as PDF is.
                         Common.ExportAs l_ExpAs;
                         l_ExpInfoObj.ExpAs = Enum.TryParse(ExportModule.ExportOptionView.ExpAs.ToString(), out l_ExpAs) ? l_ExpAs : Common.ExportAs.PDF;
+                        // The naming convention of the Advanced Settings is saved by NamingConvention's
+                        // names; an empty or unknown one names the files by their subject.
+                        Common.NamingConvention l_NameConv;
+                        l_ExpInfoObj.NameConv = Enum.TryParse(ExportModule.Settings.GeneralSettings.m_strNamingConvention, out l_NameConv) ? l_NameConv : Common.NamingConvention.Subject;
                         ViewManager.m_SelectedMailFolders.Clear();
                         if (l_blFolders)
                             SelectCheckedFolders(l_ExportOptionView.sysTreeView_ExportList.Nodes);
