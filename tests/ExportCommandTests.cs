@@ -31,11 +31,30 @@ namespace Tests
             File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nTo: Bob <bob@example.com>\r\nSubject: Dialog export check\r\n"
                 + "Date: Mon, 3 Jun 2024 10:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
 
-            RunExportDialog(l_strEml, l_strFolder, delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
+            RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
 
             string[] l_Html = Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories);
             Assert.NotEmpty(l_Html);
             Assert.Contains("Dialog export check", File.ReadAllText(l_Html[0]));
+        }
+
+        /// <summary>
+        /// DOCUMENT, with the DOCX choice the dialog opens with, writes the mail as a .docx.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Document_WritesDocx()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            string l_strEml = Path.Combine(l_strFolder, "note.eml");
+            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Word export check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+
+            RunExportDialog(l_strEml, l_strFolder, "DOCUMENT", delegate { return Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories).Length > 0; });
+
+            string[] l_Docx = Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories);
+            Assert.NotEmpty(l_Docx);
+            using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument l_Doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(l_Docx[0], false))
+                Assert.Contains("Word export check", l_Doc.MainDocumentPart.Document.Body.InnerText);
         }
 
         /// <summary>
@@ -50,7 +69,7 @@ namespace Tests
             File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Missing folder\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
             string l_strMissing = Path.Combine(l_strFolder, "missing");
 
-            string l_strAlerts = RunExportDialog(l_strEml, l_strMissing, null);
+            string l_strAlerts = RunExportDialog(l_strEml, l_strMissing, "HTML", null);
 
             Assert.Contains("\"" + l_strMissing + "\"", l_strAlerts);
             Assert.False(Directory.Exists(l_strMissing));
@@ -81,12 +100,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// Presses the window's Export button. In the dialog that opens, the folder is checked, HTML
-        /// is picked, p_strDest is typed into the destination box, which is then left, and the
+        /// Presses the window's Export button. In the dialog that opens, the folder is checked,
+        /// p_strFormat is picked, p_strDest is typed into the destination box, which is then left, and the
         /// dialog's Export is pressed; a dialog still open afterwards is cancelled. Every alert shown
         /// is closed, its text kept. Returns once p_Done holds (or after the dialog, with none).
         /// </summary>
-        private static string RunExportDialog(string p_strEml, string p_strDest, Func<bool> p_Done)
+        private static string RunExportDialog(string p_strEml, string p_strDest, string p_strFormat, Func<bool> p_Done)
         {
             string l_strAlerts = string.Empty;
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
@@ -110,7 +129,7 @@ namespace Tests
                             foreach (TreeNode l_Node in ((TreeView)l_DlgType.GetField("sysTreeView_ExportList", ANY).GetValue(l_Form)).Nodes)
                                 CheckAll(l_Node);
                             DataGridView l_Grid = (DataGridView)l_DlgType.GetField("sysDataGridViewExportOptionHolder", ANY).GetValue(l_Form);
-                            int l_iRow = l_Grid.Rows.Cast<DataGridViewRow>().First(r => "HTML".Equals(r.Cells["Export Type Name"].Value)).Index;
+                            int l_iRow = l_Grid.Rows.Cast<DataGridViewRow>().First(r => p_strFormat.Equals(r.Cells["Export Type Name"].Value)).Index;
                             l_DlgType.GetMethod("sysDataGridViewExportOptionHolder_CellMouseClick", ANY).Invoke(l_Form,
                                 new object[] { l_Grid, new DataGridViewCellMouseEventArgs(1, l_iRow, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
                             TextBox l_Box = (TextBox)l_DlgType.GetField("txtbxDestinationPath", ANY).GetValue(l_Form);

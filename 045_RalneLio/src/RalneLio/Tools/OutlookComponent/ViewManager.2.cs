@@ -300,6 +300,12 @@ namespace RalneLio.Tools.OutlookComponent
                                 {
                                     l_createWriterParamsObj.objWriterSubTypes = WriterSubTypes.MSG_OUTLOOK;
                                 }
+                                // The DOCUMENT format's Word choice (only its writer reads it). Its
+                                // DOCX button, checked at first and so unset until clicked, stores "DOCUMENT".
+                                else if (!Enum.TryParse(ExportModule.Settings.GeneralSettings.m_strExpAsSubType, out l_createWriterParamsObj.objWriterSubTypes))
+                                {
+                                    l_createWriterParamsObj.objWriterSubTypes = WriterSubTypes.DOCUMNET_DOCX_Type;
+                                }
                             }
                         }
 
