@@ -533,6 +533,8 @@ namespace ExportModule
                     else
                     {
                         groupBox1.Visible = true;
+                        // The Word choice shown is the one stored, not one left from an earlier export.
+                        radioButtonDoc_CheckedChanged(radioButtonDoc, EventArgs.Empty);
                     }
 
                     // CSV forces a flat export with no folder hierarchy, with empty folders

@@ -300,6 +300,12 @@ namespace RalneLio.Tools.OutlookComponent
                                 {
                                     l_createWriterParamsObj.objWriterSubTypes = WriterSubTypes.MSG_OUTLOOK;
                                 }
+                                // The DOCUMENT format's Word choice (only its writer reads it); its DOCX
+                                // button stores "DOCUMENT", which names no sub-type.
+                                else if (!Enum.TryParse(ExportModule.Settings.GeneralSettings.m_strExpAsSubType, out l_createWriterParamsObj.objWriterSubTypes))
+                                {
+                                    l_createWriterParamsObj.objWriterSubTypes = WriterSubTypes.DOCUMNET_DOCX_Type;
+                                }
                             }
                         }
 
