@@ -39,7 +39,7 @@ namespace ExportModule
                             // the Background attribute of the first child node. A missing file or
                             // missing attribute throws here, and the catch below turns that into a
                             // log entry.
-                            img = Image.FromFile(@Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + nodes.ChildNodes[0].Attributes["Background"].Value.ToString());
+                            img = Image.FromFile(Path.Combine(@Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), nodes.ChildNodes[0].Attributes["Background"].Value.ToString()));
                             // The image goes on the bottom panel, but the layout switch below sets
                             // the layout of the title panel. Changing one of these does not change
                             // the other.

@@ -627,10 +627,10 @@ namespace ExportModule
                     {
 
                         //Set Product Title images
-                        image = Image.FromFile(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + n.Attributes["Background"].Value.ToString());
+                        image = Image.FromFile(Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), n.Attributes["Background"].Value.ToString()));
                         this.sysPnl_Title.BackgroundImage = image;
 
-                        image = Image.FromFile(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\" + n.Attributes["Icon"].Value.ToString());
+                        image = Image.FromFile(Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), n.Attributes["Icon"].Value.ToString()));
                         this.sysTitleIcon.BackgroundImage = image;
                         // The icon is forced to 15x15 whatever the image size.
                         this.sysTitleIcon.Size = new System.Drawing.Size(15, 15);

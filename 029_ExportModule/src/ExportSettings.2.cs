@@ -304,10 +304,10 @@ namespace ExportModule
                         // Paths resolve against the folder of the executing assembly, not the
                         // working directory. Image.FromFile keeps the file locked while the image
                         // is in use.
-                        img = System.Drawing.Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + node.Attributes["Background"].Value.ToString());
+                        img = System.Drawing.Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), node.Attributes["Background"].Value.ToString()));
                         sysPanel_Title.BackgroundImage = img;
 
-                        img = System.Drawing.Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + node.Attributes["Icon"].Value.ToString());
+                        img = System.Drawing.Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), node.Attributes["Icon"].Value.ToString()));
                         sysTitleIcon.BackgroundImage = img;
                         // The icon is forced to 15 x 15 whatever the image's real size.
                         sysTitleIcon.Size = new Size(15, 15);
@@ -374,7 +374,7 @@ namespace ExportModule
                         // Footer settings come from the first child of each footer element, not
                         // from the element itself. An element with no children fails here and is
                         // logged.
-                        img = System.Drawing.Image.FromFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + node.ChildNodes[0].Attributes["Background"].Value.ToString());
+                        img = System.Drawing.Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), node.ChildNodes[0].Attributes["Background"].Value.ToString()));
                         sysPanel_Bottom.BackgroundImage = img;
 
                         var style = node.ChildNodes[0].Attributes["ImageStyle"].Value.ToString();
