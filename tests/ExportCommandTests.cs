@@ -57,6 +57,20 @@ namespace Tests
         }
 
         /// <summary>
+        /// The export options, opened as the main window opens them, read their title on showing from
+        /// the settings' Header node, whose images lie beside the assembly.
+        /// </summary>
+        [Fact]
+        public void ExportOptions_Title_IsReadFromTheHeader()
+        {
+            using (ExportModule.ExportOptionView l_Options = new ExportModule.ExportOptionView(true, false))
+            {
+                l_Options.Show();
+                Assert.Equal("Export Options", l_Options.Controls.Find("sysLblTitle", true)[0].Text);
+            }
+        }
+
+        /// <summary>
         /// Scans p_strEml in the window and checks its folder in the folder tree.
         /// </summary>
         private static TreeView ScanAndCheck(OutlookStyleUIView p_Window, string p_strEml)
