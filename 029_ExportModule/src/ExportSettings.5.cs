@@ -380,7 +380,7 @@ namespace ExportModule
                     m_xNode_NodeList.ChildNodes[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = "true";
                     foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
                     {
-                        if (m_Node.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString() == "Office365Control")
+                        if (m_Node.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString() == "Office365Control" && ((CheckBox)m_objO365Control.sysChkUseImpersonation).Checked)
                         {
                             Settings.GeneralSettings.m_objO365UserCredentials = new ExchangeUserCredentials();
                             // The shared credentials are rebuilt from the plain text boxes, so
