@@ -49,14 +49,20 @@ namespace Tests
             string l_strEml = Path.Combine(l_strFolder, "note.eml");
             File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Named export\r\n"
                 + "Date: Mon, 3 Jun 2024 12:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
-            ExportModule.Settings.GeneralSettings.m_strNamingConvention = "Date_YYYY_MM_DD_Subject";
+            // The convention as Advanced Settings saves it in HTML's settings node, which the options read.
+            string l_strSettings = Path.Combine(Path.GetDirectoryName(typeof(ExportModule.ExportSettings).Assembly.Location), "XML", "BasicExportSettings2.xml");
+            string l_strOriginal = File.ReadAllText(l_strSettings);
+            System.Xml.XmlDocument l_Doc = new System.Xml.XmlDocument();
+            l_Doc.Load(l_strSettings);
+            l_Doc.SelectSingleNode("//HTMLSettings/Control[@name='NamingConvention']").Attributes["value"].Value = "Date_YYYY_MM_DD_Subject";
+            l_Doc.Save(l_strSettings);
             try
             {
                 RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
             }
             finally
             {
-                ExportModule.Settings.GeneralSettings.m_strNamingConvention = "";
+                File.WriteAllText(l_strSettings, l_strOriginal);
             }
 
             Assert.Equal("2024-06-03_Named export.html", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));

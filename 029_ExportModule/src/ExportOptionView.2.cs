@@ -120,7 +120,7 @@ namespace ExportModule
         {
             try
             {
-                if (e.ColumnIndex == sysDataGridViewExportOptionHolder.Columns["EXPORT AS"].Index && e.RowIndex >= 0)
+                if (e.ColumnIndex == sysDataGridViewExportOptionHolder.Columns["Export AS"].Index && e.RowIndex >= 0)
                 {
                     e.PaintBackground(e.ClipBounds, true);
                     Rectangle Rect = new Rectangle();

@@ -425,8 +425,8 @@ namespace ExportModule
             if (Constant.m_IsInvalidSettings)
                 Constant.m_IsInvalidSettings = false;
             GeneralSettings.m_UseImpersonationO365 = false;
-            this.Dispose();
             this.Close();
+            this.Dispose();
             GC.Collect();
         }
 
