@@ -25,11 +25,9 @@ namespace Tests
         [Fact]
         public void ExportDialog_FolderOfThisMachine_WritesUnderIt()
         {
-            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_strFolder);
-            string l_strEml = Path.Combine(l_strFolder, "note.eml");
-            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nTo: Bob <bob@example.com>\r\nSubject: Dialog export check\r\n"
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nTo: Bob <bob@example.com>\r\nSubject: Dialog export check\r\n"
                 + "Date: Mon, 3 Jun 2024 10:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
 
             RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
 
@@ -44,11 +42,9 @@ namespace Tests
         [Fact]
         public void ExportDialog_NamingConventionChosen_NamesTheFileByIt()
         {
-            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_strFolder);
-            string l_strEml = Path.Combine(l_strFolder, "note.eml");
-            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Named export\r\n"
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Named export\r\n"
                 + "Date: Mon, 3 Jun 2024 12:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
             // The convention as Advanced Settings saves it in HTML's settings node, which the options read.
             string l_strSettings = Path.Combine(Path.GetDirectoryName(typeof(ExportModule.ExportSettings).Assembly.Location), "XML", "BasicExportSettings2.xml");
             string l_strOriginal = File.ReadAllText(l_strSettings);
@@ -74,10 +70,8 @@ namespace Tests
         [Fact]
         public void ExportDialog_Document_WritesDocx()
         {
-            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_strFolder);
-            string l_strEml = Path.Combine(l_strFolder, "note.eml");
-            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Word export check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Word export check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
 
             RunExportDialog(l_strEml, l_strFolder, "DOCUMENT", delegate { return Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories).Length > 0; });
 
@@ -93,10 +87,8 @@ namespace Tests
         [Fact]
         public void ExportDialog_FolderThatDoesNotExist_IsNamedInTheMessage()
         {
-            string l_strFolder = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_strFolder);
-            string l_strEml = Path.Combine(l_strFolder, "note.eml");
-            File.WriteAllText(l_strEml, "From: Alice <alice@example.com>\r\nSubject: Missing folder\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Missing folder\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
             string l_strMissing = Path.Combine(l_strFolder, "missing");
 
             string l_strAlerts = RunExportDialog(l_strEml, l_strMissing, "HTML", null);
@@ -117,6 +109,17 @@ namespace Tests
                 l_Options.Show();
                 Assert.Equal("Export Options", l_Options.Controls.Find("sysLblTitle", true)[0].Text);
             }
+        }
+
+        /// <summary>
+        /// Writes a mail of p_strText as note.eml in a new folder of its own.
+        /// </summary>
+        private static string WriteMail(string p_strText)
+        {
+            string l_strEml = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"), "note.eml");
+            Directory.CreateDirectory(Path.GetDirectoryName(l_strEml));
+            File.WriteAllText(l_strEml, p_strText);
+            return l_strEml;
         }
 
         /// <summary>
