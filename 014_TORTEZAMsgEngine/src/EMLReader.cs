@@ -547,6 +547,14 @@ namespace TORTEZA.MsgEngine
                 {
                     m_objLogger.LogError("EMLReader", "EML FILE => ", m_strEMLFolderPathForEML + " is not valid file");
                 }
+                //Display Folder Completed Item.
+                if (eFolderItemsCompletion != null)
+                {
+                    ClsFolderCompletion objFC = new ClsFolderCompletion();
+                    objFC.m_objFolderID = folderId;
+                    objFC.m_uiFolderItemsCnt = (uint)(_objMail != null ? 1 : 0);
+                    eFolderItemsCompletion(objFC);
+                }
                 if (eGetPercentage != null) eGetPercentage(100);
                 if (m_bStopProcess) bReturnValue = false; else bReturnValue = true;
             }
@@ -594,7 +602,17 @@ namespace TORTEZA.MsgEngine
                         break;
                     }
                     if (!m_ScamParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS))
+                    {
                         ScanFolderMails(strFolderID, m_ScannedFolders[strFolderID], ExtensionList);
+                        //Display Folder Completed Item.
+                        if (eFolderItemsCompletion != null)
+                        {
+                            ClsFolderCompletion objFC = new ClsFolderCompletion();
+                            objFC.m_objFolderID = m_ScannedFolders[strFolderID].folder.m_objFolderID;
+                            objFC.m_uiFolderItemsCnt = (uint)m_ScannedFolders[strFolderID].MailList.Count;
+                            eFolderItemsCompletion(objFC);
+                        }
+                    }
 
                     //Temporary For 80 Percent.. Just to display progress
                     iFolderCount += iMailCount;

@@ -179,7 +179,7 @@ namespace TORTEZA.MsgEngine
         #region IReader Members
 
         /// <summary>
-        /// Scans the MBOX file: raises its mailbox, its folder and each of its mails.
+        /// Scans the MBOX file: raises its mailbox, its folder, each of its mails, then the folder's completion.
         /// </summary>
         /// <param name="p_objScanParams"></param>
         /// <returns>false when the file is no mailbox or the scan was stopped</returns>
@@ -207,6 +207,7 @@ namespace TORTEZA.MsgEngine
                 m_FolderEntry.folderEntryPath = l_objFolder.m_folderPath;
                 if (eGetFolder != null) eGetFolder(l_objFolder);
 
+                uint l_uiCount = 0;
                 for (int i = 0; i < l_lstFiles.Count; i++)
                 {
                     if (m_bStopProcess) return false;
@@ -214,8 +215,16 @@ namespace TORTEZA.MsgEngine
                     m_FolderEntry.MailList.Add(l_objMailId.GetUniqueID(), l_lstFiles[i]);
                     if (p_objScanParams != null && p_objScanParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS)) continue;
                     Mail l_objMail = m_objEMLReader.getMailObj(l_objMailId, l_objFolder.m_folderPath, l_lstFiles[i], true, true, false, 0);
+                    if (l_objMail != null) l_uiCount++;
                     if (eGetMail != null && l_objMail != null) eGetMail(l_objMail);
                     if (eGetPercentage != null) eGetPercentage((i + 1) * 100 / l_lstFiles.Count);
+                }
+                if (eFolderItemsCompletion != null)
+                {
+                    ClsFolderCompletion l_objFC = new ClsFolderCompletion();
+                    l_objFC.m_objFolderID = l_objFolderId;
+                    l_objFC.m_uiFolderItemsCnt = l_uiCount;
+                    eFolderItemsCompletion(l_objFC);
                 }
                 return !m_bStopProcess;
             }
