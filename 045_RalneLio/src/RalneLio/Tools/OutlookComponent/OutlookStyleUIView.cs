@@ -377,7 +377,10 @@ namespace RalneLio.Tools.OutlookComponent
                     TreeNode l_Node = FindNode(l_FileNode, p_strUniqueFolderPath);
                     if (l_Node != null)
                     {
-                        p_strFoldPath = l_Node.FullPath;
+                        // The nodes' names, without the item counts the tree shows beside them.
+                        p_strFoldPath = ((Common.NodeInfo)l_Node.Tag).NodeText;
+                        for (TreeNode l_Parent = l_Node.Parent; l_Parent != null; l_Parent = l_Parent.Parent)
+                            p_strFoldPath = ((Common.NodeInfo)l_Parent.Tag).NodeText + sysTreeView_FolderList.PathSeparator + p_strFoldPath;
                         return ((Common.NodeInfo)l_Node.Tag).Fldr;
                     }
                 }
