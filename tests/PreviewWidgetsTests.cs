@@ -101,5 +101,23 @@ namespace Tests
             Assert.Contains(texts, t => t.Contains("alice@example.com"));
             Assert.Contains(texts, t => t.Contains("12 Elm Street"));
         }
+
+        [Fact]
+        public void ContactsList_HeaderShowsTheWholeFolderName()
+        {
+            var cols = new System.Data.DataTable();
+            cols.Columns.Add("Select All", typeof(bool));
+            using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
+            {
+                var list = new GalneVan.Widgets.SysMessagingPreviewList.ContactsViewUserControl(cols) { Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                System.IntPtr handle = form.Handle;
+                list.UpdateCurrentFolderName("contacts");
+                form.PerformLayout();
+
+                Label header = (Label)list.Controls.Find("label_SectionName", true)[0];
+                Assert.True(header.Width >= header.PreferredWidth, "header " + header.Width + " px for " + header.PreferredWidth);
+            }
+        }
     }
 }
