@@ -55,5 +55,34 @@ namespace Tests
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Window list check");
             }
         }
+    
+
+        [Fact]
+        public void AddVcf_FolderClick_ShowsNoMissingImageMarkInTheContactsList()
+        {
+            string l_strVcf = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N") + ".vcf");
+            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nEND:VCARD\r\n");
+
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strVcf });
+                TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
+                for (int i = 0; i < 300 && l_Grid.RowCount == 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                    l_Tree.SelectedNode = null;
+                    l_Tree.SelectedNode = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
+                }
+
+                Assert.Equal("Anna Smith", l_Grid.m_dtCacheSource.Rows[0]["Name"]);
+                // The contact has no attachment: its attachment cell shows a blank image, which
+                // Mono's grid draws as nothing (for none it draws its missing-image mark).
+                Assert.IsAssignableFrom<System.Drawing.Image>(l_Grid.Rows[0].Cells["Image"].FormattedValue);
+            }
+        }
     }
 }

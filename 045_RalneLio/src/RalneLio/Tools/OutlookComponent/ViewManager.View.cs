@@ -23,6 +23,11 @@ namespace RalneLio.Tools.OutlookComponent
         private static bool m_blItemShown;
 
         /// <summary>
+        /// The image of an empty image cell.
+        /// </summary>
+        private static readonly System.Drawing.Bitmap m_BlankImage = new System.Drawing.Bitmap(1, 1);
+
+        /// <summary>
         /// Item types in the order a folder's tables are looked up, with the list view and the
         /// preview view that show each.
         /// </summary>
@@ -122,7 +127,8 @@ namespace RalneLio.Tools.OutlookComponent
 
         /// <summary>
         /// An empty (DBNull) cell of an image column (an item without attachment) is shown as no
-        /// image; Mono's grid cannot convert it and stops painting the list.
+        /// image, a blank one; Mono's grid cannot convert DBNull and stops painting the list, and
+        /// draws its missing-image mark for null.
         /// </summary>
         private static void ShowEmptyImageCellsBlank(Control p_Control)
         {
@@ -133,7 +139,7 @@ namespace RalneLio.Tools.OutlookComponent
                 {
                     if (e.Value is DBNull && e.ColumnIndex >= 0 && l_Grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)
                     {
-                        e.Value = null;
+                        e.Value = m_BlankImage;
                         e.FormattingApplied = true;
                     }
                 };
