@@ -964,7 +964,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             this.sysTableLayoutPanel1.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 23f));
             this.sysTableLayoutPanel1.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Percent, 78.8156f));
             this.sysTableLayoutPanel1.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Percent, 20.1844f));
-            this.sysTableLayoutPanel1.Controls.Add(this.label_SectionName, 0, 0);
+            this.sysTableLayoutPanel1.Controls.Add(this.label_SectionName, 1, 0);
             this.sysTableLayoutPanel1.Controls.Add(this.pictureBox_SectionIcon, 0, 0);
             this.sysTableLayoutPanel1.Controls.Add(this.sysBtnExport, 2, 0);
             this.sysTableLayoutPanel1.Dock = global::System.Windows.Forms.DockStyle.Fill;

@@ -1094,7 +1094,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             this.sysTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.sysTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 78.8156F));
             this.sysTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20.1844F));
-            this.sysTableLayoutPanel1.Controls.Add(this.label_SectionName, 0, 0);
+            this.sysTableLayoutPanel1.Controls.Add(this.label_SectionName, 1, 0);
             this.sysTableLayoutPanel1.Controls.Add(this.pictureBox_SectionIcon, 0, 0);
             this.sysTableLayoutPanel1.Controls.Add(this.sysBtnExport, 2, 0);
             this.sysTableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
