@@ -282,6 +282,8 @@ namespace PrinoVex.Core.CardContact
                                 m_bSucceded = true;
                             }
                         }
+                        // The folder's count, as GetFolderItems reports it.
+                        raiseFolderCompletionEvent(m_folder, m_ContactList.Count);
                     }
                 }
                 catch (Exception ex)
