@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
+using RalneLio.Tools.OutlookComponent;
 using Xunit;
 
 namespace Tests
@@ -26,28 +27,10 @@ namespace Tests
 
             using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
             {
-                IntPtr l_Handle = l_Window.Handle;
-                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
-                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strEml });
-                TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
                 SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                TreeNode l_Folder = ScanAndClickFolder(l_Window, l_strEml, n => l_Grid.m_dtCacheSource != null && l_Grid.m_dtCacheSource.Rows.Count > 0);
 
-                // The scan runs on its own thread: the folder is clicked until its mail is listed.
-                TreeNode l_Folder = null;
-                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count == 0); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    l_Folder = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
-                    if (l_Folder != null)
-                    {
-                        l_Tree.SelectedNode = null;
-                        l_Tree.SelectedNode = l_Folder;
-                    }
-                }
-
-                Assert.Equal(Path.GetFileName(l_strEml), l_Tree.Nodes[0].Text);
-                Assert.NotNull(l_Folder);
+                Assert.Equal(Path.GetFileName(l_strEml), l_Folder.TreeView.Nodes[0].Text);
                 Assert.Equal("Window list check", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
                 Assert.Equal("carol@example.com", l_Grid.m_dtCacheSource.Rows[0]["From"]);
                 // The list opens its first mail in the preview, whose header then shows it.
@@ -55,7 +38,6 @@ namespace Tests
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Window list check");
             }
         }
-    
 
         [Fact]
         public void AddVcf_FolderClick_ShowsNoMissingImageMarkInTheContactsList()
@@ -65,24 +47,57 @@ namespace Tests
 
             using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
             {
-                IntPtr l_Handle = l_Window.Handle;
-                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
-                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strVcf });
-                TreeView l_Tree = (TreeView)l_WindowType.GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
                 SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
-                for (int i = 0; i < 300 && l_Grid.RowCount == 0; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    l_Tree.SelectedNode = null;
-                    l_Tree.SelectedNode = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
-                }
+                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount > 0);
 
                 Assert.Equal("Anna Smith", l_Grid.m_dtCacheSource.Rows[0]["Name"]);
                 // The contact has no attachment: its attachment cell shows a blank image, which
                 // Mono's grid draws as nothing (for none it draws its missing-image mark).
                 Assert.IsAssignableFrom<System.Drawing.Image>(l_Grid.Rows[0].Cells["Image"].FormattedValue);
             }
+        }
+
+        /// <summary>
+        /// The folder's node in the tree shows the number of mails read, from the reader's folder completion.
+        /// </summary>
+        [Fact]
+        public void AddFile_TwoMailMbox_FolderNodeShowsItsCount()
+        {
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "cnt_" + Guid.NewGuid().ToString("N") + ".mbox");
+            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
+            string l_strName = Path.GetFileNameWithoutExtension(l_strMbox);
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                TreeNode l_Folder = ScanAndClickFolder(l_Window, l_strMbox, n => n.Text != l_strName);
+
+                Assert.Equal(l_strName + " (2)", l_Folder.Text);
+            }
+        }
+
+        /// <summary>
+        /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
+        /// runs on its own thread.
+        /// </summary>
+        private static TreeNode ScanAndClickFolder(OutlookStyleUIView p_Window, string p_strFile, Func<TreeNode, bool> p_Done)
+        {
+            IntPtr l_Handle = p_Window.Handle;
+            typeof(OutlookStyleUIView).GetMethod("ScanFile", ANY).Invoke(p_Window, new object[] { p_strFile });
+            TreeView l_Tree = (TreeView)typeof(OutlookStyleUIView).GetField("sysTreeView_FolderList", ANY).GetValue(p_Window);
+            TreeNode l_Folder = null;
+            for (int i = 0; i < 300 && (l_Folder == null || !p_Done(l_Folder)); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+                l_Folder = l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 ? l_Tree.Nodes[0].Nodes[0].Nodes[0] : null;
+                if (l_Folder != null)
+                {
+                    l_Tree.SelectedNode = null;
+                    l_Tree.SelectedNode = l_Folder;
+                }
+            }
+            return l_Folder;
         }
     }
 }
