@@ -63,5 +63,25 @@ namespace Tests
                 Assert.Empty(l_Grid.m_dtCacheSource.Rows);
             }
         }
+
+        /// <summary>
+        /// The Search command shows the search view above the mail list, not over its first rows.
+        /// </summary>
+        [Fact]
+        public void SearchCommand_ShowsTheSearchViewAboveTheMailList()
+        {
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+                // The mail views, as the window shows them when it opens; then Search.
+                l_WindowType.GetMethod("exNavigationPanel_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
+                l_WindowType.GetMethod("sysBtnSearch_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
+
+                Control l_SearchView = l_Window.Controls.Find("FilterUserControl", true)[0];
+                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                Assert.True(l_List.Top >= l_SearchView.Bottom, l_List.Top + " < " + l_SearchView.Bottom);
+            }
+        }
     }
 }

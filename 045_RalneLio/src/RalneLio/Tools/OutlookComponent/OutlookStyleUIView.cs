@@ -746,7 +746,9 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void sysBtnSearch_Click(object sender, EventArgs e)
         {
-            m_NavigatorPresenter.OutlookStyleUIObj_NavigationPanelClicked(new string[] { Common.NavigationBarPanels.Search }, true);
+            // The mail list is brought to the front after the search view, so that it is docked
+            // below it (the view in front is docked last) and not covered by it.
+            m_NavigatorPresenter.OutlookStyleUIObj_NavigationPanelClicked(new string[] { Common.NavigationBarPanels.Search, Common.ViewsList.MailsViewUserControl }, true);
         }
 
         private void sysBtnStopLoading_Click(object sender, EventArgs e)
