@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
@@ -57,6 +58,12 @@ namespace Tests
                 }
                 Assert.Single(l_Grid.m_dtCacheSource.Rows);
                 Assert.Equal("Budget", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
+
+                // The list opens the first mail found in the preview, also when it held a mail before.
+                l_Box.Text = "Picnic";
+                l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
+                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
 
                 l_Box.Text = "zebra";
                 l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));

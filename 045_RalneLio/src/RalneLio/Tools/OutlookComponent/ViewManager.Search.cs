@@ -85,6 +85,9 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                 }
                 DisplayView(new string[] { Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl }, true);
+                // Emptied first, as for a folder, so that the list adds the hits anew and opens the
+                // first one in the preview.
+                ((MailsViewUserControl)ViewDict[Common.ViewsList.MailsViewUserControl]).AssignDataTable(null);
                 ((MailsViewUserControl)ViewDict[Common.ViewsList.MailsViewUserControl]).AssignDataTable(l_Hits);
             }
             catch (Exception f_ex)
