@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
@@ -58,9 +59,35 @@ namespace Tests
                 Assert.Single(l_Grid.m_dtCacheSource.Rows);
                 Assert.Equal("Budget", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
 
+                // The list opens the first mail found in the preview, also when it held a mail before.
+                l_Box.Text = "Picnic";
+                l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
+                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
+
                 l_Box.Text = "zebra";
                 l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
                 Assert.Empty(l_Grid.m_dtCacheSource.Rows);
+            }
+        }
+
+        /// <summary>
+        /// The Search command shows the search view above the mail list, not over its first rows.
+        /// </summary>
+        [Fact]
+        public void SearchCommand_ShowsTheSearchViewAboveTheMailList()
+        {
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+                // The mail views, as the window shows them when it opens; then Search.
+                l_WindowType.GetMethod("exNavigationPanel_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
+                l_WindowType.GetMethod("sysBtnSearch_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
+
+                Control l_SearchView = l_Window.Controls.Find("FilterUserControl", true)[0];
+                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                Assert.True(l_List.Top >= l_SearchView.Bottom, l_List.Top + " < " + l_SearchView.Bottom);
             }
         }
     }
