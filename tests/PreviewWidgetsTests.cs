@@ -67,6 +67,16 @@ namespace Tests
         }
 
         [Fact]
+        public void MailPreview_EveryTabShowsACaptionNotItsResourceKey()
+        {
+            var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl();
+            TabControl tabs = (TabControl)preview.Controls[0];
+
+            Assert.Equal(5, tabs.TabPages.Count);
+            Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Text.StartsWith("TABPAGE_"));
+        }
+
+        [Fact]
         public void PreviewAction_PutsTheFileTypesControlInThePreviewPanel()
         {
             string path = System.IO.Path.GetTempFileName();
