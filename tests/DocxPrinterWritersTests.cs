@@ -86,6 +86,35 @@ namespace Tests
             l_objWriter.Release();
         }
 
+        /// <summary>
+        /// The export as the window runs it, with no temporary folder: after an HTML export, a
+        /// document export writes the document alone, no HTML page beside it.
+        /// </summary>
+        [Fact]
+        public void DocxWriter_AfterAnHtmlExport_WritesNoHtmlPage()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "dh_" + Guid.NewGuid().ToString("N"));
+            Mail l_objMail = ReadMail(l_strFolder);
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = Path.Combine(l_strFolder, "html");
+            l_objParams.DestinationFileNameWithoutExtension = "report";
+            Directory.CreateDirectory(l_objParams.DestinationFolderPath);
+            Assert.True(Load("HtmlWriter2.exe", "HTMLWriter2Factory", new CreateWriterParams()).AddItem(null, l_objParams));
+
+            CreateWriterParams l_objWriterParams = new CreateWriterParams();
+            l_objWriterParams.p_strPath = Path.Combine(l_strFolder, "doc");
+            l_objWriterParams.objWriterSubTypes = WriterSubTypes.DOCUMNET_DOCX_Type;
+            l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = l_objWriterParams.p_strPath;
+            l_objParams.DestinationFileNameWithoutExtension = "report";
+            Directory.CreateDirectory(l_objParams.DestinationFolderPath);
+            Assert.True(Load("DocxWriter.dll", "DocxWriterFactory", l_objWriterParams).AddItem(null, l_objParams));
+            Assert.Single(Directory.GetFiles(l_objParams.DestinationFolderPath, "report.docx"));
+            Assert.Empty(Directory.GetFiles(l_objParams.DestinationFolderPath, "*.html"));
+        }
+
         [Fact]
         public void Printer_PrintsMailWithoutLeavingTempFiles_FailsForUnprintableItem()
         {

@@ -78,9 +78,10 @@ namespace HtmlWriter2
                     om = (TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem;
                     EMLFilePath = ((TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem).m_strEMLFilePath;
                 }
-                if (String.IsNullOrEmpty(p_Params.TempStorageFolderPath))
+                // Set on every call: a writer converting through this one gives a temporary folder and is no HTML export.
+                ExportType = String.IsNullOrEmpty(p_Params.TempStorageFolderPath) ? "HTML" : string.Empty;
+                if (ExportType == "HTML")
                 {
-                    ExportType = "HTML";
                     dateTime = new Random();
                     TempPath = p_Params.TempStorageFolderPath + "(" + dateTime.Next().ToString() + ")";
                     p_Params.TempStorageFolderPath = null;
