@@ -129,6 +129,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EmlFile_KeepsTheAttachmentsAfterAPartWithoutName()
+        {
+            string path = Path.Combine(m_strDir, "i.eml");
+            File.WriteAllText(path, "From: a@example.com\nSubject: invite\nMIME-Version: 1.0\nContent-Type: multipart/mixed; boundary=\"m\"\n\n" +
+                "--m\nContent-Type: text/plain\n\nhi\n--m\nContent-Type: text/calendar\n\nBEGIN:VCALENDAR\n" +
+                "--m\nContent-Type: application/pdf; name=\"a.pdf\"\nContent-Transfer-Encoding: base64\n\nYWJj\n--m--\n");
+            Assert.True(Read(path, out _));
+            Assert.Contains("a.pdf", Assert.Single(m_lstMails).Attachments.Cast<Attachment>().Select(a => a.FileName));
+        }
+
+        [Fact]
         public void MaildirFolder_ReadsExtensionlessMailFiles()
         {
             string cur = Path.Combine(m_strDir, "md", "cur");

@@ -317,10 +317,10 @@ namespace Chilkat
 
         public int NumAttachments { get { return m_lstAttachments.Count; } }
 
-        /// <summary>File name of an attachment, without any path.</summary>
+        /// <summary>File name of an attachment, without any path; empty when it has none.</summary>
         public string GetAttachmentFilename(int p_iIndex)
         {
-            return p_iIndex < 0 || p_iIndex >= m_lstAttachments.Count ? null : PartName(m_lstAttachments[p_iIndex]);
+            return p_iIndex < 0 || p_iIndex >= m_lstAttachments.Count ? null : (PartName(m_lstAttachments[p_iIndex]) ?? string.Empty);
         }
 
         public byte[] GetAttachmentData(int p_iIndex)
