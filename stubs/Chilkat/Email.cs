@@ -416,7 +416,7 @@ namespace Chilkat
             string l_strName = PartName(l_objPart);
             if (string.IsNullOrEmpty(l_strName) && l_objPart.ContentLocation != null)
                 l_strName = StripPath(l_objPart.ContentLocation.ToString());
-            return l_strName;
+            return l_strName ?? string.Empty;
         }
 
         public byte[] GetRelatedData(int p_iIndex)
