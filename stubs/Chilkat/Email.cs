@@ -317,10 +317,10 @@ namespace Chilkat
 
         public int NumAttachments { get { return m_lstAttachments.Count; } }
 
-        /// <summary>File name of an attachment, without any path.</summary>
+        /// <summary>File name of an attachment, without any path; empty when it has none.</summary>
         public string GetAttachmentFilename(int p_iIndex)
         {
-            return p_iIndex < 0 || p_iIndex >= m_lstAttachments.Count ? null : PartName(m_lstAttachments[p_iIndex]);
+            return p_iIndex < 0 || p_iIndex >= m_lstAttachments.Count ? null : (PartName(m_lstAttachments[p_iIndex]) ?? string.Empty);
         }
 
         public byte[] GetAttachmentData(int p_iIndex)
@@ -416,7 +416,7 @@ namespace Chilkat
             string l_strName = PartName(l_objPart);
             if (string.IsNullOrEmpty(l_strName) && l_objPart.ContentLocation != null)
                 l_strName = StripPath(l_objPart.ContentLocation.ToString());
-            return l_strName;
+            return l_strName ?? string.Empty;
         }
 
         public byte[] GetRelatedData(int p_iIndex)
