@@ -32,21 +32,9 @@ namespace Tests
 
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
             {
-                IntPtr l_Handle = l_Window.Handle;
-                typeof(OutlookStyleUIView).GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strMbox });
-                TreeView l_Tree = (TreeView)typeof(OutlookStyleUIView).GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
                 MailsViewUserControl l_List = (MailsViewUserControl)l_Window.Controls.Find("MailsViewUserControl", true)[0];
                 SysDataGridView l_Grid = (SysDataGridView)l_List.Controls.Find("sysDataGridViewMails", true)[0];
-                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count < 3); i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    if (l_Tree.Nodes.Count > 0 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0)
-                    {
-                        l_Tree.SelectedNode = null;
-                        l_Tree.SelectedNode = l_Tree.Nodes[0].Nodes[0].Nodes[0];
-                    }
-                }
+                MainWindowTests.ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.m_dtCacheSource != null && l_Grid.m_dtCacheSource.Rows.Count >= 3);
                 // The list's check boxes set the row's [Select All].
                 l_Grid.m_dtCacheSource.Rows[0]["Select All"] = true;
                 l_Grid.m_dtCacheSource.Rows[2]["Select All"] = true;

@@ -80,7 +80,7 @@ namespace Tests
         /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
         /// runs on its own thread.
         /// </summary>
-        private static TreeNode ScanAndClickFolder(OutlookStyleUIView p_Window, string p_strFile, Func<TreeNode, bool> p_Done)
+        internal static TreeNode ScanAndClickFolder(OutlookStyleUIView p_Window, string p_strFile, Func<TreeNode, bool> p_Done)
         {
             IntPtr l_Handle = p_Window.Handle;
             typeof(OutlookStyleUIView).GetMethod("ScanFile", ANY).Invoke(p_Window, new object[] { p_strFile });
