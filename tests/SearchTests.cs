@@ -49,19 +49,23 @@ namespace Tests
                 SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
 
                 // The files are read and indexed on their own threads: Enter is pressed until the mail is found.
-                l_Box.Text = l_strWord;
-                for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null || l_Grid.m_dtCacheSource.Rows.Count == 0); i++)
+                Action<string, string> l_SearchUntilFound = (l_strText, l_strSubject) =>
                 {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                    l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
-                }
+                    l_Box.Text = l_strText;
+                    for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null
+                        || !l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>().Any(r => l_strSubject.Equals(r["Subject"]))); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(100);
+                        l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                    }
+                };
+                l_SearchUntilFound(l_strWord, "Budget");
                 Assert.Single(l_Grid.m_dtCacheSource.Rows);
                 Assert.Equal("Budget", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
 
                 // The list opens the first mail found in the preview, also when it held a mail before.
-                l_Box.Text = "Picnic";
-                l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
+                l_SearchUntilFound("Picnic", "Picnic");
                 Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
 
