@@ -117,11 +117,12 @@ namespace Tests
             return (IWriter)l_writer;
         }
 
-        private string[] Export(IEnumerable<GenericMessageItem> p_items, string p_strPattern)
+        private string[] Export(IEnumerable<GenericMessageItem> p_items, string p_strPattern, Folder p_folder = null)
         {
             IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
-            Folder l_folder = new Folder();
-            l_folder.m_folderPath = "Box";
+            Folder l_folder = p_folder ?? new Folder();
+            if (p_folder == null)
+                l_folder.m_folderPath = "Box";
             foreach (GenericMessageItem l_item in p_items)
             {
                 CreateParams l_params = new CreateParams();
@@ -168,6 +169,16 @@ namespace Tests
             Assert.Contains("jm@example.de", l_lines[1]);
             Assert.StartsWith("Anna Smith,Anna,Smith,\"Acme, Inc.\",", l_lines[2]);
             Assert.Contains("+1 555 0100", l_lines[2]);
+        }
+
+        [Fact]
+        public void CsvWriter_WritesIntoTheVcardReadersFolder_UnderTheDestination()
+        {
+            bool l_scanned;
+            List<object> l_reported = new List<object>();
+            List<ContactItem> l_contacts = Scan(Card30, out l_scanned, l_reported);
+            string[] l_lines = Export(l_contacts.ConvertAll(c => (GenericMessageItem)c), "*_Contacts.csv", (Folder)l_reported[1]);
+            Assert.StartsWith("Anna Smith,", l_lines[1]);
         }
 
         [Fact]

@@ -368,7 +368,8 @@ namespace PrinoVex.Core.CardContact
                 folderId = new FolderID(m_objMailBox.m_objMailboxID.m_strReaderID, m_objMailBox.m_objMailboxID.m_strMailboxID, Guid.NewGuid().ToString());
                 m_folder = new Folder(folderId, m_objMailBox.m_strMailboxName, m_objMailBox.m_objMailboxID.m_strMailboxID, m_strSourcePath);
                 m_folder.m_FolderType = FolderType.STVCard;
-                m_folder.m_folderPath = m_strSourcePath;
+                // The folder's path under the export destination, in the form the other readers give it.
+                m_folder.m_folderPath = "\\\\" + m_objMailBox.m_strMailboxName + "\\" + m_strMailBoxName + "\\";
                 m_folder.m_strFolderName = m_strMailBoxName;
                 // Dictionary.Add throws on a repeated key; each call creates a new GUID folder ID,
                 // so repeated scans add further folders rather than replacing the earlier one.
