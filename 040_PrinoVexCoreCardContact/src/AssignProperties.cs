@@ -97,6 +97,10 @@ namespace PrinoVex.Core.CardContact
 				{
 					f_ObjConatctItem.JobTitle = objCardContact.Role;
 				}
+				if (!string.IsNullOrEmpty(objCardContact.Title))
+				{
+					f_ObjConatctItem.JobTitle = objCardContact.Title;
+				}
 				if (objCardContact.Organization != null)
 				{
 					f_ObjConatctItem.CompanyName = objCardContact.Organization;

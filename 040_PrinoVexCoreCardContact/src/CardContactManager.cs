@@ -262,6 +262,8 @@ namespace PrinoVex.Core.CardContact
                             // exception ends the loop and is logged.
                             p_objContact.Contact_ID = new ContactID(m_ReaderID, m_objMailBoxID.m_strMailboxID, folderId.m_strFolderID, strId);
                             p_objContactInfo = objAssignProperties.AssignContactProperty(objContact, p_objContact);
+                            // The parsed MAPI contact is the file's first contact, so it fills that contact only.
+                            vCardMapiContact = null;
 
                             m_ContactItem.Add(p_objContactInfo);
                             m_ContactDic.Add(p_objContactInfo.Contact_ID.strContactID, p_objContactInfo);
