@@ -176,6 +176,7 @@ namespace Tests
             Assert.StartsWith("Full Name,First Name,Last Name,Company,", l_lines[0]);
             Assert.Contains("Jürgen,Müller,", l_lines[1]);
             Assert.Contains("jm@example.de", l_lines[1]);
+            Assert.Contains(",First line second line,", l_lines[1]);
             Assert.StartsWith("Anna Smith,Anna,Smith,\"Acme, Inc.\",", l_lines[2]);
             Assert.Contains("+1 555 0100", l_lines[2]);
         }

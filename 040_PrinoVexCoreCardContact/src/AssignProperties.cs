@@ -757,10 +757,11 @@ namespace PrinoVex.Core.CardContact
 					f_ObjConatctItem.Attachments.Add(this.objSysMessaging);
 				}
 				// Each note overwrites the last one, so Notes ends up holding only the final
-				// note's text.
+				// note's text; Body holds it too, as the CSV, Yahoo CSV and HTML writers read it.
 				for (int i = 0; i < objCardContact.Notes.Count; i++)
 				{
 					f_ObjConatctItem.Notes = objCardContact.Notes[i].Text;
+					f_ObjConatctItem.Body = objCardContact.Notes[i].Text;
 				}
 				// WebPage keeps the last URL, while URLList collects every URL in card order.
 				for (int i = 0; i < objCardContact.Websites.Count; i++)
