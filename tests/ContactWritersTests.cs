@@ -107,6 +107,15 @@ namespace Tests
         }
 
         [Fact]
+        public void YahooCSV_IntoAnExistingFolder_WritesTheRow()
+        {
+            string l_strFolder = NewFolder();
+            Directory.CreateDirectory(l_strFolder);
+            Assert.True(Load("TORTEZA.YahooCSVWriter.dll", "YahooCSVWriterFactory", l_strFolder).AddItem(null, Params(Contact(), l_strFolder)));
+            Assert.Equal(2, File.ReadAllLines(l_strFolder + "\\YahooContacts.csv").Length);
+        }
+
+        [Fact]
         public void Vcard_WritesOneFilePerContact_SameNameGetsNumbered()
         {
             string l_strFolder = NewFolder();

@@ -126,10 +126,10 @@ namespace TORTEZA.YahooCSVWriter
                     }
                     if (this.m_vCardExport)
                     {
-                        // In the full layout the file and its header are created together with the
-                        // destination folder. If the folder already exists, the row goes to the
-                        // current m_DestinationFilePath.
-                        if (!Directory.Exists(this.m_DestinationFolderPath))
+                        // In the full layout the file and its header are created, with the
+                        // destination folder where it is missing, on the first contact; every
+                        // later contact is appended to it.
+                        if (!this.m_CSVFileCreated)
                         {
                             Directory.CreateDirectory(this.m_DestinationFolderPath);
                             CreateCSVFile();
