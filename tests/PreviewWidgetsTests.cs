@@ -41,6 +41,15 @@ namespace Tests
         }
 
         [Fact]
+        public void OutlookContactView_WorkFax_ShowsTheBusinessFaxNumber()
+        {
+            OutlookContactView view = new OutlookContactView();
+            view.AssignValues(new ContactItem { BusinessFaxNumber = "+1 555 0199" });
+            view.cmb_ExtraContact.SelectedIndex = 1;
+            Assert.Equal("+1 555 0199", view.Controls.OfType<TextBox>().Single().Text);
+        }
+
+        [Fact]
         public void CommonMethods_GetToken_GivesNullForMissingFieldOrTokens()
         {
             CommonMethods methods = new CommonMethods();

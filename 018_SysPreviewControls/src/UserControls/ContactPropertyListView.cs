@@ -128,7 +128,7 @@ namespace SysPreviewControls.UserControls
 
         protected override string[] GetValues(ContactItem p_objContact)
         {
-            return new[] { p_objContact.HomeFaxNumber, p_objContact.WORKFAX, p_objContact.XIPhone, p_objContact.XMainPhone, JoinList(p_objContact.ContactList) };
+            return new[] { p_objContact.HomeFaxNumber, p_objContact.BusinessFaxNumber, p_objContact.XIPhone, p_objContact.XMainPhone, JoinList(p_objContact.ContactList) };
         }
 
         /// <summary>
