@@ -156,6 +156,32 @@ namespace Tests
             Assert.StartsWith("\"Budget, Q3\",alice@example.com,\"bob@example.com, carol@example.com\",", l_lines[1]);
         }
 
+        /// <summary>A mail's attachment is saved where its Attachments column says: in a folder named as the mail's file.</summary>
+        [Fact]
+        public void CsvWriter_SavesAttachmentWhereItsColumnNamesIt()
+        {
+            string l_strEml = Path.Combine(m_strDir, "m.eml");
+            File.WriteAllText(l_strEml, "From: alice@example.com\r\nSubject: Report\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"B\"\r\n\r\n"
+                + "--B\r\nContent-Type: text/plain\r\n\r\nSee file.\r\n--B\r\nContent-Type: text/plain; name=\"a.txt\"\r\nContent-Disposition: attachment; filename=\"a.txt\"\r\n\r\nData\r\n--B--\r\n");
+            Mail l_mail = new Mail();
+            l_mail.m_objIPMClassType = IPMClassType.EMAIL;
+            l_mail.m_strEMLFilePath = l_strEml;
+            l_mail.Subject = "Report";
+            l_mail.m_objMailID = new MailID("R", "M", "F", "1");
+            IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
+            Folder l_folder = new Folder();
+            l_folder.m_folderPath = "Box";
+            CreateParams l_params = new CreateParams();
+            l_params.objGenericMsgItem = l_mail;
+            l_params.DestinationFolderPath = m_strDir;
+            l_params.DestinationFileNameWithoutExtension = "Report";
+            Assert.True(l_writer.AddItem(l_folder, l_params));
+            l_writer.Release();
+
+            Assert.Contains("\\Report\\a.txt", File.ReadAllText(Assert.Single(Directory.GetFiles(m_strDir, "*_Mails.csv", SearchOption.AllDirectories))));
+            Assert.True(File.Exists(Path.Combine(m_strDir, "Report", "a.txt")));
+        }
+
         [Fact]
         public void CsvWriter_WritesContactsThatTheVcardReaderRead()
         {

@@ -163,7 +163,7 @@ namespace CSVWriter
                         try
                         {
                             destFolderPath = p_Params.DestinationFolderPath.TrimEnd('\\');
-                            sDirName = Path.GetFullPath(destFolderPath + "\\" + p_Params.DestinationFileNameWithoutExtension);
+                            sDirName = destFolderPath + "\\" + p_Params.DestinationFileNameWithoutExtension;
                             p_bIsFilePathLong = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref sDirName);
                             sDirName = RemoveInvalidCharsFromFilePath(sDirName);
 
