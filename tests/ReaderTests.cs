@@ -151,6 +151,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EmlFile_KeepsAnInlineImageWithoutName_BesideAnInviteWithoutName()
+        {
+            string path = Path.Combine(m_strDir, "ci.eml");
+            File.WriteAllText(path, "From: a@example.com\nSubject: invite\nMIME-Version: 1.0\nContent-Type: multipart/mixed; boundary=\"m\"\n\n" +
+                "--m\nContent-Type: multipart/related; boundary=\"r\"\n\n--r\nContent-Type: text/html\n\n<img src=\"cid:i1\">\n" +
+                "--r\nContent-Type: image/png\nContent-ID: <i1>\n\nabc\n--r--\n--m\nContent-Type: text/calendar\n\nBEGIN:VCALENDAR\n--m--\n");
+            Assert.True(Read(path, out _));
+            Assert.Contains("i1", Assert.Single(m_lstMails).Attachments.Cast<Attachment>().Select(a => a.ContentID));
+        }
+
+        [Fact]
         public void MaildirFolder_ReadsExtensionlessMailFiles()
         {
             string cur = Path.Combine(m_strDir, "md", "cur");

@@ -2158,7 +2158,7 @@ namespace TORTEZA.MsgEngine
                             isReceivedInlineItem = false;
                             foreach (Attachment _obj in _objMsgMail.Attachments)
                             {
-                                if (_objAttachment.FileName.Equals(_obj.FileName))
+                                if (_objAttachment.FileName.Equals(_obj.FileName) && _objAttachment.ContentID == _obj.ContentID)
                                 {
                                     isReceivedInlineItem = true;
                                     break;
