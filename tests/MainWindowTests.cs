@@ -77,6 +77,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// A click on the mail list's header box ticks every row (Mono's own three-state cycle
+        /// went from Unchecked to Indeterminate, which the box's handlers turned into Unchecked).
+        /// </summary>
+        [Fact]
+        public void MailList_HeaderBoxClick_TicksEveryRow()
+        {
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "hdr_" + Guid.NewGuid().ToString("N") + ".mbox");
+            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                l_Window.Show(); // the list makes its header box when it is first shown
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 2);
+                CheckBox l_Box = l_Grid.Controls.OfType<CheckBox>().First();
+
+                // A mouse click on the box: its Click, then its MouseClick.
+                typeof(CheckBox).GetMethod("OnClick", ANY).Invoke(l_Box, new object[] { EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseClick", ANY).Invoke(l_Box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+                Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
+            }
+        }
+
+        /// <summary>
         /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
         /// runs on its own thread.
         /// </summary>

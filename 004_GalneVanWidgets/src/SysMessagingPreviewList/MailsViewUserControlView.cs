@@ -633,6 +633,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 Rectangle rt = this.sysDataGridViewMails.GetCellDisplayRectangle(0, -1, true);
                 m_CkBox.Size = new Size(16, 16);
                 m_CkBox.ThreeState = true;
+                // A click ticks an unticked box and clears any other, as .NET's cycle ends; Mono's
+                // own cycle (Unchecked, Indeterminate, Checked) never ticked the rows.
+                m_CkBox.AutoCheck = false;
+                m_CkBox.Click += delegate { m_CkBox.CheckState = m_CkBox.CheckState == CheckState.Unchecked ? CheckState.Checked : CheckState.Unchecked; };
                 m_CkBox.BackColor = System.Drawing.Color.Transparent;
                 // The box is centred on the column 0 header cell, shifted one pixel right. For
                 // example, a 20 x 24 header gives x = 10 - 8 + 1 = 3 and y = 12 - 8 = 4.
