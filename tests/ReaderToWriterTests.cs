@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessaging.ReaderManager;
 using TORTEZA.SysMessagingItems;
@@ -18,17 +19,43 @@ namespace Tests
         [Fact]
         public void EmlReadThroughTheManager_IsWrittenByTheMboxWriter()
         {
+            string l_text = Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nTo: bob@example.com\r\nSubject: Carried over\r\n" +
+                "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nBody to keep\r\n"), false));
+            Assert.Contains("Subject: Carried over", l_text);
+            Assert.Contains("Body to keep", l_text);
+        }
+
+        /// <summary>
+        /// A body in ISO-8859-1 keeps its accented letters in the MBOX: the writer takes the mail's
+        /// MIME as text, which held the body's 8-bit Latin-1 bytes read as UTF-8 (each lost as U+FFFD).
+        /// </summary>
+        [Fact]
+        public void Latin1Body_KeepsItsLettersInTheMbox()
+        {
+            byte[] l_mbox = WriteMbox(Encoding.GetEncoding("iso-8859-1").GetBytes("From: ann@example.com\r\nSubject: Latin\r\n" +
+                "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain; charset=iso-8859-1\r\nContent-Transfer-Encoding: 8bit\r\n\r\nFr\u00e9d\u00e9ric\r\n"), true);
+            Assert.Contains("Fr\u00e9d\u00e9ric", new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().TextBody);
+        }
+
+        /// <summary>
+        /// Reads the mail p_eml through the reader manager and writes it with the MBOX writer loaded
+        /// through WriterManager, as an export does (with p_asRead, carrying its file as a mail read
+        /// again by its id does); returns the bytes of the .mbox written.
+        /// </summary>
+        private static byte[] WriteMbox(byte[] p_eml, bool p_asRead)
+        {
             string l_dir = Path.Combine(Path.GetTempPath(), "rw_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(l_dir);
             string l_eml = Path.Combine(l_dir, "in.eml");
-            File.WriteAllText(l_eml, "From: ann@example.com\r\nTo: bob@example.com\r\nSubject: Carried over\r\n" +
-                "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nBody to keep\r\n");
+            File.WriteAllBytes(l_eml, p_eml);
             ReaderManager l_manager = new ReaderManager();
             Folder l_folder = null;
             Mail l_mail = null;
             l_manager.eGetFolder += o => l_folder = (Folder)o;
             l_manager.eGetMail += o => l_mail = (Mail)o;
             Assert.True(l_manager.CreateReader(l_eml, l_dir).Scan(new ScanParams()));
+            if (p_asRead)
+                l_mail.m_strEMLFilePath = l_eml;
 
             string l_out = Path.Combine(l_dir, "out");
             Directory.CreateDirectory(l_out);
@@ -38,9 +65,7 @@ namespace Tests
             CreateParams l_params = new CreateParams { objGenericMsgItem = l_mail, DestinationFolderPath = l_out, ShortFolderPath = l_out, ExportIntoSingleMBOX = true };
             Assert.True(l_writer.AddItem(l_folder, l_params));
             l_writer.Release();
-            string l_text = File.ReadAllText(Assert.Single(Directory.GetFiles(l_out, "*.mbox")));
-            Assert.Contains("Subject: Carried over", l_text);
-            Assert.Contains("Body to keep", l_text);
+            return File.ReadAllBytes(Assert.Single(Directory.GetFiles(l_out, "*.mbox")));
         }
     }
 }

@@ -104,6 +104,8 @@ namespace Chilkat
         /// <summary>The whole MIME text of the mail.</summary>
         public string GetMime()
         {
+            // 7-bit only: a body's 8-bit bytes in its own charset (ISO-8859-1 ...) are no UTF-8 text.
+            Build().Prepare(EncodingConstraint.SevenBit);
             return Encoding.UTF8.GetString(GetMimeBytes());
         }
 
