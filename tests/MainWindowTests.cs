@@ -103,6 +103,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// A sort shows the contact now first; a click on the contact shown before it shows that
+        /// one again (the list still took it for the shown one and reported nothing).
+        /// </summary>
+        [Fact]
+        public void ContactsList_ClickAfterSort_ShowsTheClickedContact()
+        {
+            string l_strVcf = Path.Combine(Path.GetTempPath(), "srt_" + Guid.NewGuid().ToString("N") + ".vcf");
+            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Zed Zeta\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Amy Alpha\r\nEND:VCARD\r\n");
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
+                Func<string> l_Shown = () => string.Join("|", l_Window.Controls.Find("tbxName", true).Select(c => c.Text));
+                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount == 2 && l_Shown() == "Zed Zeta");
+                int l_iName = l_Grid.Columns["Name"].Index;
+
+                // A click on the Name header sorts Amy first and shows her; then Zed's row is clicked.
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellMouseEventArgs(l_iName, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                for (int i = 0; i < 100 && l_Shown() != "Amy Alpha"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                typeof(DataGridView).GetMethod("OnCellClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellEventArgs(l_iName, 1) });
+                for (int i = 0; i < 100 && l_Shown() != "Zed Zeta"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+
+                Assert.Equal("Zed Zeta", l_Grid.m_dtCacheSource.Rows[1]["Name"]);
+                Assert.Equal("Zed Zeta", l_Shown());
+            }
+        }
+
+        /// <summary>
         /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
         /// runs on its own thread.
         /// </summary>

@@ -1085,8 +1085,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             try
             {
                 // A header click, for example a sort, reports whatever contact is in row 0 after
-                // the sort. An empty grid throws here and the click is only logged.
-                Object p_EmailObj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
+                // the sort, and keeps it as the shown contact, so a later click on the contact
+                // shown before the sort reports it again. An empty grid throws here and the click
+                // is only logged.
+                Object p_EmailObj = f_ContactObj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
 
                 if (p_EmailObj != null && eGetContactObject!= null)
                     eGetContactObject(p_EmailObj);
