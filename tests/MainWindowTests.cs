@@ -103,30 +103,36 @@ namespace Tests
         }
 
         /// <summary>
-        /// A sort shows the contact now first; a click on the contact shown before it shows that
-        /// one again (the list still took it for the shown one and reported nothing).
+        /// A sort shows the item now first; a click on the item shown before it shows that one
+        /// again (the list still took it for the shown one and reported nothing).
         /// </summary>
-        [Fact]
-        public void ContactsList_ClickAfterSort_ShowsTheClickedContact()
+        [Theory]
+        [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Zed Zeta\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Amy Alpha\r\nEND:VCARD\r\n",
+            "sysDataGridViewContacts", "Name", "tbxName")]
+        [InlineData(".mbox", "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: Zed Zeta\n\nHi.\n\n"
+            + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Amy Alpha\n\nHi.\n\n",
+            "sysDataGridViewMails", "Subject", "panelHeader")]
+        public void List_ClickAfterSort_ShowsTheClickedItem(string p_strExt, string p_strText, string p_strGrid, string p_strColumn, string p_strPreview)
         {
-            string l_strVcf = Path.Combine(Path.GetTempPath(), "srt_" + Guid.NewGuid().ToString("N") + ".vcf");
-            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Zed Zeta\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Amy Alpha\r\nEND:VCARD\r\n");
+            string l_strFile = Path.Combine(Path.GetTempPath(), "srt_" + Guid.NewGuid().ToString("N") + p_strExt);
+            File.WriteAllText(l_strFile, p_strText);
 
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
             {
-                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
-                Func<string> l_Shown = () => string.Join("|", l_Window.Controls.Find("tbxName", true).Select(c => c.Text));
-                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount == 2 && l_Shown() == "Zed Zeta");
-                int l_iName = l_Grid.Columns["Name"].Index;
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find(p_strGrid, true)[0];
+                Func<string> l_Shown = () => string.Join("|", l_Window.Controls.Find(p_strPreview, true)
+                    .SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).Select(c => c.Text));
+                ScanAndClickFolder(l_Window, l_strFile, n => l_Grid.RowCount == 2 && l_Shown().Contains("Zed Zeta"));
+                int l_iColumn = l_Grid.Columns[p_strColumn].Index;
 
-                // A click on the Name header sorts Amy first and shows her; then Zed's row is clicked.
-                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellMouseEventArgs(l_iName, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
-                for (int i = 0; i < 100 && l_Shown() != "Amy Alpha"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                typeof(DataGridView).GetMethod("OnCellClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellEventArgs(l_iName, 1) });
-                for (int i = 0; i < 100 && l_Shown() != "Zed Zeta"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                // A click on the header sorts Amy first and shows her; then Zed's row is clicked.
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellMouseEventArgs(l_iColumn, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                for (int i = 0; i < 100 && !l_Shown().Contains("Amy Alpha"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                typeof(DataGridView).GetMethod("OnCellClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellEventArgs(l_iColumn, 1) });
+                for (int i = 0; i < 100 && !l_Shown().Contains("Zed Zeta"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 
-                Assert.Equal("Zed Zeta", l_Grid.m_dtCacheSource.Rows[1]["Name"]);
-                Assert.Equal("Zed Zeta", l_Shown());
+                Assert.Equal("Zed Zeta", l_Grid.m_dtCacheSource.Rows[1][p_strColumn]);
+                Assert.Contains("Zed Zeta", l_Shown());
             }
         }
 

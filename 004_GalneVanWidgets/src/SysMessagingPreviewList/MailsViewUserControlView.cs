@@ -870,9 +870,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                // A header click re-sends the first row's message. With no rows, the index fails
-                // and the error is only logged.
-                Object AttObj = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
+                // A header click re-sends the first row's message and keeps it as the shown one, so
+                // a later click on the message shown before the sort sends it again. With no rows,
+                // the index fails and the error is only logged.
+                Object AttObj = f_MailObj = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
                 if (AttObj != null && eGetMailObject != null)
                 {
                     eGetMailObject(AttObj);
