@@ -103,6 +103,35 @@ namespace Tests
         }
 
         /// <summary>
+        /// A file added after an ended scan starts the progress bar again from zero; it stayed full
+        /// (as the end of the earlier scan left it) while the new file was read.
+        /// </summary>
+        [Fact]
+        public void AddFile_AfterAnEndedScan_ProgressBarStartsFromZero()
+        {
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "prg_" + Guid.NewGuid().ToString("N") + ".mbox");
+            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n");
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                IntPtr l_Handle = l_Window.Handle;
+                ToolStripProgressBar l_Bar = (ToolStripProgressBar)typeof(OutlookStyleUIView).GetField("toolStripProgressBar_Scan", ANY).GetValue(l_Window);
+                TreeView l_Tree = (TreeView)typeof(OutlookStyleUIView).GetField("sysTreeView_FolderList", ANY).GetValue(l_Window);
+                typeof(OutlookStyleUIView).GetMethod("SetScanProgress", ANY).Invoke(l_Window, new object[] { 100 }); // an earlier scan ended
+                typeof(OutlookStyleUIView).GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strMbox });
+                int l_iAtStart = l_Bar.Value; // the scan's own progress comes through the message loop, not yet run
+                // The scan is let end (its folder shows its count and the bar is full again).
+                for (int i = 0; i < 300 && !(l_Bar.Value == 100 && l_Tree.Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes.Count > 0 && l_Tree.Nodes[0].Nodes[0].Nodes[0].Text.EndsWith(")")); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+
+                Assert.Equal(0, l_iAtStart);
+            }
+        }
+
+        /// <summary>
         /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
         /// runs on its own thread.
         /// </summary>

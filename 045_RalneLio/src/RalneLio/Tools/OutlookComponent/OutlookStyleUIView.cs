@@ -501,6 +501,7 @@ namespace RalneLio.Tools.OutlookComponent
             GetFileNode(p_strFilePath, true);
             sysPictureBox_Step.Visible = false;
             sysBtnStopLoading.Visible = true;
+            toolStripProgressBar_Scan.Value = 0;
             sysPictureBox_Loading.Visible = !m_blDisableLoadingImage;
             toolStripStatusLabel_Status.Text = p_strFilePath;
             ReaderScanParam l_ReaderScanParam = new ReaderScanParam();
