@@ -103,6 +103,38 @@ namespace Tests
         }
 
         /// <summary>
+        /// Unticking the last ticked row opens that row's mail in the preview: the list tells the
+        /// window that its header box is cleared, which threw while nothing took the news.
+        /// </summary>
+        [Fact]
+        public void MailList_UntickLastTickedRow_ShowsItsMail()
+        {
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "untick_" + Guid.NewGuid().ToString("N") + ".mbox");
+            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                l_Window.Show(); // the list makes its header box when it is first shown
+                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                SysDataGridView l_Grid = (SysDataGridView)l_List.Controls.Find("sysDataGridViewMails", true)[0];
+                ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 2);
+                MethodInfo l_CellClick = l_List.GetType().GetMethod("sysDataGridViewMails_CellClick", ANY);
+                int l_iBox = l_Grid.Columns["Select All"].Index;
+
+                // Row "Two" ticked, row "One" clicked, then row "Two" unticked.
+                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = true;
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox + 3, 0) });
+                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = false;
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
+
+                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
+                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Two");
+            }
+        }
+
+        /// <summary>
         /// Scans p_strFile in the window and clicks its folder until p_Done holds for it; the scan
         /// runs on its own thread.
         /// </summary>

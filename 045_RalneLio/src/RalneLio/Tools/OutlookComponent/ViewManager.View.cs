@@ -53,21 +53,27 @@ namespace RalneLio.Tools.OutlookComponent
                 MailsViewUserControl l_MailsView = new MailsViewUserControl(GetColumnsTable(Common.ViewsList.MailsViewUserControl));
                 l_MailsView.eGetMailObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
                 l_MailsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_MailsView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.MailsViewUserControl, p_Checked); };
                 ContactsViewUserControl l_ContactsView = new ContactsViewUserControl(GetColumnsTable(Common.ViewsList.ContactsViewUserControl));
                 l_ContactsView.eGetContactObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.ContactViewUserControl); };
                 l_ContactsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_ContactsView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.ContactsViewUserControl, p_Checked); };
                 CalendarsViewUserControl l_CalendarsView = new CalendarsViewUserControl(GetColumnsTable(Common.ViewsList.CalendarsViewUserControl));
                 l_CalendarsView.eGetCalendarObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
                 l_CalendarsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_CalendarsView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.CalendarsViewUserControl, p_Checked); };
                 TasksViewUserControl l_TasksView = new TasksViewUserControl(GetColumnsTable(Common.ViewsList.TasksViewUserControl));
                 l_TasksView.eGetTaskObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.TaskViewUserControl); };
                 l_TasksView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_TasksView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.TasksViewUserControl, p_Checked); };
                 NotesViewUserControl l_NotesView = new NotesViewUserControl(GetColumnsTable(Common.ViewsList.NotesViewUserControl));
                 l_NotesView.eGetNoteObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
                 l_NotesView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_NotesView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.NotesViewUserControl, p_Checked); };
                 JournalsViewUserControl l_JournalsView = new JournalsViewUserControl(GetColumnsTable(Common.ViewsList.JournalsViewUserControl));
                 l_JournalsView.eGetJournalObject += delegate (object p_Id) { ShowItem(p_Id, Common.ViewsList.MailViewUserControl); };
                 l_JournalsView.eve_del_Export_From_Grid += delegate (object p_Id, int p_iRow, int p_iColumn) { ExportFromList(p_Id); };
+                l_JournalsView.evt_TopCkBoxChecked += delegate (bool p_Checked) { StoreCkBoxValue(Common.ViewsList.JournalsViewUserControl, p_Checked); };
 
                 TaskTabControl l_TaskTabControl = new TaskTabControl();
                 l_TaskTabControl.TabsVisibility = new SysPreviewTabControl.TabsVisibilityDetails();
