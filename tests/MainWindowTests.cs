@@ -77,11 +77,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// A click on the mail list's header box ticks every row (Mono's own three-state cycle
-        /// went from Unchecked to Indeterminate, which the box's handlers turned into Unchecked).
+        /// The mail list's ticks: a click on the header box ticks every row (Mono's own three-state
+        /// cycle went from Unchecked to Indeterminate, which the box's handlers turned into
+        /// Unchecked) and a second clears them; unticking the last ticked row opens that row's mail
+        /// in the preview (the list tells the window that its header box is cleared, which threw
+        /// while nothing took the news).
         /// </summary>
         [Fact]
-        public void MailList_HeaderBoxClick_TicksEveryRow()
+        public void MailList_HeaderBoxAndRowTicks()
         {
             string l_strMbox = Path.Combine(Path.GetTempPath(), "hdr_" + Guid.NewGuid().ToString("N") + ".mbox");
             File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
@@ -95,10 +98,28 @@ namespace Tests
                 CheckBox l_Box = l_Grid.Controls.OfType<CheckBox>().First();
 
                 // A mouse click on the box: its Click, then its MouseClick.
-                typeof(CheckBox).GetMethod("OnClick", ANY).Invoke(l_Box, new object[] { EventArgs.Empty });
-                typeof(Control).GetMethod("OnMouseClick", ANY).Invoke(l_Box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-
+                Action l_ClickBox = () =>
+                {
+                    typeof(CheckBox).GetMethod("OnClick", ANY).Invoke(l_Box, new object[] { EventArgs.Empty });
+                    typeof(Control).GetMethod("OnMouseClick", ANY).Invoke(l_Box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                };
+                l_ClickBox();
                 Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
+                l_ClickBox();
+                Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.False((bool)r["Select All"]));
+
+                // Row "Two" ticked, row "One" clicked, then row "Two" unticked.
+                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                MethodInfo l_CellClick = l_List.GetType().GetMethod("sysDataGridViewMails_CellClick", ANY);
+                int l_iBox = l_Grid.Columns["Select All"].Index;
+                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = true;
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox + 3, 0) });
+                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = false;
+                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
+
+                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
+                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Two");
             }
         }
 
@@ -162,38 +183,6 @@ namespace Tests
                 }
 
                 Assert.Equal(0, l_iAtStart);
-            }
-        }
-
-        /// <summary>
-        /// Unticking the last ticked row opens that row's mail in the preview: the list tells the
-        /// window that its header box is cleared, which threw while nothing took the news.
-        /// </summary>
-        [Fact]
-        public void MailList_UntickLastTickedRow_ShowsItsMail()
-        {
-            string l_strMbox = Path.Combine(Path.GetTempPath(), "untick_" + Guid.NewGuid().ToString("N") + ".mbox");
-            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
-                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
-
-            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
-            {
-                l_Window.Show(); // the list makes its header box when it is first shown
-                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
-                SysDataGridView l_Grid = (SysDataGridView)l_List.Controls.Find("sysDataGridViewMails", true)[0];
-                ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 2);
-                MethodInfo l_CellClick = l_List.GetType().GetMethod("sysDataGridViewMails_CellClick", ANY);
-                int l_iBox = l_Grid.Columns["Select All"].Index;
-
-                // Row "Two" ticked, row "One" clicked, then row "Two" unticked.
-                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = true;
-                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
-                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox + 3, 0) });
-                l_Grid.m_dtCacheSource.Rows[1]["Select All"] = false;
-                l_CellClick.Invoke(l_List, new object[] { l_Grid, new DataGridViewCellEventArgs(l_iBox, 1) });
-
-                Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
-                Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Two");
             }
         }
 
