@@ -270,6 +270,20 @@ namespace TORTEZA.MsgEngine
         /// </summary>
         public event FolderItemsCompletion eFolderItemsCompletion;
 
+        /// <summary>
+        /// Reports that a folder has been read, with the number of its mails read.
+        /// </summary>
+        private void RaiseFolderCompletion(FolderID p_objFolderId, uint p_uiCount)
+        {
+            if (eFolderItemsCompletion != null)
+            {
+                ClsFolderCompletion objFC = new ClsFolderCompletion();
+                objFC.m_objFolderID = p_objFolderId;
+                objFC.m_uiFolderItemsCnt = p_uiCount;
+                eFolderItemsCompletion(objFC);
+            }
+        }
+
         #endregion
         #region Constructors
 
@@ -547,14 +561,7 @@ namespace TORTEZA.MsgEngine
                 {
                     m_objLogger.LogError("EMLReader", "EML FILE => ", m_strEMLFolderPathForEML + " is not valid file");
                 }
-                //Display Folder Completed Item.
-                if (eFolderItemsCompletion != null)
-                {
-                    ClsFolderCompletion objFC = new ClsFolderCompletion();
-                    objFC.m_objFolderID = folderId;
-                    objFC.m_uiFolderItemsCnt = (uint)(_objMail != null ? 1 : 0);
-                    eFolderItemsCompletion(objFC);
-                }
+                RaiseFolderCompletion(folderId, (uint)(_objMail != null ? 1 : 0));
                 if (eGetPercentage != null) eGetPercentage(100);
                 if (m_bStopProcess) bReturnValue = false; else bReturnValue = true;
             }
@@ -604,14 +611,7 @@ namespace TORTEZA.MsgEngine
                     if (!m_ScamParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS))
                     {
                         ScanFolderMails(strFolderID, m_ScannedFolders[strFolderID], ExtensionList);
-                        //Display Folder Completed Item.
-                        if (eFolderItemsCompletion != null)
-                        {
-                            ClsFolderCompletion objFC = new ClsFolderCompletion();
-                            objFC.m_objFolderID = m_ScannedFolders[strFolderID].folder.m_objFolderID;
-                            objFC.m_uiFolderItemsCnt = (uint)m_ScannedFolders[strFolderID].MailList.Count;
-                            eFolderItemsCompletion(objFC);
-                        }
+                        RaiseFolderCompletion(m_ScannedFolders[strFolderID].folder.m_objFolderID, (uint)m_ScannedFolders[strFolderID].MailList.Count);
                     }
 
                     //Temporary For 80 Percent.. Just to display progress
@@ -1071,24 +1071,12 @@ namespace TORTEZA.MsgEngine
                             ReadEmlFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
                         }
                     }
-                    if (eFolderItemsCompletion != null)
-                    {
-                        ClsFolderCompletion objFC = new ClsFolderCompletion();
-                        objFC.m_objFolderID = _folderId;
-                        objFC.m_uiFolderItemsCnt = folderCount;
-                        eFolderItemsCompletion(objFC);
-                    }
+                    RaiseFolderCompletion(_folderId, folderCount);
                 }
                 else
                 {
                     int iCount = GetScannedFolderItems(_folderId);
-                    if (eFolderItemsCompletion != null)
-                    {
-                        ClsFolderCompletion objFC = new ClsFolderCompletion();
-                        objFC.m_objFolderID = _folderId;
-                        objFC.m_uiFolderItemsCnt = folderCount;
-                        eFolderItemsCompletion(objFC);
-                    }
+                    RaiseFolderCompletion(_folderId, folderCount);
                 }
             }
             catch (Exception excep)
@@ -3265,14 +3253,7 @@ namespace TORTEZA.MsgEngine
                             ReadEmlFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
 
                         }
-                        //Display Folder Completed Item.
-                        if (eFolderItemsCompletion != null)
-                        {
-                            ClsFolderCompletion objFC = new ClsFolderCompletion();
-                            objFC.m_objFolderID = p_objFolderIds;
-                            objFC.m_uiFolderItemsCnt = folderCount;
-                            eFolderItemsCompletion(objFC);
-                        }
+                        RaiseFolderCompletion(p_objFolderIds, folderCount);
                     }
                 }
                 else
@@ -3295,13 +3276,7 @@ namespace TORTEZA.MsgEngine
                         ScanFolderMails(p_objFolderIds.GetUniqueFolderID(), m_ScannedFolders[p_objFolderIds.GetUniqueFolderID()], ExtensionList);
                     }
 
-                    if (eFolderItemsCompletion != null)
-                    {
-                        ClsFolderCompletion objFC = new ClsFolderCompletion();
-                        objFC.m_objFolderID = p_objFolderIds;
-                        objFC.m_uiFolderItemsCnt = folderCount;
-                        eFolderItemsCompletion(objFC);
-                    }
+                    RaiseFolderCompletion(p_objFolderIds, folderCount);
                 }
             }
             catch (Exception excep)
