@@ -128,30 +128,22 @@ namespace Tests
             Assert.Equal("abc", Encoding.ASCII.GetString(inline.AsArray));
         }
 
+        /// <summary>
+        /// A nameless part (an invite) loses neither the attachments after it nor a nameless cid
+        /// image listed beside it.
+        /// </summary>
         [Fact]
-        public void EmlFile_KeepsTheAttachmentsAfterAPartWithoutName()
+        public void EmlFile_KeepsThePartsBesideAPartWithoutName()
         {
             string path = Path.Combine(m_strDir, "i.eml");
             File.WriteAllText(path, "From: a@example.com\nSubject: invite\nMIME-Version: 1.0\nContent-Type: multipart/mixed; boundary=\"m\"\n\n" +
-                "--m\nContent-Type: text/plain\n\nhi\n--m\nContent-Type: text/calendar\n\nBEGIN:VCALENDAR\n" +
+                "--m\nContent-Type: multipart/related; boundary=\"r\"\n\n--r\nContent-Type: text/html\n\n<img src=\"cid:i1\">\n" +
+                "--r\nContent-Type: image/png\nContent-ID: <i1>\n\nabc\n--r--\n--m\nContent-Type: text/calendar\n\nBEGIN:VCALENDAR\n" +
                 "--m\nContent-Type: application/pdf; name=\"a.pdf\"\nContent-Transfer-Encoding: base64\n\nYWJj\n--m--\n");
             Assert.True(Read(path, out _));
-            Assert.Contains("a.pdf", Assert.Single(m_lstMails).Attachments.Cast<Attachment>().Select(a => a.FileName));
-        }
-
-        /// <summary>
-        /// A nameless cid image is kept, also beside a nameless part (an invite) that was listed before it.
-        /// </summary>
-        [Fact]
-        public void EmlFile_KeepsAnInlineImageWithoutName()
-        {
-            string path = Path.Combine(m_strDir, "r.eml");
-            File.WriteAllText(path, "From: a@example.com\nSubject: inline\nMIME-Version: 1.0\nContent-Type: multipart/mixed; boundary=\"m\"\n\n" +
-                "--m\nContent-Type: multipart/related; boundary=\"r\"\n\n--r\nContent-Type: text/html\n\n<img src=\"cid:i1\">\n" +
-                "--r\nContent-Type: image/png\nContent-ID: <i1>\n\nabc\n--r--\n--m\nContent-Type: application/pdf; name=\"a.pdf\"\n\nabc\n" +
-                "--m\nContent-Type: text/calendar\n\nBEGIN:VCALENDAR\n--m--\n");
-            Assert.True(Read(path, out _));
-            Assert.Contains("i1", Assert.Single(m_lstMails).Attachments.Cast<Attachment>().Select(a => a.ContentID));
+            Attachment[] atts = Assert.Single(m_lstMails).Attachments.Cast<Attachment>().ToArray();
+            Assert.Contains("a.pdf", atts.Select(a => a.FileName));
+            Assert.Contains("i1", atts.Select(a => a.ContentID));
         }
 
         [Fact]
