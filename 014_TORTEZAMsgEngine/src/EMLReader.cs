@@ -271,16 +271,17 @@ namespace TORTEZA.MsgEngine
         public event FolderItemsCompletion eFolderItemsCompletion;
 
         /// <summary>
-        /// Reports that a folder has been read, with the number of its mails read.
+        /// Reports through p_Event (a reader's eFolderItemsCompletion) that a folder has been
+        /// read, with the number of its mails read.
         /// </summary>
-        private void RaiseFolderCompletion(FolderID p_objFolderId, uint p_uiCount)
+        internal static void RaiseFolderCompletion(FolderItemsCompletion p_Event, FolderID p_objFolderId, uint p_uiCount)
         {
-            if (eFolderItemsCompletion != null)
+            if (p_Event != null)
             {
                 ClsFolderCompletion objFC = new ClsFolderCompletion();
                 objFC.m_objFolderID = p_objFolderId;
                 objFC.m_uiFolderItemsCnt = p_uiCount;
-                eFolderItemsCompletion(objFC);
+                p_Event(objFC);
             }
         }
 
@@ -561,7 +562,7 @@ namespace TORTEZA.MsgEngine
                 {
                     m_objLogger.LogError("EMLReader", "EML FILE => ", m_strEMLFolderPathForEML + " is not valid file");
                 }
-                RaiseFolderCompletion(folderId, (uint)(_objMail != null ? 1 : 0));
+                RaiseFolderCompletion(eFolderItemsCompletion, folderId, (uint)(_objMail != null ? 1 : 0));
                 if (eGetPercentage != null) eGetPercentage(100);
                 if (m_bStopProcess) bReturnValue = false; else bReturnValue = true;
             }
@@ -611,7 +612,7 @@ namespace TORTEZA.MsgEngine
                     if (!m_ScamParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS))
                     {
                         ScanFolderMails(strFolderID, m_ScannedFolders[strFolderID], ExtensionList);
-                        RaiseFolderCompletion(m_ScannedFolders[strFolderID].folder.m_objFolderID, (uint)m_ScannedFolders[strFolderID].MailList.Count);
+                        RaiseFolderCompletion(eFolderItemsCompletion, m_ScannedFolders[strFolderID].folder.m_objFolderID, (uint)m_ScannedFolders[strFolderID].MailList.Count);
                     }
 
                     //Temporary For 80 Percent.. Just to display progress
@@ -1071,12 +1072,12 @@ namespace TORTEZA.MsgEngine
                             ReadEmlFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
                         }
                     }
-                    RaiseFolderCompletion(_folderId, folderCount);
+                    RaiseFolderCompletion(eFolderItemsCompletion, _folderId, folderCount);
                 }
                 else
                 {
                     int iCount = GetScannedFolderItems(_folderId);
-                    RaiseFolderCompletion(_folderId, folderCount);
+                    RaiseFolderCompletion(eFolderItemsCompletion, _folderId, folderCount);
                 }
             }
             catch (Exception excep)
@@ -3253,7 +3254,7 @@ namespace TORTEZA.MsgEngine
                             ReadEmlFile(ref _objMail, ref folderCount, _msgId, strFolderName, ref strMsgFiles);
 
                         }
-                        RaiseFolderCompletion(p_objFolderIds, folderCount);
+                        RaiseFolderCompletion(eFolderItemsCompletion, p_objFolderIds, folderCount);
                     }
                 }
                 else
@@ -3276,7 +3277,7 @@ namespace TORTEZA.MsgEngine
                         ScanFolderMails(p_objFolderIds.GetUniqueFolderID(), m_ScannedFolders[p_objFolderIds.GetUniqueFolderID()], ExtensionList);
                     }
 
-                    RaiseFolderCompletion(p_objFolderIds, folderCount);
+                    RaiseFolderCompletion(eFolderItemsCompletion, p_objFolderIds, folderCount);
                 }
             }
             catch (Exception excep)

@@ -166,20 +166,6 @@ namespace TORTEZA.MsgEngine
         }
 
         /// <summary>
-        /// Reports that a folder has been read, with the number of its mails read.
-        /// </summary>
-        private void RaiseFolderCompletion(FolderID p_objFolderId, uint p_uiCount)
-        {
-            if (eFolderItemsCompletion != null)
-            {
-                ClsFolderCompletion l_objFC = new ClsFolderCompletion();
-                l_objFC.m_objFolderID = p_objFolderId;
-                l_objFC.m_uiFolderItemsCnt = p_uiCount;
-                eFolderItemsCompletion(l_objFC);
-            }
-        }
-
-        /// <summary>
         /// Whether the line holds "From " at the given index.
         /// </summary>
         private static bool IsFromLine(byte[] p_arrLine, int p_iIndex)
@@ -233,7 +219,7 @@ namespace TORTEZA.MsgEngine
                     if (eGetMail != null && l_objMail != null) eGetMail(l_objMail);
                     if (eGetPercentage != null) eGetPercentage((i + 1) * 100 / l_lstFiles.Count);
                 }
-                RaiseFolderCompletion(l_objFolderId, l_uiCount);
+                EMLReader.RaiseFolderCompletion(eFolderItemsCompletion, l_objFolderId, l_uiCount);
                 return !m_bStopProcess;
             }
             catch (Exception excep)
@@ -272,7 +258,7 @@ namespace TORTEZA.MsgEngine
                         }
                     }
                 }
-                RaiseFolderCompletion(p_objFolderIds, l_uiCount);
+                EMLReader.RaiseFolderCompletion(eFolderItemsCompletion, p_objFolderIds, l_uiCount);
             }
             catch (Exception excep)
             {
