@@ -82,6 +82,20 @@ namespace Tests
         }
 
         /// <summary>
+        /// PRINT prints the mail through a PDF in the temporary folder; with no printer the print call
+        /// fails and the item still counts, so the export ends without failure.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Print_EndsWithoutFailure()
+        {
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Print check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
+
+            string l_strAlerts = RunExportDialog(l_strEml, Path.GetDirectoryName(l_strEml), "PRINT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Contains("Item(s) is exported successfully.", l_strAlerts);
+        }
+
+        /// <summary>
         /// A typed folder that does not exist is named back to the user, and nothing is exported.
         /// </summary>
         [Fact]
@@ -150,9 +164,9 @@ namespace Tests
         /// Presses the window's Export button. In the dialog that opens, the folder is checked,
         /// p_strFormat is picked, p_strDest is typed into the destination box, which is then left, and the
         /// dialog's Export is pressed; a dialog still open afterwards is cancelled. Every alert shown
-        /// is closed, its text kept. Returns once p_Done holds (or after the dialog, with none).
+        /// is closed, its text kept. Returns once p_Done holds for the alerts' texts (or after the dialog, with none).
         /// </summary>
-        private static string RunExportDialog(string p_strEml, string p_strDest, string p_strFormat, Func<bool> p_Done)
+        private static string RunExportDialog(string p_strEml, string p_strDest, string p_strFormat, Func<string, bool> p_Done)
         {
             string l_strAlerts = string.Empty;
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
@@ -193,7 +207,7 @@ namespace Tests
                 };
                 l_Timer.Start();
                 typeof(OutlookStyleUIView).GetMethod("sysBtnExport_Click", ANY).Invoke(l_Window, new object[] { null, EventArgs.Empty });
-                for (int i = 0; i < 300 && p_Done != null && !p_Done(); i++)
+                for (int i = 0; i < 300 && p_Done != null && !p_Done(l_strAlerts); i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
