@@ -1,9 +1,12 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
+using PrinoVex.ISearch;
+using SelriVel.Search.FastSearch;
 using Xunit;
 
 namespace Tests
@@ -11,68 +14,116 @@ namespace Tests
     /// <summary>
     /// The EML viewer's search: two files added as Add File does (ScanFile, internal) are indexed
     /// through IndexerManager and the index engine, and Enter in a box of the search view lists
-    /// the mails that hold the word.
+    /// the mails that its filled rows find.
     /// </summary>
     public class SearchTests
     {
         private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
+        /// <summary>
+        /// A box's word is looked for in its own field only: the word is in Budget's To and in
+        /// Picnic's From.
+        /// </summary>
         [Fact]
-        public void AddFiles_SearchAWord_ListsOnlyTheMailThatHoldsIt()
+        public void AddFiles_WordInOneFieldsBox_ListsOnlyTheMailsWithItInThatField()
         {
             string l_strWord = "w" + Guid.NewGuid().ToString("N");
-            string l_strFolder = Path.Combine(Path.GetTempPath(), "st_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(l_strFolder);
-            string[] l_Mails = { "Budget", "Picnic" };
-            foreach (string l_strSubject in l_Mails)
+            using (EMLViewer.EMLViewerPro l_Window = OpenWithTwoMails(l_strWord))
             {
-                File.WriteAllText(Path.Combine(l_strFolder, l_strSubject + ".eml"), "From: Carol <carol@example.com>\r\nTo: Dan <dan@example.com>\r\nSubject: "
-                    + l_strSubject + "\r\nDate: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nSee "
-                    + (l_strSubject == "Budget" ? l_strWord : "you") + " soon.\r\n");
-            }
-            Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
-            // The programs switch indexing on for a quick scan in their App.config.
-            l_WindowType.Assembly.GetType("RalneLio.Tools.OutlookComponent.Common+MessageClass").GetField("DoIndexing", ANY).SetValue(null, true);
-
-            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
-            {
-                IntPtr l_Handle = l_Window.Handle;
-                foreach (string l_strSubject in l_Mails)
-                {
-                    l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { Path.Combine(l_strFolder, l_strSubject + ".eml") });
-                }
-                // The search view's filter rows come from XML\IndexAttribute.xml beside the starting
-                // program, which the test host is not: its Enter is raised as a box of it raises it.
-                Control l_SearchView = l_Window.Controls.Find("FilterUserControl", true)[0];
-                Delegate l_EnterKeyPressed = (Delegate)l_SearchView.GetType().GetField("OnEnterKeyPressed", ANY).GetValue(l_SearchView);
-                TextBox l_Box = new TextBox();
-                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
-
-                // The files are read and indexed on their own threads: Enter is pressed until the mail is found.
-                Action<string, string> l_SearchUntilFound = (l_strText, l_strSubject) =>
-                {
-                    l_Box.Text = l_strText;
-                    for (int i = 0; i < 300 && (l_Grid.m_dtCacheSource == null
-                        || !l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>().Any(r => l_strSubject.Equals(r["Subject"]))); i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(100);
-                        l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
-                    }
-                };
-                l_SearchUntilFound(l_strWord, "Budget");
-                Assert.Single(l_Grid.m_dtCacheSource.Rows);
-                Assert.Equal("Budget", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
+                Control l_From = Row(l_Window, "SenderEmailAddress").Controls["SearchWord"];
+                Control l_To = Row(l_Window, "To").Controls["SearchWord"];
+                l_From.Text = l_strWord;
+                Assert.Equal(new[] { "Picnic" }, EnterUntil(l_Window, l_From, s => s.Contains("Picnic")));
+                l_From.Text = "";
+                l_To.Text = l_strWord;
+                Assert.Equal(new[] { "Budget" }, EnterUntil(l_Window, l_To, s => s.Contains("Budget")));
 
                 // The list opens the first mail found in the preview, also when it held a mail before.
-                l_SearchUntilFound("Picnic", "Picnic");
+                l_To.Text = "";
+                l_From.Text = l_strWord;
+                EnterUntil(l_Window, l_From, s => s.Contains("Picnic"));
                 Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
 
-                l_Box.Text = "zebra";
-                l_EnterKeyPressed.DynamicInvoke(l_Box, new KeyPressEventArgs('\r'));
-                Assert.Empty(l_Grid.m_dtCacheSource.Rows);
+                l_From.Text = "zebra";
+                Assert.Empty(EnterUntil(l_Window, l_From, s => true));
             }
+        }
+
+        /// <summary>
+        /// The From row set to OR lists the mails with the word in From or in To; set to AND, the
+        /// mails with it in both, which neither is.
+        /// </summary>
+        [Fact]
+        public void AddFiles_RowSetToOrThenAnd_JoinsTheBoxesSo()
+        {
+            string l_strWord = "w" + Guid.NewGuid().ToString("N");
+            using (EMLViewer.EMLViewerPro l_Window = OpenWithTwoMails(l_strWord))
+            {
+                Control l_FromRow = Row(l_Window, "SenderEmailAddress");
+                Row(l_Window, "To").Controls["SearchWord"].Text = l_strWord;
+                l_FromRow.Controls["SearchWord"].Text = l_strWord;
+                ComboBox l_Conjunction = (ComboBox)l_FromRow.Controls["Conjunction"];
+                l_Conjunction.SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("OR");
+                Assert.Equal(2, EnterUntil(l_Window, l_FromRow.Controls["SearchWord"], s => s.Length == 2).Length);
+
+                l_Conjunction.SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("AND");
+                Assert.Empty(EnterUntil(l_Window, l_FromRow.Controls["SearchWord"], s => true));
+            }
+        }
+
+        /// <summary>
+        /// The window with Budget (to p_strWord@example.com) and Picnic (from it) added, indexing
+        /// on as the programs' App.config sets it, and a From and a To row in its search view.
+        /// </summary>
+        private static EMLViewer.EMLViewerPro OpenWithTwoMails(string p_strWord)
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "st_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            Type l_WindowType = typeof(RalneLio.Tools.OutlookComponent.OutlookStyleUIView);
+            l_WindowType.Assembly.GetType("RalneLio.Tools.OutlookComponent.Common+MessageClass").GetField("DoIndexing", ANY).SetValue(null, true);
+            EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100");
+            IntPtr l_Handle = l_Window.Handle;
+            foreach (string[] l_Mail in new[] { new[] { "Budget", "carol@example.com", p_strWord + "@example.com" }, new[] { "Picnic", p_strWord + "@example.com", "dan@example.com" } })
+            {
+                string l_strFile = Path.Combine(l_strFolder, l_Mail[0] + ".eml");
+                File.WriteAllText(l_strFile, "From: <" + l_Mail[1] + ">\r\nTo: <" + l_Mail[2] + ">\r\nSubject: " + l_Mail[0]
+                    + "\r\nDate: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nSee you soon.\r\n");
+                l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strFile });
+            }
+            // The view reads its rows from XML\IndexAttribute.xml beside the starting program, which
+            // the test host is not: the two rows are added as the view adds a row.
+            Control l_View = l_Window.Controls.Find("FilterUserControl", true)[0];
+            MethodInfo l_AddRow = l_View.GetType().GetMethod("addFilterControlsToPanel", ANY, null, new[] { typeof(FilterCriteria), typeof(ISearch.Filter) }, null);
+            l_AddRow.Invoke(l_View, new object[] { new FilterCriteria { Name = "SenderEmailAddress", Display_name = "From", FieldType = "Text" }, null });
+            l_AddRow.Invoke(l_View, new object[] { new FilterCriteria { Name = "To", Display_name = "To", FieldType = "Text" }, null });
+            return l_Window;
+        }
+
+        private static Control Row(Control p_Window, string p_strField)
+        {
+            return p_Window.Controls.Find("FilterUserControl", true)[0].Controls.Find(p_strField, true).OfType<FlowLayoutPanel>().First();
+        }
+
+        /// <summary>
+        /// Presses Enter in p_Box until the subjects listed satisfy p_Found (the files are read
+        /// and indexed on their own threads) and returns them.
+        /// </summary>
+        private static string[] EnterUntil(Control p_Window, Control p_Box, Func<string[], bool> p_Found)
+        {
+            SysDataGridView l_Grid = (SysDataGridView)p_Window.Controls.Find("sysDataGridViewMails", true)[0];
+            Func<string[]> l_Listed = () => l_Grid.m_dtCacheSource == null ? new string[0] : l_Grid.m_dtCacheSource.Rows.Cast<DataRow>().Select(r => (string)r["Subject"]).ToArray();
+            for (int i = 0; i < 300; i++)
+            {
+                typeof(Control).GetMethod("OnKeyPress", ANY).Invoke(p_Box, new object[] { new KeyPressEventArgs('\r') });
+                if (p_Found(l_Listed()))
+                {
+                    break;
+                }
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            return l_Listed();
         }
 
         /// <summary>

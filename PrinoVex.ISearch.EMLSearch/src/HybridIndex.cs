@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
@@ -247,9 +248,13 @@ namespace PrinoVex.ISearch
         }
 
         /// <summary>
-        /// Searches every index below IndexFolder. The text filters (SearchFilterItemFilter) are
-        /// joined by their conjunctions (And must, Or may, Not must not match); the filters of each
-        /// other part (readers, folders) are exact values of which one must match. The hits are
+        /// Searches every index below IndexFolder. The filters of SearchFilterItemFilter are each
+        /// answered on their own field (a DateTime filter by its date range) and joined as 039's
+        /// search strategy joins the search view's rows: a filter's conjunction joins it to the
+        /// next one (And, Or, Not: and not); the First ones (rows set to NONE) come last, a First
+        /// one before another joining it by And. The filters of each other part (readers, folders,
+        /// item type) are exact values of which one must match; a reader's id also begins the
+        /// folder ids of its items, which 045's KeywordQueryBuilder filters it on. The hits are
         /// kept for GetResults.
         /// </summary>
         public override SearchReturnTypeParams ClassicSearch(Dictionary<SearchFilterItem, Filter[]> p_Filter, MessagingItemType p_ItemType, SearchMode p_Mode)
@@ -258,6 +263,7 @@ namespace PrinoVex.ISearch
             foreach (KeyValuePair<SearchFilterItem, Filter[]> l_Part in p_Filter)
             {
                 BooleanQuery l_PartQuery = new BooleanQuery();
+                List<Filter> l_Filters = new List<Filter>();
                 foreach (Filter l_Filter in l_Part.Value)
                 {
                     if (l_Filter == null || string.IsNullOrEmpty(l_Filter.Operand1) || l_Filter.Operand2 == null)
@@ -266,13 +272,35 @@ namespace PrinoVex.ISearch
                     }
                     if (l_Part.Key == SearchFilterItem.SearchFilterItemFilter)
                     {
-                        Occur l_Occur = l_Filter.Conjuntion == Conjuntions.Or ? Occur.SHOULD : (l_Filter.Conjuntion == Conjuntions.Not ? Occur.MUST_NOT : Occur.MUST);
-                        l_PartQuery.Add(GetTextQuery(l_Filter.Operand1, l_Filter.Operand2, p_Mode), l_Occur);
+                        l_Filters.Add(l_Filter);
+                    }
+                    else if (l_Part.Key == SearchFilterItem.ReaderID)
+                    {
+                        l_PartQuery.Add(new PrefixQuery(new Term(l_Filter.Operand1, l_Filter.Operand2)), Occur.SHOULD);
                     }
                     else
                     {
                         l_PartQuery.Add(new TermQuery(new Term(l_Filter.Operand1, l_Filter.Operand2)), Occur.SHOULD);
                     }
+                }
+                Query l_Joined = null;
+                Conjuntions l_Conjuntion = Conjuntions.And;
+                foreach (Filter l_Filter in l_Filters.OrderBy(f => f.Conjuntion == Conjuntions.First))
+                {
+                    Query l_FilterQuery = l_Filter.Type == SearchType.DateTime ? GetDateQuery(l_Filter) : GetTextQuery(l_Filter.Operand1, l_Filter.Operand2, p_Mode);
+                    if (l_Joined != null)
+                    {
+                        BooleanQuery l_Both = new BooleanQuery();
+                        l_Both.Add(l_Joined, l_Conjuntion == Conjuntions.Or ? Occur.SHOULD : Occur.MUST);
+                        l_Both.Add(l_FilterQuery, l_Conjuntion == Conjuntions.Or ? Occur.SHOULD : (l_Conjuntion == Conjuntions.Not ? Occur.MUST_NOT : Occur.MUST));
+                        l_FilterQuery = l_Both;
+                    }
+                    l_Joined = l_FilterQuery;
+                    l_Conjuntion = l_Filter.Conjuntion;
+                }
+                if (l_Joined != null)
+                {
+                    l_PartQuery.Add(l_Joined, Occur.MUST);
                 }
                 if (l_PartQuery.Clauses.Count > 0)
                 {
@@ -339,6 +367,17 @@ namespace PrinoVex.ISearch
                 l_Tokens.End();
             }
             return p_Mode == SearchMode.EXACT ? (Query)l_Phrase : l_Words;
+        }
+
+        /// <summary>
+        /// The items whose date field (a sortable date string) lies on the days from Operand2's to
+        /// Operand3's, both read as the search view writes them: its pickers show days, and keep
+        /// the time of day at which they were made.
+        /// </summary>
+        private static Query GetDateQuery(Filter p_Filter)
+        {
+            return TermRangeQuery.NewStringRange(p_Filter.Operand1, DateTools.DateToString(Convert.ToDateTime(p_Filter.Operand2).Date, DateResolution.SECOND),
+                DateTools.DateToString(Convert.ToDateTime(p_Filter.Operand3).Date.AddDays(1), DateResolution.SECOND), true, false);
         }
 
         /// <summary>

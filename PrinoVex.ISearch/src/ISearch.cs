@@ -15,7 +15,7 @@ namespace PrinoVex.ISearch
         }
 
         /// <summary>
-        /// How a filter joins the one before it; First filters are put at the end of a query.
+        /// How a filter joins the next one; First filters (joining none) are put at the end of a query.
         /// </summary>
         public enum Conjuntions
         {

@@ -124,7 +124,7 @@ namespace SelriVel.Search.FastSearch
 
         /// <summary>
         /// The conjunction comes as the index of the filter row's box (FilterUserControl's
-        /// m_ConjunctionList): "0" NONE marks a row that joins nothing before it, "1" OR, "2" AND.
+        /// m_ConjunctionList): "0" NONE marks a row that joins no other row, "1" OR, "2" AND.
         /// </summary>
         private ISearch.Conjuntions stringToConjuntion(string p_strConjuntion)
         {

@@ -39,6 +39,8 @@ namespace RalneLio.Tools.OutlookComponent
                 l_SearchView.Dock = DockStyle.Top;
                 l_SearchView.Visible = false;
                 l_SearchView.OnEnterKeyPressed += SearchView_OnEnterKeyPressed;
+                // The index engine splits a box's text into words itself: no text is refused.
+                l_SearchView.IsInValidStringEvent += delegate (string p_strText) { return false; };
                 l_ListView.Parent.Controls.Add(l_SearchView);
                 ViewManager.ViewDict[Common.NavigationBarPanels.Search] = l_SearchView;
             }
@@ -46,14 +48,15 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// Enter in a box of the search view searches its word in the indexed mails.
+        /// Enter in a box of the search view searches the indexed mails with the view's query:
+        /// the filters of its filled rows.
         /// </summary>
         private void SearchView_OnEnterKeyPressed(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == (char)Keys.Return && sender is Control)
             {
                 e.Handled = true;
-                ViewManager.SearchItems(((Control)sender).Text.Trim());
+                ViewManager.SearchItems(((SelriVel.Search.FastSearch.FilterUserControl)ViewManager.ViewDict[Common.NavigationBarPanels.Search]).StartQueryBuilding());
             }
         }
 

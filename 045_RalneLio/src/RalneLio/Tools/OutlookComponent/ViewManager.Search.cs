@@ -51,15 +51,20 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// Searches the index for the keyword in the mails of the loaded files (the classic search:
-        /// getFilters, Search, GetSearchResults) and shows the mails found in the mail list.
+        /// Searches the index with the filters of the search view (039's query builder), limited
+        /// to the readers of the loaded files (KeywordQueryBuilder, SearchQuery, Search,
+        /// GetSearchResults), and shows the mails found in the mail list.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SearchItems(string p_strKeyword)
+        internal static void SearchItems(SelriVel.Search.FastSearch.QueryBuilderClass p_objQueryBuilder)
         {
             try
             {
-                Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> l_Filters = m_objIndexerManager.getFilters(p_strKeyword, new ArrayList(m_ReaderId_ReaderObj.Keys), ISearch.MessagingItemType.EmailItem);
+                KeywordQueryBuilder l_Builder = new KeywordQueryBuilder();
+                l_Builder.m_globalFilter = string.Empty;
+                l_Builder.m_filtersFromUI = p_objQueryBuilder.m_filtersFromUI;
+                l_Builder.AddReaderFilter(new ArrayList(m_ReaderId_ReaderObj.Keys));
+                Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> l_Filters = new SearchQuery().BuildItemQueryForSearchEngine(l_Builder, MessagingItemType.MAIL);
                 SearchReturnTypeParams l_Return = m_objIndexerManager.Search(l_Filters, ISearch.MessagingItemType.EmailItem, ISearch.SearchMode.GeneralSearch);
                 GetResultsParams l_Params = new GetResultsParams();
                 l_Params.Count = l_Return.TotalCount;

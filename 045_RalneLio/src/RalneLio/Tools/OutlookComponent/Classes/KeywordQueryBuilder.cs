@@ -634,7 +634,8 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         }
 
         /// <summary>
-        /// Maps "0" to And, "1" to Or and "2" to Not; any other value, including null, becomes And.
+        /// Reads the index of a search view row's conjunction as 039's builder does (NONE, OR, AND):
+        /// "0" to First, "1" to Or and "2" to And; any other value, including null, becomes And.
         /// </summary>
         private Conjuntions stringToConjuntion(string p_strConjuntion)
         {
@@ -643,9 +644,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 switch (p_strConjuntion)
                 {
-                    case "0": conjuntion = Conjuntions.And; break;
+                    case "0": conjuntion = Conjuntions.First; break;
                     case "1": conjuntion = Conjuntions.Or; break;
-                    case "2": conjuntion = Conjuntions.Not; break;
+                    case "2": conjuntion = Conjuntions.And; break;
                     default: conjuntion = Conjuntions.And; break;
                 }
             }

@@ -128,9 +128,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 if (p_objQueryBuilder.m_FolderFilters != null)
                     searchFilterDictionary.Add(ISearch.SearchFilterItem.SearchFilterItemFolder, p_objQueryBuilder.m_FolderFilters.ToArray());
 
-                // adding Reader Filter, "SearchFilterItemReader"
+                // adding Reader Filter, "ReaderID", where IndexerManager.Search reads the readers
                 if (p_objQueryBuilder.m_ReaderFilters != null)
-                    searchFilterDictionary.Add(ISearch.SearchFilterItem.SearchFilterItemReader, p_objQueryBuilder.m_ReaderFilters.ToArray());
+                    searchFilterDictionary.Add(ISearch.SearchFilterItem.ReaderID, p_objQueryBuilder.m_ReaderFilters.ToArray());
             }
             catch (Exception exc)
             {
