@@ -28,10 +28,10 @@ namespace Tests
             return l_strFolder;
         }
 
-        private static Mail ReadMail(string p_strFolder)
+        private static Mail ReadMail(string p_strFolder, string p_strText = EML)
         {
             string l_strEml = Path.Combine(p_strFolder, "mail.eml");
-            File.WriteAllText(l_strEml, EML);
+            File.WriteAllText(l_strEml, p_strText);
             MailManipulator l_objManipulator = new MailManipulator();
             Assert.True(l_objManipulator.MailHeaderPropertiesMapping(l_strEml, null, p_strFolder, null));
             return l_objManipulator.m_objMail;
@@ -77,6 +77,29 @@ namespace Tests
             l_objUnknown.DestinationFileNameWithoutExtension = "doc";
             Assert.False(l_objWriter.AddItem(null, l_objUnknown));
             Assert.Equal("Fail To Export", l_objFailure.ErrorMsg);
+        }
+
+        /// <summary>
+        /// An inline image of an exported page is shown from the file the export saves beside the page.
+        /// </summary>
+        [Fact]
+        public void HtmlWriter_InlineImage_PointsAtTheSavedFile()
+        {
+            string l_strFolder = NewFolder();
+            Mail l_objMail = ReadMail(l_strFolder, "From: Alice <alice@example.com>\r\nSubject: Logo\r\nMIME-Version: 1.0\r\n"
+                + "Content-Type: multipart/related; boundary=\"r1\"\r\n\r\n--r1\r\nContent-Type: text/html\r\n\r\n<p><img src=\"cid:logo1\"></p>\r\n"
+                + "--r1\r\nContent-Type: image/png; name=\"logo.png\"\r\nContent-Disposition: inline; filename=\"logo.png\"\r\nContent-ID: <logo1>\r\n"
+                + "Content-Transfer-Encoding: base64\r\n\r\niVBORw0KGgo=\r\n--r1--\r\n");
+            // The export hands the writer the mail with its EML copy, which the page is made from.
+            l_objMail.m_strEMLFilePath = Path.Combine(l_strFolder, "mail.eml");
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = l_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "page";
+            Assert.True(LoadHtmlWriter(l_strFolder).AddItem(null, l_objParams));
+
+            Assert.True(File.Exists(Path.Combine(l_strFolder, "page", "logo.png")));
+            Assert.Contains("<img src=\"" + new Uri(Path.Combine(l_strFolder, "page", "logo.png")).AbsoluteUri + "\">", File.ReadAllText(l_strFolder + "\\page.html"));
         }
 
         [Fact]

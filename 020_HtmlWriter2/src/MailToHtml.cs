@@ -1979,7 +1979,6 @@ namespace HtmlWriter2
                             //get attachment name and include path to it.
                             string NativeWindowsPath = string.Format(@"{0}\{1}", tempFolder, RemoveInvalidCharsFromFileName(FileName));
                             NativeWindowsPath = RemoveInvalidCharsFromFilePath(NativeWindowsPath);
-                            string filePath = ToFileUri(NativeWindowsPath);
 
 
                             if (ExportType == "HTML")
@@ -2011,6 +2010,8 @@ namespace HtmlWriter2
                                 }
                             }
 
+                            // Taken once the HTML export has saved the attachment, so the page shows the saved file.
+                            string filePath = ToFileUri(NativeWindowsPath);
                             //Check for Content ID or image attachment (inline images)
                             if (att != null && !string.IsNullOrEmpty(att.ContentID) && (att.ContentID.Length > 0))
                             {
