@@ -82,6 +82,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// PDF writes the text of a mail that has an HTML body only.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Pdf_WritesTheHtmlBodysText()
+        {
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Pdf export check\r\nContent-Type: text/html\r\n\r\n<p>Hello from <b>HTML</b>.</p>\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
+            Func<string> l_Pdf = delegate
+            {
+                string[] l_Files = Directory.GetFiles(l_strFolder, "*.pdf", SearchOption.AllDirectories);
+                return l_Files.Length > 0 ? File.ReadAllText(l_Files[0]) : string.Empty;
+            };
+
+            RunExportDialog(l_strEml, l_strFolder, "PDF", delegate { return l_Pdf().Contains("%%EOF"); });
+
+            Assert.Contains("(Hello from HTML.", l_Pdf());
+        }
+
+        /// <summary>
         /// A typed folder that does not exist is named back to the user, and nothing is exported.
         /// </summary>
         [Fact]

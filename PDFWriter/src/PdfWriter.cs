@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using TORTEZA.MessagingHelper;
 using TORTEZA.SysMessagingItems;
 using TORTEZA.Writer;
 
@@ -68,7 +69,8 @@ namespace PDFWriter
                     l_lines.Add("Cc: " + l_objMail.CC);
                 l_lines.Add("Sent: " + l_objMail.SentOn.ToString("F", CultureInfo.InvariantCulture));
                 l_lines.Add("Subject: " + l_objMail.Subject);
-                l_strBody = l_objMail.Body;
+                // A mail read with an HTML body has no plain one: its text is taken from the HTML.
+                l_strBody = string.IsNullOrEmpty(l_objMail.Body) ? new MailManipulator().StripHTML(l_objMail.HTMLBody) : l_objMail.Body;
             }
             else if (p_objItem is AppointmentItem l_objAppt)
             {
@@ -85,7 +87,7 @@ namespace PDFWriter
                 return null;
             }
             l_lines.Add(string.Empty);
-            foreach (string l_strLine in (l_strBody ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
+            foreach (string l_strLine in (l_strBody ?? string.Empty).Replace("\r\n", "\n").Split('\n', '\r'))
             {
                 string l_strRest = l_strLine;
                 do
