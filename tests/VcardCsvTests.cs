@@ -166,7 +166,7 @@ namespace Tests
             Assert.StartsWith("\"Budget, Q3\",alice@example.com,\"bob@example.com, carol@example.com\",", l_lines[1]);
         }
 
-        /// <summary>A mail's attachment is saved where its Attachments column says: in a folder named as the mail's file.</summary>
+        /// <summary>A mail's attachment is saved where its Attachments column says: in a folder named as the mail's file, here by a naming convention other than the subject.</summary>
         [Fact]
         public void CsvWriter_SavesAttachmentWhereItsColumnNamesIt()
         {
@@ -184,12 +184,12 @@ namespace Tests
             CreateParams l_params = new CreateParams();
             l_params.objGenericMsgItem = l_mail;
             l_params.DestinationFolderPath = m_strDir;
-            l_params.DestinationFileNameWithoutExtension = "Report";
+            l_params.DestinationFileNameWithoutExtension = "2024-01-02_Report";
             Assert.True(l_writer.AddItem(l_folder, l_params));
             l_writer.Release();
 
-            Assert.Contains("\\Report\\a.txt", File.ReadAllText(Assert.Single(Directory.GetFiles(m_strDir, "*_Mails.csv", SearchOption.AllDirectories))));
-            Assert.True(File.Exists(Path.Combine(m_strDir, "Report", "a.txt")));
+            Assert.Contains("\\2024-01-02_Report\\a.txt", File.ReadAllText(Assert.Single(Directory.GetFiles(m_strDir, "*_Mails.csv", SearchOption.AllDirectories))));
+            Assert.True(File.Exists(Path.Combine(m_strDir, "2024-01-02_Report", "a.txt")));
         }
 
         [Fact]

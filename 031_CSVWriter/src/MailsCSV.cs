@@ -112,8 +112,6 @@ namespace CSVWriter
             int k = 0;
             string toList = string.Empty;
 
-            // The fallback subject matters because Subject becomes a folder name in the attachment
-            // paths written below.
             if (string.IsNullOrEmpty(Subject))
                 Subject = "No Subject";
             // A doubled backslash in the destination is collapsed so that the paths built from
@@ -205,7 +203,7 @@ namespace CSVWriter
                             {
                                 for (int i = 0; i < message.Attachments.Count; i++)
                                 {
-                                    properties_output = properties_output + DestinationFolderPath + "\\" + Subject + "\\" + message.Attachments[i].Name + " ,     ";
+                                    properties_output = properties_output + DestinationFolderPath + "\\" + p_objParams.DestinationFileNameWithoutExtension + "\\" + message.Attachments[i].Name + " ,     ";
 
                                 }
                                 properties_output = properties_output.ToString().Substring(0, properties_output.ToString().Length - 6);
