@@ -184,7 +184,7 @@ namespace SysPreviewControls.UserControls
 
         protected override string[] GetValues(ContactItem p_objContact)
         {
-            return new[] { p_objContact.XIMPP, JoinList(p_objContact.XSOCIALPROFILE), p_objContact.XAssistantNumber, p_objContact.XCallBack, p_objContact.XRadio, p_objContact.XCompany };
+            return new[] { p_objContact.XIMPP, JoinList(p_objContact.XSOCIALPROFILE), p_objContact.AssistantTelephoneNumber, p_objContact.CallbackTelephoneNumber, p_objContact.RadioTelephoneNumber, p_objContact.CompanyMainTelephoneNumber };
         }
     }
 }
