@@ -152,6 +152,36 @@ namespace Tests
             Assert.Equal("+1 555 0201", view.Controls.OfType<TextBox>().Single().Text);
         }
 
+        /// <summary>
+        /// The Attachment tab gives an attached mail the size of that mail (6 KB here), which the
+        /// EML reader measures; the attached mail read had none and showed as 1 KB.
+        /// </summary>
+        [Fact]
+        public void MailPreview_AttachmentTab_ShowsTheSizeOfAnAttachedMail()
+        {
+            string l_strPath = System.IO.Path.GetTempFileName() + ".eml";
+            System.IO.File.WriteAllText(l_strPath, "From: a@example.com\r\nSubject: Fwd\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
+                + "--b\r\nContent-Type: text/plain\r\n\r\nSee below.\r\n--b\r\nContent-Type: message/rfc822\r\n\r\nFrom: o@example.com\r\nSubject: Original\r\n\r\n"
+                + new string('x', 6200) + "\r\n--b--\r\n");
+            Mail l_mail = null;
+            TORTEZA.SysMessaging.ReaderManager.ReaderManager l_manager = new TORTEZA.SysMessaging.ReaderManager.ReaderManager();
+            l_manager.eGetMail += o => l_mail = (Mail)o;
+            l_manager.CreateReader(l_strPath, System.IO.Path.GetTempPath()).Scan(new TORTEZA.MailExaminerCommon.ScanParams());
+            System.IO.File.Delete(l_strPath);
+            using (Form form = new Form())
+            {
+                var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl();
+                form.Controls.Add(preview);
+                form.Show(); // the tabs report a change of tab once they have their handles
+                preview.SetObjectToView(l_mail);
+                TabControl tabs = (TabControl)preview.Controls[0];
+                tabs.SelectedIndex = 4;
+
+                DataGridView grid = (DataGridView)tabs.TabPages[4].Controls[0].Controls[0];
+                Assert.Equal("6", System.Convert.ToString(grid.Rows[0].Cells["Size"].Value));
+            }
+        }
+
         [Fact]
         public void ContactsList_HeaderShowsTheWholeFolderName()
         {

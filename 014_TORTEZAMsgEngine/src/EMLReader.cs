@@ -2228,6 +2228,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                     embededMail.EmbededFileName = strEmbItemName;
                                 }
+                                embededMail.Size = itemsize;
                                 _objAttachment = new Attachment();
                                 if ((m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null
                                     && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll) && p_IsApplyAttachmentFilter)
