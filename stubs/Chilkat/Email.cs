@@ -197,7 +197,12 @@ namespace Chilkat
             {
                 using (MemoryStream l_stream = new MemoryStream())
                 {
-                    Build().Headers.WriteTo(l_stream);
+                    // MimeKit keeps the top-level Content-* headers on the body part.
+                    MimeMessage l_objMessage = Build();
+                    HeaderList l_lstHeaders = new HeaderList();
+                    foreach (Header l_objHeader in l_objMessage.Body == null ? l_objMessage.Headers : l_objMessage.Headers.Concat(l_objMessage.Body.Headers))
+                        l_lstHeaders.Add(l_objHeader);
+                    l_lstHeaders.WriteTo(l_stream);
                     return Encoding.UTF8.GetString(l_stream.ToArray());
                 }
             }
