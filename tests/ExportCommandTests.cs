@@ -115,6 +115,21 @@ namespace Tests
         }
 
         /// <summary>
+        /// MHT writes a contact of a .vcf file (the writer builds it through an .eml in the temporary folder).
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Mht_WritesAContact()
+        {
+            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nTEL;TYPE=HOME:+1 555 0100\r\nEND:VCARD\r\n", "card.vcf");
+            string l_strFolder = Path.GetDirectoryName(l_strVcf);
+
+            string l_strAlerts = RunExportDialog(l_strVcf, l_strFolder, "MHT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Contains("Item(s) is exported successfully.", l_strAlerts);
+            Assert.Equal("Anna Smith.mht", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.mht", SearchOption.AllDirectories).Single()));
+        }
+
+        /// <summary>
         /// A typed folder that does not exist is named back to the user, and nothing is exported.
         /// </summary>
         [Fact]
@@ -145,11 +160,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Writes a mail of p_strText as note.eml in a new folder of its own.
+        /// Writes a mail of p_strText as note.eml (or a file named p_strName) in a new folder of its own.
         /// </summary>
-        private static string WriteMail(string p_strText)
+        private static string WriteMail(string p_strText, string p_strName = "note.eml")
         {
-            string l_strEml = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"), "note.eml");
+            string l_strEml = Path.Combine(Path.GetTempPath(), "exp_" + Guid.NewGuid().ToString("N"), p_strName);
             Directory.CreateDirectory(Path.GetDirectoryName(l_strEml));
             File.WriteAllText(l_strEml, p_strText);
             return l_strEml;
