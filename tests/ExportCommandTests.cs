@@ -37,6 +37,20 @@ namespace Tests
         }
 
         /// <summary>
+        /// HTML breaks a plain body's lines as they are in the mail.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Html_KeepsThePlainBodysLines()
+        {
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Two lines\r\nContent-Type: text/plain\r\n\r\nFirst line.\r\nSecond line.\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
+
+            RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
+
+            Assert.Contains("First line.<br>Second line.", File.ReadAllText(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
+        }
+
+        /// <summary>
         /// A naming convention chosen in the export's Advanced Settings names the written file.
         /// </summary>
         [Fact]
