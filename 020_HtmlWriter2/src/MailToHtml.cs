@@ -1717,7 +1717,7 @@ namespace HtmlWriter2
                 if (!string.IsNullOrEmpty(objMM.BodyHtmlText))
                     strBody = objMM.BodyHtmlText;
                 else if (!string.IsNullOrEmpty(strBody))
-                    strBody = "<html>" + strBody.Replace("\n", "<br>") + "</html>";
+                    strBody = "<html>" + strBody.Replace("\r\n", "<br>") + "</html>";
                 else
                     strBody = "<html>" + objMM.BodyPlainText.Replace("\r\n", "<br>") + "</html>";
 

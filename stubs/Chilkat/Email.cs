@@ -524,7 +524,8 @@ namespace Chilkat
                 }
                 else if (l_objText != null && !l_objPart.IsAttachment && l_objText.IsPlain && m_strPlainBody == null)
                 {
-                    m_strPlainBody = l_objText.Text;
+                    // A MIME text's lines end in CRLF, as Chilkat gives them; MimeKit gives them with LF.
+                    m_strPlainBody = l_objText.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
                     m_strCharset = m_strCharset ?? l_objText.ContentType.Charset;
                 }
                 else if (p_bInRelated)
