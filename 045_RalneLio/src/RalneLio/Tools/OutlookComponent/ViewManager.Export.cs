@@ -204,16 +204,15 @@ namespace RalneLio.Tools.OutlookComponent
                 l_CreateParams.ShortFolderPath = m_ExpInfoObj != null ? m_ExpInfoObj.ShortFolderPath : null;
                 l_CreateParams.demoLimitationDetails = new DemoLimitaionDetails();
                 l_CreateParams.demoLimitationDetails.IS_DEMO_VERSION = Common.IsDemoVersion;
-                if (m_ExpInfoObj.WriterName == "MHT")
+                // The MHT writer builds a contact, calendar, journal, note or task through an .eml in the temporary
+                // folder, the printer writer prints each item through a PDF there. The HTML writer gets none: it
+                // takes a temporary folder as a conversion and writes no HTML then.
+                if (m_ExpInfoObj.WriterName == "MHT" || m_ExpInfoObj.WriterName == "PRINT")
                 {
-                    // The MHT writer builds a contact, calendar, journal, note or task through an .eml in the temporary folder.
                     l_CreateParams.TempStorageFolderPath = UserInput.TempFolderPath;
                 }
                 if (m_ExpInfoObj.WriterName == "PRINT")
                 {
-                    // The printer writer prints each item through a PDF in the temporary folder. The HTML writer
-                    // gets none: it takes a temporary folder as a conversion and writes no HTML then.
-                    l_CreateParams.TempStorageFolderPath = UserInput.TempFolderPath;
                     l_CreateParams.pdfPageDetails = new TORTEZA.Writer.SysWriterCommon.PDFSettings();
                 }
                 m_IWriterObj.AddItem(p_FoldObj, l_CreateParams);
