@@ -45,8 +45,10 @@ namespace Tests
                 Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
 
+                // A search that finds none leaves no mail in the preview, as an empty folder does.
                 l_From.Text = "zebra";
                 Assert.Empty(EnterUntil(l_Window, l_From, s => true));
+                Assert.DoesNotContain(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
             }
         }
 
