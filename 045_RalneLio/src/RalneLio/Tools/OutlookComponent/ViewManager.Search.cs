@@ -90,18 +90,8 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                 }
                 DisplayView(new string[] { Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl }, true);
-                ((GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl)ViewDict[Common.ViewsList.MailViewUserControl]).SetObjectToView(null);
-                m_blItemShown = false;
-                // The preview and the list emptied first, as for a folder: no hit leaves no mail shown,
-                // and the list adds the hits anew and opens the first one in the preview.
-                ((MailsViewUserControl)ViewDict[Common.ViewsList.MailsViewUserControl]).AssignDataTable(null);
-                ((MailsViewUserControl)ViewDict[Common.ViewsList.MailsViewUserControl]).AssignDataTable(l_Hits);
-                // The list opens its first row itself unless that row is the one it sent last; then
-                // the preview is given it here.
-                if (!m_blItemShown && l_Hits.Rows.Count > 0)
-                {
-                    ShowItem(l_Hits.Rows[0][UserInput.MailsDtColumns.Tag], Common.ViewsList.MailViewUserControl);
-                }
+                // As for a folder: no hit leaves no mail shown, and the first hit is opened in the preview.
+                ShowListItems(Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl, l_Hits);
             }
             catch (Exception f_ex)
             {

@@ -190,36 +190,45 @@ namespace RalneLio.Tools.OutlookComponent
                 }
                 DisplayView(new string[] { l_strListView, l_strPreview }, true);
                 m_CurrentlyViewedReadrId = p_FolderID.m_objMailboxId.m_strReaderID;
-                ((SysPreviewTabControl)ViewDict[l_strPreview]).SetObjectToView(null);
-                m_blItemShown = false;
-
-                Control l_View = ViewDict[l_strListView];
-                lock (lockDtaTable)
-                {
-                    // Emptied first, so that every row of the folder's table is added anew.
-                    foreach (DataTable l_Table in new DataTable[] { null, l_DataTable })
-                    {
-                        if (l_View is MailsViewUserControl) ((MailsViewUserControl)l_View).AssignDataTable(l_Table);
-                        else if (l_View is ContactsViewUserControl) ((ContactsViewUserControl)l_View).AssignDataTable(l_Table);
-                        else if (l_View is CalendarsViewUserControl) ((CalendarsViewUserControl)l_View).AssignDataTable(l_Table);
-                        else if (l_View is TasksViewUserControl) ((TasksViewUserControl)l_View).AssignDataTable(l_Table);
-                        else if (l_View is NotesViewUserControl) ((NotesViewUserControl)l_View).AssignDataTable(l_Table);
-                        else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_Table);
-                    }
-                }
+                ShowListItems(l_strListView, l_strPreview, l_DataTable);
                 UpdtateCurrentFolderName(l_strListView, p_strFolderName);
-                // The list opens its first row itself unless that row is the one it sent last; then
-                // the preview is given it here.
-                if (!m_blItemShown && l_DataTable.Rows.Count > 0)
-                {
-                    ShowItem(l_DataTable.Rows[0][UserInput.MailsDtColumns.Tag], l_strPreview);
-                }
             }
             catch (Exception f_ex)
             {
                 LogObj.LogError(CLASS_NAME, "ShowFolderItems", f_ex);
             }
             return l_strListView;
+        }
+
+        /// <summary>
+        /// Empties the preview view and the list view, gives the list the rows of p_DataTable and
+        /// shows its first item in the preview.
+        /// </summary>
+        private static void ShowListItems(string p_strListView, string p_strPreview, DataTable p_DataTable)
+        {
+            ((SysPreviewTabControl)ViewDict[p_strPreview]).SetObjectToView(null);
+            m_blItemShown = false;
+
+            Control l_View = ViewDict[p_strListView];
+            lock (lockDtaTable)
+            {
+                // Emptied first, so that every row of the table is added anew.
+                foreach (DataTable l_Table in new DataTable[] { null, p_DataTable })
+                {
+                    if (l_View is MailsViewUserControl) ((MailsViewUserControl)l_View).AssignDataTable(l_Table);
+                    else if (l_View is ContactsViewUserControl) ((ContactsViewUserControl)l_View).AssignDataTable(l_Table);
+                    else if (l_View is CalendarsViewUserControl) ((CalendarsViewUserControl)l_View).AssignDataTable(l_Table);
+                    else if (l_View is TasksViewUserControl) ((TasksViewUserControl)l_View).AssignDataTable(l_Table);
+                    else if (l_View is NotesViewUserControl) ((NotesViewUserControl)l_View).AssignDataTable(l_Table);
+                    else if (l_View is JournalsViewUserControl) ((JournalsViewUserControl)l_View).AssignDataTable(l_Table);
+                }
+            }
+            // The list opens its first row itself unless that row is the one it sent last; then
+            // the preview is given it here.
+            if (!m_blItemShown && p_DataTable.Rows.Count > 0)
+            {
+                ShowItem(p_DataTable.Rows[0][UserInput.MailsDtColumns.Tag], p_strPreview);
+            }
         }
 
         /// <summary>
