@@ -126,7 +126,7 @@ namespace Tests
             return (IWriter)l_writer;
         }
 
-        private string[] Export(IEnumerable<GenericMessageItem> p_items, string p_strPattern, Folder p_folder = null)
+        private string[] Export(IEnumerable<GenericMessageItem> p_items, string p_strPattern, Folder p_folder = null, string p_strFileName = null)
         {
             IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
             Folder l_folder = p_folder ?? new Folder();
@@ -138,6 +138,7 @@ namespace Tests
                 l_params.objGenericMsgItem = l_item;
                 l_params.DestinationFolderPath = m_strDir;
                 l_params.TempStorageFolderPath = m_strDir;
+                l_params.DestinationFileNameWithoutExtension = p_strFileName;
                 Assert.True(l_writer.AddItem(l_folder, l_params));
             }
             l_writer.Release();
@@ -178,17 +179,8 @@ namespace Tests
             l_mail.m_strEMLFilePath = l_strEml;
             l_mail.Subject = "Report";
             l_mail.m_objMailID = new MailID("R", "M", "F", "1");
-            IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
-            Folder l_folder = new Folder();
-            l_folder.m_folderPath = "Box";
-            CreateParams l_params = new CreateParams();
-            l_params.objGenericMsgItem = l_mail;
-            l_params.DestinationFolderPath = m_strDir;
-            l_params.DestinationFileNameWithoutExtension = "2024-01-02_Report";
-            Assert.True(l_writer.AddItem(l_folder, l_params));
-            l_writer.Release();
 
-            Assert.Contains("\\2024-01-02_Report\\a.txt", File.ReadAllText(Assert.Single(Directory.GetFiles(m_strDir, "*_Mails.csv", SearchOption.AllDirectories))));
+            Assert.Contains("\\2024-01-02_Report\\a.txt", string.Join("\n", Export(new GenericMessageItem[] { l_mail }, "*_Mails.csv", null, "2024-01-02_Report")));
             Assert.True(File.Exists(Path.Combine(m_strDir, "2024-01-02_Report", "a.txt")));
         }
 
