@@ -122,37 +122,6 @@ namespace Tests
         }
 
         /// <summary>
-        /// A card with a PRODID (an iCloud one) shows its assistant number, as the reader puts
-        /// it, under Assistant in the contact preview's extra properties.
-        /// </summary>
-        [Fact]
-        public void ContactTabControl_ICloudCard_ShowsTheAssistantNumber()
-        {
-            string l_strPath = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(l_strPath, "BEGIN:VCARD\r\nVERSION:3.0\r\nPRODID:-//Apple Inc.//iPhone OS 17.0//EN\r\nFN:Ada Apple\r\n"
-                + "TEL;TYPE=ASSISTANT:+1 555 0201\r\nEND:VCARD\r\n");
-            TORTEZA.Reader.Reader2.IReader2 l_reader = new PrinoVex.Core.CardContact.CardContactFactoryClass().CreateInstance(
-                new TORTEZA.MailExaminerCommon.CreateParam { m_strSourcePath = l_strPath, m_strDestinationPath = System.IO.Path.GetTempPath(), m_strFileType = "VCF" }, TORTEZA.Reader.Message.CHECK);
-            ContactItem l_contact = null;
-            l_reader.eventContactFound += c => l_contact = c;
-            l_reader.Scan(new TORTEZA.MailExaminerCommon.ScanParams());
-            System.IO.File.Delete(l_strPath);
-            var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.ContactTabControl();
-            preview.SetObjectToView(l_contact);
-
-            var todo = new System.Collections.Generic.Stack<Control>(new Control[] { preview });
-            iCloudContactView view = null;
-            while (todo.Count > 0 && view == null)
-            {
-                Control c = todo.Pop();
-                view = c as iCloudContactView;
-                foreach (Control child in c.Controls) todo.Push(child);
-            }
-            view.cmb_ExtraProperties.SelectedItem = "Assistant";
-            Assert.Equal("+1 555 0201", view.Controls.OfType<TextBox>().Single().Text);
-        }
-
-        /// <summary>
         /// The Attachment tab gives an attached mail the size of that mail (6 KB here), which the
         /// EML reader measures; the attached mail read had none and showed as 1 KB.
         /// </summary>

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using PrinoVex.Core.CardContact;
+using SysPreviewControls.UserControls;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.Reader.Reader2;
 using TORTEZA.SysMessagingItems;
@@ -12,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// 040 vCard reader (CardContactManager made by CardContactFactoryClass) and 031 CSV writer.
+    /// 040 vCard reader (CardContactManager made by CardContactFactoryClass), 031 CSV writer, and 018 contact preview of a card read.
     /// </summary>
     public class VcardCsvTests : IDisposable
     {
@@ -104,6 +106,31 @@ namespace Tests
             List<ContactItem> l_contacts = Scan("BEGIN:VCARD\nVERSION:3.0\nFN:A\nTITLE:Boss\nEND:VCARD\n" +
                 "BEGIN:VCARD\nVERSION:3.0\nFN:B\nTITLE:Engineer\nEND:VCARD\nBEGIN:VCARD\nVERSION:3.0\nFN:C\nEND:VCARD\n", out l_scanned, new List<object>());
             Assert.Equal(new[] { "Boss", "Engineer", "" }, l_contacts.ConvertAll(c => c.JobTitle).ToArray());
+        }
+
+        /// <summary>
+        /// A card with a PRODID (an iCloud one) shows its assistant number, as the reader puts
+        /// it, under Assistant in the contact preview's extra properties.
+        /// </summary>
+        [Fact]
+        public void ContactTabControl_ICloudCard_ShowsTheAssistantNumber()
+        {
+            bool l_scanned;
+            ContactItem l_contact = Scan("BEGIN:VCARD\r\nVERSION:3.0\r\nPRODID:-//Apple Inc.//iPhone OS 17.0//EN\r\nFN:Ada Apple\r\n"
+                + "TEL;TYPE=ASSISTANT:+1 555 0201\r\nEND:VCARD\r\n", out l_scanned, new List<object>())[0];
+            var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.ContactTabControl();
+            preview.SetObjectToView(l_contact);
+
+            var todo = new Stack<System.Windows.Forms.Control>(new System.Windows.Forms.Control[] { preview });
+            iCloudContactView view = null;
+            while (todo.Count > 0 && view == null)
+            {
+                System.Windows.Forms.Control c = todo.Pop();
+                view = c as iCloudContactView;
+                foreach (System.Windows.Forms.Control child in c.Controls) todo.Push(child);
+            }
+            view.cmb_ExtraProperties.SelectedItem = "Assistant";
+            Assert.Equal("+1 555 0201", view.Controls.OfType<System.Windows.Forms.TextBox>().Single().Text);
         }
 
         [Fact]
