@@ -39,42 +39,50 @@ namespace Tests
                 l_Grid.m_dtCacheSource.Rows[0]["Select All"] = true;
                 l_Grid.m_dtCacheSource.Rows[2]["Select All"] = true;
 
-                // The export options keep their first format, HTML, get the destination typed in
-                // and close as their Export button closes them; the alert that ends the export is closed.
-                bool l_blEnded = false;
-                Timer l_Timer = new Timer();
-                l_Timer.Interval = 200;
-                l_Timer.Tick += delegate
-                {
-                    foreach (Form l_Form in Application.OpenForms.Cast<Form>().Where(f => f != l_Window).ToList())
-                    {
-                        ExportModule.ExportOptionView l_Options = l_Form as ExportModule.ExportOptionView;
-                        if (l_Options != null)
-                        {
-                            l_Options.Controls.Find("txtbxDestinationPath", true)[0].Text = l_strDest;
-                            l_Options.ExportCanceled = false;
-                        }
-                        else
-                        {
-                            l_blEnded = true;
-                            l_Form.Close();
-                        }
-                    }
-                };
-                l_Timer.Start();
-                l_List.GetType().GetMethod("sysBtnExport_Click", ANY).Invoke(l_List, new object[] { null, EventArgs.Empty });
-                for (int i = 0; i < 300 && !l_blEnded; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(100);
-                }
-                l_Timer.Dispose();
+                PressExportSelected(l_Window, l_List, l_strDest);
             }
 
             string[] l_Html = Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories);
             Assert.Equal(2, l_Html.Length);
             Assert.Contains(l_Html, f => File.ReadAllText(f).Contains("Alpha mail"));
             Assert.Contains(l_Html, f => File.ReadAllText(f).Contains("Gamma mail"));
+        }
+
+        /// <summary>
+        /// Presses the list's Export Selected; the export options keep their first format, HTML, get
+        /// p_strDest typed in and close as their Export button closes them; the alert that ends the
+        /// export is closed. Returns once it is.
+        /// </summary>
+        internal static void PressExportSelected(Form p_Window, MailsViewUserControl p_List, string p_strDest)
+        {
+            bool l_blEnded = false;
+            Timer l_Timer = new Timer();
+            l_Timer.Interval = 200;
+            l_Timer.Tick += delegate
+            {
+                foreach (Form l_Form in Application.OpenForms.Cast<Form>().Where(f => f != p_Window).ToList())
+                {
+                    ExportModule.ExportOptionView l_Options = l_Form as ExportModule.ExportOptionView;
+                    if (l_Options != null)
+                    {
+                        l_Options.Controls.Find("txtbxDestinationPath", true)[0].Text = p_strDest;
+                        l_Options.ExportCanceled = false;
+                    }
+                    else
+                    {
+                        l_blEnded = true;
+                        l_Form.Close();
+                    }
+                }
+            };
+            l_Timer.Start();
+            p_List.GetType().GetMethod("sysBtnExport_Click", ANY).Invoke(p_List, new object[] { null, EventArgs.Empty });
+            for (int i = 0; i < 300 && !l_blEnded; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            l_Timer.Dispose();
         }
     }
 }

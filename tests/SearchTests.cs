@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GalneVan.Tools.SysDataGridView;
+using GalneVan.Widgets.SysMessagingPreviewList;
 using PrinoVex.ISearch;
 using SelriVel.Search.FastSearch;
 using Xunit;
@@ -72,6 +73,33 @@ namespace Tests
                 l_Conjunction.SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("AND");
                 Assert.Empty(EnterUntil(l_Window, l_FromRow.Controls["SearchWord"], s => true));
             }
+        }
+
+        /// <summary>
+        /// Both mails, each from its own file, listed by the search and ticked there: the list's
+        /// Export Selected writes both, not only the clicked row's.
+        /// </summary>
+        [Fact]
+        public void SearchList_BothHitsTicked_ExportSelectedWritesBoth()
+        {
+            string l_strWord = "w" + Guid.NewGuid().ToString("N");
+            string l_strDest = Path.Combine(Path.GetTempPath(), "sx_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strDest);
+            using (EMLViewer.EMLViewerPro l_Window = OpenWithTwoMails(l_strWord))
+            {
+                Control l_FromRow = Row(l_Window, "SenderEmailAddress");
+                Row(l_Window, "To").Controls["SearchWord"].Text = l_strWord;
+                l_FromRow.Controls["SearchWord"].Text = l_strWord;
+                ((ComboBox)l_FromRow.Controls["Conjunction"]).SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("OR");
+                EnterUntil(l_Window, l_FromRow.Controls["SearchWord"], s => s.Length == 2);
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                foreach (DataRow l_Row in l_Grid.m_dtCacheSource.Rows)
+                    l_Row["Select All"] = true;
+
+                ExportSelectedTests.PressExportSelected(l_Window, (MailsViewUserControl)l_Window.Controls.Find("MailsViewUserControl", true)[0], l_strDest);
+            }
+            string[] l_Html = Directory.GetFiles(l_strDest, "*.html", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+            Assert.Equal(new[] { "Budget.html", "Picnic.html" }, l_Html);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
@@ -644,7 +645,8 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Opens the export options and exports with the chosen writer: the folders checked in its
         /// tree (ExpFolders), or items of p_ItemId's folder, those checked in its list
-        /// (ExpAllSelectedItems) or p_ItemId's own (ExpCurrentItem), as the lists' Export Selected asks.
+        /// (ExpAllSelectedItems) or p_ItemId's own (ExpCurrentItem), as the lists' Export Selected asks;
+        /// p_ItemId lists the ids of the search list's ticked hits, from their folders.
         /// </summary>
         internal void ShowExportOptions(Common.ExportType p_ExpType, object p_ItemId)
         {
@@ -681,7 +683,8 @@ namespace RalneLio.Tools.OutlookComponent
                         if (l_blFolders)
                             SelectCheckedFolders(l_ExportOptionView.sysTreeView_ExportList.Nodes);
                         else
-                            ViewManager.AddFolderIdToSelectedList(((GenericItemID)p_ItemId).m_objFolderID, true);
+                            foreach (GenericItemID l_ItemId in p_ItemId as ArrayList ?? new ArrayList { p_ItemId })
+                                ViewManager.AddFolderIdToSelectedList(l_ItemId.m_objFolderID, true);
                     }
                 }
                 if (l_ExpInfoObj != null)

@@ -94,7 +94,8 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Whether a row of a folder's item table is exported. An export from a list (ExportItem set,
         /// the row its Export Selected was clicked on) writes the checked rows ([Select All]) for
-        /// ExpAllSelectedItems, the row of ExportItem for ExpCurrentItem; a folder export every row.
+        /// ExpAllSelectedItems, or the rows of the ids that ExportItem lists for the search list's
+        /// ticked hits, the row of ExportItem for ExpCurrentItem; a folder export every row.
         /// </summary>
         private static bool IsRowToExport(System.Data.DataRow p_Row, Common.ExportInfo p_ExpInfoObj)
         {
@@ -104,7 +105,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             if (p_ExpInfoObj.ExportType == Common.ExportType.ExpAllSelectedItems)
             {
-                return true.Equals(p_Row[UserInput.MailsDtColumns.Select_All]);
+                return p_ExpInfoObj.ExportItem is ArrayList ? ((ArrayList)p_ExpInfoObj.ExportItem).Contains(p_Row[UserInput.MailsDtColumns.Tag]) : true.Equals(p_Row[UserInput.MailsDtColumns.Select_All]);
             }
             if (p_ExpInfoObj.ExportType == Common.ExportType.ExpCurrentItem)
             {

@@ -21,6 +21,11 @@ namespace RalneLio.Tools.OutlookComponent
         /// </summary>
         internal static IndexerManager m_objIndexerManager;
         private static AutoResetEvent m_IndexingStarted = new AutoResetEvent(false);
+        /// <summary>
+        /// The hits that the mail list shows (copies of the folder tables' rows, ticked in the list);
+        /// null once a folder's items are shown.
+        /// </summary>
+        internal static DataTable m_SearchHits;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void CreateIndexer()
@@ -92,6 +97,7 @@ namespace RalneLio.Tools.OutlookComponent
                 DisplayView(new string[] { Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl }, true);
                 // As for a folder: no hit leaves no mail shown, and the first hit is opened in the preview.
                 ShowListItems(Common.ViewsList.MailsViewUserControl, Common.ViewsList.MailViewUserControl, l_Hits);
+                m_SearchHits = l_Hits;
             }
             catch (Exception f_ex)
             {
