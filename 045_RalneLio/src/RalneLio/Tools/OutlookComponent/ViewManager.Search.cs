@@ -23,7 +23,7 @@ namespace RalneLio.Tools.OutlookComponent
         private static AutoResetEvent m_IndexingStarted = new AutoResetEvent(false);
         /// <summary>
         /// The hits that the mail list shows (copies of the folder tables' rows, ticked in the list);
-        /// null once a folder's items are shown.
+        /// null once it shows a folder's items.
         /// </summary>
         internal static DataTable m_SearchHits;
 

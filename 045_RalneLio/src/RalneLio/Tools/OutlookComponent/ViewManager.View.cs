@@ -100,19 +100,21 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// Export Selected of a list view: the window's export options export the items checked in
         /// the list, or, when none is, the item of the row that the list hands on (p_ItemId). The
-        /// search list's ticks are on its copies of the rows: the ids of its ticked items are handed on.
+        /// mail list's ticks, while it shows the search's hits, are on their copies of the rows: the
+        /// ids of its ticked items are handed on.
         /// </summary>
         private static void ExportFromList(object p_ItemId)
         {
+            DataTable l_Hits = p_ItemId is MailID ? m_SearchHits : null;
             ArrayList l_TickedHits = new ArrayList();
-            foreach (DataRow l_Row in m_SearchHits == null ? new DataRow[0] : m_SearchHits.Select("[Select All] = true"))
+            foreach (DataRow l_Row in l_Hits == null ? new DataRow[0] : l_Hits.Select("[Select All] = true"))
             {
                 l_TickedHits.Add(l_Row[UserInput.MailsDtColumns.Tag]);
             }
             if (l_TickedHits.Count > 0)
                 OutlookStyleUIObj.ShowExportOptions(Common.ExportType.ExpAllSelectedItems, l_TickedHits);
             else
-                OutlookStyleUIObj.ShowExportOptions(m_SearchHits == null && IsItemsSelected(p_ItemId) ? Common.ExportType.ExpAllSelectedItems : Common.ExportType.ExpCurrentItem, p_ItemId);
+                OutlookStyleUIObj.ShowExportOptions(l_Hits == null && IsItemsSelected(p_ItemId) ? Common.ExportType.ExpAllSelectedItems : Common.ExportType.ExpCurrentItem, p_ItemId);
         }
 
         /// <summary>
@@ -200,7 +202,8 @@ namespace RalneLio.Tools.OutlookComponent
                 }
                 DisplayView(new string[] { l_strListView, l_strPreview }, true);
                 m_CurrentlyViewedReadrId = p_FolderID.m_objMailboxId.m_strReaderID;
-                m_SearchHits = null;
+                if (l_strListView == Common.ViewsList.MailsViewUserControl)
+                    m_SearchHits = null;
                 ShowListItems(l_strListView, l_strPreview, l_DataTable);
                 UpdtateCurrentFolderName(l_strListView, p_strFolderName);
             }
