@@ -100,7 +100,8 @@ namespace Tests
             string[] l_arrLines = File.ReadAllLines(l_strFolder + "\\YahooContacts.csv");
             Assert.Equal(2, l_arrLines.Length);
             Assert.StartsWith("Version,Title,First Name,Middle Name,Last Name,", l_arrLines[0]);
-            Assert.StartsWith(",\"John\",,\"Smith/ Jr\",,\"John Smith\",", l_arrLines[1]);
+            // The contact has no version: its Version column stays empty and the first name is the third column.
+            Assert.StartsWith(",,\"John\",,\"Smith/ Jr\",,\"John Smith\",", l_arrLines[1]);
             Assert.Contains("\"+1 555 0100\"", l_arrLines[1]);
             Assert.Contains("\"+1 555 0199\"", l_arrLines[1]);
             Assert.Contains(",\"john@example.com; js@work.example;\",,,\"1 Main St/ Springfield\",", l_arrLines[1]);

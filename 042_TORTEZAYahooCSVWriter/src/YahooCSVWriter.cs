@@ -532,9 +532,8 @@ namespace TORTEZA.YahooCSVWriter
                 ",",
                 "\n"
                 };
-                // Unlike every other column, an empty OutlookVersion adds nothing at all, not even
-                // a comma.
-                string text4 = "";
+                // An empty OutlookVersion leaves the Version column empty, as every other column.
+                string text4 = ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.OutlookVersion))
                 {
                     text4 = "\"" + this.m_Contact.OutlookVersion.ToString().Replace("\"", " ") + "\",";
