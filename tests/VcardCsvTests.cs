@@ -226,6 +226,16 @@ namespace Tests
             Assert.Contains("+1 555 0100", l_lines[2]);
         }
 
+        /// <summary>A card with four addresses has its first one in the CSV's E-mail column (Email1), not its fourth.</summary>
+        [Fact]
+        public void CsvWriter_CardWithFourEmails_WritesTheFirstAsItsEmail()
+        {
+            bool l_scanned;
+            string[] l_lines = ExportContacts(Scan("BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Four Mails\r\nEMAIL:a@x.com\r\nEMAIL:b@x.com\r\n"
+                + "EMAIL:c@x.com\r\nEMAIL:d@x.com\r\nEND:VCARD\r\n", out l_scanned, new List<object>()));
+            Assert.StartsWith("Four Mails,,,,,a@x.com,", l_lines[1]);
+        }
+
         [Fact]
         public void CsvWriter_WritesIntoTheVcardReadersFolder_UnderTheDestination()
         {

@@ -701,13 +701,13 @@ namespace PrinoVex.Core.CardContact
 						f_ObjConatctItem.EmailList.Add(objCardContact.EmailAddresses[i].Address);
 					}
 				}
-				// Second pass: i is advanced inside the body, so one iteration can fill Email1,
+				// Second pass: i is advanced inside the body, so one iteration fills Email1,
 				// Email2 and Email3 from consecutive entries. For example, with entries [A, B, C,
 				// D] that are all non-Telex, the first iteration sets Email1=A, Email2=B and
-				// Email3=C. The next iteration starts at D and sets Email1=D.
+				// Email3=C; D, found with Email1 already set, stays in EmailList only.
 				for (int i = 0; i < objCardContact.EmailAddresses.Count; i++)
 				{
-					if (!objCardContact.EmailAddresses[i].EmailType.Equals(CardContactEmailAddressType.Telex))
+					if (!objCardContact.EmailAddresses[i].EmailType.Equals(CardContactEmailAddressType.Telex) && f_ObjConatctItem.Email1Address == null)
 					{
 						f_ObjConatctItem.Email1Address = objCardContact.EmailAddresses[i].Address;
 						f_ObjConatctItem.Email1AddressType = objCardContact.EmailAddresses[i].EmailType.ToString();
