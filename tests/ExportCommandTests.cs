@@ -144,6 +144,20 @@ namespace Tests
         }
 
         /// <summary>
+        /// MHT saves a card's photo beside the contact's .mht under the photo's name.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Mht_SavesTheContactsPhotoUnderItsName()
+        {
+            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Anna Smith\r\nPHOTO;ENCODING=b;TYPE=JPEG:/9j/4A==\r\nEND:VCARD\r\n", "card.vcf");
+            string l_strFolder = Path.GetDirectoryName(l_strVcf);
+
+            RunExportDialog(l_strVcf, l_strFolder, "MHT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Equal("ContactImage.jpeg", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.jpeg", SearchOption.AllDirectories).Single()));
+        }
+
+        /// <summary>
         /// A typed folder that does not exist is named back to the user, and nothing is exported.
         /// </summary>
         [Fact]

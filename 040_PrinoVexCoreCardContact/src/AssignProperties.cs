@@ -743,6 +743,7 @@ namespace PrinoVex.Core.CardContact
 					this.objSysMessaging.AttachmentContactPhoto = true;
 					this.objSysMessaging.Extension = ".jpeg";
 					this.objSysMessaging.FileName = "ContactImage.jpeg";
+					this.objSysMessaging.DisplayName = "ContactImage.jpeg";
 					this.objSysMessaging.AsArray = objCardContact.Photos[i].GetBytes();
 					this.objSysMessaging.Attachment_Path = "ContactImage.jpeg";
 					TORTEZA.SysMessagingItems.AttachmentID objidAttachmentInfo = new TORTEZA.SysMessagingItems.AttachmentID();
