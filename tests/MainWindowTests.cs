@@ -58,6 +58,24 @@ namespace Tests
         }
 
         /// <summary>
+        /// A card without FN is named in the contacts list by its first and last names, a space between them.
+        /// </summary>
+        [Fact]
+        public void AddVcf_CardWithoutFullName_ListsItsFirstAndLastNameApart()
+        {
+            string l_strVcf = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N") + ".vcf");
+            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Brown;Bob;;;\r\nEND:VCARD\r\n");
+
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
+                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount > 0);
+
+                Assert.Equal("Bob Brown", l_Grid.m_dtCacheSource.Rows[0]["Name"]);
+            }
+        }
+
+        /// <summary>
         /// The folder's node in the tree shows the number of mails read, from the reader's folder completion.
         /// </summary>
         [Fact]

@@ -87,7 +87,7 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                     string l_Name = string.Empty;
                     // FullName wins when present. Otherwise the first and last names are joined
-                    // with no separator, so "Ann" and "Lee" give "AnnLee". If both are empty, the
+                    // with a space, so "Ann" and "Lee" give "Ann Lee". If both are empty, the
                     // name stays empty.
                     if (string.IsNullOrEmpty(l_ContactItemObj.FullName))
                     {
@@ -97,7 +97,7 @@ namespace RalneLio.Tools.OutlookComponent
                         }
                         if (!string.IsNullOrEmpty(l_ContactItemObj.LastName))
                         {
-                            l_Name += l_ContactItemObj.LastName;
+                            l_Name = (l_Name + " " + l_ContactItemObj.LastName).Trim();
                         }
                     }
                     else
