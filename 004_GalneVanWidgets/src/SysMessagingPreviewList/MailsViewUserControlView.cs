@@ -251,14 +251,16 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             this.sysDataGridViewMails.Refresh();
                         }
                         break;
-                    // This toggles the header box the same way a click does: Indeterminate or
-                    // Unchecked becomes Checked, and anything else becomes Unchecked. The click
+                    // This toggles the header box: Indeterminate or Unchecked becomes Checked,
+                    // and anything else becomes Unchecked. The rows follow the box here, as from
+                    // Indeterminate Checked stays true and no CheckedChanged comes. The click
                     // handler then reports the new value to the host.
                     case "checkall":
                         if (this.m_CkBox.CheckState == CheckState.Indeterminate || this.m_CkBox.CheckState == CheckState.Unchecked)
                             this.m_CkBox.CheckState = CheckState.Checked;
                         else
                             this.m_CkBox.CheckState = CheckState.Unchecked;
+                        m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                         // White-on-black selection colours keep ticked rows from looking
                         // highlighted after a bulk tick. A cell click restores the system
