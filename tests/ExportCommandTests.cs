@@ -129,6 +129,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// PDF numbers a file whose name is taken, as the other formats do: two mails of one subject
+        /// give two PDFs.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Pdf_TwoMailsOfOneSubject_WritesBoth()
+        {
+            string l_strMbox = WriteMail("From - Thu Jun 06 08:00:00 2024\nFrom: Eve <eve@example.com>\nSubject: Same\n\nFirst.\n\n"
+                + "From - Fri Jun 07 08:00:00 2024\nFrom: Frank <frank@example.com>\nSubject: Same\n\nSecond.\n", "box.mbox");
+            string l_strFolder = Path.GetDirectoryName(l_strMbox);
+
+            RunExportDialog(l_strMbox, l_strFolder, "PDF", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Equal(2, Directory.GetFiles(l_strFolder, "Same*.pdf", SearchOption.AllDirectories).Length);
+        }
+
+        /// <summary>
         /// MHT writes a contact of a .vcf file (the writer builds it through an .eml in the temporary folder).
         /// </summary>
         [Fact]

@@ -11,8 +11,9 @@ namespace PDFWriter
 {
     /// <summary>
     /// Writes a mail or an appointment as a text PDF "&lt;DestinationFileNameWithoutExtension&gt;.pdf"
-    /// in the destination folder, which it creates: its header fields, then its plain-text body, in
-    /// Helvetica on A4 pages. Other items are reported as failed.
+    /// in the destination folder, which it creates (a name already taken gets "(1)", "(2)"... as in the
+    /// other writers): its header fields, then its plain-text body, in Helvetica on A4 pages. Other
+    /// items are reported as failed.
     /// </summary>
     public class PdfWriter : IWriter
     {
@@ -39,6 +40,9 @@ namespace PDFWriter
                 {
                     Directory.CreateDirectory(p_objParams.DestinationFolderPath);
                     l_objInfo.SavedFilePath = Path.Combine(p_objParams.DestinationFolderPath, p_objParams.DestinationFileNameWithoutExtension + ".pdf");
+                    int l_iCount = 1;
+                    while (File.Exists(l_objInfo.SavedFilePath))
+                        l_objInfo.SavedFilePath = Path.Combine(p_objParams.DestinationFolderPath, p_objParams.DestinationFileNameWithoutExtension + "(" + (l_iCount++) + ").pdf");
                     File.WriteAllBytes(l_objInfo.SavedFilePath, BuildPdf(l_lines));
                     l_blnSuccess = true;
                 }
