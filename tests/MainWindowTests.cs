@@ -39,39 +39,28 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The contacts list names each card (by FN, or by its first and last names) and shows no
+        /// missing-image mark.
+        /// </summary>
         [Fact]
-        public void AddVcf_FolderClick_ShowsNoMissingImageMarkInTheContactsList()
+        public void AddVcf_FolderClick_ListsTheCardsByNameWithNoMissingImageMark()
         {
             string l_strVcf = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N") + ".vcf");
-            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nEND:VCARD\r\n");
+            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nEND:VCARD\r\n"
+                + "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Brown;Bob;;;\r\nEND:VCARD\r\n");
 
             using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
             {
                 SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
-                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount > 0);
+                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount > 1);
 
                 Assert.Equal("Anna Smith", l_Grid.m_dtCacheSource.Rows[0]["Name"]);
+                // A card without FN is named by its first and last names, a space between them.
+                Assert.Equal("Bob Brown", l_Grid.m_dtCacheSource.Rows[1]["Name"]);
                 // The contact has no attachment: its attachment cell shows a blank image, which
                 // Mono's grid draws as nothing (for none it draws its missing-image mark).
                 Assert.IsAssignableFrom<System.Drawing.Image>(l_Grid.Rows[0].Cells["Image"].FormattedValue);
-            }
-        }
-
-        /// <summary>
-        /// A card without FN is named in the contacts list by its first and last names, a space between them.
-        /// </summary>
-        [Fact]
-        public void AddVcf_CardWithoutFullName_ListsItsFirstAndLastNameApart()
-        {
-            string l_strVcf = Path.Combine(Path.GetTempPath(), "mw_" + Guid.NewGuid().ToString("N") + ".vcf");
-            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:2.1\r\nN:Brown;Bob;;;\r\nEND:VCARD\r\n");
-
-            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
-            {
-                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
-                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount > 0);
-
-                Assert.Equal("Bob Brown", l_Grid.m_dtCacheSource.Rows[0]["Name"]);
             }
         }
 
