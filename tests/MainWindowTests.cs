@@ -88,7 +88,7 @@ namespace Tests
         /// cycle went from Unchecked to Indeterminate, which the box's handlers turned into
         /// Unchecked) and a second clears them; unticking the last ticked row opens that row's mail
         /// in the preview (the list tells the window that its header box is cleared, which threw
-        /// while nothing took the news).
+        /// while nothing took the news); Ctrl+A with one row ticked ticks every row.
         /// </summary>
         [Fact]
         public void MailList_HeaderBoxAndRowTicks()
@@ -127,33 +127,13 @@ namespace Tests
 
                 Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Two");
-            }
-        }
 
-        /// <summary>
-        /// Ctrl+A in the mail list with one row ticked (the header box partly ticked) ticks every
-        /// row; the box went from Indeterminate to Checked, which leaves Checked as it was and so
-        /// raised no CheckedChanged, and the other rows stayed unticked under a ticked box.
-        /// </summary>
-        [Fact]
-        public void MailList_CtrlAWithOneRowTicked_TicksEveryRow()
-        {
-            string l_strMbox = Path.Combine(Path.GetTempPath(), "all_" + Guid.NewGuid().ToString("N") + ".mbox");
-            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
-                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
-
-            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
-            {
-                l_Window.Show(); // the list makes its header box when it is first shown
-                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
-                ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 2);
-                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                // Space ticks row "Two" (the box partly ticked); Ctrl+A then ticks every row: the box
+                // went from Indeterminate to Checked, which raises no CheckedChanged.
                 MethodInfo l_Key = l_List.GetType().GetMethod("ProcessCmdKey", ANY);
                 l_Grid.CurrentCell = l_Grid.Rows[1].Cells["Subject"];
-
-                l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space }); // ticks row "Two"
+                l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space });
                 l_Key.Invoke(l_List, new object[] { new Message(), Keys.Control | Keys.A });
-
                 Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
             }
         }
