@@ -170,6 +170,39 @@ namespace Tests
         }
 
         /// <summary>
+        /// Space ticks or unticks the list's current row, and the header box follows: ticked when
+        /// every row is, cleared when none is. The key read the row before it toggled it and
+        /// judged the rows as after a click, so the box stayed partly ticked either way.
+        /// </summary>
+        [Theory]
+        [InlineData(".mbox", "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+            + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n", "Mails")]
+        [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Zed Zeta\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Amy Alpha\r\nEND:VCARD\r\n", "Contacts")]
+        public void List_SpaceOnEveryRow_HeaderBoxFollows(string p_strExt, string p_strText, string p_strKind)
+        {
+            string l_strFile = Path.Combine(Path.GetTempPath(), "spc_" + Guid.NewGuid().ToString("N") + p_strExt);
+            File.WriteAllText(l_strFile, p_strText);
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                l_Window.Show(); // the list makes its header box when it is first shown
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridView" + p_strKind, true)[0];
+                ScanAndClickFolder(l_Window, l_strFile, n => l_Grid.RowCount == 2);
+                Control l_List = l_Window.Controls.Find(p_strKind + "ViewUserControl", true)[0];
+                MethodInfo l_Key = l_List.GetType().GetMethod("ProcessCmdKey", ANY);
+                CheckBox l_Box = l_Grid.Controls.OfType<CheckBox>().First();
+                Action<int> l_Space = r => { l_Grid.CurrentCell = l_Grid.Rows[r].Cells[3]; l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space }); };
+
+                l_Space(0);
+                l_Space(1);
+                Assert.Equal(CheckState.Checked, l_Box.CheckState);
+                l_Space(1);
+                l_Space(0);
+                Assert.Equal(CheckState.Unchecked, l_Box.CheckState);
+            }
+        }
+
+        /// <summary>
         /// A sort shows the item now first; a click on the item shown before it shows that one
         /// again (the list still took it for the shown one and reported nothing).
         /// </summary>

@@ -272,10 +272,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         if (sysDataGridViewContacts.CurrentCell != null)
                         {
                             // check for mailpreviewgrid's cell value(checkbox value)
-                            if (bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
+                            if (!bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
                             {
                                 // with respect to mail select or unselect due to checkboxcheck change corresponding cell values in the dettached datatable                                
-                                sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = false;
+                                sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = true;
                                 
                                 // compare number of rows in mailpreviewgrid and the number of selected rows in the ,detached grid to set the mailpreviewgrid's checkbox header                               
                                 if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = true").Length))
@@ -311,13 +311,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             }
                             else
                             {
-                                if (!bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
+                                if (bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
                                 {
-                                    sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = true;
+                                    sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = false;
 
-                                    // The row was just set to true, so this count is equal to
-                                    // RowCount only when the cached source and the grid disagree
-                                    // on the number of rows.
                                     if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = false").Length))
                                     {
                                         if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)

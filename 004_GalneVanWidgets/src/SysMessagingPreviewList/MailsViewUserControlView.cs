@@ -196,9 +196,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             // Column 0 holds the "Select All" tick. A row's tick is written to the
                             // cached source table rather than the cell, because the grid runs in
                             // virtual mode and reads its values from that table.
-                            if (Boolean.Parse(sysDataGridViewMails[0, currentRow].Value.ToString()))
+                            if (!Boolean.Parse(sysDataGridViewMails[0, currentRow].Value.ToString()))
                             {
-                                this.sysDataGridViewMails.m_dtCacheSource.Rows[currentRow]["Select All"] = false;
+                                this.sysDataGridViewMails.m_dtCacheSource.Rows[currentRow]["Select All"] = true;
                                 if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = true").Length)
                                 {
                                     if (this.m_CkBox.CheckState == CheckState.Unchecked || this.m_CkBox.CheckState == CheckState.Indeterminate)
@@ -227,9 +227,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     }
                                 }
                             }
-                            else if (!Boolean.Parse(sysDataGridViewMails[0, currentRow].Value.ToString()))
+                            else if (Boolean.Parse(sysDataGridViewMails[0, currentRow].Value.ToString()))
                             {
-                                this.sysDataGridViewMails.m_dtCacheSource.Rows[currentRow]["Select All"] = true;
+                                this.sysDataGridViewMails.m_dtCacheSource.Rows[currentRow]["Select All"] = false;
                                 if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = false").Length)
                                 {
                                     if (this.m_CkBox.CheckState == CheckState.Checked || this.m_CkBox.CheckState == CheckState.Indeterminate)
