@@ -142,25 +142,27 @@ namespace Tests
         }
 
         /// <summary>
-        /// Ctrl+A in the mail list with one row ticked (the header box partly ticked) ticks every
-        /// row; the box went from Indeterminate to Checked, which leaves Checked as it was and so
+        /// Ctrl+A in the mail or contacts list with one row ticked (the header box partly ticked)
+        /// ticks every row; the box went from Indeterminate to Checked, which leaves Checked as it was and so
         /// raised no CheckedChanged, and the other rows stayed unticked under a ticked box.
         /// </summary>
-        [Fact]
-        public void MailList_CtrlAWithOneRowTicked_TicksEveryRow()
+        [Theory]
+        [InlineData(".mbox", "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+            + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n", "Mails")]
+        [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:One\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Two\r\nEND:VCARD\r\n", "Contacts")]
+        public void List_CtrlAWithOneRowTicked_TicksEveryRow(string p_strExt, string p_strText, string p_strKind)
         {
-            string l_strMbox = Path.Combine(Path.GetTempPath(), "all_" + Guid.NewGuid().ToString("N") + ".mbox");
-            File.WriteAllText(l_strMbox, "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
-                + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n");
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "all_" + Guid.NewGuid().ToString("N") + p_strExt);
+            File.WriteAllText(l_strMbox, p_strText);
 
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
             {
                 l_Window.Show(); // the list makes its header box when it is first shown
-                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridView" + p_strKind, true)[0];
                 ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 2);
-                Control l_List = l_Window.Controls.Find("MailsViewUserControl", true)[0];
+                Control l_List = l_Window.Controls.Find(p_strKind + "ViewUserControl", true)[0];
                 MethodInfo l_Key = l_List.GetType().GetMethod("ProcessCmdKey", ANY);
-                l_Grid.CurrentCell = l_Grid.Rows[1].Cells["Subject"];
+                l_Grid.CurrentCell = l_Grid.Rows[1].Cells[3];
 
                 l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space }); // ticks row "Two"
                 l_Key.Invoke(l_List, new object[] { new Message(), Keys.Control | Keys.A });

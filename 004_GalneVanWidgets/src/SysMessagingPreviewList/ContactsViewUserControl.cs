@@ -339,12 +339,14 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         }
                         break;
                     case "checkall":
-                        // The header state is switched first, and then the click handler is called
-                        // by hand. That handler reports the new Checked value to listeners.
+                        // The header state is switched first, and the rows follow it here, as from
+                        // Indeterminate Checked stays true and no CheckedChanged comes. Then the click
+                        // handler is called by hand. That handler reports the new Checked value to listeners.
                         if (m_CkBox.CheckState == CheckState.Indeterminate || m_CkBox.CheckState == CheckState.Unchecked)
                             m_CkBox.CheckState = CheckState.Checked;
                         else
                             m_CkBox.CheckState = CheckState.Unchecked;
+                        m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1,0,0,0));
                         // Keyboard select-all removes the highlight from the current row. A later
                         // cell click restores the system highlight colours.
