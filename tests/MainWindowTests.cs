@@ -88,7 +88,7 @@ namespace Tests
         /// cycle went from Unchecked to Indeterminate, which the box's handlers turned into
         /// Unchecked) and a second clears them; unticking the last ticked row opens that row's mail
         /// in the preview (the list tells the window that its header box is cleared, which threw
-        /// while nothing took the news); Ctrl+A with one row ticked ticks every row.
+        /// while nothing took the news).
         /// </summary>
         [Fact]
         public void MailList_HeaderBoxAndRowTicks()
@@ -127,12 +127,42 @@ namespace Tests
 
                 Control l_Header = l_Window.Controls.Find("MailViewUserControl", true)[0].Controls.Find("panelHeader", true)[0];
                 Assert.Contains(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Two");
+            }
+        }
 
-                // Space ticks row "Two" (the box partly ticked); Ctrl+A then ticks every row: the box
-                // went from Indeterminate to Checked, which raises no CheckedChanged.
+        /// <summary>
+        /// The mail and contacts lists' keys: Space ticks or unticks the current row and the header
+        /// box follows (ticked when every row is, cleared when none is; the key judged the rows as
+        /// after a click, so the box stayed partly ticked); Ctrl+A with one row ticked ticks every
+        /// row (the box went from Indeterminate to Checked, which raises no CheckedChanged).
+        /// </summary>
+        [Theory]
+        [InlineData(".mbox", "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: One\n\nHi.\n\n"
+            + "From x@example.com Mon Jun  3 11:00:00 2024\nFrom: X <x@example.com>\nSubject: Two\n\nHi.\n\n", "Mails")]
+        [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:One\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Two\r\nEND:VCARD\r\n", "Contacts")]
+        public void List_SpaceAndCtrlA_TickRowsAndHeaderBox(string p_strExt, string p_strText, string p_strKind)
+        {
+            string l_strFile = Path.Combine(Path.GetTempPath(), "keys_" + Guid.NewGuid().ToString("N") + p_strExt);
+            File.WriteAllText(l_strFile, p_strText);
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                l_Window.Show(); // the list makes its header box when it is first shown
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridView" + p_strKind, true)[0];
+                ScanAndClickFolder(l_Window, l_strFile, n => l_Grid.RowCount == 2);
+                Control l_List = l_Window.Controls.Find(p_strKind + "ViewUserControl", true)[0];
                 MethodInfo l_Key = l_List.GetType().GetMethod("ProcessCmdKey", ANY);
-                l_Grid.CurrentCell = l_Grid.Rows[1].Cells["Subject"];
-                l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space });
+                CheckBox l_Box = l_Grid.Controls.OfType<CheckBox>().First();
+                Action<int> l_Space = r => { l_Grid.CurrentCell = l_Grid.Rows[r].Cells[3]; l_Key.Invoke(l_List, new object[] { new Message(), Keys.Space }); };
+
+                l_Space(0);
+                l_Space(1);
+                Assert.Equal(CheckState.Checked, l_Box.CheckState);
+                l_Space(1);
+                l_Space(0);
+                Assert.Equal(CheckState.Unchecked, l_Box.CheckState);
+
+                l_Space(1);
                 l_Key.Invoke(l_List, new object[] { new Message(), Keys.Control | Keys.A });
                 Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
             }

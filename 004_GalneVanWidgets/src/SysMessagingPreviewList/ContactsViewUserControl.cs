@@ -272,10 +272,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         if (sysDataGridViewContacts.CurrentCell != null)
                         {
                             // check for mailpreviewgrid's cell value(checkbox value)
-                            if (bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
+                            if (!bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
                             {
                                 // with respect to mail select or unselect due to checkboxcheck change corresponding cell values in the dettached datatable                                
-                                sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = false;
+                                sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = true;
                                 
                                 // compare number of rows in mailpreviewgrid and the number of selected rows in the ,detached grid to set the mailpreviewgrid's checkbox header                               
                                 if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = true").Length))
@@ -311,13 +311,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             }
                             else
                             {
-                                if (!bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
+                                if (bool.Parse(sysDataGridViewContacts[0, sysDataGridViewContacts.CurrentCell.RowIndex].Value.ToString()))
                                 {
-                                    sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = true;
+                                    sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.CurrentCell.RowIndex]["Select All"] = false;
 
-                                    // The row was just set to true, so this count is equal to
-                                    // RowCount only when the cached source and the grid disagree
-                                    // on the number of rows.
                                     if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = false").Length))
                                     {
                                         if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -342,12 +339,14 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         }
                         break;
                     case "checkall":
-                        // The header state is switched first, and then the click handler is called
-                        // by hand. That handler reports the new Checked value to listeners.
+                        // The header state is switched first, and the rows follow it here, as from
+                        // Indeterminate Checked stays true and no CheckedChanged comes. Then the click
+                        // handler is called by hand. That handler reports the new Checked value to listeners.
                         if (m_CkBox.CheckState == CheckState.Indeterminate || m_CkBox.CheckState == CheckState.Unchecked)
                             m_CkBox.CheckState = CheckState.Checked;
                         else
                             m_CkBox.CheckState = CheckState.Unchecked;
+                        m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1,0,0,0));
                         // Keyboard select-all removes the highlight from the current row. A later
                         // cell click restores the system highlight colours.
