@@ -38,6 +38,19 @@ namespace Tests
         }
 
         /// <summary>
+        /// A mail with a plain and an HTML body has the "From " lines of each shifted: only the HTML one was,
+        /// so a plain line starting with "From " began a second mail in the MBOX.
+        /// </summary>
+        [Fact]
+        public void AlternativeBodies_FromLinesOfBothAreShifted()
+        {
+            string l_text = Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Alt\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/alternative; boundary=\"b\"\r\n\r\n--b\r\nContent-Type: text/plain\r\n\r\nHi\r\nFrom here on\r\n" +
+                "--b\r\nContent-Type: text/html\r\n\r\n<p>Hi</p>\r\n--b--\r\n"), true));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(l_text, "^From ", System.Text.RegularExpressions.RegexOptions.Multiline));
+        }
+
+        /// <summary>
         /// Reads the mail p_eml through the reader manager and writes it with the MBOX writer loaded
         /// through WriterManager, as an export does (with p_asRead, carrying its file as a mail read
         /// again by its id does); returns the bytes of the .mbox written.

@@ -714,7 +714,7 @@ namespace TORTEZA.MboxWriter
                         string body = oEmail.GetHtmlBody().Replace("\nFrom", "\n From").Replace("\nfrom", "\n from");
                         oEmail.SetHtmlBody(body);
                     }
-                    else
+                    if (oEmail.HasPlainTextBody())
                     {
                         //whenever setbody function is getting called after addattchment then it replaces old attchment with new called 'content.txt'
                         //see the issue:5951
