@@ -51,6 +51,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// A mail without a sender opens with "From ???@???.com", the address the writer makes for it; the
+        /// separator line took the empty address, leaving "From  Tue ...".
+        /// </summary>
+        [Fact]
+        public void MailWithoutSender_SeparatorNamesTheStandInAddress()
+        {
+            Assert.StartsWith("From ???@???.com ", Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes(
+                "To: bob@example.com\r\nSubject: No sender\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nBody\r\n"), true)));
+        }
+
+        /// <summary>
         /// Reads the mail p_eml through the reader manager and writes it with the MBOX writer loaded
         /// through WriterManager, as an export does (with p_asRead, carrying its file as a mail read
         /// again by its id does); returns the bytes of the .mbox written.

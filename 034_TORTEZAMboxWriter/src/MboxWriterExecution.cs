@@ -610,7 +610,7 @@ namespace TORTEZA.MboxWriter
 
                 try
                 {
-                    sbEMLStandardString = sbEMLStandardString.Append(oEmail.FromAddress).Append(" ").Append(oEmail.LocalDate.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
+                    sbEMLStandardString = sbEMLStandardString.Append(strFormattedEmailAddress).Append(" ").Append(oEmail.LocalDate.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
                     sbEMLStandardString = sbEMLStandardString.Append(oEmail.LocalDate.ToString("MMMM").Substring(0, 3)).Append(" ").Append(oEmail.LocalDate.Day).Append(" ").Append(oEmail.LocalDate.TimeOfDay.ToString()).Append(" ").Append(oEmail.LocalDate.Year);
                 }
                 catch (Exception ex) { }
