@@ -62,6 +62,19 @@ namespace Tests
         }
 
         /// <summary>
+        /// An inline image of the HTML body stays one part: the writer attached it again beside the one
+        /// that the mail keeps among its related items, so it showed twice when added back.
+        /// </summary>
+        [Fact]
+        public void InlineImage_IsWrittenOnce()
+        {
+            byte[] l_mbox = WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Pic\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/related; boundary=\"r\"\r\n\r\n--r\r\nContent-Type: text/html\r\n\r\n<img src=\"cid:i1\">\r\n--r\r\n" +
+                "Content-Type: image/png; name=\"pic.png\"\r\nContent-ID: <i1>\r\nContent-Transfer-Encoding: base64\r\n\r\nYWJj\r\n--r--\r\n"), true);
+            Assert.Single(new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().BodyParts, p => p.ContentType.Name == "pic.png");
+        }
+
+        /// <summary>
         /// Reads the mail p_eml through the reader manager and writes it with the MBOX writer loaded
         /// through WriterManager, as an export does (with p_asRead, carrying its file as a mail read
         /// again by its id does); returns the bytes of the .mbox written.

@@ -629,6 +629,9 @@ namespace TORTEZA.MboxWriter
                             try
                             {
                                 Attachment MailAttachment = (Attachment)(p_objMail.Attachments[i]);
+                                // An inline item (Hidden) is kept by DropAttachments among the mail's related items.
+                                if (MailAttachment.Hidden)
+                                    continue;
 
                                 Attachpath = m_DestinationFolder;
                                 Attachpath += Path.DirectorySeparatorChar + "Attach";
