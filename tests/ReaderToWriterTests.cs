@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessaging.ReaderManager;
@@ -72,6 +73,19 @@ namespace Tests
                 "Content-Type: multipart/related; boundary=\"r\"\r\n\r\n--r\r\nContent-Type: text/html\r\n\r\n<img src=\"cid:i1\">\r\n--r\r\n" +
                 "Content-Type: image/png; name=\"pic.png\"\r\nContent-ID: <i1>\r\nContent-Transfer-Encoding: base64\r\n\r\nYWJj\r\n--r--\r\n"), true);
             Assert.Single(new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().BodyParts, p => p.ContentType.Name == "pic.png");
+        }
+
+        /// <summary>
+        /// An attached mail keeps its name: the readers name it with its extension (".eml"), to which the
+        /// writer added the extension again ("Inner.eml.eml").
+        /// </summary>
+        [Fact]
+        public void AttachedMail_KeepsItsName()
+        {
+            byte[] l_mbox = WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Fwd\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/mixed; boundary=\"m\"\r\n\r\n--m\r\nContent-Type: text/plain\r\n\r\nSee it\r\n--m\r\nContent-Type: message/rfc822\r\n\r\n" +
+                "From: cy@example.com\r\nSubject: Inner\r\nContent-Type: text/plain\r\n\r\nInner body\r\n--m--\r\n"), true);
+            Assert.Equal("Inner.eml", Assert.Single(new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().BodyParts.OfType<MimeKit.MessagePart>()).ContentDisposition.FileName);
         }
 
         /// <summary>

@@ -671,7 +671,7 @@ namespace TORTEZA.MboxWriter
 
 
                                             if (MailAttachment.Extension != null)
-                                                Attachpath += MailAttachment.Extension;
+                                                Attachpath = Path.ChangeExtension(Attachpath, MailAttachment.Extension);
                                             else
                                                 Attachpath += ".eml";
                                         }
