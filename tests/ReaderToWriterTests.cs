@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessaging.ReaderManager;
@@ -35,6 +36,56 @@ namespace Tests
             byte[] l_mbox = WriteMbox(Encoding.GetEncoding("iso-8859-1").GetBytes("From: ann@example.com\r\nSubject: Latin\r\n" +
                 "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain; charset=iso-8859-1\r\nContent-Transfer-Encoding: 8bit\r\n\r\nFr\u00e9d\u00e9ric\r\n"), true);
             Assert.Contains("Fr\u00e9d\u00e9ric", new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().TextBody);
+        }
+
+        /// <summary>
+        /// A mail with a plain and an HTML body has the "From " lines of each shifted: only the HTML one was,
+        /// so a plain line starting with "From " began a second mail in the MBOX.
+        /// </summary>
+        [Fact]
+        public void AlternativeBodies_FromLinesOfBothAreShifted()
+        {
+            string l_text = Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Alt\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/alternative; boundary=\"b\"\r\n\r\n--b\r\nContent-Type: text/plain\r\n\r\nHi\r\nFrom here on\r\n" +
+                "--b\r\nContent-Type: text/html\r\n\r\n<p>Hi</p>\r\n--b--\r\n"), true));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(l_text, "^From ", System.Text.RegularExpressions.RegexOptions.Multiline));
+        }
+
+        /// <summary>
+        /// A mail without a sender opens with "From ???@???.com", the address the writer makes for it; the
+        /// separator line took the empty address, leaving "From  Tue ...".
+        /// </summary>
+        [Fact]
+        public void MailWithoutSender_SeparatorNamesTheStandInAddress()
+        {
+            Assert.StartsWith("From ???@???.com ", Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes(
+                "To: bob@example.com\r\nSubject: No sender\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nBody\r\n"), true)));
+        }
+
+        /// <summary>
+        /// An inline image of the HTML body stays one part: the writer attached it again beside the one
+        /// that the mail keeps among its related items, so it showed twice when added back.
+        /// </summary>
+        [Fact]
+        public void InlineImage_IsWrittenOnce()
+        {
+            byte[] l_mbox = WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Pic\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/related; boundary=\"r\"\r\n\r\n--r\r\nContent-Type: text/html\r\n\r\n<img src=\"cid:i1\">\r\n--r\r\n" +
+                "Content-Type: image/png; name=\"pic.png\"\r\nContent-ID: <i1>\r\nContent-Transfer-Encoding: base64\r\n\r\nYWJj\r\n--r--\r\n"), true);
+            Assert.Single(new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().BodyParts, p => p.ContentType.Name == "pic.png");
+        }
+
+        /// <summary>
+        /// An attached mail keeps its name: the readers name it with its extension (".eml"), to which the
+        /// writer added the extension again ("Inner.eml.eml").
+        /// </summary>
+        [Fact]
+        public void AttachedMail_KeepsItsName()
+        {
+            byte[] l_mbox = WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\r\nSubject: Fwd\r\nDate: Tue, 02 Jan 2024 10:00:00 +0000\r\n" +
+                "Content-Type: multipart/mixed; boundary=\"m\"\r\n\r\n--m\r\nContent-Type: text/plain\r\n\r\nSee it\r\n--m\r\nContent-Type: message/rfc822\r\n\r\n" +
+                "From: cy@example.com\r\nSubject: Inner\r\nContent-Type: text/plain\r\n\r\nInner body\r\n--m--\r\n"), true);
+            Assert.Equal("Inner.eml", Assert.Single(new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().BodyParts.OfType<MimeKit.MessagePart>()).ContentDisposition.FileName);
         }
 
         /// <summary>

@@ -610,7 +610,7 @@ namespace TORTEZA.MboxWriter
 
                 try
                 {
-                    sbEMLStandardString = sbEMLStandardString.Append(oEmail.FromAddress).Append(" ").Append(oEmail.LocalDate.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
+                    sbEMLStandardString = sbEMLStandardString.Append(strFormattedEmailAddress).Append(" ").Append(oEmail.LocalDate.DayOfWeek.ToString().Substring(0, 3)).Append(" ");
                     sbEMLStandardString = sbEMLStandardString.Append(oEmail.LocalDate.ToString("MMMM").Substring(0, 3)).Append(" ").Append(oEmail.LocalDate.Day).Append(" ").Append(oEmail.LocalDate.TimeOfDay.ToString()).Append(" ").Append(oEmail.LocalDate.Year);
                 }
                 catch (Exception ex) { }
@@ -629,6 +629,9 @@ namespace TORTEZA.MboxWriter
                             try
                             {
                                 Attachment MailAttachment = (Attachment)(p_objMail.Attachments[i]);
+                                // An inline item (Hidden) is kept by DropAttachments among the mail's related items.
+                                if (MailAttachment.Hidden)
+                                    continue;
 
                                 Attachpath = m_DestinationFolder;
                                 Attachpath += Path.DirectorySeparatorChar + "Attach";
@@ -668,7 +671,7 @@ namespace TORTEZA.MboxWriter
 
 
                                             if (MailAttachment.Extension != null)
-                                                Attachpath += MailAttachment.Extension;
+                                                Attachpath = Path.ChangeExtension(Attachpath, MailAttachment.Extension);
                                             else
                                                 Attachpath += ".eml";
                                         }
@@ -714,7 +717,7 @@ namespace TORTEZA.MboxWriter
                         string body = oEmail.GetHtmlBody().Replace("\nFrom", "\n From").Replace("\nfrom", "\n from");
                         oEmail.SetHtmlBody(body);
                     }
-                    else
+                    if (oEmail.HasPlainTextBody())
                     {
                         //whenever setbody function is getting called after addattchment then it replaces old attchment with new called 'content.txt'
                         //see the issue:5951
