@@ -203,6 +203,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// A contact clicked after a Skype card, whose preview captions its Note and Anniversary
+        /// rows "About Me:" and "REV", shows them under their own captions again.
+        /// </summary>
+        [Fact]
+        public void ContactPreview_AfterASkypeCard_ShowsTheNormalCaptions()
+        {
+            string l_strVcf = Path.Combine(Path.GetTempPath(), "sky_" + Guid.NewGuid().ToString("N") + ".vcf");
+            File.WriteAllText(l_strVcf, "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Sky Walker\r\nX-SKYPE-USERNAME:skyw\r\nEND:VCARD\r\n"
+                + "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Gina General\r\nNOTE:plain\r\nEND:VCARD\r\n");
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewContacts", true)[0];
+                Func<string, Control> l_Find = n => l_Window.Controls.Find(n, true)[0];
+                ScanAndClickFolder(l_Window, l_strVcf, n => l_Grid.RowCount == 2 && l_Find("tbxName").Text == "Sky Walker");
+                Control l_Name = l_Find("tbxName"), l_Anniversary = l_Find("lblAnniversary");
+                Assert.Equal("REV", l_Anniversary.Text);
+
+                typeof(DataGridView).GetMethod("OnCellClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellEventArgs(3, 1) });
+                for (int i = 0; i < 100 && l_Name.Text != "Gina General"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+
+                Assert.Equal("Gina General", l_Name.Text);
+                Assert.Equal("Anniversary:", l_Anniversary.Text);
+                Assert.Equal("Note:", l_Find("lblNote").Text);
+            }
+        }
+
+        /// <summary>
         /// A file added after an ended scan starts the progress bar again from zero; it stayed full
         /// (as the end of the earlier scan left it) while the new file was read.
         /// </summary>

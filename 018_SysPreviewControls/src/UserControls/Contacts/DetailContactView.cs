@@ -557,8 +557,11 @@ namespace SysPreviewControls.UserControls.Contacts
                 objGsuitContactView.ClearText();
 
                 // This reset is needed because the Skype branch may write its REV value into
-                // tbxAnni. A real Anniversary further down still overwrites it.
+                // tbxAnni (and its captions over Note and Anniversary). A real Anniversary further
+                // down still overwrites it.
                 tbxAnni.Text = "";
+                lblNote.Text = ResourceFetcher.ContactProperty.CONTACT_NOTE_LABLE;
+                lblAnniversary.Text = ResourceFetcher.ContactProperty.CONTACT_ANNIVERSARY;
 
                 // Each source branch reads Items[0] of its combo and throws if that list is empty.
                 // The inner catch swallows the error, so the common fields below are still filled.
@@ -598,8 +601,8 @@ namespace SysPreviewControls.UserControls.Contacts
                 {
                     try
                     {
-                        // Skype contacts reuse the Note and Anniversary rows under other captions.
-                        // Only ChangeLanguage restores the normal captions.
+                        // Skype contacts reuse the Note and Anniversary rows under other captions;
+                        // every contact gets the normal captions back above.
                         lblNote.Text = "About Me:";
                         lblAnniversary.Text = "REV";
 
