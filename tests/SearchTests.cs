@@ -175,5 +175,26 @@ namespace Tests
                 Assert.True(l_List.Top >= l_SearchView.Bottom, l_List.Top + " < " + l_SearchView.Bottom);
             }
         }
+
+        /// <summary>
+        /// A row of the search view tells its controls by their tooltips, which its string table
+        /// held none of: its field's name, the word box and the remove button showed no tooltip.
+        /// </summary>
+        [Fact]
+        public void SearchRow_ShowsTheToolTipsOfItsControls()
+        {
+            using (EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100"))
+            {
+                Control l_View = l_Window.Controls.Find("FilterUserControl", true)[0];
+                l_View.GetType().GetMethod("addFilterControlsToPanel", ANY, null, new[] { typeof(FilterCriteria), typeof(ISearch.Filter) }, null)
+                    .Invoke(l_View, new object[] { new FilterCriteria { Name = "SenderEmailAddress", Display_name = "From", FieldType = "Text" }, null });
+                ToolTip l_Tip = (ToolTip)l_View.GetType().GetField("m_objToolTip", ANY).GetValue(l_View);
+                Control l_Row = Row(l_Window, "SenderEmailAddress");
+
+                Assert.Equal("Sender of the mail", l_Tip.GetToolTip(l_Row.Controls.OfType<Label>().First()));
+                Assert.Equal("Enter the words to search for", l_Tip.GetToolTip(l_Row.Controls["SearchWord"]));
+                Assert.Equal("Remove this criterion", l_Tip.GetToolTip(l_Row.Controls["CrossBtnSenderEmailAddress"]));
+            }
+        }
     }
 }
