@@ -644,9 +644,8 @@ namespace RalneLio.Tools.OutlookComponent
 
         /// <summary>
         /// Opens the export options and exports with the chosen writer: the folders checked in its
-        /// tree (ExpFolders), or items of p_ItemId's folder, those checked in its list
-        /// (ExpAllSelectedItems) or p_ItemId's own (ExpCurrentItem), as the lists' Export Selected asks;
-        /// p_ItemId lists the ids of the search list's ticked hits, from their folders.
+        /// tree (ExpFolders), or, as the lists' Export Selected asks, the items whose ids p_ItemId
+        /// lists (ExpAllSelectedItems), each from its own folder, or the item p_ItemId (ExpCurrentItem).
         /// </summary>
         internal void ShowExportOptions(Common.ExportType p_ExpType, object p_ItemId)
         {

@@ -92,10 +92,9 @@ namespace RalneLio.Tools.OutlookComponent
 
         #region Export of items
         /// <summary>
-        /// Whether a row of a folder's item table is exported. An export from a list (ExportItem set,
-        /// the row its Export Selected was clicked on) writes the checked rows ([Select All]) for
-        /// ExpAllSelectedItems, or the rows of the ids that ExportItem lists for the search list's
-        /// ticked hits, the row of ExportItem for ExpCurrentItem; a folder export every row.
+        /// Whether a row of a folder's item table is exported. An export from a list (ExportItem set)
+        /// writes the rows of the ids that ExportItem lists (the items checked in the list) for
+        /// ExpAllSelectedItems, the row of ExportItem for ExpCurrentItem; a folder export every row.
         /// </summary>
         private static bool IsRowToExport(System.Data.DataRow p_Row, Common.ExportInfo p_ExpInfoObj)
         {
@@ -105,7 +104,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             if (p_ExpInfoObj.ExportType == Common.ExportType.ExpAllSelectedItems)
             {
-                return p_ExpInfoObj.ExportItem is ArrayList ? ((ArrayList)p_ExpInfoObj.ExportItem).Contains(p_Row[UserInput.MailsDtColumns.Tag]) : true.Equals(p_Row[UserInput.MailsDtColumns.Select_All]);
+                return ((ArrayList)p_ExpInfoObj.ExportItem).Contains(p_Row[UserInput.MailsDtColumns.Tag]);
             }
             if (p_ExpInfoObj.ExportType == Common.ExportType.ExpCurrentItem)
             {

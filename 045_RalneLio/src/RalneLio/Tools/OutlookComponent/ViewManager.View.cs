@@ -99,22 +99,24 @@ namespace RalneLio.Tools.OutlookComponent
 
         /// <summary>
         /// Export Selected of a list view: the window's export options export the items checked in
-        /// the list, or, when none is, the item of the row that the list hands on (p_ItemId). The
-        /// mail list's ticks, while it shows the search's hits, are on their copies of the rows: the
-        /// ids of its ticked items are handed on.
+        /// the list, handed on as their ids, or, when none is, the item of the row that the list
+        /// hands on (p_ItemId). The list shows the folder table of p_ItemId, or, for a mail while it
+        /// shows the search's hits, their copies of the folders' rows.
         /// </summary>
         private static void ExportFromList(object p_ItemId)
         {
-            DataTable l_Hits = p_ItemId is MailID ? m_SearchHits : null;
-            ArrayList l_TickedHits = new ArrayList();
-            foreach (DataRow l_Row in l_Hits == null ? new DataRow[0] : l_Hits.Select("[Select All] = true"))
+            DataTable l_Shown = p_ItemId is MailID ? m_SearchHits : null;
+            if (l_Shown == null)
+                IsItemsSelected(p_ItemId, out l_Shown);
+            ArrayList l_Ticked = new ArrayList();
+            foreach (DataRow l_Row in l_Shown == null ? new DataRow[0] : l_Shown.Select("[Select All] = true"))
             {
-                l_TickedHits.Add(l_Row[UserInput.MailsDtColumns.Tag]);
+                l_Ticked.Add(l_Row[UserInput.MailsDtColumns.Tag]);
             }
-            if (l_TickedHits.Count > 0)
-                OutlookStyleUIObj.ShowExportOptions(Common.ExportType.ExpAllSelectedItems, l_TickedHits);
+            if (l_Ticked.Count > 0)
+                OutlookStyleUIObj.ShowExportOptions(Common.ExportType.ExpAllSelectedItems, l_Ticked);
             else
-                OutlookStyleUIObj.ShowExportOptions(l_Hits == null && IsItemsSelected(p_ItemId) ? Common.ExportType.ExpAllSelectedItems : Common.ExportType.ExpCurrentItem, p_ItemId);
+                OutlookStyleUIObj.ShowExportOptions(Common.ExportType.ExpCurrentItem, p_ItemId);
         }
 
         /// <summary>
