@@ -102,6 +102,29 @@ namespace Tests
             Assert.Contains("<img src=\"" + new Uri(Path.Combine(l_strFolder, "page", "logo.png")).AbsoluteUri + "\">", File.ReadAllText(l_strFolder + "\\page.html"));
         }
 
+        /// <summary>
+        /// Two attachments of one name are saved as notes.txt and notes(1).txt; each link of the page
+        /// opens its own file and the last is named as saved, with no separator before it.
+        /// </summary>
+        [Fact]
+        public void HtmlWriter_TwoAttachmentsOfOneName_EachLinksItsSavedFile()
+        {
+            string l_strFolder = NewFolder();
+            Mail l_objMail = ReadMail(l_strFolder, EML.Replace("--b1--", "--b1\r\nContent-Type: text/plain; name=\"notes.txt\"\r\n"
+                + "Content-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nsecond body\r\n--b1--"));
+            l_objMail.m_strEMLFilePath = Path.Combine(l_strFolder, "mail.eml");
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = l_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "page";
+            Assert.True(LoadHtmlWriter(l_strFolder).AddItem(null, l_objParams));
+
+            string l_strHtml = File.ReadAllText(l_strFolder + "\\page.html");
+            Assert.Equal("second body", File.ReadAllText(Path.Combine(l_strFolder, "page", "notes(1).txt")).Trim());
+            Assert.Contains("\\notes.txt'><font color='blue'><u>notes.txt</u>", l_strHtml);
+            Assert.Contains("\\notes(1).txt'><font color='blue'><u>notes(1).txt</u>", l_strHtml);
+        }
+
         [Fact]
         public void HtmlWriterProgram_WritesHtmlBesideFile_MissingFileWritesNothing()
         {

@@ -899,15 +899,14 @@ namespace HtmlWriter2
                             NewFileWithPath = GetNewFilePathIfFileAlreadyExists(NewFileWithPath);
 
                             p_attach.Save(NewFileWithPath, true);
+                            // The link names the file as saved, numbered when an attachment of the same name came before.
+                            string l_strSavedName = Path.GetFileName(NewFileWithPath);
 
                             string newFilePath = Path.GetDirectoryName(NewFileWithPath);
                             NewFileWithPath = newFilePath.Remove(0, newFilePath.LastIndexOf("\\") + 1);
                             if (NewFileWithPath != "CDTPL")
                             {
-                                if (!string.IsNullOrEmpty(p_attach.Name))
-                                    p_AttachName = NewFileWithPath + "\\" + RemoveInvalidCharsFromFileName(p_attach.Name);
-                                else
-                                    p_AttachName = NewFileWithPath + "\\" + RemoveInvalidCharsFromFileName(p_attach.Filename);
+                                p_AttachName = NewFileWithPath + "\\" + l_strSavedName;
                             }
                             else
                             {
@@ -1985,7 +1984,7 @@ namespace HtmlWriter2
                             {
                                 SaveAllAttachmentsToDestFolder(objWriterParam, out NativeWindowsPath, att, m_diskFullInfo);
                                 if (j == attachmentCount - 1)
-                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + Path.DirectorySeparatorChar + Path.GetFileName(NativeWindowsPath) + "</u></font></a>");
+                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + Path.GetFileName(NativeWindowsPath) + "</u></font></a>");
                                 else
                                     strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + FileName + "</u></font></a>,");
                             }
