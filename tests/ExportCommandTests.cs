@@ -51,7 +51,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A naming convention chosen in the export's Advanced Settings names the written file.
+        /// A naming convention chosen in the export's Advanced Settings names the written file, and
+        /// only in the formats that have one.
         /// </summary>
         [Fact]
         public void ExportDialog_NamingConventionChosen_NamesTheFileByIt()
@@ -66,9 +67,12 @@ namespace Tests
             l_Doc.Load(l_strSettings);
             l_Doc.SelectSingleNode("//HTMLSettings/Control[@name='NamingConvention']").Attributes["value"].Value = "Date_YYYY_MM_DD_Subject";
             l_Doc.Save(l_strSettings);
+            // vCard has no naming convention of its own: a card exported with HTML's convention set is named by its name.
+            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nEND:VCARD\r\n", "card.vcf");
             try
             {
                 RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
+                RunExportDialog(l_strVcf, Path.GetDirectoryName(l_strVcf), "vCard", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
             }
             finally
             {
@@ -76,6 +80,7 @@ namespace Tests
             }
 
             Assert.Equal("2024-06-03_Named export.html", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
+            Assert.Equal("Anna Smith.vcf", Path.GetFileName(Directory.GetFiles(Path.GetDirectoryName(l_strVcf), "*.vcf", SearchOption.AllDirectories).Single(f => f != l_strVcf)));
         }
 
         /// <summary>

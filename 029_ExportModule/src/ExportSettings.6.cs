@@ -777,6 +777,9 @@ namespace ExportModule
                 else
                     nodeList = m_xmlDoc.GetElementsByTagName(p_ExportAs + XMLDoc.m_strAttribSetting);
                 XmlNode nodeResume = nodeList[0];
+                // A type without a naming convention of its own (vCard, CSV...) names by subject, not by
+                // the convention read for the type picked before it.
+                GeneralSettings.m_strNamingConvention = string.Empty;
                 foreach (XmlNode MailNode in nodeResume)
                 {
                     // Child names not listed here are ignored. A child with no name attribute
