@@ -84,20 +84,25 @@ namespace Tests
         }
 
         /// <summary>
-        /// DOCUMENT, with the DOCX choice the dialog opens with, writes the mail as a .docx.
+        /// DOCUMENT, with the DOCX choice the dialog opens with, writes each mail as a .docx, its
+        /// attachments in a folder named as the document: two mails of one subject keep both.
         /// </summary>
         [Fact]
         public void ExportDialog_Document_WritesDocx()
         {
-            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Word export check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
-            string l_strFolder = Path.GetDirectoryName(l_strEml);
+            string l_strMail = "From: Alice <alice@example.com>\nSubject: Word export check\nContent-Type: multipart/mixed; boundary=\"B\"\n\n"
+                + "--B\nContent-Type: text/plain\n\nHello.\n--B\nContent-Type: text/plain; name=\"a.txt\"\nContent-Disposition: attachment; filename=\"a.txt\"\n\n{0}\n--B--\n\n";
+            string l_strMbox = WriteMail("From - Thu Jun 06 08:00:00 2024\n" + string.Format(l_strMail, "First") + "From - Fri Jun 07 08:00:00 2024\n" + string.Format(l_strMail, "Second"), "box.mbox");
+            string l_strFolder = Path.GetDirectoryName(l_strMbox);
 
-            RunExportDialog(l_strEml, l_strFolder, "DOCUMENT", delegate { return Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories).Length > 0; });
+            RunExportDialog(l_strMbox, l_strFolder, "DOCUMENT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
 
             string[] l_Docx = Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories);
-            Assert.NotEmpty(l_Docx);
+            Assert.Equal(2, l_Docx.Length);
             using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument l_Doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(l_Docx[0], false))
                 Assert.Contains("Word export check", l_Doc.MainDocumentPart.Document.Body.InnerText);
+            string[] l_Attached = Directory.GetFiles(l_strFolder, "a.txt", SearchOption.AllDirectories).Select(f => File.ReadAllText(f).Trim()).OrderBy(t => t).ToArray();
+            Assert.Equal(new[] { "First", "Second" }, l_Attached);
         }
 
         /// <summary>

@@ -672,6 +672,8 @@ hr {
                 if (boolSuccess == true)
                 {
                     SavedFilePath = destPath;
+                    // The attachments go in the folder named as the document is saved, numbered when its name was taken.
+                    objParam.DestinationFileNameWithoutExtension = Path.GetFileNameWithoutExtension(destPath);
                     this.getAttachment(p_SourceFilePath, MailObj, objParam, p_diskFullInfo);
                 }
             }
