@@ -51,7 +51,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// A naming convention chosen in the export's Advanced Settings names the written file.
+        /// A naming convention chosen in the export's Advanced Settings names the written file, and
+        /// only in the formats that have one.
         /// </summary>
         [Fact]
         public void ExportDialog_NamingConventionChosen_NamesTheFileByIt()
@@ -66,9 +67,12 @@ namespace Tests
             l_Doc.Load(l_strSettings);
             l_Doc.SelectSingleNode("//HTMLSettings/Control[@name='NamingConvention']").Attributes["value"].Value = "Date_YYYY_MM_DD_Subject";
             l_Doc.Save(l_strSettings);
+            // vCard has no naming convention of its own: a card exported with HTML's convention set is named by its name.
+            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nEND:VCARD\r\n", "card.vcf");
             try
             {
                 RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
+                RunExportDialog(l_strVcf, Path.GetDirectoryName(l_strVcf), "vCard", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
             }
             finally
             {
@@ -76,23 +80,29 @@ namespace Tests
             }
 
             Assert.Equal("2024-06-03_Named export.html", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
+            Assert.Equal("Anna Smith.vcf", Path.GetFileName(Directory.GetFiles(Path.GetDirectoryName(l_strVcf), "*.vcf", SearchOption.AllDirectories).Single(f => f != l_strVcf)));
         }
 
         /// <summary>
-        /// DOCUMENT, with the DOCX choice the dialog opens with, writes the mail as a .docx.
+        /// DOCUMENT, with the DOCX choice the dialog opens with, writes each mail as a .docx, its
+        /// attachments in a folder named as the document: two mails of one subject keep both.
         /// </summary>
         [Fact]
         public void ExportDialog_Document_WritesDocx()
         {
-            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Word export check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
-            string l_strFolder = Path.GetDirectoryName(l_strEml);
+            string l_strMail = "From: Alice <alice@example.com>\nSubject: Word export check\nContent-Type: multipart/mixed; boundary=\"B\"\n\n"
+                + "--B\nContent-Type: text/plain\n\nHello.\n--B\nContent-Type: text/plain; name=\"a.txt\"\nContent-Disposition: attachment; filename=\"a.txt\"\n\n{0}\n--B--\n\n";
+            string l_strMbox = WriteMail("From - Thu Jun 06 08:00:00 2024\n" + string.Format(l_strMail, "First") + "From - Fri Jun 07 08:00:00 2024\n" + string.Format(l_strMail, "Second"), "box.mbox");
+            string l_strFolder = Path.GetDirectoryName(l_strMbox);
 
-            RunExportDialog(l_strEml, l_strFolder, "DOCUMENT", delegate { return Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories).Length > 0; });
+            RunExportDialog(l_strMbox, l_strFolder, "DOCUMENT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
 
             string[] l_Docx = Directory.GetFiles(l_strFolder, "*.docx", SearchOption.AllDirectories);
-            Assert.NotEmpty(l_Docx);
+            Assert.Equal(2, l_Docx.Length);
             using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument l_Doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(l_Docx[0], false))
                 Assert.Contains("Word export check", l_Doc.MainDocumentPart.Document.Body.InnerText);
+            string[] l_Attached = Directory.GetFiles(l_strFolder, "a.txt", SearchOption.AllDirectories).Select(f => File.ReadAllText(f).Trim()).OrderBy(t => t).ToArray();
+            Assert.Equal(new[] { "First", "Second" }, l_Attached);
         }
 
         /// <summary>
