@@ -91,6 +91,10 @@ namespace Tests
             Assert.Equal(3u, reader.GetFolderItems(new GetParams(), folder.m_objFolderID));
             Assert.Equal(3, m_lstMails.Count);
             Assert.Equal("Two", reader.GetMail(new GetParams(), m_lstMails[1].m_objMailID).Subject);
+            // A mail's bytes end where its text does: the empty line before the next "From " line (or the
+            // end of the file) parts the mails.
+            Assert.Equal(new[] { Message("cy@example.com", "Two", "Body two"), Message("dan@example.com", "Three", "Body three") },
+                new[] { 1, 2 }.Select(i => Encoding.ASCII.GetString(reader.GetMail(new GetParams(), m_lstMails[i].m_objMailID).MimeContent)));
         }
 
         [Fact]

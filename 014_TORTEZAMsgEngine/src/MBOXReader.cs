@@ -116,7 +116,8 @@ namespace TORTEZA.MsgEngine
         /// <summary>
         /// Splits a mailbox file into one EML file a message in the given folder. A line that
         /// starts with "From " begins a message and is not part of it; a line ">From " (or with
-        /// more '>') loses one '>'. Lines before the first "From " line are not a message.
+        /// more '>') loses one '>'. Lines before the first "From " line are not a message, nor is
+        /// the empty line that parts a message from the next "From " line (or the end of the file).
         /// </summary>
         /// <param name="p_strMboxPath">Path of the MBOX file</param>
         /// <param name="p_strOutFolder">Folder for the EML files</param>
@@ -126,6 +127,7 @@ namespace TORTEZA.MsgEngine
             List<string> l_lstFiles = new List<string>();
             FileStream l_objOut = null;
             MemoryStream l_objLine = new MemoryStream();
+            byte[] l_arrEmpty = null;
             try
             {
                 using (FileStream l_objIn = File.OpenRead(p_strMboxPath))
@@ -141,6 +143,7 @@ namespace TORTEZA.MsgEngine
                             l_objLine.SetLength(0);
                             if (IsFromLine(l_arrLine, 0))
                             {
+                                l_arrEmpty = null;
                                 if (l_objOut != null) l_objOut.Close();
                                 if (!Directory.Exists(p_strOutFolder)) Directory.CreateDirectory(p_strOutFolder);
                                 string l_strFile = Path.Combine(p_strOutFolder, (l_lstFiles.Count + 1).ToString() + ".eml");
@@ -149,10 +152,13 @@ namespace TORTEZA.MsgEngine
                             }
                             else if (l_objOut != null)
                             {
+                                // An empty line is written once the next line shows it is no parting line.
+                                if (l_arrEmpty != null) l_objOut.Write(l_arrEmpty, 0, l_arrEmpty.Length);
+                                l_arrEmpty = (l_arrLine.Length == 1 || (l_arrLine.Length == 2 && l_arrLine[0] == '\r')) && l_arrLine[l_arrLine.Length - 1] == '\n' ? l_arrLine : null;
                                 int l_iQuotes = 0;
                                 while (l_iQuotes < l_arrLine.Length && l_arrLine[l_iQuotes] == '>') l_iQuotes++;
                                 int l_iStart = (l_iQuotes > 0 && IsFromLine(l_arrLine, l_iQuotes)) ? 1 : 0;
-                                l_objOut.Write(l_arrLine, l_iStart, l_arrLine.Length - l_iStart);
+                                if (l_arrEmpty == null) l_objOut.Write(l_arrLine, l_iStart, l_arrLine.Length - l_iStart);
                             }
                         }
                     } while (l_iByte != -1);
