@@ -63,6 +63,18 @@ namespace Tests
         }
 
         /// <summary>
+        /// A mail of LF lines (as an .mbox on Linux gives them) is followed by one empty line: the writer strips
+        /// the CRLF that ends the library's MIME before adding its own, and took LF lines, so two followed it
+        /// and the mail read back from the MBOX grew an empty line.
+        /// </summary>
+        [Fact]
+        public void LfMail_IsFollowedByOneEmptyLine()
+        {
+            Assert.EndsWith("\r\n\r\nBody\r\n\r\n", Encoding.UTF8.GetString(WriteMbox(Encoding.ASCII.GetBytes("From: ann@example.com\nSubject: Lf\n" +
+                "Date: Tue, 02 Jan 2024 10:00:00 +0000\nContent-Type: text/plain\n\nBody\n"), true)));
+        }
+
+        /// <summary>
         /// An inline image of the HTML body stays one part: the writer attached it again beside the one
         /// that the mail keeps among its related items, so it showed twice when added back.
         /// </summary>

@@ -580,7 +580,10 @@ namespace Chilkat
         {
             using (MemoryStream l_stream = new MemoryStream())
             {
-                Build().WriteTo(l_stream);
+                // CRLF line ends, as the library gives its MIME (MimeKit writes the machine's).
+                FormatOptions l_objOptions = FormatOptions.Default.Clone();
+                l_objOptions.NewLineFormat = NewLineFormat.Dos;
+                Build().WriteTo(l_objOptions, l_stream);
                 return l_stream.ToArray();
             }
         }
