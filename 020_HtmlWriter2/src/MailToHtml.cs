@@ -1985,7 +1985,7 @@ namespace HtmlWriter2
                             {
                                 SaveAllAttachmentsToDestFolder(objWriterParam, out NativeWindowsPath, att, m_diskFullInfo);
                                 if (j == attachmentCount - 1)
-                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + Path.DirectorySeparatorChar + Path.GetFileName(NativeWindowsPath) + "</u></font></a>");
+                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + FileName + "</u></font></a>");
                                 else
                                     strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + FileName + "</u></font></a>,");
                             }
