@@ -56,6 +56,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// CSV names an attached mail by the file name the mail gives it, under which the export saves it.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Csv_NamesTheAttachedMailAsSaved()
+        {
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Forward\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
+                + "--b\r\nContent-Type: text/plain\r\n\r\nSee below.\r\n--b\r\nContent-Type: message/rfc822\r\nContent-Disposition: attachment; filename=\"Inner.eml\"\r\n\r\n"
+                + "From: Carol <carol@example.com>\r\nSubject: Inner subject\r\n\r\nInner body.\r\n--b--\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
+
+            RunExportDialog(l_strEml, l_strFolder, "CSV", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Single(Directory.GetFiles(l_strFolder, "Inner.eml", SearchOption.AllDirectories));
+            Assert.Contains("\\Inner.eml", File.ReadAllText(Directory.GetFiles(l_strFolder, "*_Mails.csv", SearchOption.AllDirectories).Single()));
+        }
+
+        /// <summary>
         /// A naming convention chosen in the export's Advanced Settings names the written file.
         /// </summary>
         [Fact]

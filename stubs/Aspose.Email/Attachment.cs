@@ -19,7 +19,7 @@ namespace Aspose.Email
                 if (p_entity is MimeKit.MessagePart l_messagePart)
                 {
                     l_messagePart.Message.WriteTo(l_stream);
-                    this.Name = p_entity.ContentType.Name ?? (l_messagePart.Message.Subject ?? "message") + ".eml";
+                    this.Name = (p_entity.ContentDisposition != null ? p_entity.ContentDisposition.FileName : null) ?? p_entity.ContentType.Name ?? (l_messagePart.Message.Subject ?? "message") + ".eml";
                 }
                 else
                 {
