@@ -203,6 +203,28 @@ namespace Tests
         }
 
         /// <summary>
+        /// A click on the mail list's Size header sorts the mails by their size in KB as numbers
+        /// (2, 3, 12); the sizes were sorted as text, which put 12 before 2.
+        /// </summary>
+        [Fact]
+        public void MailList_SortBySize_SortsByNumber()
+        {
+            string l_strMbox = Path.Combine(Path.GetTempPath(), "siz_" + Guid.NewGuid().ToString("N") + ".mbox");
+            File.WriteAllText(l_strMbox, string.Concat(new[] { 2, 12, 3 }.Select(k => "From x@example.com Mon Jun  3 10:00:00 2024\nFrom: X <x@example.com>\nSubject: "
+                + k + " KB\n\n" + string.Concat(Enumerable.Repeat(new string('y', 99) + "\n", k * 11)) + "\n")));
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                ScanAndClickFolder(l_Window, l_strMbox, n => l_Grid.RowCount == 3);
+
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellMouseEventArgs(l_Grid.Columns["Size"].Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+
+                Assert.Equal(new[] { "2", "3", "12" }, l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r["Size"])));
+            }
+        }
+
+        /// <summary>
         /// A contact clicked after a Skype card, whose preview captions its Note and Anniversary
         /// rows "About Me:" and "REV", shows them under their own captions again.
         /// </summary>

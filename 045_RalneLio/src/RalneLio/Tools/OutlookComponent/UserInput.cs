@@ -123,7 +123,7 @@ namespace RalneLio.Tools.OutlookComponent
                 l_DataTable.Columns.Add(MailsDtColumns.To, typeof(string));
                 l_DataTable.Columns.Add(MailsDtColumns.Sent, typeof(DateTime));
                 l_DataTable.Columns.Add(MailsDtColumns.Received, typeof(DateTime));
-                l_DataTable.Columns.Add(MailsDtColumns.Size, typeof(string));
+                l_DataTable.Columns.Add(MailsDtColumns.Size, typeof(int));
             }
             l_DataTable.Columns.Add(MailsDtColumns.Tag, typeof(object));
             l_DataTable.Columns.Add(MailsDtColumns.Type, typeof(string));
