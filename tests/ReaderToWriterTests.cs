@@ -27,15 +27,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// A body in ISO-8859-1 keeps its accented letters in the MBOX: the writer takes the mail's
-        /// MIME as text, which held the body's 8-bit Latin-1 bytes read as UTF-8 (each lost as U+FFFD).
+        /// A body and a subject in ISO-8859-1 (raw 8-bit bytes) keep their accented letters in the MBOX:
+        /// the writer takes the mail's MIME as text, which held their 8-bit Latin-1 bytes read as UTF-8
+        /// (each lost as U+FFFD).
         /// </summary>
         [Fact]
-        public void Latin1Body_KeepsItsLettersInTheMbox()
+        public void Latin1BodyAndSubject_KeepTheirLettersInTheMbox()
         {
-            byte[] l_mbox = WriteMbox(Encoding.GetEncoding("iso-8859-1").GetBytes("From: ann@example.com\r\nSubject: Latin\r\n" +
+            byte[] l_mbox = WriteMbox(Encoding.GetEncoding("iso-8859-1").GetBytes("From: ann@example.com\r\nSubject: Caf\u00e9\r\n" +
                 "Date: Tue, 02 Jan 2024 10:00:00 +0000\r\nContent-Type: text/plain; charset=iso-8859-1\r\nContent-Transfer-Encoding: 8bit\r\n\r\nFr\u00e9d\u00e9ric\r\n"), true);
-            Assert.Contains("Fr\u00e9d\u00e9ric", new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage().TextBody);
+            MimeKit.MimeMessage l_message = new MimeKit.MimeParser(new MemoryStream(l_mbox), MimeKit.MimeFormat.Mbox).ParseMessage();
+            Assert.Contains("Fr\u00e9d\u00e9ric", l_message.TextBody);
+            Assert.Equal("Caf\u00e9", l_message.Subject);
         }
 
         /// <summary>

@@ -104,8 +104,11 @@ namespace Chilkat
         /// <summary>The whole MIME text of the mail.</summary>
         public string GetMime()
         {
-            // 7-bit only: a body's 8-bit bytes in its own charset (ISO-8859-1 ...) are no UTF-8 text.
+            // 7-bit only: a body's 8-bit bytes in its own charset (ISO-8859-1 ...) are no UTF-8 text,
+            // nor are a header's (a raw ISO-8859-1 name or subject), which is encoded again (RFC 2047).
             Build().Prepare(EncodingConstraint.SevenBit);
+            foreach (Header l_objHeader in m_objMessage.Headers.Where(h => h.RawValue.Any(c => c > 127)).ToList())
+                l_objHeader.Value = l_objHeader.Value;
             return Encoding.UTF8.GetString(GetMimeBytes());
         }
 
