@@ -37,17 +37,39 @@ namespace Tests
         }
 
         /// <summary>
-        /// HTML breaks a plain body's lines as they are in the mail.
+        /// HTML breaks a plain body's lines as they are in the mail, and names the (last) attachment
+        /// as the mail does, with no path separator before it.
         /// </summary>
         [Fact]
-        public void ExportDialog_Html_KeepsThePlainBodysLines()
+        public void ExportDialog_Html_KeepsThePlainBodysLinesAndTheAttachmentsName()
         {
-            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Two lines\r\nContent-Type: text/plain\r\n\r\nFirst line.\r\nSecond line.\r\n");
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Two lines\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
+                + "--b\r\nContent-Type: text/plain\r\n\r\nFirst line.\r\nSecond line.\r\n"
+                + "--b\r\nContent-Type: text/plain; name=\"notes.txt\"\r\nContent-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nnote\r\n--b--\r\n");
             string l_strFolder = Path.GetDirectoryName(l_strEml);
 
             RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
 
-            Assert.Contains("First line.<br>Second line.", File.ReadAllText(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
+            string l_strHtml = File.ReadAllText(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single());
+            Assert.Contains("First line.<br>Second line.", l_strHtml);
+            Assert.Contains("<u>notes.txt</u>", l_strHtml);
+        }
+
+        /// <summary>
+        /// CSV names an attached mail by the file name the mail gives it, under which the export saves it.
+        /// </summary>
+        [Fact]
+        public void ExportDialog_Csv_NamesTheAttachedMailAsSaved()
+        {
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Forward\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
+                + "--b\r\nContent-Type: text/plain\r\n\r\nSee below.\r\n--b\r\nContent-Type: message/rfc822\r\nContent-Disposition: attachment; filename=\"Inner.eml\"\r\n\r\n"
+                + "From: Carol <carol@example.com>\r\nSubject: Inner subject\r\n\r\nInner body.\r\n--b--\r\n");
+            string l_strFolder = Path.GetDirectoryName(l_strEml);
+
+            RunExportDialog(l_strEml, l_strFolder, "CSV", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+
+            Assert.Single(Directory.GetFiles(l_strFolder, "Inner.eml", SearchOption.AllDirectories));
+            Assert.Contains("\\Inner.eml", File.ReadAllText(Directory.GetFiles(l_strFolder, "*_Mails.csv", SearchOption.AllDirectories).Single()));
         }
 
         /// <summary>
