@@ -114,6 +114,28 @@ namespace Tests
 
             l_objMain.Invoke(null, new object[] { new string[] { Path.Combine(l_strFolder, "none.eml") } });
             Assert.False(File.Exists(l_strFolder + "\\none.html"));
+
+            // An .msg shows its Bcc and is dated by its sending (submit time), not its delivery three days on.
+            File.WriteAllText(Path.Combine(l_strFolder, "bcc.eml"), EML.Replace("To: Bob", "Bcc: Eve <eve@example.com>\r\nTo: Bob"));
+            string l_strMsg = Path.Combine(l_strFolder, "sent.msg");
+            using (Aspose.Email.Mapi.MapiMessage l_objMsg = Aspose.Email.Mapi.MapiMessage.FromMailMessage(Aspose.Email.MailMessage.Load(Path.Combine(l_strFolder, "bcc.eml"))))
+                l_objMsg.Save(l_strMsg);
+            using (OpenMcdf.RootStorage l_objRoot = OpenMcdf.RootStorage.Open(l_strMsg, FileMode.Open))
+            using (OpenMcdf.CfbStream l_objProps = l_objRoot.OpenStream("__properties_version1.0"))
+            {
+                byte[] l_arrProps = new byte[l_objProps.Length];
+                l_objProps.Read(l_arrProps, 0, l_arrProps.Length);
+                for (int i = 32; i < l_arrProps.Length; i += 16)
+                    if (BitConverter.ToUInt32(l_arrProps, i) == 0x0E060040)
+                    {
+                        l_objProps.Position = i + 8;
+                        l_objProps.Write(BitConverter.GetBytes(new DateTime(2026, 3, 5, 10, 0, 0, DateTimeKind.Utc).ToFileTimeUtc()), 0, 8);
+                    }
+            }
+            l_objMain.Invoke(null, new object[] { new string[] { l_strMsg } });
+            string l_strHtml = File.ReadAllText(l_strFolder + "\\sent.html");
+            Assert.Contains("<b>Sent:</b> </td><td>" + new DateTime(2026, 3, 2, 10, 0, 0).ToString() + "<", l_strHtml);
+            Assert.Contains("<b>Bcc:</b> </td><td>Eve<", l_strHtml);
         }
 
         [Fact]

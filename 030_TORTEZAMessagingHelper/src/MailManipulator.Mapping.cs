@@ -59,6 +59,7 @@ namespace TORTEZA.MessagingHelper
                 m_objMail.SenderName = objMessage.SenderName;
                 m_objMail.To = objMessage.DisplayTo;
                 m_objMail.CC = objMessage.DisplayCc;
+                m_objMail.BCC = objMessage.DisplayBcc;
                 m_objMail.Body = objMessage.Body;
                 m_objMail.HTMLBody = objMessage.BodyHtml;
                 m_objMail.RTFBody = objMessage.BodyRtf;
@@ -66,7 +67,8 @@ namespace TORTEZA.MessagingHelper
                 if (string.IsNullOrEmpty(m_objMail.HTMLBody) && !string.IsNullOrEmpty(m_objMail.RTFBody))
                     m_objMail.HTMLBody = convertRTF_To_HTML(m_objMail.RTFBody);
                 m_objMail.ReceivedDateTime = objMessage.DeliveryTime;
-                m_objMail.SentOn = objMessage.DeliveryTime;
+                // Sent when submitted; a message never submitted is dated by its delivery, as the MSG reader does.
+                m_objMail.SentOn = objMessage.ClientSubmitTime != DateTime.MinValue ? objMessage.ClientSubmitTime : objMessage.DeliveryTime;
                 m_objMail.CreationTime = objMessage.DeliveryTime;
 
                 m_objMail.Attachments = new ArrayList();
