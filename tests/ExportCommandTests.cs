@@ -244,7 +244,7 @@ namespace Tests
         /// dialog's Export is pressed; a dialog still open afterwards is cancelled. Every alert shown
         /// is closed, its text kept. Returns once p_Done holds for the alerts' texts (or after the dialog, with none).
         /// </summary>
-        private static string RunExportDialog(string p_strEml, string p_strDest, string p_strFormat, Func<string, bool> p_Done)
+        internal static string RunExportDialog(string p_strEml, string p_strDest, string p_strFormat, Func<string, bool> p_Done)
         {
             string l_strAlerts = string.Empty;
             using (OutlookStyleUIView l_Window = new OutlookStyleUIView())

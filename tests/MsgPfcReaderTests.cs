@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
+using GalneVan.Tools.SysDataGridView;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.MsgEngine;
 using TORTEZA.Reader.Reader2;
@@ -55,11 +58,10 @@ namespace Tests
             return l_ms.ToArray();
         }
 
-        [Fact]
-        public void PfcReaderReportsMailboxFoldersAndMailOfAFileItWrote()
+        /// <summary>A .pfc file of a Mailbox folder holding Inbox; its one mail lies in the folder of node p_iMailParent (1 Mailbox, 2 Inbox).</summary>
+        static string WritePfc(int p_iMailParent)
         {
-            string l_dir = NewDir();
-            string l_path = Path.Combine(l_dir, "a.pfc");
+            string l_path = Path.Combine(NewDir(), "a.pfc");
             using (BinaryWriter w = new BinaryWriter(File.Create(l_path)))
             {
                 w.Write(0x3030314D564C4F41L);                   // "AOLVM100"
@@ -69,8 +71,9 @@ namespace Tests
                 foreach (int l_off in new[] { 0, 100, 200, 400, 600, 800, 0 }) w.Write(l_off);
                 Node(w, 200, 0, "Mailbox", 0, 0);
                 Node(w, 400, 0, "Inbox", 0, 1);
-                Node(w, 600, 7, "", 4, 2);                       // a mail in Inbox, data at index 4
+                Node(w, 600, 7, "", 4, p_iMailParent);           // the mail, data at index 4
                 List<byte> l_props = new List<byte>();
+                l_props.AddRange(Prop(5, "03/02/2024 10:30:00 AM"));  // received
                 l_props.AddRange(Prop(6, "ann@example.com"));
                 l_props.AddRange(Prop(10, "Hello PFC"));
                 w.Seek(800, SeekOrigin.Begin);
@@ -78,6 +81,14 @@ namespace Tests
                 w.Write(0x484C4F41); w.Write(8 + l_props.Count); // "AOLH" block, no subnodes
                 w.Write(l_props.ToArray());
             }
+            return l_path;
+        }
+
+        [Fact]
+        public void PfcReaderReportsMailboxFoldersAndMailOfAFileItWrote()
+        {
+            string l_path = WritePfc(2);
+            string l_dir = Path.GetDirectoryName(l_path);
             ReaderManager l_manager = new ReaderManager();
             List<Mailbox> l_boxes = new List<Mailbox>();
             List<Folder> l_folders = new List<Folder>();
@@ -95,6 +106,43 @@ namespace Tests
             Assert.Equal("Hello PFC", l_mails[0].Subject);
             Assert.Equal("ann@example.com", l_mails[0].SenderEmailAddress);
             Assert.Equal(IPMClassType.EMAIL, l_mails[0].m_objIPMClassType);
+        }
+
+        /// <summary>
+        /// MBOXViewerPro's Add File of a .pfc: the PFC reader reads a folder's mails only when asked,
+        /// which the window does after the scan; the folder then shows its count and its mail.
+        /// </summary>
+        [Fact]
+        public void AddPfc_FolderClick_ShowsTheFolderCountAndItsMail()
+        {
+            string l_path = WritePfc(1);
+            using (MBOXViewerPro.Form1 l_Window = new MBOXViewerPro.Form1("DEMO", "100"))
+            {
+                SysDataGridView l_Grid = (SysDataGridView)l_Window.Controls.Find("sysDataGridViewMails", true)[0];
+                TreeNode l_Folder = MainWindowTests.ScanAndClickFolder(l_Window, l_path, n => n.Text.EndsWith(")") && l_Grid.m_dtCacheSource != null && l_Grid.m_dtCacheSource.Rows.Count > 0);
+
+                Assert.Equal(l_path + " (1)", l_Folder.Text);
+                Assert.Equal("Hello PFC", l_Grid.m_dtCacheSource.Rows[0]["Subject"]);
+            }
+        }
+
+        /// <summary>
+        /// The TXT export of a .pfc's checked folders writes its mail, dated as the list dates it: the
+        /// export writes a folder's listed mails by its folder type, which the PFC reader gives as a
+        /// mail folder's, and reads each mail again by its id, which dates a mail with no sent date by
+        /// its receipt as the scan does. (The file is named with a '\' before its name: the reader
+        /// names its mailbox from the path after the last '\'.)
+        /// </summary>
+        [Fact]
+        public void ExportPfc_Txt_WritesTheFoldersMailWithItsDate()
+        {
+            string l_path = WritePfc(2);
+            string l_dir = Path.GetDirectoryName(l_path);
+            ExportCommandTests.RunExportDialog(l_dir + "\\a.pfc", l_dir, "TXT", delegate { return Directory.GetFiles(l_dir, "*.txt", SearchOption.AllDirectories).Length > 0; });
+
+            string l_strText = File.ReadAllText(Directory.GetFiles(l_dir, "*.txt", SearchOption.AllDirectories).Single());
+            Assert.Contains("Hello PFC", l_strText);
+            Assert.Contains("SentOn:      " + new DateTime(2024, 3, 2, 10, 30, 0).ToString(), l_strText);
         }
 
         [Fact]

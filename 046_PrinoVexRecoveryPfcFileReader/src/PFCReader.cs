@@ -340,6 +340,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                     p_prntFolderId,
                     f_tempNode.FolderName);
                 objFolder.m_folderPath = f_tempNode.FolderPath;
+                objFolder.m_FolderType = FolderType.IPF_NOTE;                       // A mail folder, as the export reads it
                 m_pfcFolders.Add(strfolderId, objFolder);
                 if (eGetFolder != null)                                             // Raise Folder Event
                     eGetFolder(objFolder);
@@ -1865,6 +1866,8 @@ namespace PrinoVex.Recovery.PfcFileReader
             {
                 p_objMail.Size = p_ItemSize;
                 SysMapEmailProperties(ref p_objMail, ref f_dtTable);
+                if ((p_objMail.ReceivedDateTime.Year > 1950) && !(p_objMail.SentOn.Year >= 1950))      // Dated as the scan dates it
+                    p_objMail.SentOn = p_objMail.ReceivedDateTime;
                 ProcessAttachments(ref p_objMail, ref p_AttachName, ref p_EmbeededAtt);
                 #region "*** Checking the Email Filteration Property. ***"
                 if ((null != p_GetParam) && (null != p_GetParam.ObjectFilter) && p_GetParam.ObjectFilter.bIsEmailFilter)

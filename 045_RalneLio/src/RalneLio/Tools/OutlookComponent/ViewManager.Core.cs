@@ -153,6 +153,8 @@ namespace RalneLio.Tools.OutlookComponent
                 l_ReaderManager.eGetNote += new ItemFound(p_IReaderObj_eGetItem);
                 l_ReaderManager.eGetTask += new ItemFound(p_IReaderObj_eGetItem);
                 l_ReaderManager.eGetJournal += new ItemFound(p_IReaderObj_eGetItem);
+                List<FolderID> l_FolderIDs = new List<FolderID>();
+                l_ReaderManager.eGetFolder += delegate (object p_obj) { l_FolderIDs.Add(((Folder)p_obj).m_objFolderID); };
                 IReader2 l_IReader = l_ReaderManager.CreateReader(l_strFilePath, UserInput.TempFolderPath);
                 if (l_IReader == null)
                 {
@@ -170,6 +172,14 @@ namespace RalneLio.Tools.OutlookComponent
                 l_ScanParams.m_blIsDemoVersion = Common.IsDemoVersion;
                 IndexScan(l_ReaderManager, l_strReaderId, l_strFilePath);
                 ((IReader)l_IReader).Scan(l_ScanParams);
+                // A reader that reads a folder's items only when asked for them (PFC) is asked, as the
+                // export asks, for those of each folder its scan read none into.
+                foreach (FolderID l_FolderID in l_FolderIDs)
+                {
+                    string l_strFolderID = l_FolderID.GetUniqueFolderID();
+                    if (!m_ReaderId_Dict.ContainsKey(l_strReaderId) || !m_ReaderId_Dict[l_strReaderId].ContainsKey(l_strFolderID.Remove(l_strFolderID.LastIndexOf('_'))))
+                        l_IReader.GetFolderItems(new GetParams(), l_FolderID);
+                }
                 m_FileLoaded = true;
             }
             catch (Exception f_ex)
