@@ -127,14 +127,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// The TXT export of a .pfc's checked folders writes its mail, dated as the list dates it: the
-        /// export writes a folder's listed mails by its folder type, which the PFC reader gives as a
+        /// The TXT and EML exports of a .pfc's checked folders write its mail, TXT dated as the list
+        /// dates it: the export writes a folder's listed mails by its folder type, which the PFC reader gives as a
         /// mail folder's, and reads each mail again by its id, which dates a mail with no sent date by
         /// its receipt as the scan does. (The file is named with a '\' before its name: the reader
         /// names its mailbox from the path after the last '\'.)
         /// </summary>
         [Fact]
-        public void ExportPfc_Txt_WritesTheFoldersMailWithItsDate()
+        public void ExportPfc_TxtAndEml_WriteTheFoldersMail()
         {
             string l_path = WritePfc(2);
             string l_dir = Path.GetDirectoryName(l_path);
@@ -143,6 +143,11 @@ namespace Tests
             string l_strText = File.ReadAllText(Directory.GetFiles(l_dir, "*.txt", SearchOption.AllDirectories).Single());
             Assert.Contains("Hello PFC", l_strText);
             Assert.Contains("SentOn:      " + new DateTime(2024, 3, 2, 10, 30, 0).ToString(), l_strText);
+
+            // EML, which has no writer, writes a mail's MIME content: the PFC reader's .eml of it.
+            l_dir = Path.GetDirectoryName(WritePfc(2));
+            ExportCommandTests.RunExportDialog(l_dir + "\\a.pfc", l_dir, "EML", delegate { return Directory.GetFiles(l_dir, "*.eml", SearchOption.AllDirectories).Length > 0; });
+            Assert.Equal("Hello PFC", MimeKit.MimeMessage.Load(Directory.GetFiles(l_dir, "*.eml", SearchOption.AllDirectories).Single()).Subject);
         }
 
         [Fact]

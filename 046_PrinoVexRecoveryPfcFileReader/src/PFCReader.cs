@@ -776,6 +776,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                 mlMnpltr.convertEmailItemToEml(ref sysEmail, emlFilepath, m_strTempFolderPath); // since m_strTempFolderPath is the uinique id
                 mlMnpltr = null;
                 sysEmail.m_strEMLFilePath = emlFilepath;
+                sysEmail.MimeContent = File.ReadAllBytes(emlFilepath);                  // The mail's MIME form, which the EML export writes
             }
             catch (Exception ex)
             {
