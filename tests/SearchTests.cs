@@ -23,7 +23,7 @@ namespace Tests
 
         /// <summary>
         /// A box's word is looked for in its own field only: the word is in Budget's To and in
-        /// Picnic's From.
+        /// Picnic's From; a word as common as "will" too.
         /// </summary>
         [Fact]
         public void AddFiles_WordInOneFieldsBox_ListsOnlyTheMailsWithItInThatField()
@@ -50,6 +50,12 @@ namespace Tests
                 l_From.Text = "zebra";
                 Assert.Empty(EnterUntil(l_Window, l_From, s => true));
                 Assert.DoesNotContain(l_Header.Controls.Cast<Control>(), c => c.Text == "Subject: Picnic");
+
+                // A common English word is looked for as any other: Picnic is to will@example.com.
+                l_From.Text = l_strWord;
+                ((ComboBox)l_From.Parent.Controls["Conjunction"]).SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("AND");
+                l_To.Text = "Will";
+                Assert.Equal(new[] { "Picnic" }, EnterUntil(l_Window, l_To, s => s.Length > 0));
             }
         }
 
@@ -103,8 +109,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// The window with Budget (to p_strWord@example.com) and Picnic (from it) added, indexing
-        /// on as the programs' App.config sets it, and a From and a To row in its search view.
+        /// The window with Budget (to p_strWord@example.com) and Picnic (from it, to
+        /// will@example.com) added, indexing on as the programs' App.config sets it, and a From
+        /// and a To row in its search view.
         /// </summary>
         private static EMLViewer.EMLViewerPro OpenWithTwoMails(string p_strWord)
         {
@@ -114,7 +121,7 @@ namespace Tests
             l_WindowType.Assembly.GetType("RalneLio.Tools.OutlookComponent.Common+MessageClass").GetField("DoIndexing", ANY).SetValue(null, true);
             EMLViewer.EMLViewerPro l_Window = new EMLViewer.EMLViewerPro("DEMO", "100");
             IntPtr l_Handle = l_Window.Handle;
-            foreach (string[] l_Mail in new[] { new[] { "Budget", "carol@example.com", p_strWord + "@example.com" }, new[] { "Picnic", p_strWord + "@example.com", "dan@example.com" } })
+            foreach (string[] l_Mail in new[] { new[] { "Budget", "carol@example.com", p_strWord + "@example.com" }, new[] { "Picnic", p_strWord + "@example.com", "will@example.com" } })
             {
                 string l_strFile = Path.Combine(l_strFolder, l_Mail[0] + ".eml");
                 File.WriteAllText(l_strFile, "From: <" + l_Mail[1] + ">\r\nTo: <" + l_Mail[2] + ">\r\nSubject: " + l_Mail[0]

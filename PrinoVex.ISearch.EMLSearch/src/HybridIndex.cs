@@ -34,7 +34,10 @@ namespace PrinoVex.ISearch
         public const string READER_ID_FIELD = "m_strReaderID";
 
         private const LuceneVersion LUCENE_VERSION = LuceneVersion.LUCENE_48;
-        private readonly Analyzer m_Analyzer = new StandardAnalyzer(LUCENE_VERSION);
+        /// <summary>
+        /// Splits and lower-cases the words, dropping none: a box's word is found however common.
+        /// </summary>
+        private readonly Analyzer m_Analyzer = new StandardAnalyzer(LUCENE_VERSION, Lucene.Net.Analysis.Util.CharArraySet.EMPTY_SET);
         /// <summary>
         /// The open writer of each index folder and how many engines use it: the dequeue threads of
         /// files whose readers share an id index into one folder at once, and their close calls
