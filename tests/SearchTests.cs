@@ -23,7 +23,7 @@ namespace Tests
 
         /// <summary>
         /// A box's word is looked for in its own field only: the word is in Budget's To and in
-        /// Picnic's From; a word as common as "will" too.
+        /// Picnic's From; a word as common as "will" too, and the words of an HTML body.
         /// </summary>
         [Fact]
         public void AddFiles_WordInOneFieldsBox_ListsOnlyTheMailsWithItInThatField()
@@ -56,6 +56,12 @@ namespace Tests
                 ((ComboBox)l_From.Parent.Controls["Conjunction"]).SelectedIndex = FilterUserControl.m_ConjunctionList.IndexOf("AND");
                 l_To.Text = "Will";
                 Assert.Equal(new[] { "Picnic" }, EnterUntil(l_Window, l_To, s => s.Length > 0));
+
+                // The words on either side of a break in an HTML body are two words.
+                l_To.Text = "";
+                Control l_Body = Row(l_Window, "Body").Controls["SearchWord"];
+                l_Body.Text = "you soon";
+                Assert.Equal(new[] { "Picnic" }, EnterUntil(l_Window, l_Body, s => s.Length > 0));
             }
         }
 
@@ -110,8 +116,8 @@ namespace Tests
 
         /// <summary>
         /// The window with Budget (to p_strWord@example.com) and Picnic (from it, to
-        /// will@example.com) added, indexing on as the programs' App.config sets it, and a From
-        /// and a To row in its search view.
+        /// will@example.com), both "See you&lt;br&gt;soon." in HTML, added, indexing on as the
+        /// programs' App.config sets it, and a From, a To and a Body row in its search view.
         /// </summary>
         private static EMLViewer.EMLViewerPro OpenWithTwoMails(string p_strWord)
         {
@@ -125,15 +131,16 @@ namespace Tests
             {
                 string l_strFile = Path.Combine(l_strFolder, l_Mail[0] + ".eml");
                 File.WriteAllText(l_strFile, "From: <" + l_Mail[1] + ">\r\nTo: <" + l_Mail[2] + ">\r\nSubject: " + l_Mail[0]
-                    + "\r\nDate: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/plain\r\n\r\nSee you soon.\r\n");
+                    + "\r\nDate: Tue, 4 Jun 2024 09:00:00 +0000\r\nMIME-Version: 1.0\r\nContent-Type: text/html\r\n\r\n<div>See you<br>soon.</div>\r\n");
                 l_WindowType.GetMethod("ScanFile", ANY).Invoke(l_Window, new object[] { l_strFile });
             }
             // The view reads its rows from XML\IndexAttribute.xml beside the starting program, which
-            // the test host is not: the two rows are added as the view adds a row.
+            // the test host is not: the rows are added as the view adds a row.
             Control l_View = l_Window.Controls.Find("FilterUserControl", true)[0];
             MethodInfo l_AddRow = l_View.GetType().GetMethod("addFilterControlsToPanel", ANY, null, new[] { typeof(FilterCriteria), typeof(ISearch.Filter) }, null);
             l_AddRow.Invoke(l_View, new object[] { new FilterCriteria { Name = "SenderEmailAddress", Display_name = "From", FieldType = "Text" }, null });
             l_AddRow.Invoke(l_View, new object[] { new FilterCriteria { Name = "To", Display_name = "To", FieldType = "Text" }, null });
+            l_AddRow.Invoke(l_View, new object[] { new FilterCriteria { Name = "Body", Display_name = "Body", FieldType = "Text" }, null });
             return l_Window;
         }
 

@@ -79,6 +79,12 @@ namespace mshtml
                     {
                         l_Node.InnerHtml = string.Empty;
                     }
+                    // As MSHTML renders them: a line break after each break and block, so that the
+                    // words on either side stay apart.
+                    foreach (HtmlAgilityPack.HtmlNode l_Node in l_Doc.DocumentNode.SelectNodes("//br|//p|//div|//li|//tr|//td|//th|//h1|//h2|//h3|//h4|//h5|//h6") ?? new HtmlAgilityPack.HtmlNodeCollection(null))
+                    {
+                        l_Node.ParentNode.InsertAfter(l_Doc.CreateTextNode("\n"), l_Node);
+                    }
                     HtmlAgilityPack.HtmlNode l_Body = l_Doc.DocumentNode.SelectSingleNode("//body") ?? l_Doc.DocumentNode;
                     return WebUtility.HtmlDecode(l_Body.InnerText);
                 }
