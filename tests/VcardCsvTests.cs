@@ -33,7 +33,7 @@ namespace Tests
         private const string Card30 =
             "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nORG:Acme\\, Inc.;Sales\r\n" +
             "TEL;TYPE=HOME,VOICE:+1 555 0100\r\nEMAIL;TYPE=INTERNET:anna@exa\r\n mple.com\r\nBDAY:1980-05-17\r\n" +
-            "URL:http://example.com/anna\r\nEND:VCARD\r\n";
+            "item1.URL:http\\://example.com/anna\r\nitem1.X-ABLabel:_$!<HomePage>!$_\r\nEND:VCARD\r\n";
 
         private List<ContactItem> Scan(string p_strText, out bool p_scanned, List<object> p_reported)
         {
@@ -79,6 +79,7 @@ namespace Tests
             Assert.Equal("+1 555 0100", l_second.HomeTelephoneNumber);
             Assert.Equal("anna@example.com", l_second.Email1Address);
             Assert.Equal(new DateTime(1980, 5, 17), l_second.Birthday);
+            // A URL in a group (item1., as Google and iPhone cards give it) is the contact's web page too.
             Assert.Equal("http://example.com/anna", l_second.WebPage);
         }
 

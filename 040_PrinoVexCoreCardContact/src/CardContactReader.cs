@@ -300,8 +300,7 @@ namespace PrinoVex.Core.CardContact
                 case "URL":
                     if (p_strGroup == "ITEM1")
                         p_card.Gsuit_item1_URL = l_strText;
-                    else
-                        p_card.Websites.Add(new CardContactWebsite { Url = l_strText });
+                    p_card.Websites.Add(new CardContactWebsite { Url = l_strText });
                     break;
                 case "SOURCE": p_card.Sources.Add(l_strText); break;
                 case "LABEL": p_card.DeliveryLabels.Add(l_strText); break;
