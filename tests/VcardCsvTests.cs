@@ -90,14 +90,16 @@ namespace Tests
             string l_str40 = "BEGIN:VCARD\nVERSION:4.0\nFN:Bo\nTEL;TYPE=\"work,voice\";PREF=1:tel:+1-555-0111\nTEL;TYPE=work:+1-555-0112\n" +
                 "NOTE:one\n\ttwo\nPHOTO:data:image/jpeg;base64,/9j/\n 4A==\nEND:VCARD\n";
             bool l_scanned;
-            List<ContactItem> l_contacts = Scan(Card21.Replace("\r\n", "\n") + l_str40, out l_scanned, new List<object>());
+            List<ContactItem> l_contacts = Scan(l_str40 + Card21.Replace("\r\n", "\n"), out l_scanned, new List<object>());
 
-            Assert.Equal("3.0", l_contacts[0].OutlookVersion);
-            Assert.Equal("4.0", l_contacts[1].OutlookVersion);
-            Assert.Equal("+1-555-0111", l_contacts[1].BusinessTelephoneNumber);
-            Assert.Equal("+1-555-0111", l_contacts[1].PreferredByName);
-            Assert.Equal("onetwo", l_contacts[1].Notes);
-            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[1].Attachments[0]).AsArray);
+            Assert.Equal("3.0", l_contacts[1].OutlookVersion);
+            Assert.Equal("4.0", l_contacts[0].OutlookVersion);
+            Assert.Equal("+1-555-0111", l_contacts[0].BusinessTelephoneNumber);
+            Assert.Equal("+1-555-0111", l_contacts[0].PreferredByName);
+            // The first card's primary number (the preview's Primary), from its PREF=1 number without "tel:".
+            Assert.Equal("+1-555-0111", l_contacts[0].PrimaryTelephoneNumber);
+            Assert.Equal("onetwo", l_contacts[0].Notes);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[0].Attachments[0]).AsArray);
         }
 
         [Fact]

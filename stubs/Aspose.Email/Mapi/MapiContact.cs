@@ -51,12 +51,13 @@ namespace Aspose.Email.Mapi
                 HashSet<string> l_types = new HashSet<string>();
                 for (int i = 1; i < l_nameParts.Length; i++)
                     foreach (string l_strType in l_nameParts[i].Replace("TYPE=", string.Empty).Split(','))
-                        l_types.Add(l_strType.Trim('"'));
+                        l_types.Add(l_strType.StartsWith("PREF=") ? "PREF" : l_strType.Trim('"'));
 
                 if (l_strName == "END")
                     break;
                 if (l_strName == "TEL")
                 {
+                    l_strValue = l_strValue.Replace("tel:", string.Empty);
                     if (l_types.Contains("PREF") && string.IsNullOrEmpty(l_contact.Telephones.PrimaryTelephoneNumber))
                         l_contact.Telephones.PrimaryTelephoneNumber = l_strValue;
                     if (l_types.Contains("VOICE") || !(l_types.Contains("FAX") || l_types.Contains("CELL") || l_types.Contains("PAGER")))
