@@ -106,9 +106,9 @@ namespace Tests
         public void VcardReader_EachContactKeepsItsOwnJobTitle()
         {
             bool l_scanned;
-            List<ContactItem> l_contacts = Scan("BEGIN:VCARD\nVERSION:3.0\nFN:A\nTITLE:Boss\nEND:VCARD\n" +
+            List<ContactItem> l_contacts = Scan("BEGIN:VCARD\nVERSION:3.0\nFN:A\nTITLE:Boss\\, Sales\nEND:VCARD\n" +
                 "BEGIN:VCARD\nVERSION:3.0\nFN:B\nTITLE:Engineer\nEND:VCARD\nBEGIN:VCARD\nVERSION:3.0\nFN:C\nEND:VCARD\n", out l_scanned, new List<object>());
-            Assert.Equal(new[] { "Boss", "Engineer", "" }, l_contacts.ConvertAll(c => c.JobTitle).ToArray());
+            Assert.Equal(new[] { "Boss, Sales", "Engineer", "" }, l_contacts.ConvertAll(c => c.JobTitle).ToArray());
         }
 
         /// <summary>

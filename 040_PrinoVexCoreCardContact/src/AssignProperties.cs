@@ -483,8 +483,9 @@ namespace PrinoVex.Core.CardContact
 				}
 				// Values from CardContactManager.vCardMapiContact are applied after the card's own
 				// values, so a non-empty one there wins. For example, its Title replaces the
-				// Role-based JobTitle set earlier, and its Home2 and Business2 numbers replace the
-				// HomeVoice and WorkVoice numbers.
+				// Role-based JobTitle set earlier (not the card's own TITLE, read decoded and
+				// unescaped), and its Home2 and Business2 numbers replace the HomeVoice and
+				// WorkVoice numbers.
 				if (CardContactManager.vCardMapiContact != null)
 				{
 					if (!string.IsNullOrEmpty(CardContactManager.vCardMapiContact.Telephones.Home2TelephoneNumber))
@@ -503,7 +504,7 @@ namespace PrinoVex.Core.CardContact
 					{
 						f_ObjConatctItem.IMAddress = CardContactManager.vCardMapiContact.PersonalInfo.InstantMessagingAddress;
 					}
-					if (!string.IsNullOrEmpty(CardContactManager.vCardMapiContact.ProfessionalInfo.Title))
+					if (string.IsNullOrEmpty(objCardContact.Title) && !string.IsNullOrEmpty(CardContactManager.vCardMapiContact.ProfessionalInfo.Title))
 					{
 						f_ObjConatctItem.JobTitle = CardContactManager.vCardMapiContact.ProfessionalInfo.Title;
 					}
