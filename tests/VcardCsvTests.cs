@@ -33,7 +33,7 @@ namespace Tests
         private const string Card30 =
             "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nORG:Acme\\, Inc.;Sales\r\n" +
             "TEL;TYPE=HOME,VOICE:+1 555 0100\r\nEMAIL;TYPE=INTERNET:anna@exa\r\n mple.com\r\nBDAY:1980-05-17\r\n" +
-            "URL:http://example.com/anna\r\nEND:VCARD\r\n";
+            "item1.URL:http\\://example.com/anna\r\nitem1.X-ABLabel:_$!<HomePage>!$_\r\nEND:VCARD\r\n";
 
         private List<ContactItem> Scan(string p_strText, out bool p_scanned, List<object> p_reported)
         {
@@ -79,6 +79,7 @@ namespace Tests
             Assert.Equal("+1 555 0100", l_second.HomeTelephoneNumber);
             Assert.Equal("anna@example.com", l_second.Email1Address);
             Assert.Equal(new DateTime(1980, 5, 17), l_second.Birthday);
+            // A URL in a group (item1., as Google and iPhone cards give it) is the contact's web page too.
             Assert.Equal("http://example.com/anna", l_second.WebPage);
         }
 
@@ -89,23 +90,25 @@ namespace Tests
             string l_str40 = "BEGIN:VCARD\nVERSION:4.0\nFN:Bo\nTEL;TYPE=\"work,voice\";PREF=1:tel:+1-555-0111\nTEL;TYPE=work:+1-555-0112\n" +
                 "NOTE:one\n\ttwo\nPHOTO:data:image/jpeg;base64,/9j/\n 4A==\nEND:VCARD\n";
             bool l_scanned;
-            List<ContactItem> l_contacts = Scan(Card21.Replace("\r\n", "\n") + l_str40, out l_scanned, new List<object>());
+            List<ContactItem> l_contacts = Scan(l_str40 + Card21.Replace("\r\n", "\n"), out l_scanned, new List<object>());
 
-            Assert.Equal("3.0", l_contacts[0].OutlookVersion);
-            Assert.Equal("4.0", l_contacts[1].OutlookVersion);
-            Assert.Equal("+1-555-0111", l_contacts[1].BusinessTelephoneNumber);
-            Assert.Equal("+1-555-0111", l_contacts[1].PreferredByName);
-            Assert.Equal("onetwo", l_contacts[1].Notes);
-            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[1].Attachments[0]).AsArray);
+            Assert.Equal("3.0", l_contacts[1].OutlookVersion);
+            Assert.Equal("4.0", l_contacts[0].OutlookVersion);
+            Assert.Equal("+1-555-0111", l_contacts[0].BusinessTelephoneNumber);
+            Assert.Equal("+1-555-0111", l_contacts[0].PreferredByName);
+            // The first card's primary number (the preview's Primary), from its PREF=1 number without "tel:".
+            Assert.Equal("+1-555-0111", l_contacts[0].PrimaryTelephoneNumber);
+            Assert.Equal("onetwo", l_contacts[0].Notes);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[0].Attachments[0]).AsArray);
         }
 
         [Fact]
         public void VcardReader_EachContactKeepsItsOwnJobTitle()
         {
             bool l_scanned;
-            List<ContactItem> l_contacts = Scan("BEGIN:VCARD\nVERSION:3.0\nFN:A\nTITLE:Boss\nEND:VCARD\n" +
+            List<ContactItem> l_contacts = Scan("BEGIN:VCARD\nVERSION:3.0\nFN:A\nTITLE:Boss\\, Sales\nEND:VCARD\n" +
                 "BEGIN:VCARD\nVERSION:3.0\nFN:B\nTITLE:Engineer\nEND:VCARD\nBEGIN:VCARD\nVERSION:3.0\nFN:C\nEND:VCARD\n", out l_scanned, new List<object>());
-            Assert.Equal(new[] { "Boss", "Engineer", "" }, l_contacts.ConvertAll(c => c.JobTitle).ToArray());
+            Assert.Equal(new[] { "Boss, Sales", "Engineer", "" }, l_contacts.ConvertAll(c => c.JobTitle).ToArray());
         }
 
         /// <summary>
