@@ -56,7 +56,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// CSV names an attached mail by the file name the mail gives it, under which the export saves it.
+        /// CSV names an attached mail by the file name the mail gives it, under which the export saves
+        /// the attached mail's bytes.
         /// </summary>
         [Fact]
         public void ExportDialog_Csv_NamesTheAttachedMailAsSaved()
@@ -68,7 +69,9 @@ namespace Tests
 
             RunExportDialog(l_strEml, l_strFolder, "CSV", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
 
-            Assert.Single(Directory.GetFiles(l_strFolder, "Inner.eml", SearchOption.AllDirectories));
+            // Saved as the mail holds it, with its CRLF line ends (they were written as the machine's LF).
+            Assert.Equal("From: Carol <carol@example.com>\r\nSubject: Inner subject\r\n\r\nInner body.",
+                File.ReadAllText(Assert.Single(Directory.GetFiles(l_strFolder, "Inner.eml", SearchOption.AllDirectories))));
             Assert.Contains("\\Inner.eml", File.ReadAllText(Directory.GetFiles(l_strFolder, "*_Mails.csv", SearchOption.AllDirectories).Single()));
         }
 

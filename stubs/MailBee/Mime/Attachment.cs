@@ -57,7 +57,7 @@ namespace MailBee.Mime
             using (MemoryStream l_stream = new MemoryStream())
             {
                 if (m_objEntity is MessagePart)
-                    ((MessagePart)m_objEntity).Message.WriteTo(l_stream);
+                    ((MessagePart)m_objEntity).Message.WriteTo(new FormatOptions { NewLineFormat = NewLineFormat.Dos }, l_stream);
                 else if (((MimePart)m_objEntity).Content != null)
                     ((MimePart)m_objEntity).Content.DecodeTo(l_stream);
                 return l_stream.ToArray();
