@@ -49,11 +49,45 @@ namespace Tests
         }
 
         /// <summary>
+        /// With no row ticked, Export Selected exports the item that Down has moved the list to (and
+        /// the preview shows), not the row last clicked.
+        /// </summary>
+        [Theory]
+        [InlineData(".mbox", "From a@example.com Mon Jun  3 10:00:00 2024\nFrom: A <a@example.com>\nSubject: Alpha mail\n\nHi.\n\n"
+            + "From a@example.com Mon Jun  3 11:00:00 2024\nFrom: A <a@example.com>\nSubject: Beta mail\n\nHi.\n\n"
+            + "From a@example.com Mon Jun  3 12:00:00 2024\nFrom: A <a@example.com>\nSubject: Gamma mail\n\nHi.\n\n", "Mails")]
+        [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Alpha Card\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Beta Card\r\nEND:VCARD\r\n"
+            + "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Gamma Card\r\nEND:VCARD\r\n", "Contacts")]
+        public void ExportSelected_AfterDownKey_WritesTheItemMovedTo(string p_strExt, string p_strText, string p_strKind)
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "expkey_" + Guid.NewGuid().ToString("N"));
+            string l_strDest = Path.Combine(l_strFolder, "out");
+            Directory.CreateDirectory(l_strDest);
+            string l_strFile = Path.Combine(l_strFolder, "three" + p_strExt);
+            File.WriteAllText(l_strFile, p_strText);
+
+            using (OutlookStyleUIView l_Window = new OutlookStyleUIView())
+            {
+                UserControl l_List = (UserControl)l_Window.Controls.Find(p_strKind + "ViewUserControl", true)[0];
+                SysDataGridView l_Grid = (SysDataGridView)l_List.Controls.Find("sysDataGridView" + p_strKind, true)[0];
+                MainWindowTests.ScanAndClickFolder(l_Window, l_strFile, n => l_Grid.RowCount == 3);
+                l_Grid.CurrentCell = l_Grid.Rows[1].Cells[3];
+                l_List.GetType().GetMethod("ProcessCmdKey", ANY).Invoke(l_List, new object[] { new Message(), Keys.Down });
+
+                PressExportSelected(l_Window, l_List, l_strDest);
+            }
+
+            string[] l_Html = Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories);
+            Assert.Single(l_Html);
+            Assert.Contains("Gamma", File.ReadAllText(l_Html[0]));
+        }
+
+        /// <summary>
         /// Presses the list's Export Selected; the export options keep their first format, HTML, get
         /// p_strDest typed in and close as their Export button closes them; the alert that ends the
         /// export is closed. Returns once it is.
         /// </summary>
-        internal static void PressExportSelected(Form p_Window, MailsViewUserControl p_List, string p_strDest)
+        internal static void PressExportSelected(Form p_Window, UserControl p_List, string p_strDest)
         {
             bool l_blEnded = false;
             Timer l_Timer = new Timer();

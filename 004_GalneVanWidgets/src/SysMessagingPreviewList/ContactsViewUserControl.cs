@@ -581,6 +581,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     f_ContactObj = sysDataGridViewContacts.Rows[e.RowIndex].Cells["Tag"].Value;
                     eGetContactObject(f_ContactObj);
                 }
+                // The row opened (by a click, an arrow key or a new folder's first row) is the
+                // one that Export Selected exports.
+                RowIndex = e.RowIndex;
                 sysDataGridViewContacts.Focus();
             }
             catch (Exception ex)
@@ -1008,11 +1011,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
                 sysBtnExport.Enabled = false;
                 m_bIsExportSelected = false;
-                // Uses the row and column stored by the last mouse click, not the row the arrow
-                // key moves to.
+                // Uses the row opened, which the arrow key has moved to.
                 if (!(RowIndex < 0))
                     sysBtnExport.Enabled = true;
-                // Only Up re-evaluates the header, from the stored cell. Down does not.
+                // Only Up re-evaluates the header, from the last clicked column. Down does not.
                 if (e.KeyCode == Keys.Up)
                 {
                     if (ColumnIndex == sysDataGridViewContacts.Columns["Select All"].Index)
@@ -1124,7 +1126,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             string method = "sysBtnExport_Click";
             try
             {
-                // Exports the row stored by the last mouse click. RowIndex starts at 0 in the
+                // Exports the row last opened or right-clicked. RowIndex starts at 0 in the
                 // default constructor.
                 if (eve_del_Export_From_Grid != null)
                     eve_del_Export_From_Grid(sysDataGridViewContacts["Tag", RowIndex].Value ,RowIndex, ColumnIndex);

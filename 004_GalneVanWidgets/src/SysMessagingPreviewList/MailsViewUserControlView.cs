@@ -326,13 +326,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     }
                 }
                 // The export button is only enabled once a row has been hit by a mouse click.
-                // RowIndex and ColumnIndex keep their values from that click.
+                // ColumnIndex keeps its value from that click.
                 this.sysBtnExport.Enabled = false;
                 m_bIsExportSelected = false;
                 if (RowIndex >= 0)
                     this.sysBtnExport.Enabled = true;
-                // Up re-checks the header box state using the last clicked cell, which matters
-                // only when that cell was in the "Select All" column.
+                // Up re-checks the header box state using the last clicked column and the row
+                // opened, which matters only when that column is the "Select All" column.
                 if (e.KeyCode == Keys.Up)
                 {
                     if (ColumnIndex == this.sysDataGridViewMails.Columns["Select All"].Index)
@@ -614,6 +614,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         f_MailObj = this.sysDataGridViewMails.Rows[e.RowIndex].Cells["Tag"].Value;
                         eGetMailObject(f_MailObj);
                     }
+                    // The row opened (by a click, an arrow key or a new folder's first row) is the
+                    // one that Export Selected exports.
+                    RowIndex = e.RowIndex;
                     this.sysDataGridViewMails.Focus();
                 }
                 catch (Exception ex)
@@ -909,8 +912,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             string strMethodName = "sysBtnExport_Click";
             try
             {
-                // Export sends the Tag of the last clicked row. RowIndex must therefore point at
-                // an existing row.
+                // Export sends the Tag of the row last opened or right-clicked.
                 if (eve_del_Export_From_Grid != null)
                     eve_del_Export_From_Grid(sysDataGridViewMails["Tag", RowIndex].Value, RowIndex, ColumnIndex);
             }
