@@ -169,8 +169,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// A sort shows the item now first; a click on the item shown before it shows that one
-        /// again (the list still took it for the shown one and reported nothing).
+        /// A sort shows the item now first, and selects its row (the selection stayed on the row
+        /// selected before, which now held another item); a click on the item shown before it shows
+        /// that one again (the list still took it for the shown one and reported nothing).
         /// </summary>
         [Theory]
         [InlineData(".vcf", "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Zed Zeta\r\nEND:VCARD\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Amy Alpha\r\nEND:VCARD\r\n",
@@ -190,10 +191,13 @@ namespace Tests
                     .SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).Select(c => c.Text));
                 ScanAndClickFolder(l_Window, l_strFile, n => l_Grid.RowCount == 2 && l_Shown().Contains("Zed Zeta"));
                 int l_iColumn = l_Grid.Columns[p_strColumn].Index;
+                l_Grid.CurrentCell = l_Grid.Rows[0].Cells[l_iColumn];
 
                 // A click on the header sorts Amy first and shows her; then Zed's row is clicked.
                 typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellMouseEventArgs(l_iColumn, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
                 for (int i = 0; i < 100 && !l_Shown().Contains("Amy Alpha"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.Equal(0, l_Grid.CurrentCell.RowIndex);
+                Assert.True(l_Grid.Rows[0].Selected);
                 typeof(DataGridView).GetMethod("OnCellClick", ANY).Invoke(l_Grid, new object[] { new DataGridViewCellEventArgs(l_iColumn, 1) });
                 for (int i = 0; i < 100 && !l_Shown().Contains("Zed Zeta"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
 

@@ -1087,9 +1087,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // A header click, for example a sort, reports whatever contact is in row 0 after
                 // the sort, and keeps it as the shown contact, so a later click on the contact
-                // shown before the sort reports it again. An empty grid throws here and the click
-                // is only logged.
+                // shown before the sort reports it again; row 0 becomes the selected one, which
+                // Export Selected and the arrow keys go on from. An empty grid throws here and the
+                // click is only logged.
                 Object p_EmailObj = f_ContactObj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
+                RowIndex = 0;
+                sysDataGridViewContacts.CurrentCell = sysDataGridViewContacts.Rows[0].Cells[e.ColumnIndex];
 
                 if (p_EmailObj != null && eGetContactObject!= null)
                     eGetContactObject(p_EmailObj);

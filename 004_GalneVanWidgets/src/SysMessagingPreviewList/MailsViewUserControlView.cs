@@ -876,9 +876,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             try
             {
                 // A header click re-sends the first row's message and keeps it as the shown one, so
-                // a later click on the message shown before the sort sends it again. With no rows,
-                // the index fails and the error is only logged.
+                // a later click on the message shown before the sort sends it again; the first row
+                // becomes the selected one, which Export Selected and the arrow keys go on from.
+                // With no rows, the index fails and the error is only logged.
                 Object AttObj = f_MailObj = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
+                RowIndex = 0;
+                this.sysDataGridViewMails.CurrentCell = this.sysDataGridViewMails.Rows[0].Cells[e.ColumnIndex];
                 if (AttObj != null && eGetMailObject != null)
                 {
                     eGetMailObject(AttObj);
