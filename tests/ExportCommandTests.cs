@@ -37,22 +37,17 @@ namespace Tests
         }
 
         /// <summary>
-        /// HTML breaks a plain body's lines as they are in the mail, and names the (last) attachment
-        /// as the mail does, with no path separator before it.
+        /// HTML breaks a plain body's lines as they are in the mail.
         /// </summary>
         [Fact]
-        public void ExportDialog_Html_KeepsThePlainBodysLinesAndTheAttachmentsName()
+        public void ExportDialog_Html_KeepsThePlainBodysLines()
         {
-            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Two lines\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
-                + "--b\r\nContent-Type: text/plain\r\n\r\nFirst line.\r\nSecond line.\r\n"
-                + "--b\r\nContent-Type: text/plain; name=\"notes.txt\"\r\nContent-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nnote\r\n--b--\r\n");
+            string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Two lines\r\nContent-Type: text/plain\r\n\r\nFirst line.\r\nSecond line.\r\n");
             string l_strFolder = Path.GetDirectoryName(l_strEml);
 
             RunExportDialog(l_strEml, l_strFolder, "HTML", delegate { return Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Length > 0; });
 
-            string l_strHtml = File.ReadAllText(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single());
-            Assert.Contains("First line.<br>Second line.", l_strHtml);
-            Assert.Contains("<u>notes.txt</u>", l_strHtml);
+            Assert.Contains("First line.<br>Second line.", File.ReadAllText(Directory.GetFiles(l_strFolder, "*.html", SearchOption.AllDirectories).Single()));
         }
 
         /// <summary>

@@ -90,16 +90,25 @@ namespace Tests
                 + "Content-Type: multipart/related; boundary=\"r1\"\r\n\r\n--r1\r\nContent-Type: text/html\r\n\r\n<p><img src=\"cid:logo1\"></p>\r\n"
                 + "--r1\r\nContent-Type: image/png; name=\"logo.png\"\r\nContent-Disposition: inline; filename=\"logo.png\"\r\nContent-ID: <logo1>\r\n"
                 + "Content-Transfer-Encoding: base64\r\n\r\niVBORw0KGgo=\r\n--r1--\r\n");
-            // The export hands the writer the mail with its EML copy, which the page is made from.
-            l_objMail.m_strEMLFilePath = Path.Combine(l_strFolder, "mail.eml");
-            CreateParams l_objParams = new CreateParams();
-            l_objParams.objGenericMsgItem = l_objMail;
-            l_objParams.DestinationFolderPath = l_strFolder;
-            l_objParams.DestinationFileNameWithoutExtension = "page";
-            Assert.True(LoadHtmlWriter(l_strFolder).AddItem(null, l_objParams));
+            string l_strHtml = WritePage(l_strFolder, l_objMail);
 
             Assert.True(File.Exists(Path.Combine(l_strFolder, "page", "logo.png")));
-            Assert.Contains("<img src=\"" + new Uri(Path.Combine(l_strFolder, "page", "logo.png")).AbsoluteUri + "\">", File.ReadAllText(l_strFolder + "\\page.html"));
+            Assert.Contains("<img src=\"" + new Uri(Path.Combine(l_strFolder, "page", "logo.png")).AbsoluteUri + "\">", l_strHtml);
+        }
+
+        /// <summary>
+        /// Has the HTML writer write the mail as page.html in the folder, handed the mail with its
+        /// EML copy (mail.eml), as the export hands it, which the page is made from.
+        /// </summary>
+        private static string WritePage(string p_strFolder, Mail p_objMail)
+        {
+            p_objMail.m_strEMLFilePath = Path.Combine(p_strFolder, "mail.eml");
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = p_objMail;
+            l_objParams.DestinationFolderPath = p_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "page";
+            Assert.True(LoadHtmlWriter(p_strFolder).AddItem(null, l_objParams));
+            return File.ReadAllText(p_strFolder + "\\page.html");
         }
 
         /// <summary>
@@ -112,14 +121,7 @@ namespace Tests
             string l_strFolder = NewFolder();
             Mail l_objMail = ReadMail(l_strFolder, EML.Replace("--b1--", "--b1\r\nContent-Type: text/plain; name=\"notes.txt\"\r\n"
                 + "Content-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nsecond body\r\n--b1--"));
-            l_objMail.m_strEMLFilePath = Path.Combine(l_strFolder, "mail.eml");
-            CreateParams l_objParams = new CreateParams();
-            l_objParams.objGenericMsgItem = l_objMail;
-            l_objParams.DestinationFolderPath = l_strFolder;
-            l_objParams.DestinationFileNameWithoutExtension = "page";
-            Assert.True(LoadHtmlWriter(l_strFolder).AddItem(null, l_objParams));
-
-            string l_strHtml = File.ReadAllText(l_strFolder + "\\page.html");
+            string l_strHtml = WritePage(l_strFolder, l_objMail);
             Assert.Equal("second body", File.ReadAllText(Path.Combine(l_strFolder, "page", "notes(1).txt")).Trim());
             Assert.Contains("\\notes.txt'><font color='blue'><u>notes.txt</u>", l_strHtml);
             Assert.Contains("\\notes(1).txt'><font color='blue'><u>notes(1).txt</u>", l_strHtml);
