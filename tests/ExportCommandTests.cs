@@ -52,7 +52,7 @@ namespace Tests
 
         /// <summary>
         /// CSV names an attached mail by the file name the mail gives it, under which the export saves
-        /// the attached mail's bytes.
+        /// the attached mail's bytes; TXT saves the attached mail too.
         /// </summary>
         [Fact]
         public void ExportDialog_Csv_NamesTheAttachedMailAsSaved()
@@ -68,6 +68,11 @@ namespace Tests
             Assert.Equal("From: Carol <carol@example.com>\r\nSubject: Inner subject\r\n\r\nInner body.",
                 File.ReadAllText(Assert.Single(Directory.GetFiles(l_strFolder, "Inner.eml", SearchOption.AllDirectories))));
             Assert.Contains("\\Inner.eml", File.ReadAllText(Directory.GetFiles(l_strFolder, "*_Mails.csv", SearchOption.AllDirectories).Single()));
+
+            // TXT saves the attached mail as the reader names it (by its subject), also with CRLF line ends.
+            l_strFolder = Path.GetDirectoryName(WriteMail(File.ReadAllText(l_strEml)));
+            RunExportDialog(Path.Combine(l_strFolder, "note.eml"), l_strFolder, "TXT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
+            Assert.Contains("Subject: Inner subject\r\n", File.ReadAllText(Assert.Single(Directory.GetFiles(l_strFolder, "Inner subject.eml", SearchOption.AllDirectories))));
         }
 
         /// <summary>

@@ -86,12 +86,12 @@ namespace Chilkat
             }
         }
 
-        /// <summary>Writes the mail as an .eml file.</summary>
+        /// <summary>Writes the mail as an .eml file, with CRLF line ends as GetMime gives them.</summary>
         public bool SaveEml(string p_strPath)
         {
             try
             {
-                Build().WriteTo(p_strPath);
+                File.WriteAllBytes(p_strPath, GetMimeBytes());
                 return true;
             }
             catch (Exception ex)
