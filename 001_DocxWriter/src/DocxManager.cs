@@ -130,8 +130,8 @@ namespace DocxWriter
         }
 
         /// <summary>
-        /// Starts m_MaxCount + 1 threads that poll the queue forever; none of them is a background
-        /// thread and none has a stop signal, so they keep running after Release returns.
+        /// Starts m_MaxCount + 1 background threads that poll the queue forever; none has a stop
+        /// signal, so they keep running after Release returns until the process exits.
         /// </summary>
         internal void StartDequeu()
         {
@@ -147,6 +147,7 @@ namespace DocxWriter
                     // Threads are named by index only, for telling them apart in logs and
                     // debuggers.
                     thread.Name = i.ToString();
+                    thread.IsBackground = true;
                     thread.Start();
                 }
             }
@@ -262,8 +263,8 @@ namespace DocxWriter
                             string _TempPath = m_DestinationFolderPath;
                             _TempPath = _TempPath.TrimEnd(new char[] { '\\' });
 
-                            string[] _DestFolderPath = m_DestinationFolderPath.Split(new char[] { '\\' });
-                            // A destination with no backslash, such as "D:", splits into one part;
+                            string[] _DestFolderPath = _TempPath.Split(new char[] { '\\' });
+                            // A trimmed destination with no backslash, such as "D:" or "D:\", splits into one part;
                             // a separator is added so the first folder is created under the drive
                             // root and not relative to the drive's current directory.
                             if (_DestFolderPath.Length == 1)
@@ -375,7 +376,10 @@ namespace DocxWriter
                         Thread.Sleep(1000);
                     }
                 }
-                m_MailQueue.Enqueue(p_Params);
+                lock (m_QueueLock)
+                {
+                    m_MailQueue.Enqueue(p_Params);
+                }
             }
             catch (Exception exp) { }
         }
@@ -534,13 +538,16 @@ namespace DocxWriter
                 // makes the method return false.
                 for (int iIndex = 0; iIndex < (p_Params.Length); ++iIndex)
                 {
+                    bool blnReported = false;
                     try
                     {
                         f_Info = new ItemInfo();
-                        // Entries without an item are skipped, but the finally block still reports
-                        // them using the previous entry's result, or as failures.
+                        blnItemCreated = false;
+                        // An entry with an item is reported by SaveMail; one without an item is
+                        // skipped and reported by the finally block as a failure.
                         if (p_Params[iIndex].objGenericMsgItem != null)
                         {
+                            blnReported = true;
                             Add(p_Params[iIndex], ref blnItemCreated, ref blnSuccess, ref f_Info);
                         }
                     }
@@ -551,16 +558,19 @@ namespace DocxWriter
                     }
                     finally
                     {
-                        //If created.
-                        if (blnItemCreated)
+                        if (!blnReported)
                         {
-                            RaiseOnExportSuccess(f_Info);
-                        }
-                        else
-                        {
-                            //Export failed;
-                            f_Info.ErrorMsg = "Fail To Export";
-                            RaiseOnExportFailure(f_Info);
+                            //If created.
+                            if (blnItemCreated)
+                            {
+                                RaiseOnExportSuccess(f_Info);
+                            }
+                            else
+                            {
+                                //Export failed;
+                                f_Info.ErrorMsg = "Fail To Export";
+                                RaiseOnExportFailure(f_Info);
+                            }
                         }
                     }
                 }
@@ -588,8 +598,8 @@ namespace DocxWriter
         }
 
         /// <summary>
-        /// Waits until the queue is empty. An item already dequeued may still be converting when
-        /// this returns, and the wait never ends if workers were not started while items remain.
+        /// Waits until the queue is empty and any item already dequeued has finished converting;
+        /// the wait never ends if workers were not started while items remain.
         /// </summary>
         public override void Release()
         {
@@ -602,6 +612,9 @@ namespace DocxWriter
                 while (m_MailQueue.Count > 0)
                 {
                     Thread.Sleep(1000);
+                }
+                lock (m_QueueLock)
+                {
                 }
             }
             catch (Exception exp)
