@@ -858,6 +858,8 @@ hr {
 
                             attFilePath = RemoveInvalidCharsFromFilePath(attFilePath);
                             FileNameChanged = this.GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref attFilePath);
+                            if (File.Exists(attFilePath))
+                                attFilePath = GetNewFilePathIfFileAlreadyExists(attFilePath, false);
                             // The second argument of Save allows an existing file of the same name
                             // to be overwritten.
                             p_attach.Save(attFilePath, true);
