@@ -65,15 +65,15 @@ namespace TORTEZA.MsgEngine
                         {
                             // The temp copy is named after the generic ID. File.Copy is called
                             // without overwrite, so it throws if a file of that name already
-                            // exists. That exception, and any load failure, is swallowed here and
-                            // leaves m_Msg null.
+                            // exists. That exception, and any load failure, is passed on to the
+                            // handler below, which leaves the contact item null.
                             sTempFileName = MessageClass.TempMailPath + @"\" + contactId.m_strGenericID + ".msg";
                             System.IO.File.Copy(p_strMsgFilePath, sTempFileName);
                             m_Msg = MapiMessage.Load(sTempFileName);
                         }
                         catch (Exception m_ex)
                         {
-
+                            throw;
                         }
 
                     }
