@@ -603,10 +603,8 @@ namespace TORTEZA.MsgEngine
                                         else if (l_tmpAttachment.Extension.ToLower().Equals(".msg"))
                                         {
                                             Mail msg = new Mail();
-                                            // This ID uses the incoming folder's mailbox and the
-                                            // new contact's folder. Both must be non-null here or
-                                            // the embedded MSG is skipped through the catch.
-                                            msg.m_objMail_ID = new MailID(this.m_mailBoxId.m_strReaderID, p_ContactObj.Contact_ID.m_objFolderID.m_objMailboxId.m_strMailboxID, l_tmpContactObj.Contact_ID.m_objFolderID.m_strFolderID, p_ContactObj.Contact_ID.strContactID);
+                                            // This ID uses the new contact's mailbox and folder.
+                                            msg.m_objMail_ID = new MailID(this.m_mailBoxId.m_strReaderID, l_tmpContactObj.Contact_ID.m_objFolderID.m_objMailboxId.m_strMailboxID, l_tmpContactObj.Contact_ID.m_objFolderID.m_strFolderID, p_ContactObj.Contact_ID.strContactID);
 
                                             // ReadEmbeddedMSG reads the saved temp file, so the
                                             // file has to be on disk until this returns. It is
@@ -629,8 +627,7 @@ namespace TORTEZA.MsgEngine
                             {
                                 // For plain attachments the bytes come straight from BinaryData
                                 // unless everything is filtered out. When they are filtered,
-                                // AsArray stays null and is filled again from the temp file
-                                // further down.
+                                // AsArray stays null.
                                 if (m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll == true && p_IsApplyAttachmentFilter == true) l_tmpAttachment.AsArray = null;
                                 else l_tmpAttachment.AsArray = l_oAttachmentS.BinaryData;
                                
@@ -718,10 +715,9 @@ namespace TORTEZA.MsgEngine
                             try
                             {
                                 // This fills the bytes from the temp file whenever they are still
-                                // null. That covers embedded messages and filtered plain
-                                // attachments, so an excluded plain attachment still ends up with
-                                // its bytes when the file was saved.
-                                if (l_tmpAttachment.AsArray == null)
+                                // null, unless everything is filtered out. That covers embedded
+                                // messages, while an excluded attachment keeps no bytes.
+                                if (l_tmpAttachment.AsArray == null && !(m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll == true && p_IsApplyAttachmentFilter == true))
                                 {
                                     if (File.Exists(l_tmpAttachment.Attachment_Path))
                                     {
@@ -801,8 +797,8 @@ namespace TORTEZA.MsgEngine
 
                 try
                 {
-                    // The record is tagged with IPMClassType.Configuration.
-                    l_tmpContactObj.m_objIPMClassType = IPMClassType.Configuration;
+                    // The record is tagged with IPMClassType.Contact.
+                    l_tmpContactObj.m_objIPMClassType = IPMClassType.Contact;
                 }
                 catch (Exception excp)
                 {
