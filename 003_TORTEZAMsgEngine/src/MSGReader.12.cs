@@ -203,9 +203,9 @@ namespace TORTEZA.MsgEngine
                 else
                 {
                     // The replay path feeds each stored mail back through getMailObj. The
-                    // completion event that follows is raised even though nothing in this path
-                    // changes ulFolderItemsCnt from zero.
+                    // completion event that follows carries the number of replayed entries.
                     int IFolderMailcoutn = GetScannedFolderItems(objFolderId);
+                    ulFolderItemsCnt = (uint)IFolderMailcoutn;
                     if (folderItemsCompletionHandler != null)
                     {
                         global::TORTEZA.MailExaminerCommon.ClsFolderCompletion objFolderCompletion = new global::TORTEZA.MailExaminerCommon.ClsFolderCompletion();
@@ -321,9 +321,9 @@ namespace TORTEZA.MsgEngine
                             objMail.m_objMailID = new MailID();
                             objMail.m_objMailID.m_strMailID = Path.GetFileName(p_strMsgFilePath);
 
-                            // MapiMessageFlags.None means no flags were stored, including the read
-                            // flag, so the item is marked unread.
-                            if (msg.Flags == MapiMessageFlags.None)
+                            // When the read flag is not among the stored flags, the item is
+                            // marked unread.
+                            if ((msg.Flags & MapiMessageFlags.MSGFLAG_READ) == 0)
                             {
                                 objMail.UnRead = true;
                             }
@@ -597,7 +597,7 @@ namespace TORTEZA.MsgEngine
                             msg = MapiMessage.Load(p_strMsgFilePath);
 
                         objMail = new global::TORTEZA.SysMessagingItems.Mail();
-                        if (msg.Flags == MapiMessageFlags.None)
+                        if ((msg.Flags & MapiMessageFlags.MSGFLAG_READ) == 0)
                         {
                             objMail.UnRead = true;
                         }
