@@ -252,7 +252,7 @@ namespace TORTEZA.MsgEngine
                                 // The "Name <address>; " form is used unless name and address are
                                 // the same text; the other branches add the bare address, an X.500
                                 // recipient's organization address, or the display name.
-                                if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) || !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
+                                if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) && !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
                                 {
                                     objoutmail.To += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
                                 }
@@ -314,7 +314,7 @@ namespace TORTEZA.MsgEngine
                                         // CC uses the same rule as To but without the Exchange
                                         // address fallback: the name-and-address form, otherwise
                                         // the name, otherwise the address.
-                                        if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) ||
+                                        if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) &&
                                             !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
                                         {
                                             objoutmail.CC += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
@@ -477,7 +477,7 @@ namespace TORTEZA.MsgEngine
                                         {
                                             objAttachment.FileName = "Attachment";
                                         }
-                                        else if (string.IsNullOrEmpty(attachment.FileName))
+                                        else if (string.IsNullOrEmpty(objAttachment.FileName))
                                         {
                                             objAttachment.FileName = "Attachment";
                                         }
@@ -786,7 +786,7 @@ namespace TORTEZA.MsgEngine
                                     try
                                     {
                                         //###Data members: Filename, AsArray, Extension, Attachment_Path, FileSize
-                                        if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path))
+                                        if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path) && !(m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter))
                                         {
                                             objAttachment.AsArray = File.ReadAllBytes(objAttachment.Attachment_Path);
                                         }
