@@ -526,11 +526,11 @@ namespace TORTEZA.MsgEngine
                             EmbeddedchilkatMailObj = p_chilkatMailObj.GetAttachedMessage(intAttIndx);
                             if (EmbeddedchilkatMailObj != null)
                             {
-                                // The nested message is read by the same method with the same
-                                // filter and attachment-number arguments. Its result replaces
+                                // The nested message is read in full by the same method with the
+                                // same filter argument. Its result replaces
                                 // EmbeddedMailObj, so the MailID set just above is overwritten by
                                 // the one the recursive call builds.
-                                setMailPropertyByChilkatMail(ref EmbeddedMailObj, EmbeddedchilkatMailObj, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
+                                setMailPropertyByChilkatMail(ref EmbeddedMailObj, EmbeddedchilkatMailObj, p_IsApplyAttachmentFilter, false, 0);
                             }
                             // Under the ExcludeAll filter the attached-message entry is still
                             // added and counted, but without its parsed message.
