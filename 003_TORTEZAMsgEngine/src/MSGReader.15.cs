@@ -279,7 +279,7 @@ namespace TORTEZA.MsgEngine
             catch (Exception expm)
             {
                 m_objMSGAnalyserReaderLogger.LogError("MSGReader", "Serialize", expm);
-                return true;
+                return false;
             }
             finally
             {
