@@ -448,7 +448,7 @@ namespace TORTEZA.MsgEngine
                             // Looks up a row already recorded for this embedded attachment, keyed
                             // by parent mail id, type, the embedded message's index (Index1) and
                             // the attachment's index inside it (Index2). When no row matches, the
-                            // attachment id stays unassigned rather than getting a new Guid.
+                            // attachment gets a new Guid as its id.
                             DataRow[] attachmentRow = m_attachmentDTObj.Select("MailId = '" + p_strParentmailId + "' AND AttachmentType ='" + AttachmentType.EMBEBED_NORMAL.ToString() +
                                                                           "' AND Index1=" + p_iAttachIndex.ToString() + "AND Index2 =" + i.ToString());
 
@@ -456,6 +456,8 @@ namespace TORTEZA.MsgEngine
                             // attachment id.
                             if (attachmentRow.Length != 0)
                                 attechID.m_strAttachmentID = (string)attachmentRow[0][1];
+                            else
+                                attechID.m_strAttachmentID = Guid.NewGuid().ToString();
 
                             attechID.m_objItemType = IPMClassType.ipmNote;
                             attechID.m_objItemID = p_objMail.m_objMailID;
@@ -525,6 +527,8 @@ namespace TORTEZA.MsgEngine
 
                             if (attachmentRow.Length != 0)
                                 attechID.m_strAttachmentID = (string)attachmentRow[0][1];
+                            else
+                                attechID.m_strAttachmentID = Guid.NewGuid().ToString();
 
                             attechID.m_objItemType = IPMClassType.ipmNote;
                             attechID.m_objItemID = p_objMail.m_objMailID;
