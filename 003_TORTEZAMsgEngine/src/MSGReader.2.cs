@@ -193,6 +193,18 @@ namespace TORTEZA.MsgEngine
                 MailID objMailId = new MailID(m_Mailbox.m_objMailboxID.m_strReaderID, m_Mailbox.m_objMailboxID.m_strMailboxID, objFolderId.m_strFolderID, Guid.NewGuid().ToString());
                 Mail objMail = getMailObj(objMailId, objFolder.m_folderPath, m_strMSGFolderPathForMSG, true, true, false, 0);
 
+                FolderEntry objEntry = new FolderEntry();
+                objEntry.folder = objFolder;
+                objEntry.FolderPath = m_strMSGFolderPathForMSG;
+                objEntry.folderEntryPath = objFolder.m_folderPath;
+                objEntry.MailList.Add(objMailId.GetUniqueID(), m_strMSGFolderPathForMSG);
+                lock (m_objLock)
+                {
+                    if (m_ScannedFolders == null)
+                        m_ScannedFolders = new Dictionary<string, FolderEntry>();
+                    m_ScannedFolders[objFolderId.GetUniqueFolderID()] = objEntry;
+                }
+
                 // Progress goes straight to 100 for a single file, whether or not it could be
                 // read.
                 if (PercentageUpdater != null)
