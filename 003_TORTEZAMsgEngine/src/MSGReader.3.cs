@@ -39,9 +39,9 @@ namespace TORTEZA.MsgEngine
             objAppointmnetId = new AppointmentID();
             objAppointmnetId.m_objFolderID = p_objAttachmentId.m_objItemID.m_objFolderID;
             objAppointmnetId.m_strGenericID = p_objAttachmentId.m_objItemID.m_strGenericID;
-            // This cast runs for every item type, not only mail, and it sits outside any try. An
-            // item id that is not a MailID throws straight to the caller.
-            objAppointmnetId.strCalendarID = ((MailID)p_objAttachmentId.m_objItemID).m_strMailID;
+            // A MailID supplies its mail id; any other item id falls back to its generic id.
+            MailID objSourceMailId = p_objAttachmentId.m_objItemID as MailID;
+            objAppointmnetId.strCalendarID = objSourceMailId != null ? objSourceMailId.m_strMailID : p_objAttachmentId.m_objItemID.m_strGenericID;
 
             m_mailBoxId = p_objAttachmentId.m_objItemID.m_objFolderID.m_objMailboxId;
 
@@ -384,9 +384,6 @@ namespace TORTEZA.MsgEngine
                     }
                     m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObjAsp failed", e.Message);
                     m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObjAsp failed for MSG :", p_strMsgFilePath);
-                    // An alert is shown to the user on every Aspose failure, before the fallback
-                    // is even attempted.
-                    SysUtil.ShowAlert("PrinoVex MSG Converter", e.Message, Choice.OK, IconType.Error);
                     if (byteStream != null) byteStream = null; GC.Collect();
                     Chilkat.Email oMail = null;
                     string strMailMime = string.Empty;
@@ -415,6 +412,8 @@ namespace TORTEZA.MsgEngine
                         m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObj", e.Message);
                         m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObj", e.StackTrace);
                         m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObjChlkt failed for MSG :", p_strMsgFilePath);
+                        // An alert is shown to the user only when the fallback also fails.
+                        SysUtil.ShowAlert("PrinoVex MSG Converter", e.Message, Choice.OK, IconType.Error);
                     }
                     #endregion
                     if (byteStream != null) byteStream = null;
