@@ -267,13 +267,13 @@ namespace TORTEZA.MsgEngine
                 if (!string.IsNullOrEmpty(attach.DisplayName))
                   objAttachment.DisplayName = attach.DisplayName;
 
-                // This overrides the names set above. A file name is kept only when both
-                // LongFileName and FileName are non-empty; otherwise it becomes "Attachment".
-                if (String.IsNullOrEmpty(attach.LongFileName))
+                // The file name becomes "Attachment" only when both LongFileName and FileName
+                // are empty.
+                if (String.IsNullOrEmpty(attach.LongFileName) && String.IsNullOrEmpty(attach.FileName))
                 {
                   objAttachment.FileName = "Attachment";
                 }
-                else if (String.IsNullOrEmpty(attach.FileName))
+                else if (String.IsNullOrEmpty(objAttachment.FileName))
                 {
                   objAttachment.FileName = "Attachment";
                 }
@@ -549,8 +549,10 @@ namespace TORTEZA.MsgEngine
               try
               {
                 // When the bytes were not set above, as for embedded messages, they are read back
-                // from the temp file before it is deleted.
-                if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path))
+                // from the temp file before it is deleted, unless the "exclude all" filter applies.
+                if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path) &&
+                  !(m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null &&
+                    m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter))
                 {
                   objAttachment.AsArray = File.ReadAllBytes(objAttachment.Attachment_Path);
                 }
