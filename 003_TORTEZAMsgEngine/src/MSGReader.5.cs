@@ -281,7 +281,6 @@ namespace TORTEZA.MsgEngine
                     Chilkat.Email attachedMessageObj = null;
                     JournalItem embededJournalItem = null;
                     Attachment attachObj = null;
-                    bool isAlreadyAdded = false;
                     for (int attachedMessages = 0; attachedMessages < p_chilkatMailObj.NumAttachedMessages; attachedMessages++)
                     {
                         try
@@ -296,33 +295,11 @@ namespace TORTEZA.MsgEngine
                                 continue;
                             }
 
-                            isAlreadyAdded = false;
-
                             string fileName = p_chilkatMailObj.GetAttachedMessageFilename(attachedMessages);
                             attachObj.FileName = fileName;
-                            // An attached message whose file name matches an entry already in the
-                            // list is skipped entirely. No Attachment is added and arraymarker
-                            // does not move, but intAttachmentnumber has already advanced. After
-                            // such a skip, list position and attachment number no longer agree.
-                            if (jItem.Attachments != null && jItem.Attachments.Count > 0)
-                            {
-                                foreach (object objattachment in jItem.Attachments)
-                                {
-                                    Attachment attachment = (Attachment)objattachment;
-                                    if (attachment.FileName == attachObj.FileName)
-                                    {
-                                        isAlreadyAdded = true;
-                                        break;
-                                    }
-                                }
-
-                                if (isAlreadyAdded)
-                                {
-                                    isAlreadyAdded = false;
-                                    continue;
-                                }
-                            }
-
+                            // Every attached message is added, even one named like an earlier
+                            // entry, so arraymarker moves with intAttachmentnumber and list
+                            // position and attachment number keep agreeing.
                             embededJournalItem = new JournalItem();
                             embededJournalItem.m_objIPMClassType = IPMClassType.Journal;
                             if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && p_JournalObj.Journal_ID.m_objFolderID == null)
@@ -550,7 +527,7 @@ namespace TORTEZA.MsgEngine
                         this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
                     }
                 }
-                else
+                else if (temp != null)
                 {
                     if (this.noteFoundHandler != null && p_RaiseNoteFoundEvent)
                     {
