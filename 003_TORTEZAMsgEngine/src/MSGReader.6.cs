@@ -277,8 +277,8 @@ namespace TORTEZA.MsgEngine
                 {
                     // Paths longer than 259 characters are past the classic Windows path limit, so
                     // the file is first copied into the temp folder under the task's generic ID.
-                    // File.Copy throws if that name already exists; the empty catch then leaves
-                    // objAspNote null.
+                    // File.Copy throws if that name already exists; the error is then passed on
+                    // and the load is treated as failed.
                     if (p_strMsgFilePath.Length > 259)
                     {
                         try
@@ -288,7 +288,7 @@ namespace TORTEZA.MsgEngine
                             objAspNote = Aspose.Email.Mapi.MapiMessage.Load(strTempMsgFilePath);
                         }
                         catch (Exception)
-                        { }
+                        { throw; }
                     }
                     else
                         objAspNote = Aspose.Email.Mapi.MapiMessage.Load(p_strMsgFilePath);
