@@ -92,7 +92,9 @@ namespace TORTEZA.MsgEngine
                     }
                     catch (Exception e) { }
                     //TaskItem Specific Properties
-                    objTask.Priority = p_asposeTaskObj.GetPropertyInt32(MapiPropertyTag.PR_PRIORITY).Value;
+                    int? priority = p_asposeTaskObj.GetPropertyInt32(MapiPropertyTag.PR_PRIORITY);
+                    if (priority.HasValue)
+                        objTask.Priority = priority.Value;
                     MapiPropertyCollection objNamedProp = ((MapiMessageItemBase)p_asposeTaskObj).NamedProperties;
                     // Named properties are matched by their object-model name. If a name appears
                     // more than once, the last match wins.
@@ -291,7 +293,7 @@ namespace TORTEZA.MsgEngine
                                 // name, it falls back to the bare address or to the organisation
                                 // address.
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) || (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
                                 {
                                     {
                                         objTask.To = objTask.To + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
@@ -352,7 +354,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                 }
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) || (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
                                 {
                                     objTask.CC = objTask.CC + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
                                 }
@@ -378,7 +380,7 @@ namespace TORTEZA.MsgEngine
                                     rec.DisplayName = rec.DisplayName.Trim('\'');
                                 }
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) || (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
                                 {
                                     objTask.BCC = objTask.BCC + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
                                 }
@@ -466,9 +468,8 @@ namespace TORTEZA.MsgEngine
 
                             try
                             {
-                                // The name is finally LongFileName only when both LongFileName and
-                                // FileName are non-empty. If either is empty, the next block sets
-                                // it to "Attachment".
+                                // The name is LongFileName when it is non-empty, else FileName.
+                                // If both are empty, the next block sets it to "Attachment".
                                 if (!string.IsNullOrEmpty(atta.LongFileName))
                                 {
                                     objAttach.FileName = atta.LongFileName;
@@ -479,11 +480,11 @@ namespace TORTEZA.MsgEngine
                                 }                                  
                                 if (!string.IsNullOrEmpty(atta.DisplayName))
                                     objAttach.DisplayName = atta.DisplayName;
-                                if (string.IsNullOrEmpty(atta.LongFileName))
+                                if (string.IsNullOrEmpty(atta.LongFileName) && string.IsNullOrEmpty(atta.FileName))
                                 {
                                     objAttach.FileName = "Attachment";
                                 }
-                                else if (string.IsNullOrEmpty(atta.FileName))
+                                else if (string.IsNullOrEmpty(objAttach.FileName))
                                 {
                                     objAttach.FileName = "Attachment";
                                 }
@@ -685,7 +686,7 @@ namespace TORTEZA.MsgEngine
                                         else if (objAttach.Extension.ToLower().Equals(".msg"))
                                         {
                                             Mail objMailSource = new Mail();
-                                            objMailSource.m_objMail_ID= new MailID(m_mailBoxId.m_strReaderID,p_TaskObj.Task_ID.m_objFolderID.m_objMailboxId.m_strMailboxID,objTask.Task_ID.m_objFolderID.m_strFolderID,p_TaskObj.Task_ID.strTaskID);
+                                            objMailSource.m_objMail_ID= new MailID(m_mailBoxId.m_strReaderID,objTask.Task_ID.m_objFolderID.m_objMailboxId.m_strMailboxID,objTask.Task_ID.m_objFolderID.m_strFolderID,p_TaskObj.Task_ID.strTaskID);
                                             // A nested .msg file is parsed recursively from the
                                             // saved temp file, using an ID built from the parent
                                             // task.
