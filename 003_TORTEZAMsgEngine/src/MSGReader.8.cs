@@ -242,7 +242,7 @@ namespace TORTEZA.MsgEngine
                 {
                     // Paths longer than 259 characters are copied into the temp mail folder under
                     // the generic ID and loaded from that copy. If the copy or load fails, the
-                    // error is swallowed and objMsg stays null.
+                    // error goes to the catch below and no item is returned.
                     if (p_strMsgFilePath.Length > 259)
                     {
 
@@ -254,6 +254,7 @@ namespace TORTEZA.MsgEngine
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                     else
@@ -365,9 +366,9 @@ namespace TORTEZA.MsgEngine
 
                     mailManipulator = null;
 
-                    // The finally block above always leaves objMsg null, so this test is false and
-                    // the else branch always runs.
-                    if (objMsg != null && m_objGetParams != null && m_objGetParams.ObjectFilter != null)
+                    // With an object filter configured, the item is checked against it before
+                    // listeners are notified; otherwise the else branch runs.
+                    if (objAppointmentItem != null && m_objGetParams != null && m_objGetParams.ObjectFilter != null)
                     {
                         try
                         {
