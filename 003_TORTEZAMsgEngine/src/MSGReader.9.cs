@@ -131,7 +131,7 @@ namespace TORTEZA.MsgEngine
 
                         try
                         {
-                            objAppointmentItem.SentOn = (DateTime)p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_RECEIPT_TIME).Value;
+                            objAppointmentItem.SentOn = (DateTime)p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_CLIENT_SUBMIT_TIME).Value;
                         }
                         catch (Exception)
                         {
@@ -290,7 +290,7 @@ namespace TORTEZA.MsgEngine
                                     // Each To entry is appended with a "; " separator, as "Name
                                     // <address>; " when a name and an SMTP-style address are both
                                     // present or when name and address differ.
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim()))
+                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.To = objAppointmentItem.To + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -342,7 +342,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim()))
+                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.CC = objAppointmentItem.CC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -370,7 +370,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim()))
+                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.BCC = objAppointmentItem.BCC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -475,13 +475,13 @@ namespace TORTEZA.MsgEngine
                                     if (!string.IsNullOrEmpty(attach.DisplayName)) objAttachment.DisplayName = attach.DisplayName;
 
                                     // These defaults run after the names above were set. An
-                                    // attachment without a long file name, or with a long name but
-                                    // no short one, ends up with FileName "Attachment".
-                                    if (string.IsNullOrEmpty(attach.LongFileName))
+                                    // attachment with neither a long nor a short file name ends
+                                    // up with FileName "Attachment".
+                                    if (string.IsNullOrEmpty(attach.LongFileName) && string.IsNullOrEmpty(attach.FileName))
                                     {
                                         objAttachment.FileName = "Attachment";
                                     }
-                                    else if (string.IsNullOrEmpty(attach.FileName))
+                                    else if (string.IsNullOrEmpty(objAttachment.FileName))
                                     {
                                         objAttachment.FileName = "Attachment";
                                     }
@@ -618,7 +618,7 @@ namespace TORTEZA.MsgEngine
                                         // left unset.
                                         objAttachment.FileSize = (int)new FileInfo(objAttachment.Attachment_Path).Length;
                                         // When the filter excludes all attachments, the embedded
-                                        // mail is not parsed. Its bytes are still read from the
+                                        // mail is not parsed and its bytes are not read from the
                                         // temp file further down.
                                         if (m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null && (m_ScamParams.m_objGetParams.AttachFilter).ExcludeAll && p_IsApplyAttachmentFilter)
                                             objAttachment.EmbeddedMessage = null;
@@ -718,7 +718,7 @@ namespace TORTEZA.MsgEngine
                                     else
                                     {
                                         objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(),
-                                           m_Mailbox.m_objMailboxID.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID,
+                                           m_Mailbox.m_objMailboxID.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID != null ? p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID : string.Empty,
                                             objAppointmentItem.Appointment_ID.strCalendarID, count.ToString());
                                     }
 
@@ -775,9 +775,9 @@ namespace TORTEZA.MsgEngine
                                 try
                                 {
                                     // The bytes are taken from the temp file only when none were
-                                    // set from BinaryData, which covers embedded mails and the
-                                    // exclude-all case.
-                                    if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path))
+                                    // set from BinaryData, which covers embedded mails, unless the
+                                    // filter excludes all attachments.
+                                    if (objAttachment.AsArray == null && File.Exists(objAttachment.Attachment_Path) && !(m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null && (m_ScamParams.m_objGetParams.AttachFilter).ExcludeAll && p_IsApplyAttachmentFilter))
                                     {
                                         objAttachment.AsArray = File.ReadAllBytes(objAttachment.Attachment_Path);
                                     }
