@@ -95,17 +95,17 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Calendar
             {
                 return m_objAllCalendarDT;
             }
-            // This setter writes the shown table, not the full table, so assigning here leaves the
-            // full table and its getter unchanged.
+            // This setter writes the full table; the shown table is rebuilt from it on the next
+            // folder selection.
             set
             {
-                if (m_SelectedCalendarDT != null)
+                if (m_objAllCalendarDT != null)
                 {
-                    m_SelectedCalendarDT = value;
+                    m_objAllCalendarDT = value;
                 }
                 else
                 {
-                    m_SelectedCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
+                    m_objAllCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
                 }
             }
         }
@@ -380,10 +380,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Calendar
                     EnableDisableTopCKBox(false);
                     if (m_SelectedCalendarDT != null && m_SelectedCalendarDT.Rows.Count > 0)
                     {
-                        // The rows are updated on a worker thread so the UI stays responsive;
-                        // every control access there goes through Invoke.
-                        Thread objThrd = new Thread(new ThreadStart(CheckAllCheckBox));
-                        objThrd.Start();
+                        // The rows are updated on the UI thread after this handler returns, so the
+                        // grid's bound table is never edited from another thread.
+                        this.BeginInvoke(new UpdateUI(CheckAllCheckBox));
                     }
                 }
                 else
