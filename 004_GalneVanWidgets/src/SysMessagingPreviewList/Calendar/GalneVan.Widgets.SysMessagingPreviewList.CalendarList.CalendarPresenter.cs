@@ -56,7 +56,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.Calendar
                 drCalendarRow["End"] = objCalendar.End;
                 drCalendarRow["Location"] = objCalendar.Location;
                 drCalendarRow["CalendarID"] = objCalendar.Appointment_ID;
-                drCalendarRow["RecPattern"] = objCalendar.IsRecurring;
+                drCalendarRow["RecPattern"] = objCalendar.RecurrenceString;
             }
             catch (Exception ex)
             {
