@@ -686,6 +686,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 Point _point = new Point(Rec.Width / 2 - m_CkBox.Width / 2 + 1, Rec.Height / 2 - m_CkBox.Height / 2);
                 m_CkBox.Location = _point;
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
+                // flag, so every state change raises it again, as in the mail list.
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 sysDataGridViewCalendar.Controls.Add(m_CkBox);
                 // The box starts disabled. AssignDataTable enables it once data arrives, and the
@@ -726,8 +729,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // ProcessChkedChange is a one-shot suppression flag. Code that sets CheckState
                 // programmatically sets it to false first, so the CheckedChanged that follows only
                 // resets the flag and leaves the row values alone. If the new state does not
-                // change Checked, no CheckedChanged fires and the flag stays false, so the next
-                // real change is skipped.
+                // change Checked, no CheckedChanged fires; CheckStateChanged then raises the flag.
                 if (!ProcessChkedChange)
                 {
                     ProcessChkedChange = true;
@@ -849,9 +851,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
 
                 //Paint the deleted rows with red font color
-                if ((bool)this.sysDataGridViewCalendar.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"])
+                for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
+                if ((bool)this.sysDataGridViewCalendar.m_dtCacheSource.Rows[iRow]["m_IsDeleted"])
                 {
-                    foreach (DataGridViewCell objCell in this.sysDataGridViewCalendar.Rows[e.RowIndex].Cells)
+                    foreach (DataGridViewCell objCell in this.sysDataGridViewCalendar.Rows[iRow].Cells)
                     {
                         objCell.Style.ForeColor = Color.Red;
                     }
