@@ -28,8 +28,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
         }
 
         /// <summary>
-        /// The two unique IDs are read, but blnReturnValue is only set true when both appointments
-        /// are null.
+        /// The two unique IDs are compared; blnReturnValue is set true when they match or when both
+        /// appointments are null.
         /// </summary>
         protected override bool CompareObjects(object p_currentObject, object p_newObject)
         {
@@ -48,6 +48,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
                 {
                     strCurrentObjUniqueId = objCurrentObject.Appointment_ID.GetUniqueID();
                     strNewObjUniqueId = objNewObject.Appointment_ID.GetUniqueID();
+                    blnReturnValue = strCurrentObjUniqueId == strNewObjUniqueId;
                 }
                 //ADD TAG COMPARISON
                 if (MessageClass.ShowTagListInContrl)
