@@ -409,7 +409,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     if (tabPage.Name == Convert.ToString(m_mailPropertiesView.Name))
                     {
-                        tabPage.Text = MailPropertiesView_DisplayName;
+                        tabPage.Text = value;
                         break;
                     }
                 }
@@ -433,7 +433,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     if (tabPage.Name == "m_messageHeaderView")
                     {
-                        tabPage.Text = MessageHeader_DisplayName;
+                        tabPage.Text = value;
                     }
                 }
             }
@@ -455,7 +455,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     if (tabPage.Name == "m_mimeView")
                     {
-                        tabPage.Text = MIME_DisplayName;
+                        tabPage.Text = value;
                         break;
                     }
                 }
@@ -477,7 +477,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     if (tabPage.Name == "m_htmlView")
                     {
-                        tabPage.Text = HTML_DisplayName;
+                        tabPage.Text = value;
                     }
                 }
             }
@@ -497,7 +497,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     if (tabPage.Name == "m_rtfView")
                     {
-                        tabPage.Text = RTF_DisplayName;
+                        tabPage.Text = value;
                         break;
                     }
                 }
@@ -874,9 +874,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
 
-                // Assigns the backing field directly, bypassing the ObjTabControlPresenter setter,
-                // so RegisterEvents_Presenter is not run for this presenter here.
-                m_objTabControlPresenter = new SysPreviewTabControlPresenter();
+                // Assigns through the ObjTabControlPresenter setter, so RegisterEvents_Presenter
+                // hooks this presenter's events here.
+                ObjTabControlPresenter = new SysPreviewTabControlPresenter();
                 m_mailPropertiesView.ObjViewPresenter = new MailPropertyViewPresenter();
                 // Must run after InitializeComponent, which creates the tab pages it walks, and
                 // before ResetTabPages, which iterates the dictionary built here; with the order
@@ -1369,11 +1369,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                     }
                     else
                     {
-                        // Hiding only clears the stored flag; the page stays in
+                        // Hiding clears the stored flag and removes the page from
                         // m_tabControl.TabPages.
                         if (tabPageInfo.IsVisible)
                         {
                             tabPageInfo.IsVisible = false;
+                            m_tabControl.TabPages.RemoveByKey(tabPageInfo.TabPageKey);
                         }
                     }
                 }
@@ -1856,7 +1857,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                                         if (p_ViewUserControl.IsViewAlreadyLoaded)
                                         {
                                             p_ViewUserControl.IsViewAlreadyLoaded = false;
+                                            ViewUserControl l_selectedTab = m_previouslySelectedTab;
                                             OnTabChanged(p_ViewUserControl);
+                                            m_previouslySelectedTab = l_selectedTab;
                                         }
                                     }
                                     else
