@@ -66,18 +66,17 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
 
                 ClearMap();
 
-                // The two branches test for missing coordinates in different ways. When
-                // coordinates are absent and the test does not catch it, ParseLatLonValue throws
-                // and GenerateMap only logs the error, so no map is drawn.
+                // Both branches show the placeholder when a coordinate is missing. A coordinate
+                // that does not parse makes GenerateMap log the error, so no map is drawn.
                 if (p_gMapParams is DocumentItem)
                 {
                     DocumentItem objMessageItem = p_gMapParams as DocumentItem;
                     if (objMessageItem.MetaData is JpegImageProperties)
                     {
                         JpegImageProperties objJpegImageProperties = objMessageItem.MetaData as JpegImageProperties;
-                        if (objJpegImageProperties.GPSLatitude != null && String.IsNullOrEmpty(objJpegImageProperties.GPSLatitude)
-                            &&
-                            objJpegImageProperties.GPSLongitude != null && String.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
+                        if (String.IsNullOrEmpty(objJpegImageProperties.GPSLatitude)
+                            ||
+                            String.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
                         {
                             SetNoPreviewAvailbleImage();
                             return false;
@@ -93,9 +92,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                     if (objAttchmentItem.FileMetaDataProperties is JpegImageProperties)
                     {
                         JpegImageProperties objJpegImageProperties = objAttchmentItem.FileMetaDataProperties as JpegImageProperties;
-                        if (objJpegImageProperties.GPSLatitude == null && String.IsNullOrEmpty(objJpegImageProperties.GPSLatitude)
-                            &&
-                            objJpegImageProperties.GPSLongitude == null && String.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
+                        if (String.IsNullOrEmpty(objJpegImageProperties.GPSLatitude)
+                            ||
+                            String.IsNullOrEmpty(objJpegImageProperties.GPSLongitude))
                         {
                             SetNoPreviewAvailbleImage();
                             return false;
@@ -244,6 +243,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
         {
             try
             {
+                if (mapControl != null)
+                {
+                    mapControl.Dispose();
+                    mapControl = null;
+                }
                 if (MessageClass.ShowMAPContrl)
                 {
                     if (panel_MAP.Controls.Count > 0)
@@ -292,8 +296,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                 typeof(GMapControl).InvokeMember("DoubleBuffered",
                     System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
                     null, mapControl, new object[] { true });
-                // Each call adds a new control. ClearMap removes the previous one from the panel
-                // before the next load, but it does not dispose it.
+                // Each call adds a new control. ClearMap disposes the previous one before the
+                // next load.
                 panel_MAP.Controls.Add(mapControl);
             }
             catch (Exception ex)
@@ -395,10 +399,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             catch (Exception ex)
             {
                 MainUserControl.LogError("GPSLocation", " GernerateMarkers ", ex);
+                throw;
             }
             MainUserControl.LogInfo("GPSLocation", " GernerateMarkers ", "---OUT GernerateMarkers");
-            // Returns the marker even when parsing failed partway; its position is then left as it
-            // was before the failure.
+            // Parsing failures are logged and rethrown, so no marker without a position is
+            // returned.
             return mapEntry;
         }
 
@@ -424,11 +429,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                     String.Format(System.Globalization.CultureInfo.CurrentUICulture, "Lat/long value of '{0}' is not recognised", value));
             }
 
-            // Double.Parse uses the current culture, so the seconds' decimal separator must match
-            // it. In a culture whose decimal separator is ',', "26.5" does not parse as 26.5.
+            // The seconds are parsed with the invariant culture, accepting either '.' or ',' as
+            // the decimal separator.
             double degrees = Double.Parse(match.Groups["deg"].Value);
             double minutes = Double.Parse(match.Groups["min"].Value);
-            double seconds = Double.Parse(match.Groups["sec"].Value);
+            double seconds = Double.Parse(match.Groups["sec"].Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             // The degree part is added without regard to its sign, so "-51 30 0" gives -51 + 0.5 =
             // -50.5, not -51.5.
             double final = degrees + (minutes / 60) + (seconds / 3600);
