@@ -263,9 +263,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             // Column 0 is expected to hold the "Select All" value; the check key
                             // flips it for the current row in the cached source, then brings the
                             // header box in line with the count of ticked rows.
-                            if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.CurrentCell.RowIndex].Value.ToString()) == true)
+                            if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.CurrentCell.RowIndex].Value.ToString()) == false)
                             {
-                                sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.CurrentCell.RowIndex]["Select All"] = false;
+                                sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.CurrentCell.RowIndex]["Select All"] = true;
                                 // All rows ticked: show the header box as Checked. Some but not
                                 // all: show Indeterminate.
                                 if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = true").Length)
@@ -295,9 +295,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             }
                             else
                             {
-                                if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.CurrentCell.RowIndex].Value.ToString()) == false)
+                                if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.CurrentCell.RowIndex].Value.ToString()) == true)
                                 {
-                                    sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.CurrentCell.RowIndex]["Select All"] = true;
+                                    sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.CurrentCell.RowIndex]["Select All"] = false;
                                     // After the change, the row count is compared against rows
                                     // whose value is false.
                                     if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = false").Length)
@@ -554,6 +554,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 Point point = new Point(rect.Width / 2 - m_CkBox.Width / 2 + 1, rect.Height / 2 - m_CkBox.Height / 2);
                 m_CkBox.Location = point;
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
+                // flag, so every state change raises it again, as in the mail list.
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 sysDataGridViewTasks.Controls.Add(m_CkBox);
                 m_CkBox.Enabled = false;
@@ -609,13 +612,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.SelectedRows[counter].Index].Value.ToString()) == false)
                                     {
                                         sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.SelectedRows[counter].Index]["Select All"] = true;
-                                        if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = false").Length)
+                                        if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = true").Length)
                                         {
-                                            if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                            if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                             {
                                                 ProcessChkedChange = false;
-                                                m_CkBox.CheckState = CheckState.Unchecked;
-                                                evt_TopCkBoxChecked(false);
+                                                m_CkBox.CheckState = CheckState.Checked;
+                                                evt_TopCkBoxChecked(true);
                                             }
                                         }
                                         else
@@ -710,8 +713,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // ProcessChkedChange is a one-shot skip flag: code that sets CheckState for
                 // display clears it first, so the next CheckedChanged returns here and re-arms it
                 // instead of rewriting every row's "Select All" value. A state change that does
-                // not flip Checked (Checked to Indeterminate) raises no CheckedChanged, so the
-                // flag can stay false and swallow the next real change.
+                // not flip Checked (Checked to Indeterminate) raises no CheckedChanged; the
+                // CheckStateChanged that follows every change raises the flag again.
                 if (!ProcessChkedChange)
                 {
                     ProcessChkedChange = true;
@@ -831,12 +834,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 // Rows whose cache has m_IsDeleted set are drawn in red. The cast fails if that
                 // column is missing, and the exception is logged.
-                if ((bool)sysDataGridViewTasks.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"])
+                for (int l_iRow = e.RowIndex; l_iRow < e.RowIndex + e.RowCount; l_iRow++)
                 {
-                    foreach (DataGridViewCell l_tempCell in sysDataGridViewTasks.Rows[e.RowIndex].Cells)
+                if ((bool)sysDataGridViewTasks.m_dtCacheSource.Rows[l_iRow]["m_IsDeleted"])
+                {
+                    foreach (DataGridViewCell l_tempCell in sysDataGridViewTasks.Rows[l_iRow].Cells)
                     {
                         l_tempCell.Style.ForeColor =  Color.Red;
                     }
+                }
                 }
             }
             catch (Exception ex)
