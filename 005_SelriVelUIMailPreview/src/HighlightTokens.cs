@@ -53,7 +53,7 @@ namespace SelriVel.UI.MailPreview
             try
             {
                 // Hidden while text is loaded, selected and recoloured, so the steps are not drawn
-                // one by one; it is shown again only on success.
+                // one by one; it is shown again at the end, after a failure too.
                 p_objRichTextBox.Visible = false;
 
                 if (blIsRTFScript)
@@ -133,8 +133,8 @@ namespace SelriVel.UI.MailPreview
             }
             catch (Exception exp)
             {
-                // On failure the box can stay hidden, because Visible is only reset on the success
-                // path.
+                // On failure the box is shown again so the preview does not stay hidden.
+                p_objRichTextBox.Visible = true;
                 MessageClass.m_objLogFile.LogError("HighlightTokens", "HighLightRichTextBox", exp);
             }
         }
