@@ -62,7 +62,7 @@ namespace MHTWriter
             try
             {
                 flag = convertCalToMHT(ObjParams, out SavedFilePath);
-                if (ObjParams != null)
+                if (flag && ObjParams != null)
                 {
                     if (ObjParams.objGenericMsgItem.Attachments != null && ObjParams.objGenericMsgItem.Attachments.Count>0)
                     flag = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail, SavedFilePath);
@@ -156,7 +156,7 @@ namespace MHTWriter
             {
                 objMethods.AddHtmlHeaderDetails(CSSFilePath, ref sbAppendPropNames); 
 
-                sbAppendPropNames.Append("<h1 align=center>" + objAppointItem.Subject + "</h1>");
+                sbAppendPropNames.Append("<h1 align=center>" + System.Net.WebUtility.HtmlEncode(objAppointItem.Subject) + "</h1>");
                 sbAppendPropNames.Append("<table border=1 align=center>");
                 
                 if ((m_dictPropertyDetails != null) && (m_dictPropertyDetails.Count > 0))
@@ -221,7 +221,7 @@ namespace MHTWriter
                         break;
                     case "busystatus":
                         fieldValue = objMethods.GetBusyString(objAppointmentItem.BusyStatus);
-                        blankPropVal = false;
+                        blankPropVal = true;
                         break;
                     case "importance":
                         fieldValue = objMethods.GetImportanceString(objAppointmentItem.Importance);
@@ -233,6 +233,7 @@ namespace MHTWriter
                         break;
                     case "recurrencetype":
                         fieldValue = objMethods.GetRecurrenceTypeString(objAppointmentItem.RecurrenceType);
+                        blankPropVal = true;
                         break;
                     case "recurrenceobject":
                         blankPropVal = false;
