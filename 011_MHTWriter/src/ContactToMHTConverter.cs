@@ -64,7 +64,7 @@ namespace MHTWriter
                 flag = convertContactToMHT(ObjParams, out SavedFilePath);
                 if (ObjParams != null)
                 {
-                    if (ObjParams.objGenericMsgItem.Attachments!=null && ObjParams.objGenericMsgItem.Attachments.Count>0)
+                    if (flag && ObjParams.objGenericMsgItem.Attachments!=null && ObjParams.objGenericMsgItem.Attachments.Count>0)
                         flag = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail,SavedFilePath);
                 }
             }
@@ -155,7 +155,7 @@ namespace MHTWriter
                 objMethods.AddHtmlHeaderDetails(CSSFilePath, ref sbAppendPropNames);
 
                 //Subject of Message
-                sbAppendPropNames.Append("<h1 align=center>" + objContactItem.Subject + "</h1>");
+                sbAppendPropNames.Append("<h1 align=center>" + System.Net.WebUtility.HtmlEncode(objContactItem.Subject) + "</h1>");
                 sbAppendPropNames.Append("<table border=1 align=center>");
 
                 if ((m_dictPropertyDetails != null) && (m_dictPropertyDetails.Count > 0))
