@@ -67,7 +67,7 @@ namespace MHTWriter
             {
                 IsCompletedSuccefullyJournal = convertJournalToMHT(ObjParams, out SavedFilePath);
                 
-                if (ObjParams != null)
+                if (IsCompletedSuccefullyJournal && ObjParams != null)
                 {
                     if (ObjParams.objGenericMsgItem.Attachments != null && ObjParams.objGenericMsgItem.Attachments.Count > 0)
                             IsCompletedSuccefullyJournal = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, AttachmentList, SavedFilePath);
