@@ -255,7 +255,7 @@ namespace MHTWriter
 
                 if (blankPropVal)
                 {
-                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, fieldValue, ref sb);
+                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, fieldValue, ref sb, objPropDetails.Name.ToLower() == "rtfbody");
                 }
             }
             catch (Exception ex)

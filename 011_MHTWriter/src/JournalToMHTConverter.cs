@@ -318,7 +318,7 @@ namespace MHTWriter
 
                 if (isMiscellaneousColumn)
                 {
-                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb);
+                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb, objPropDetails.Name.ToLower() == "rtfbody");
                 }
             }
             #endregion

@@ -514,15 +514,15 @@ namespace MHTWriter
                 result = System.Text.RegularExpressions.Regex.Replace(result, "( )+", " ");
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"<( )*head([^>])*>", "<head>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"(<( )*(/)( )*head( )*>)", "</head>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                result = System.Text.RegularExpressions.Regex.Replace(result, "(<head>).*(</head>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                result = System.Text.RegularExpressions.Regex.Replace(result, "(<head>).*?(</head>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"<( )*script([^>])*>", "<script>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"(<( )*(/)( )*script( )*>)", "</script>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                result = System.Text.RegularExpressions.Regex.Replace(result, "(<script>).*(</script>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                result = System.Text.RegularExpressions.Regex.Replace(result, "(<script>).*?(</script>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"<( )*style([^>])*>", "<style>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"(<( )*(/)( )*style( )*>)", "</style>", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-                result = System.Text.RegularExpressions.Regex.Replace(result, "(<style>).*(</style>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                result = System.Text.RegularExpressions.Regex.Replace(result, "(<style>).*?(</style>)", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"<( )*td([^>])*>", "\t", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 result = System.Text.RegularExpressions.Regex.Replace(result, @"<( )*br( )*>", "\r", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
@@ -1101,11 +1101,12 @@ namespace MHTWriter
 
         /// <summary>
         /// This method is used to write property name and its value in table.
+        /// The value is HTML-encoded unless it is already HTML (the RTF body converted to HTML).
         /// </summary>
         /// <param name="PropertyName"></param>
         /// <param name="objPropertyValue"></param>
         /// <param name="objStringBuilder"></param>
-        internal void AppendPropertyNameAndValue(String PropertyName, Object objPropertyValue, ref System.Text.StringBuilder objStringBuilder)
+        internal void AppendPropertyNameAndValue(String PropertyName, Object objPropertyValue, ref System.Text.StringBuilder objStringBuilder, bool ValueIsHtml = false)
         {
             try
             {
@@ -1128,7 +1129,7 @@ namespace MHTWriter
                     if (!String.IsNullOrEmpty(PropertyValue))
                     {
                         objStringBuilder.Append("<tr>");
-                        PropertyValue = "<td nowrap><B>" + PropertyName + "</B></td><td>" + PropertyValue + "</td>";
+                        PropertyValue = "<td nowrap><B>" + PropertyName + "</B></td><td>" + (ValueIsHtml ? PropertyValue : System.Net.WebUtility.HtmlEncode(PropertyValue)) + "</td>";
                         objStringBuilder.Append(PropertyValue);
                         objStringBuilder.Append("</tr>");
                     }
@@ -1323,6 +1324,7 @@ namespace MHTWriter
                             else
                             {
                                 ShortFolderPath = ShortFolderPath.TrimEnd('\\') + "\\" + MessageClass.IssueFileFolderName;
+                                if (!Directory.Exists(ShortFolderPath)) Directory.CreateDirectory(ShortFolderPath);
                             }
                         }
                         ShortDestFilePath = ShortFolderPath.TrimEnd('\\') + "\\" + OrighinalFileName;
@@ -1929,10 +1931,15 @@ namespace MHTWriter
                 Chilkat.Mht mhtEmail = new Chilkat.Mht();
                 bool success;
                 success = mhtEmail.HtmlToMHTFile(HtmlContent, MHTFilePath);
+                if (!success)
+                {
+                    MessageClass.ObjLogger.Error("Methods->CreateMHT :: unable to create mht file at location:'" + MHTFilePath + "'");
+                }
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-
+                MessageClass.ObjLogger.Error("Methods->CreateMHT :: ", Ex);
+                MessageClass.ObjLogger.Error("StackTrace :: " + Ex.StackTrace);
             }
         }
 

@@ -326,7 +326,7 @@ namespace MHTWriter
                     case "rtfscript":
                         bIsRecordFound = true;
                         // Shows the raw RTF source as encoded text rather than rendering it.
-                        strValue = System.Net.WebUtility.HtmlEncode(objNoteItem.RTFBody);
+                        strValue = objNoteItem.RTFBody;
                         break;
 
                     default:
@@ -343,7 +343,7 @@ namespace MHTWriter
 
                 if (bIsRecordFound)
                 {
-                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb);
+                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb, objPropDetails.Name.ToLower() == "rtfbody");
                 }
 
             }

@@ -371,7 +371,7 @@ namespace MHTWriter
 
                     case "rtfscript":
                         bIsRecordFound = true;
-                        strValue = System.Net.WebUtility.HtmlEncode(objTaskItem.RTFBody);
+                        strValue = objTaskItem.RTFBody;
                         break;
 
                     default:
@@ -389,7 +389,7 @@ namespace MHTWriter
 
                 if (bIsRecordFound)
                 {
-                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb);
+                    objMethods.AppendPropertyNameAndValue(objPropDetails.DisplayName, strValue, ref sb, objPropDetails.Name.ToLower() == "rtfbody");
                 }
             }
             catch (Exception exc)
