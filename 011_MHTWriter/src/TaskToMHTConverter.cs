@@ -72,16 +72,14 @@ namespace MHTWriter
             {
                 bRetVal = convertTaskToMHT(ObjParams, out SavedFilePath);
 
-                // Attachments are saved even when the MHT conversion failed, and the attachment
-                // result then replaces bRetVal. A failed conversion can therefore return true, and
-                // a failed attachment save hides a good conversion. SavedFilePath is null in that
-                // case.
+                // Attachments are saved only after a successful conversion, and the attachment
+                // result does not replace bRetVal, so the return value reflects the archive.
                 if (ObjParams != null)
                 {
                     // Attachments are only saved separately when there is at least one; otherwise
                     // bRetVal keeps the conversion result.
-                    if (ObjParams.objGenericMsgItem.Attachments != null && ObjParams.objGenericMsgItem.Attachments.Count > 0)
-                        bRetVal = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, lstAttachmentMissing, SavedFilePath);
+                    if (bRetVal && ObjParams.objGenericMsgItem.Attachments != null && ObjParams.objGenericMsgItem.Attachments.Count > 0)
+                        objMethods.SaveAllAttachmentsToDestFolder(ObjParams, lstAttachmentMissing, SavedFilePath);
 
                 }
             }
