@@ -102,7 +102,7 @@ namespace TxtWriter
                     try { propertyValue = msgContactItem.GetType().GetProperty(propertyName).GetValue(msgContactItem); }
                     catch (Exception) { }
 
-                    if (propertyName == "HTMLBody" && propertyValue != null && htmlFlag)
+                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
@@ -110,7 +110,7 @@ namespace TxtWriter
                         objString.AppendLine();
                         htmlFlag = false;
                     }
-                    if (propertyName == "RTFBody" && propertyValue != null && htmlFlag)
+                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
@@ -320,6 +320,8 @@ namespace TxtWriter
                     }
                     catch (Exception ex1)
                     {
+                        Message.m_objLogger.Error(CLASS_NAME + "->" + functionName + " :: ", ex1);
+                        Message.m_objLogger.Error("StackTrace :: " + ex1.StackTrace);
                         if (ex1.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
