@@ -52,7 +52,9 @@ namespace TxtWriter
                 strDestfilePath = p_objParams.DestinationFolderPath.TrimEnd('\\') + "\\" + destFileName + ".txt"; ;
                 strTextValue = generateEmailTxtWithMailObject(p_objParams, f_diskFullInfo);
                 //if destination file path exceeds the MAX_PATH length allowed by OS then the email will be saved under ShortFolderPath as Txt
+                string strRequestedPath = strDestfilePath;
                 isShortPath = GetShortFilePathIfExceedsLongPath(p_objParams.ShortFolderPath, ref strDestfilePath);
+                FileNameChanged = isShortPath || !string.Equals(strRequestedPath, strDestfilePath, StringComparison.OrdinalIgnoreCase);
 
                 blReturnValue = writeFileToDisk(strDestfilePath, f_diskFullInfo, strTextValue);
                 SavedFilePath = strDestfilePath;
@@ -95,7 +97,10 @@ namespace TxtWriter
                         {
                             foreach (Attachment objAttachment in p_GenericMessageItem.Attachments)
                             {
-                                string strSavePath = strDirectoryCreatePath + System.IO.Path.DirectorySeparatorChar + getAttachmentFileName(objAttachment.FileName);
+                                string strAttachmentName = getAttachmentFileName(objAttachment.FileName);
+                                if (string.IsNullOrEmpty(strAttachmentName))
+                                    continue;
+                                string strSavePath = strDirectoryCreatePath + System.IO.Path.DirectorySeparatorChar + strAttachmentName;
                                 // The embedded item is recognised by its full type name as text.
                                 // Renaming or subclassing Mail would send it to the byte-array
                                 // branch instead.
@@ -146,8 +151,10 @@ namespace TxtWriter
                     catch (Exception exc)
                     {
                         // A full disk is recognised only from the exception message text. The
-                        // event is raised and saving stops; any other error also stops the loop,
-                        // but silently.
+                        // event is raised and saving stops; any other error is logged and also
+                        // stops the loop.
+                        Message.m_objLogger.Error("EmailTxt->" + strProcedureName + " :: ", exc);
+                        Message.m_objLogger.Error("StackTrace :: " + exc.StackTrace);
                         if (exc.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
