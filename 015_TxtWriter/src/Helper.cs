@@ -37,12 +37,14 @@ namespace TxtWriter
         /// </summary>
         internal string CreateNewFileIfFileExistAlready(string p_strFilePath)
         {
-            string l_strFolder = p_strFilePath.Substring(0, Math.Max(p_strFilePath.LastIndexOf('\\'), 0));
-            string l_strName = Path.GetFileNameWithoutExtension(p_strFilePath.Substring(p_strFilePath.LastIndexOf('\\') + 1));
+            int l_iSeparator = p_strFilePath.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
+            string l_strFolder = p_strFilePath.Substring(0, Math.Max(l_iSeparator, 0));
+            string l_strName = Path.GetFileNameWithoutExtension(p_strFilePath.Substring(l_iSeparator + 1));
             string l_strExtension = Path.GetExtension(p_strFilePath);
+            string l_strSeparator = l_iSeparator < 0 ? "\\" : p_strFilePath.Substring(l_iSeparator, 1);
             int l_iCounter = 1;
             while (File.Exists(p_strFilePath))
-                p_strFilePath = l_strFolder + "\\" + l_strName + "(" + l_iCounter++ + ")" + l_strExtension;
+                p_strFilePath = l_strFolder + l_strSeparator + l_strName + "(" + l_iCounter++ + ")" + l_strExtension;
             return p_strFilePath;
         }
 

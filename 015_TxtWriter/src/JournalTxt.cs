@@ -265,9 +265,11 @@ namespace TxtWriter
                                 }
                                 else
                                 {
-                                    // FileMode.Create truncates an existing attachment of the same
-                                    // name, so duplicate names within one item leave only the last
-                                    // one.
+                                    // An attachment whose name is already on disk gets a new name
+                                    // from the helper, so duplicate names within one item are all
+                                    // kept.
+                                    if (File.Exists(attachmentName))
+                                        attachmentName = m_objHelper.CreateNewFileIfFileExistAlready(attachmentName);
                                     using (fileStream = new FileStream(attachmentName, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                                     {
                                         if (att.AsArray != null)
@@ -292,6 +294,8 @@ namespace TxtWriter
                         }
                         else
                         {
+                            Message.m_objLogger.Error(CLASS_NAME + "->" + FunctionName + " :: ", ex);
+                            Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
                             blReturnValue = false;
                             break;
                         }
