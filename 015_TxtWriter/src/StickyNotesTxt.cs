@@ -275,6 +275,8 @@ namespace TxtWriter
                         }
                         else
                         {
+                            Message.m_objLogger.Error(CLASS_NAME + "->" + FunctionName + " :: ", ex);
+                            Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
                             blReturnValue = false;
                             break;
                         }
