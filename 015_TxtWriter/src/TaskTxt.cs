@@ -239,6 +239,8 @@ namespace TxtWriter
                                     Message.m_objLogger.Error(CLASS_NAME + "->" + strMethodName + " :: attachment name outside the attachment folder skipped: " + atchmnt.FileName);
                                     continue;
                                 }
+                                if (File.Exists(strTempAttachmentFilePath))
+                                    strTempAttachmentFilePath = m_objHelper.CreateNewFileIfFileExistAlready(strTempAttachmentFilePath);
                                 // Only embedded items whose runtime type is exactly
                                 // TORTEZA.SysMessagingItems.Mail are converted. Any other
                                 // embedded item is written out as raw bytes.
