@@ -333,9 +333,15 @@ namespace PrinterWriter
                         // and all attachments three times each.
                         for (int iCount = 0; iCount < NumberOfCopies; iCount++)
                         {
-                            // PrintFile deletes the PDF after the first print, so from the second
-                            // copy on the file is gone and PrintFile returns false.
-                            if (PrintFile(CurrentTempFilePath + ".pdf") == true)
+                            // PrintFile deletes the file it prints, so every copy but the last
+                            // prints its own duplicate of the PDF.
+                            string CopyFilePath = CurrentTempFilePath + ".pdf";
+                            if (iCount < NumberOfCopies - 1)
+                            {
+                                CopyFilePath = CurrentTempFilePath + "(" + (iCount + 1) + ").pdf";
+                                File.Copy(CurrentTempFilePath + ".pdf", CopyFilePath, true);
+                            }
+                            if (PrintFile(CopyFilePath) == true)
                             {
                                 kill_AcroRd32();
                                 m_objLogFile.LogError("", "", "Total attachment=>" + p_Item.AttachmentCount.ToString());
@@ -607,13 +613,14 @@ namespace PrinterWriter
             }
         }
         /// <summary>
-        /// Prints a PDF through Aspose and then deletes it; returns false only when the file is
-        /// missing, and true otherwise, even when printing failed.
+        /// Prints a PDF through Aspose and then deletes it; returns false when the file is
+        /// missing or printing failed, and true otherwise.
         /// </summary>
         private bool PrintFile(string FileToPrint)
         {
             m_objLogFile.LogInformation("Printer----In PrintFile");
             bool returnValue = false;
+            bool printFailed = false;
             try
             {
 
@@ -673,6 +680,8 @@ namespace PrinterWriter
                 }
                 catch (Exception ex)
                 {
+                    printFailed = true;
+                    m_objLogFile.LogError("Printer", "--PrintFile--", ex);
                 }
                 finally
                 {
@@ -697,8 +706,8 @@ namespace PrinterWriter
                 m_objLogFile.LogDebug("In File Delete Function Exception.");
                 m_objLogFile.LogError("Printer", "--File Exist--", ex);
             }
-            // Reached after exceptions too, so any existing file counts as printed.
-            returnValue = true;
+            // Reached after delete exceptions too, so only a failed print or missing file returns false.
+            returnValue = !printFailed;
             m_objLogFile.LogInformation("Printer----Out PrintFile");
             return returnValue;
         }
