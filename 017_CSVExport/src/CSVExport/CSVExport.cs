@@ -45,6 +45,7 @@ namespace CSVExport
         public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("CSVExport");
         private string m_csvFilePath = string.Empty;
         private int m_splitcsvtCount = 1;
+        private bool m_entry_retry_active = false;
 
         #endregion END Declaring Varibales
 
@@ -161,7 +162,7 @@ namespace CSVExport
                     
                 }
                 // If the file could not be created, the builder is still null and the writer is
-                // null, so the exception is logged or the finally block throws.
+                // null, so the exception is logged and the finally block skips the null writer.
                 m_common_stream_writer.WriteLine(m_StrBuildr_header_data);
                 m_objLogFile.LogDebug("CSV Header Data added sucessfully");
             }
@@ -175,8 +176,10 @@ namespace CSVExport
 
             {
                 // Closing here flushes the header. Later entries reopen the file on their own.
-                m_common_stream_writer.Close();
-                m_file_stream.Close();
+                if (m_common_stream_writer != null)
+                    m_common_stream_writer.Close();
+                if (m_file_stream != null)
+                    m_file_stream.Close();
                 this.m_StrBuildr_header_data = null;
             }
 
@@ -217,13 +220,20 @@ namespace CSVExport
                 m_common_stream_writer.WriteLine(sbuilder);
                 Flag = true;
             }
-            catch(System.IO.IOException)
+            catch(System.IO.IOException objIOException)
             {
                 if (m_common_stream_writer != null)
                     m_common_stream_writer.Close();
                 if (m_file_stream != null)
                     m_file_stream.Close();
-                AddEntry(p_dict_of_mail);
+                if (!m_entry_retry_active)
+                {
+                    m_entry_retry_active = true;
+                    Flag = AddEntry(p_dict_of_mail);
+                    m_entry_retry_active = false;
+                }
+                else
+                    m_objLogFile.LogError("CSVExport", function_name, "Exception : " + objIOException);
             }
             catch (Exception objException)
             {
@@ -261,9 +271,9 @@ namespace CSVExport
             if (temp.Contains("\"") && temp.Contains(","))
             {
                 temp = temp.Replace("\"", "\"\"");
-                // With both a quote and a comma, padding spaces go inside and after the quotes.
-                // For example, x",y becomes " x"",y " with a trailing space.
-                temp = "\" " + temp + " \" ";
+                // With both a quote and a comma, the doubled quotes are wrapped in quotes.
+                // For example, x",y becomes "x"",y".
+                temp = "\"" + temp + "\"";
             }
             else
             {
