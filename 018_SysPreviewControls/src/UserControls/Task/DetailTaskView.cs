@@ -77,7 +77,7 @@ namespace SysPreviewControls.UserControls.Task
             {
                 int intHour;
                 String strMin;
-                if (objDateTime.ToString().ToLower().Contains("am"))
+                if (objDateTime.Hour < 12)
                 {
                     intHour = objDateTime.Hour;
                     // Midnight is hour 0 in DateTime and is shown as 12 in 12-hour form.
