@@ -253,6 +253,11 @@ namespace HtmlWriter2
             }
             finally
             {
+                if (objFileStream != null)
+                {
+                    objFileStream.Dispose();
+                    objFileStream = null;
+                }
                 if (File.Exists(TempFilePath))
                     File.Delete(TempFilePath);
 
@@ -504,6 +509,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("StickyNoteToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
