@@ -41,8 +41,7 @@ namespace HtmlWriter2
         {
             try
             {
-                if (eDriveFullInfo != null)
-                    eDriveFullInfo();
+                m_diskFullInfo = false;
             }
             catch (Exception Ex)
             {
@@ -101,7 +100,7 @@ namespace HtmlWriter2
 
                 objmail = new MailManipulator();
                 string strplainText = objmail.convertRTF_To_HTML(p_strPropValue);
-                p_strPropValue = outPropValue;
+                p_strPropValue = strplainText;
             }
             catch (Exception)
             {
@@ -151,14 +150,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objbuild.Append("<html><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objbuild.Append("<h1 align ='center'>" + objTask.Subject + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(objTask.Subject) + "</h1>");
                     objbuild.Append("<body><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     objbuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objbuild.Append("<h1 align ='center'>" + objTask.Subject + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(objTask.Subject) + "</h1>");
                     objbuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
@@ -174,6 +173,7 @@ namespace HtmlWriter2
                                                 p_PropertyName.Contains("Attachments")))
                         {
                             object prop_Value = objTask.GetType().GetProperty(p_PropertyName).GetValue(objTask, null);
+                            bool isHtmlValue = false;
 
                             if (p_PropertyName.Equals("Body"))
                             {
@@ -206,6 +206,7 @@ namespace HtmlWriter2
                                                 doc.Save(p_Params.TempStorageFolderPath + "Output.html");
 
                                                 prop_Value = File.ReadAllText(p_Params.TempStorageFolderPath + "Output.html");
+                                                isHtmlValue = true;
                                             }
                                         }
                                         catch (Exception ex)
@@ -229,11 +230,11 @@ namespace HtmlWriter2
                                 if (p_PropertyName == "ReminderTime")
                                 {
                                     if (m_bIsReminderSet)
-                                        AppendProperty(p_PropertyName, ref objbuild, prop_Value.ToString(), p_Params);
+                                        AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : HtmlEscape(prop_Value.ToString()), p_Params);
                                 }
                                 else
                                 {
-                                    AppendProperty(p_PropertyName, ref objbuild, prop_Value.ToString(), p_Params);
+                                    AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : HtmlEscape(prop_Value.ToString()), p_Params);
                                 }
                         }
                     }
@@ -257,7 +258,7 @@ namespace HtmlWriter2
 
                 fNameChanged = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)
                 {
@@ -268,7 +269,7 @@ namespace HtmlWriter2
                             File.Copy(fullTempFilePath, SavedFilePath, true);
                         }
 
-                        success = true;
+                        success = attachmentsSaved;
                         break;
                     }
                     catch (Exception Ex)
@@ -587,6 +588,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception Ex)
                     {
+                        Message.ObjLogger.Error("TaskToHtml->SaveAllAttachmentsToDestFolder :: ",Ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + Ex.StackTrace);
                         if (Ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
@@ -649,6 +652,13 @@ namespace HtmlWriter2
                 Message.ObjLogger.Error("StackTrace ::" + Ex.StackTrace);
             }
             return rootPart + restPart;
+        }
+
+        private static string HtmlEscape(string p_text)
+        {
+            if (p_text == null)
+                return null;
+            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
     }
 }
