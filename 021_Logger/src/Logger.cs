@@ -134,11 +134,11 @@ namespace Logger
                 m_objLogFile.Fatal("----------------------FATAL--------------------");
                 // The check is for the exact type, so subclasses of SoapException take the plain
                 // Message branch.
-                if (p_ExObj.GetType() == typeof(SoapException))
+                if (p_ExObj.GetType() == typeof(SoapException) && ((SoapException)(p_ExObj)).Detail != null)
                 {
 
-                    // Detail may be null on a SoapException; the resulting exception is caught
-                    // below and logged as an error.
+                    // Only a SoapException that carries a Detail reaches this branch; one without
+                    // it takes the plain Message branch.
                     m_objLogFile.Fatal(p_ClassName + " -> " + p_MethodName + "() : " + ((SoapException)(p_ExObj)).Detail.InnerText);
                 }
                 else
@@ -162,7 +162,7 @@ namespace Logger
             try
             {
                 m_objLogFile.Error("");
-                if (p_ExObj.GetType() == typeof(SoapException))
+                if (p_ExObj.GetType() == typeof(SoapException) && ((SoapException)(p_ExObj)).Detail != null)
                 {
                     // Both the fault detail text and the message are written, since either one may
                     // carry the useful text.
