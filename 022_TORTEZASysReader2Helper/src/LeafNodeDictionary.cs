@@ -7,8 +7,8 @@ namespace TORTEZA.SysReader2Helper
 
     /// <summary>
     /// Keeps entries spread over several inner dictionaries so no single dictionary has to hold
-    /// them all. Reads and Add share one lock; Clear and Remove go through the enumerator object
-    /// instead.
+    /// them all. Reads, Add, Clear and Remove share one lock; Clear and Remove go through the
+    /// enumerator object.
     /// </summary>
     [Serializable]
     public class LeafNodeDictionary<TKey, TValue>
@@ -85,7 +85,7 @@ namespace TORTEZA.SysReader2Helper
                 {
                     // Dictionaries are searched in order and the first hit wins; Add does not
                     // check other dictionaries, so a key stored twice returns the earlier value.
-                    for (int i = 0; i < g_iNoOfDicts; i++)
+                    for (int i = 0; i < m_DictArrList.Length; i++)
                     {
                         if (m_DictArrList[i].Count > 0)
                         {
@@ -137,7 +137,7 @@ namespace TORTEZA.SysReader2Helper
                 METHOD_NAME = "Add";
                 lock (lockObject)
                 {
-                    for (int i = 0; i < g_iNoOfDicts; i++)
+                    for (int i = 0; i < m_DictArrList.Length; i++)
                     {
                         if (m_DictArrList[i].Count < MAX_LIMIT)
                         {
@@ -151,7 +151,7 @@ namespace TORTEZA.SysReader2Helper
                                 // dictionary, even if that one is already at the limit.
                                 GC.Collect();
                                 //Go For next dictionary only if available
-                                if ((g_iNoOfDicts - i) > 1)
+                                if ((m_DictArrList.Length - i) > 1)
                                 {
                                     i++;
                                     m_DictArrList[i].Add(key, value);
@@ -177,11 +177,11 @@ namespace TORTEZA.SysReader2Helper
         }
 
         /// <summary>
-        /// Every caller gets the same enumerator instance, not a fresh one.
+        /// Every caller gets a fresh enumerator over the inner dictionaries.
         /// </summary>
         public PrinoVexDictEnum<TKey, TValue> GetEnumerator()
         {
-            return m_SysIEnum;
+            return new PrinoVexDictEnum<TKey, TValue>(m_DictArrList);
         }
 
 
@@ -190,8 +190,11 @@ namespace TORTEZA.SysReader2Helper
             METHOD_NAME = "Clear";
             try
             {
-                m_SysIEnum.Clear();
-                m_iTotalCount = 0;
+                lock (lockObject)
+                {
+                    m_SysIEnum.Clear();
+                    m_iTotalCount = 0;
+                }
 
             }
             catch (Exception oEx)
@@ -208,10 +211,13 @@ namespace TORTEZA.SysReader2Helper
             bool bRetVal = false;
             try
             {
-                bRetVal = m_SysIEnum.Remove(key);
-                // The guard keeps the count from dropping below zero.
-                if (bRetVal == true && m_iTotalCount > 0)
-                    m_iTotalCount--;
+                lock (lockObject)
+                {
+                    bRetVal = m_SysIEnum.Remove(key);
+                    // The guard keeps the count from dropping below zero.
+                    if (bRetVal == true && m_iTotalCount > 0)
+                        m_iTotalCount--;
+                }
             }
             catch (Exception oEx)
             {
