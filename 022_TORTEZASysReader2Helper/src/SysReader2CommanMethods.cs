@@ -260,8 +260,11 @@ namespace TORTEZA.SysReader2Helper
                         sOffset = sTimeZone.Substring(4, 6);
                         if (sOffset.Contains(":"))
                             sOffset = sOffset.Replace(":", "");
-                        p_oCalendar.StartTimeZoneOffset = sOffset;
-                        p_oCalendar.EndTimeZoneOffset = sOffset;
+                        if (sOffset.StartsWith("+") || sOffset.StartsWith("-"))
+                        {
+                            p_oCalendar.StartTimeZoneOffset = sOffset;
+                            p_oCalendar.EndTimeZoneOffset = sOffset;
+                        }
                     }
                     catch (Exception p_exc)
                     {
@@ -340,10 +343,9 @@ namespace TORTEZA.SysReader2Helper
                 setTaskRecType(p_btData, ref tempTask);
                 /// Setting recurrence start date and end date
                 DateTime stDate = tempTask.StartDate;
-                // The date is formatted with the current culture, so this match depends on that
-                // culture producing "01-01-0001" for an unset date. When it matches, the due date
-                // becomes the start.
-                if (stDate.ToString().Contains("01-01-0001") != true)
+                // An unset start date (MinValue) is detected directly. When it is unset, the due
+                // date becomes the start.
+                if (stDate != DateTime.MinValue)
                     wkRecurrence.RecurrenceStartDate = tempTask.StartDate;
                 else
                     wkRecurrence.RecurrenceStartDate = tempTask.DueDate;
