@@ -116,6 +116,27 @@ namespace TORTEZA.WriterManager
             return null;
         }
 
+        private static MethodInfo FindMethod(Type p_type, string methodName, Type[] argumentTypes)
+        {
+            foreach (MethodInfo candidate in p_type.GetMethods())
+            {
+                if (candidate.Name != methodName) continue;
+                ParameterInfo[] pars = candidate.GetParameters();
+                if (pars.Length != argumentTypes.Length) continue;
+                bool match = true;
+                for (int i = 0; i < pars.Length && match; i++)
+                {
+                    Type pt = pars[i].ParameterType;
+                    if (argumentTypes[i] == null)
+                        match = !pt.IsValueType || Nullable.GetUnderlyingType(pt) != null;
+                    else
+                        match = pt.IsAssignableFrom(argumentTypes[i]);
+                }
+                if (match) return candidate;
+            }
+            return null;
+        }
+
         private object Process(Type p_type, string className, string methodName, object[] parameterForTheMethod)
         {
             m_objLogFile.Info("WriterManager -> Process()");
@@ -138,7 +159,10 @@ namespace TORTEZA.WriterManager
                         argumentTypes[count] = arg.GetType();
                     count++;
                 }
-                info = classType.GetMethod(methodName, argumentTypes);
+                if (Array.IndexOf(argumentTypes, null) < 0)
+                    info = classType.GetMethod(methodName, argumentTypes);
+                else
+                    info = FindMethod(classType, methodName, argumentTypes);
                 // The factory class needs a public parameterless constructor. A new instance is
                 // created on every call.
                 constructorInfoObj = classType.GetConstructor(System.Type.EmptyTypes);
