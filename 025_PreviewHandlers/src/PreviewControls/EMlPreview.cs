@@ -217,6 +217,12 @@ namespace PreviewHandlers.PreviewControls
             MailManipulator mailManipulator = null;
             try
             {
+                if (string.IsNullOrEmpty(_EmlPath) && PreviewObject != null)
+                {
+                    var cachedAttachment = ((TORTEZA.SysMessagingItems.Mail)PreviewObject).Attachments.Cast<TORTEZA.SysMessagingItems.Attachment>()
+                        .FirstOrDefault(a => a.Attachment_ID.GetUniqueID().Equals(((AttachmentID)SelectedAttachmentTag).GetUniqueID()));
+                    return cachedAttachment != null ? cachedAttachment.AsArray : null;
+                }
                 if (!string.IsNullOrEmpty(_string_tempStoragePath))
                     sCachedAttPath = _string_tempStoragePath;
                 else
@@ -349,6 +355,7 @@ namespace PreviewHandlers.PreviewControls
                 // Must be set before ConvertEmailItemToEml and SaveHtmlBodyAsMht, which write into
                 // this folder when it is not empty.
                 _string_tempStoragePath = SelriVel.UI.MailPreview.MailControl.m_strPreViewFolderPath;
+                _EmlPath = string.Empty;
                 try
                 {
                     // With no preview object this cast yields null, and reading HTMLBody throws
