@@ -46,7 +46,11 @@ namespace PreviewHandlers.PreviewControls
             {
                 // Image.FromFile keeps the file locked while the image lives. A missing or
                 // non-image file throws, is only logged, and leaves the previous image shown.
-                innerPicture.Image = Image.FromFile(path);
+                Image newImage = Image.FromFile(path);
+                Image oldImage = innerPicture.Image;
+                innerPicture.Image = newImage;
+                if (oldImage != null)
+                    oldImage.Dispose();
                 // Sizing the PictureBox to the image lets the panel scroll to its full extent.
                 innerPicture.Size = innerPicture.Image.Size;
             }
