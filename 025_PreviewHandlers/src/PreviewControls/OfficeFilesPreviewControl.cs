@@ -150,12 +150,11 @@ namespace PreviewHandlers.PreviewControls
                 RegistryKey rkPreviewHandler = null;
                 if (rkExtension != null)
                 {
-                    // Only the exact casings ".CSV" and ".csv" take this branch. CreateSubKey
-                    // creates "Excel.CSV" if it is absent, so this path needs write access to
-                    // HKEY_CLASSES_ROOT.
+                    // Only the exact casings ".CSV" and ".csv" take this branch. "Excel.CSV" is
+                    // opened read-only; if it is absent the extension key is kept.
                     if (rkExtension.Name.ToString() == "HKEY_CLASSES_ROOT\\.CSV" || rkExtension.Name.ToString() == "HKEY_CLASSES_ROOT\\.csv")
                     {
-                        rkExtension = Registry.ClassesRoot.CreateSubKey("Excel.CSV");
+                        rkExtension = Registry.ClassesRoot.OpenSubKey("Excel.CSV") ?? rkExtension;
                         rkPreviewHandler = rkExtension.OpenSubKey("shellex\\{8895b1c6-b41f-4c1c-a562-0d564250836f}");
                     }
                     else
@@ -281,9 +280,9 @@ namespace PreviewHandlers.PreviewControls
                             if (File.Exists(filename))
                             {
                                 // This stream belongs to the control until UnloadPreviewHandler
-                                // closes it. File.Open with only a mode asks for read-write access
-                                // and no sharing.
-                                mCurrentPreviewHandlerStream = File.Open(filename, FileMode.Open);
+                                // closes it. It is opened read-only and shares the file with other
+                                // programs.
+                                mCurrentPreviewHandlerStream = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                                 StreamWrapper mCurrentPreviewHandlerStreamWrapper = new StreamWrapper(mCurrentPreviewHandlerStream);
                                 ((IInitializeWithStream)mCurrentPreviewHandler).Initialize(mCurrentPreviewHandlerStreamWrapper, 0);
                             }
@@ -409,8 +408,8 @@ namespace PreviewHandlers.PreviewControls
         {
             try
             {
-                // Both the Unload call and closing the stream happen only when this returns true.
-                if (Marshal.AreComObjectsAvailableForCleanup())
+                // Both the Unload call and closing the stream happen whenever either is held.
+                if (mCurrentPreviewHandler != null || mCurrentPreviewHandlerStream != null)
                 {
                     if (mCurrentPreviewHandler is IPreviewHandler)
                     {
