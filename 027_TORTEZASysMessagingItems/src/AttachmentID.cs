@@ -78,7 +78,7 @@ namespace TORTEZA.SysMessagingItems
 					m_objItemID = new DistributionListID(p_strReaderID,p_strMailboxID,p_strFolderID,p_strMailID);
 					break;
 				// A meeting is identified by an AppointmentID, but m_objItemType keeps MEETING.
-				// GetUniqueID has no MEETING case and returns an empty string for it.
+				// GetUniqueID writes it with the MEETING type number.
 				case IPMClassType.MEETING:
 					m_objItemID = new AppointmentID(p_strReaderID,p_strMailboxID,p_strFolderID,p_strMailID);
 					break;
@@ -154,6 +154,9 @@ namespace TORTEZA.SysMessagingItems
 				case IPMClassType.TASK:
 					strUniqueID = ((TaskID)m_objItemID).GetUniqueID() +"_" +((int)m_objItemType).ToString()+"_" + m_strAttachmentID;
 					break;
+				case IPMClassType.MEETING:
+					strUniqueID = ((AppointmentID)m_objItemID).GetUniqueID() +"_" +((int)m_objItemType).ToString()+"_" + m_strAttachmentID;
+					break;
 				case IPMClassType.DISTRIBUTIONLIST:
 					strUniqueID = ((DistributionListID)m_objItemID).GetUniqueID() +"_" +((int)m_objItemType).ToString()+"_" + m_strAttachmentID;
 					break;
@@ -220,6 +223,10 @@ namespace TORTEZA.SysMessagingItems
 						case ((int)IPMClassType.TASK):
 							objAttachmentID.m_objItemID = TaskID.GetTaskIDObject(strAttachFolderID);
 							objAttachmentID.m_objItemType = IPMClassType.TASK;
+							break;
+						case ((int)IPMClassType.MEETING):
+							objAttachmentID.m_objItemID = AppointmentID.GetAppointmentIDObject(strAttachFolderID);
+							objAttachmentID.m_objItemType = IPMClassType.MEETING;
 							break;
 						case ((int)IPMClassType.DISTRIBUTIONLIST):
 							objAttachmentID.m_objItemID = DistributionListID.GetDistributionIDObject(strAttachFolderID);
