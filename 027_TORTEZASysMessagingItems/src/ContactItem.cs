@@ -2467,9 +2467,31 @@ namespace TORTEZA.SysMessagingItems
 			    this.m_Gadugadu=obj.GaduGadu;
                 this.m_Facebook = obj.FaceBook;
 
-				// Fields not assigned above keep their current values in this instance. These
-				// include the task state and start time, TeamTask, the Custom1-4 and
-				// messaging-handle strings, the byte arrays and the MD5, SHA1 and SHA256 hashes.
+				this.m_TaskState = obj.TaskState;
+				this.m_TaskStartTime = obj.TaskStartTime;
+				this.m_TeamTask = obj.TeamTask;
+				this.m_CustomFormDiscription = obj.CustomFormDiscription;
+				this.m_PageDirective = obj.PageDirective;
+				this.md5 = obj.MD5;
+				this.sha1 = obj.SHA1;
+				this.sha256 = obj.SHA256;
+				this.m_Custom1 = obj.Custom1;
+				this.m_Custom2 = obj.Custom2;
+				this.m_Custom3 = obj.Custom3;
+				this.m_Custom4 = obj.Custom4;
+				this.m_GoogleTalk = obj.GoogleTalk;
+				this.m_AIM = obj.AIM;
+				this.m_Yahoo = obj.Yahoo;
+				this.m_Skype = obj.Skype;
+				this.m_QQ = obj.QQ;
+				this.m_MSN = obj.MSN;
+				this.m_ICQ = obj.ICQ;
+				this.m_JabberID = obj.JabberID;
+				this.m_IRCNick = obj.IRCNick;
+				this.m_Notes = obj.Notes;
+
+				// Fields not assigned above, such as m_enumContactType, keep their current values
+				// in this instance.
 				return true;
 			}
 			catch(Exception ex)
