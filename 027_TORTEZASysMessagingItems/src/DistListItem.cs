@@ -37,7 +37,7 @@ namespace TORTEZA.SysMessagingItems
         private DateTime m_DeferredDeliveryTime;
         private bool m_DeleteAfterSubmit;
         /// <summary>
-        /// The list identifier is set only through DistList_ID.
+        /// The list identifier is set through DistList_ID, or copied by Clone.
         /// </summary>
         private DistributionListID m_DistListID;
         private string m_DLName;
@@ -713,6 +713,8 @@ namespace TORTEZA.SysMessagingItems
                 m_CreationTime = objDistributionList.CreationTime;
                 m_DeferredDeliveryTime = objDistributionList.DeferredDeliveryTime;
                 m_DeleteAfterSubmit = objDistributionList.DeleteAfterSubmit;
+                m_DistListID = objDistributionList.DistList_ID;
+                m_FolderPath = objDistributionList.FolderPath;
                 m_DLName = objDistributionList.DLName;
                 m_DownloadPictures = objDistributionList.DownloadPictures;
                 m_EntryID = objDistributionList.EntryID;
@@ -737,6 +739,7 @@ namespace TORTEZA.SysMessagingItems
                 // This reads through the MessageClass property, which returns the base field
                 // m_IPMClass, and stores the result in the local m_MessageClass field.
                 m_MessageClass = objDistributionList.MessageClass;
+                MessageClass = objDistributionList.MessageClass;
                 m_Mileage = objDistributionList.Mileage;
                 m_Modified = objDistributionList.Modified;
                 m_NoAging = objDistributionList.NoAging;
