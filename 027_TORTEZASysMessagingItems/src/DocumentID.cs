@@ -27,9 +27,8 @@ namespace TORTEZA.SysMessagingItems
 		public DocumentID(DocumentID p_objDocumentID)
 		{
 			m_objFolderID = new FolderID(p_objDocumentID.m_objFolderID);
-			// Unlike the distribution list copy, the source folder type is not kept; the copy is
-			// always marked as a document folder.
-			m_objFolderID.m_FolderType = (int)TORTEZA.SysMessagingItems.FolderType.Doc;
+			// The source folder type is kept, as in the distribution list copy.
+			m_objFolderID.m_FolderType = p_objDocumentID.m_objFolderID.m_FolderType;
 			m_strGenericID = m_strDocumentID = p_objDocumentID.m_strDocumentID;
 		}
 
@@ -104,10 +103,12 @@ namespace TORTEZA.SysMessagingItems
                 // return null.
                 if (strTokenArray.Length == 5)
                 {
-                    // The folder type token at index 3 is skipped and the constructor sets the
-                    // type to Doc, so an ID built with another folder type does not survive a
-                    // round trip.
+                    // The folder type token at index 3 is applied when it is a number; otherwise
+                    // the constructor's Doc type is kept.
                     objDocumentID = new DocumentID(strTokenArray[0], strTokenArray[1], strTokenArray[2], strTokenArray[4]);
+                    int iFolderType;
+                    if (int.TryParse(strTokenArray[3], out iFolderType))
+                        objDocumentID.m_objFolderID.m_FolderType = iFolderType;
                 }
             }
             return objDocumentID;
