@@ -251,6 +251,11 @@ namespace TORTEZA.SysMessagingItems
                     this.IsDeleted = objSource.IsDeleted;
                     this.m_DocName = objSource.m_DocName;
                     this.m_DocPath = objSource.m_DocPath;
+                    this.MD5 = objSource.MD5;
+                    this.SHA1 = objSource.SHA1;
+                    this.Category = objSource.Category;
+                    this.IsMarkAsPrivilage = objSource.IsMarkAsPrivilage;
+                    this.m_TagList = objSource.m_TagList == null ? null : new List<string>(objSource.m_TagList);
     	            this.m_objIPMClassType=objSource.m_objIPMClassType;
                     // A fresh metadata object is made so that filling it does not change the
                     // source's metadata.
