@@ -146,13 +146,13 @@ namespace TORTEZA.SysMessagingItems
                 switch (intFolderType)
                 {
                     case 1:
-                        objFolderID.m_FolderType = (int)FolderType.Mail;
+                        objFolderID.m_FolderType = (int)FolderType.Appointment;
                         break;
                     case 3:
                         objFolderID.m_FolderType = (int)FolderType.Journal;
                         break;
                     case 4:
-                        objFolderID.m_FolderType = (int)FolderType.Root;
+                        objFolderID.m_FolderType = (int)FolderType.Mail;
                         break;
                     case 5:
                         objFolderID.m_FolderType = (int)FolderType.Notes;
@@ -205,9 +205,9 @@ namespace TORTEZA.SysMessagingItems
                         // Takes the type code from the fourth part, for example "6" from
                         // "r_m_f_6".
                         strTempObjectType = strTempUniqueID.Substring(strTempUniqueID.LastIndexOf(chrSeperator) + 1);
-                        // These codes do not line up with GetFolderObject's mapping; for example,
-                        // 1 yields an appointment here but a Mail folder there. Keep both tables
-                        // in mind when changing either one.
+                        // These codes do not fully line up with GetFolderObject's mapping; for
+                        // example, 9 yields an Appointment folder there but no item here. Keep both
+                        // tables in mind when changing either one.
                         switch (Convert.ToInt32(strTempObjectType))
                         {
                             // Appointment
