@@ -952,6 +952,10 @@ namespace TORTEZA.SysMessagingItems
 			}
 			finally
 			{
+				if (Img != null)
+				{
+					Img.Dispose();
+				}
 				Img = null;
 				ImageFilePath = null;
 			}
@@ -1448,7 +1452,7 @@ namespace TORTEZA.SysMessagingItems
 			}
 			finally
 			{
-				if (ms != null)
+				if (ms != null && returnImage == null)
 				{
 					ms.Close();
 					ms = null;
@@ -1660,9 +1664,9 @@ namespace TORTEZA.SysMessagingItems
 			{
 				if (bytes != null && bytes.Length > 0)
 				{
-					for (int i = 0; i < bytes.Length; i++)
+					for (int i = 0; i + 8 <= bytes.Length; i += 8)
 					{
-						exIdx += bytes.ToString();
+						exIdx += ((Double)BitConverter.ToUInt32(bytes, i) / (Double)BitConverter.ToUInt32(bytes, i + 4)).ToString();
 					}
 				}
 			}
@@ -1804,9 +1808,9 @@ namespace TORTEZA.SysMessagingItems
 			{
 				if (bytes != null && bytes.Length > 0)
 				{
-					for (int i = 0; i < bytes.Length; i++)
+					for (int i = 0; i + 8 <= bytes.Length; i += 8)
 					{
-						focalPlaneRes += UInt32.Parse(i.ToString());
+						focalPlaneRes += ((Double)BitConverter.ToUInt32(bytes, i) / (Double)BitConverter.ToUInt32(bytes, i + 4)).ToString();
 					}
 				}
 			}
@@ -1833,9 +1837,9 @@ namespace TORTEZA.SysMessagingItems
 			{
 				if (bytes != null && bytes.Length > 0)
 				{
-					for (int i = 0; i < bytes.Length; i++)
+					for (int i = 0; i + 8 <= bytes.Length; i += 8)
 					{
-						focalPlaneRes += UInt32.Parse(i.ToString());
+						focalPlaneRes += ((Double)BitConverter.ToUInt32(bytes, i) / (Double)BitConverter.ToUInt32(bytes, i + 4)).ToString();
 					}
 				}
 			}
@@ -2085,7 +2089,7 @@ namespace TORTEZA.SysMessagingItems
 				gpsLongitude = ((Double)longitude / (Double)longitudeLocation).ToString();
 				gpsLongitude = string.Format("{0}°", gpsLongitude);
 
-					gpsLongitude += " " + ((Double)lonSeconds / (Double)longitudeLocation).ToString()
+					gpsLongitude += " " + ((Double)lonSeconds / (Double)lonSecondsLoc).ToString()
 														+ "' " + ((Double)lonMinute / (Double)lonMinLoc).ToString();
 
 				// The comparison is against the whole composed text, which already contains "°" at
@@ -2129,10 +2133,10 @@ namespace TORTEZA.SysMessagingItems
 				gpsLatitude = ((Double)latitude / (Double)latitudeLocation).ToString();
 				gpsLatitude = string.Format("{0}°", gpsLatitude);
 
-				// The text is built as degrees, then the value at bytes 8 to 11 divided by the
-				// first denominator, then seconds. For example, 40/1, 26/1 and 4614/100 give "40°
+				// The text is built as degrees, then the value at bytes 8 to 11 divided by its
+				// own denominator, then seconds. For example, 40/1, 26/1 and 4614/100 give "40°
 				// 26' 46.14".
-				gpsLatitude += " " + ((Double)secondsMin / (Double)latitudeLocation).ToString()
+				gpsLatitude += " " + ((Double)secondsMin / (Double)secondsMinLoc).ToString()
 													+ "' " + ((Double)minute / (Double)minuteLoc).ToString();
 
 				if (gpsLatitude.ToString() == "NaN") gpsLatitude = "0";
@@ -2221,10 +2225,10 @@ namespace TORTEZA.SysMessagingItems
 			string exBiasValue = null;
 			try
 			{
-				uint exBias = BitConverter.ToUInt32(exposureBias, 0);
-				uint exBiasLocation = BitConverter.ToUInt32(exposureBias, 4);
+				int exBias = BitConverter.ToInt32(exposureBias, 0);
+				int exBiasLocation = BitConverter.ToInt32(exposureBias, 4);
 
-				// The numerator and denominator are shown as read, unsigned, with no division. A
+				// The numerator and denominator are shown as read, signed, with no division. A
 				// zero denominator is kept as "/ 0".
 				exBiasValue = exBias.ToString() + " / " + exBiasLocation.ToString();
 			}
@@ -4355,12 +4359,12 @@ namespace TORTEZA.SysMessagingItems
 						break;
 
 					case "41728":
-						// Convert.ToString on a byte array does not return the bytes' contents.
-						objImageItem.FileSource = GetFileSource(Convert.ToString(ByteVal));
+						// The code is the value's single byte, compared as decimal text.
+						objImageItem.FileSource = GetFileSource(ByteVal[0].ToString());
 						break;
 
 					case "41729":
-						objImageItem.SceneType = GetSceneType(Convert.ToString(ByteVal));
+						objImageItem.SceneType = GetSceneType(ByteVal[0].ToString());
 						break;
 
 					default:
@@ -4548,7 +4552,7 @@ namespace TORTEZA.SysMessagingItems
 
 				if (!string.IsNullOrEmpty(val))
 				{
-					val = "00" + val;
+					val = val.PadLeft(4, '0');
 				}
 
 				//To find out what the Flash is doing
@@ -4570,7 +4574,7 @@ namespace TORTEZA.SysMessagingItems
 					flashMode = "Strobe return light detected";
 					break;
 
-					case " 0009":
+					case "0009":
 					flashMode = "Flash fired, compulsory flash mode";
 					break;
 
