@@ -1439,7 +1439,7 @@ namespace TORTEZA.SysMessagingItems
                     ImageID = property.ImageID;
                     Compression = property.Compression;
                     ColorRepresentation = property.ColorRepresentation;
-                    SujectArea = property.SubjectArea;
+                    SujectArea = property.SujectArea;
                     ProgeamNote = property.ProgeamNote;
                     Make = property.Make;
                     Orientation = property.Orientation;
@@ -1516,6 +1516,12 @@ namespace TORTEZA.SysMessagingItems
                     GPSDestBearing = property.GPSDestBearing;
                     GPSDateStamp = property.GPSDateStamp;
                     SubjectArea = property.SubjectArea;
+                    Title = property.Title;
+                    CameraMake = property.CameraMake;
+                    CameraModel = property.CameraModel;
+                    FlashUsed = property.FlashUsed;
+                    Lens = property.Lens;
+                    Rotation = property.Rotation;
                     FileAttributes = property.FileAttributes;
                     Type = property.Type;
                     IsArchive = property.IsArchive;
