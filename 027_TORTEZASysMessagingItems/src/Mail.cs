@@ -1373,6 +1373,7 @@ namespace TORTEZA.SysMessagingItems
 				EntryID=objMail.EntryID;
 				ExpiryTime=objMail.ExpiryTime;
 				FlagDueBy=objMail.FlagDueBy;
+				FlagCompleted=objMail.FlagCompleted;
 				FlagStartBy = objMail.FlagStartBy;
                 FlagIcon=objMail.FlagIcon;
 				FlagRequest=objMail.FlagRequest;
@@ -1423,6 +1424,7 @@ namespace TORTEZA.SysMessagingItems
 				OutlookInternalVersion=objMail.OutlookInternalVersion;
 				OutlookVersion= objMail.OutlookVersion;
 				Parent=objMail.Parent;
+				IsMarkAsPrivilage=objMail.IsMarkAsPrivilage;
 				PrimarySentAcct=objMail.PrimarySentAcct;
 				ReadReceiptRequested=objMail.ReadReceiptRequested;
 				ReceivedByEntryID=objMail.ReceivedByEntryID;
