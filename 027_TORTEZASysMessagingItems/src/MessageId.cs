@@ -24,6 +24,7 @@ namespace TORTEZA.SysMessagingItems
 			// object.
 			m_objMailboxId = new MailboxID(p_objFolderID.m_objMailboxId);
 			m_strFolderID = p_objFolderID.m_strFolderID;
+			m_FolderType = p_objFolderID.m_FolderType;
 			m_strFolderPath = p_objFolderID.m_strFolderPath;
 		}
 
