@@ -669,6 +669,9 @@ namespace TORTEZA.SysMessagingItems
 				m_TaskMode = o.TaskMode;
 				m_Priority = o.Priority;
 				m_HasAttachment = o.HasAttachment;
+				this.md5 = o.md5;
+				this.sha1 = o.sha1;
+				this.sha256 = o.sha256;
 				// Reaching this line means every assignment above succeeded. The method never
 				// returns false for a non-null source.
 				return true;
