@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace TORTEZA.SysMessagingItems
 {
@@ -209,8 +211,7 @@ namespace TORTEZA.SysMessagingItems
         public bool IsRecurring { get { return m_IsRecurring; } set { m_IsRecurring = value; } }
         public bool IsPrivate { get { return m_IsPrivate; } set { m_IsPrivate = value; } }
         /// <summary>
-        /// Clone copies this reference, not the object, so two items can end up sharing one
-        /// Recurrence instance.
+        /// Clone gives the copy its own Recurrence instance, duplicated from the source's.
         /// </summary>
         public Recurrence RecurrenceObject { get { return m_objRecurrence; } set { m_objRecurrence = value; } }
         public DateTime LastModificationTime { get { return m_LastModificationTime; } set { m_LastModificationTime = value; } }
@@ -391,9 +392,9 @@ namespace TORTEZA.SysMessagingItems
                 m_IsOnlineMeeting = cItem.IsOnlineMeeting;
                 m_IsPrivate = cItem.IsPrivate;
                 m_IsRecurring = cItem.IsRecurring;
-                // The Recurrence object is shared with the source. Disposing either item
-                // afterwards calls Dispose on the object both items still refer to.
-                m_objRecurrence = cItem.m_objRecurrence;
+                // The Recurrence object is duplicated, so disposing either item afterwards
+                // leaves the other item's recurrence data intact.
+                m_objRecurrence = CopyRecurrence(cItem.m_objRecurrence);
                 m_LastModificationTime = cItem.LastModificationTime;
                 m_Location = cItem.Location;
                 m_MeetingStatus = cItem.MeetingStatus;
@@ -498,6 +499,18 @@ namespace TORTEZA.SysMessagingItems
             }
         }
 
+        private static Recurrence CopyRecurrence(Recurrence source)
+        {
+            if (source == null) return null;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(stream, source);
+                stream.Position = 0;
+                return (Recurrence)formatter.Deserialize(stream);
+            }
+        }
+
         /// <summary>
         /// Resources being released. (Calendar Items properties)
         /// </summary>
@@ -508,8 +521,7 @@ namespace TORTEZA.SysMessagingItems
             base.Dispose();
             if (this != null)
             {
-                // This also disposes a Recurrence object that a cloned item may still hold,
-                // because Clone shares that object.
+                // This disposes this item's own Recurrence object; Clone does not share it.
                 if (this.m_objRecurrence != null) this.m_objRecurrence.Dispose();
                 // Only reference fields are nulled. Numbers, flags and DateTime values keep their
                 // last values after Dispose.
