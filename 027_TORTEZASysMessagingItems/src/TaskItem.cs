@@ -890,6 +890,8 @@ namespace TORTEZA.SysMessagingItems
 				m_UnRead = srcObj.UnRead;
 				m_VotingOptions = srcObj.VotingOptions;
 				m_VotingResponse = srcObj.VotingResponse;
+				m_RecurrenceType = srcObj.RecurrenceType;
+				m_RecurrenceState = srcObj.RecurrenceState;
 				// The reminder offset is a plain minute count and is copied unchanged; it is not
 				// recomputed from StartDate or ReminderTime.
 				m_ReminderMinutesBeforeStart = srcObj.ReminderMinutesBeforeStart;
@@ -910,6 +912,10 @@ namespace TORTEZA.SysMessagingItems
 				m_TaskDeadOccur = srcObj.TaskDeadOccur;
 				m_TaskResetReminder = srcObj.TaskResetReminder;
 				m_TaskAccepted = srcObj.TaskAccepted;
+				m_AlarmSendTo = srcObj.AlarmSendTo;
+				md5 = srcObj.MD5;
+				sha1 = srcObj.SHA1;
+				sha256 = srcObj.SHA256;
 				return (true);
 			}
 			catch (Exception ex)
