@@ -611,9 +611,11 @@ namespace ExportModule
                 Constant.m_IsCSVOptonSelected = false;
 
                 // This runs after the per-type branches, so it overrides their visibility settings
-                // for both hierarchy controls with m_MaintainFolderHirarchy.
-                this.sysChkBxMaintainFolderHirarchy.Visible = m_MaintainFolderHirarchy;
-                this.linkLabelMaintainFolderHierarchy.Visible = m_MaintainFolderHirarchy;
+                // for both hierarchy controls with m_MaintainFolderHirarchy, except for CSV, which
+                // keeps them hidden.
+                bool bIsCsv = p_strSelectedExportType.ToLower() == "csv";
+                this.sysChkBxMaintainFolderHirarchy.Visible = m_MaintainFolderHirarchy && !bIsCsv;
+                this.linkLabelMaintainFolderHierarchy.Visible = m_MaintainFolderHirarchy && !bIsCsv;
 
                 // Tag holds the last choice made for system folders. When it is absent, the
                 // default is to skip them.
@@ -626,9 +628,12 @@ namespace ExportModule
                     this.sysChkSkipSystemFolders.Checked = true;
                 }
                 // The stored settings are synced from the controls after all the changes above, so
-                // the settings match what is shown on screen.
-                GeneralSettings.m_bSkipSystemFolder = this.sysChkSkipSystemFolders.Checked;
-                GeneralSettings.m_bMaintainFolderHirarchy = this.sysChkBxMaintainFolderHirarchy.Checked;
+                // the settings match what is shown on screen. CSV keeps the settings forced above.
+                if (!bIsCsv)
+                {
+                    GeneralSettings.m_bSkipSystemFolder = this.sysChkSkipSystemFolders.Checked;
+                    GeneralSettings.m_bMaintainFolderHirarchy = this.sysChkBxMaintainFolderHirarchy.Checked;
+                }
             }
             catch (Exception Ex)
             {
