@@ -152,7 +152,7 @@ namespace ExportModule
                             }
                         }
                         // The second pass runs only after every row has passed. It copies each
-                        // non-empty Tag in column 3 into the cell value, writing to row i, where i
+                        // non-empty Tag in column 3 into the cell value of the same row, while i
                         // counts only the rows copied so far.
                         i = 0;
                         foreach (DataGridViewRow row in ctrlMailboxMapping.sysDataGridMailbox.Rows)
@@ -161,7 +161,7 @@ namespace ExportModule
                             {
                                 if (!string.IsNullOrEmpty(row.Cells[3].Tag.ToString()))
                                 {
-                                    ctrlMailboxMapping.sysDataGridMailbox.Rows[i].Cells[3].Value = row.Cells[3].Tag;
+                                    row.Cells[3].Value = row.Cells[3].Tag;
                                     i++;
                                 }
                             }
