@@ -701,7 +701,7 @@ namespace ExportModule
             // radioButtonRTF
             // 
             this.radioButtonRTF.AutoSize = true;
-            this.radioButtonRTF.Location = new System.Drawing.Point(301, 31);
+            this.radioButtonRTF.Location = new System.Drawing.Point(150, 31);
             this.radioButtonRTF.Name = "radioButtonRTF";
             this.radioButtonRTF.Size = new System.Drawing.Size(44, 17);
             this.radioButtonRTF.TabIndex = 2;
@@ -712,7 +712,7 @@ namespace ExportModule
             // radioButtonDoc
             // 
             this.radioButtonDoc.AutoSize = true;
-            this.radioButtonDoc.Location = new System.Drawing.Point(140, 31);
+            this.radioButtonDoc.Location = new System.Drawing.Point(85, 31);
             this.radioButtonDoc.Name = "radioButtonDoc";
             this.radioButtonDoc.Size = new System.Drawing.Size(48, 17);
             this.radioButtonDoc.TabIndex = 1;
