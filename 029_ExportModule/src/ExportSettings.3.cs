@@ -182,9 +182,11 @@ namespace ExportModule
                         }
                         else
                         {
-                            // With impersonation off, the "False" state goes to whichever child
-                            // comes first, and the loop ends. The stored admin name and password
-                            // are left as they were.
+                            // With impersonation off, the "False" state goes to the child named
+                            // UserImpersonationControl, and the loop ends. The stored admin name
+                            // and password are left as they were.
+                            if (xmlChildNode.Attributes[Settings.XMLDoc.m_strAttribName].Value != "UserImpersonationControl")
+                                continue;
                             xmlChildNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value = ((CheckBox)m_objO365Control.sysChkUseImpersonation).Checked.ToString();
                             break;
                         }
