@@ -470,11 +470,11 @@ namespace ExportModule
                                             // The limit is stored as the up-down control's decimal
                                             // value in text form, for example 500 is written as
                                             // "500".
-                                            node.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplit.numericUpDownSplitLimit.Value.ToString();
+                                            node.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplitControl.numericUpDownSplitLimit.Value.ToString();
                                         }
                                         else if (node.Name == "SplitType")
                                         {
-                                            node.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplit.cmbSplitType.SelectedItem.ToString();
+                                            node.Attributes[Settings.XMLDoc.m_strAttribValue].Value = m_objSplitControl.cmbSplitType.SelectedItem.ToString();
                                         }
                                     }
                                 }
@@ -525,10 +525,9 @@ namespace ExportModule
                     {
                         f_TempExportType = f_TempExportType + "Advance";
                     }
-                    // The node list is not looked up here, so this reads whatever f_nodeList was
-                    // last set to by an earlier save method in this class; the header and footer
-                    // land in that section, and the "Advance" suffix worked out above plays no
-                    // part in the lookup.
+                    // The section is looked up by the export type, with the "Advance" suffix
+                    // worked out above, plus the attribute-setting suffix.
+                    f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
                     XmlNode m_xNode_NodeList = f_nodeList[0];
                     foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
                     {
