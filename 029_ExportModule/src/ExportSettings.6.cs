@@ -726,16 +726,15 @@ namespace ExportModule
                 UpdateDestinationFolderPathInXml(GeneralSettings.m_strDestinationFolderPath);
                 SaveSkipSystemFolderChkBxValuetoXML(GeneralSettings.m_bSkipSystemFolder);
                 SaveUseOutlookChkBxValuetoXML(GeneralSettings.m_bUseOutlook);
-                // Both branches call SaveIsCSVOptoinSelected with true: when m_strExchUseCSV is
-                // false, its negation is passed. So the EnterDestinationMailbox branch inside that
-                // method is never reached from here, and the CSV path is written only when the
-                // flag is set.
+                // Both branches pass m_strExchUseCSV to SaveIsCSVOptoinSelected, so a destination
+                // mailbox choice reaches the EnterDestinationMailbox branch inside that method,
+                // and the CSV path is written only when the flag is set.
                 if (GeneralSettings.m_strExchUseCSV)
                 {
                     SaveIsCSVOptoinSelected(GeneralSettings.m_strExchUseCSV);
                     SaveMailboxMappingCSVtoXML(GeneralSettings.m_strExchCSVFilePath);
                 }
-                else SaveIsCSVOptoinSelected(!GeneralSettings.m_strExchUseCSV);
+                else SaveIsCSVOptoinSelected(GeneralSettings.m_strExchUseCSV);
             }
             catch (Exception)
             {
