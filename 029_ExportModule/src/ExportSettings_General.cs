@@ -394,12 +394,12 @@ namespace ExportModule
                 else
                     Settings.DefalutPDFSettings.f_objPDFBatesNum.ColorSelected = System.Drawing.Color.FromArgb(int.Parse(xmlNode.ChildNodes[9].Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString()));
 
-                // Both branches select sibling index 5, so the date-stamp node is always the sixth
-                // child of the parent, whatever the layout.
-                if (objparentNode.Name.Equals("PDFAdvanceSettings"))
+                // The two named layouts keep the date-stamp node at sibling index 5; other layouts
+                // have no naming-convention node, so it sits at index 4.
+                if (objparentNode.Name.Equals("PDFAdvanceSettings") || objparentNode.Name.Equals("PRINTAdvanceSettings"))
                     xmlNode = objparentNode.ChildNodes[5];
                 else
-                    xmlNode = objparentNode.ChildNodes[5];
+                    xmlNode = objparentNode.ChildNodes[4];
 
                 Settings.DefalutPDFSettings.f_objPDFBatesNum.ChkDateTime = bool.Parse(xmlNode.Attributes[Settings.XMLDoc.m_strAttribValue].Value.ToString());
                 // The date-stamp position uses the same case-insensitive text as the Bates
