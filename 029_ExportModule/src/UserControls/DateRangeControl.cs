@@ -141,8 +141,8 @@ namespace ExportModule.UserControls
             }
         }
         /// <summary>
-        /// Handler for the dialog's add event. It shows the pair in the grid and records each date
-        /// in the shared lists unless that value is already present.
+        /// Handler for the dialog's add event. It shows the pair in the grid and records both dates
+        /// in the shared lists so that the lists stay paired by index.
         /// </summary>
         private void AddDateRange(DateTime startdate, DateTime enddate)
         {
@@ -150,11 +150,9 @@ namespace ExportModule.UserControls
             {
 
                 DataGrid_DateRange.Rows.Add(startdate, enddate);
-                if (!Settings.GeneralSettings.FromDateRange.Contains(startdate))
-                    Settings.GeneralSettings.FromDateRange.Add(startdate);
+                Settings.GeneralSettings.FromDateRange.Add(startdate);
 
-                if (!Settings.GeneralSettings.ToDateRange.Contains(enddate))
-                    Settings.GeneralSettings.ToDateRange.Add(enddate);
+                Settings.GeneralSettings.ToDateRange.Add(enddate);
                 // A newly added row makes the settings valid again and allows removal.
                 if (DataGrid_DateRange.Rows.Count > 0)
                 {
@@ -195,6 +193,7 @@ namespace ExportModule.UserControls
                 {
                     this.btnRemoveDateRange.Enabled = false;
                      m_bInvalidSettings = true;
+                     Settings.Constant.m_IsInvalidSettings = true;
                 }
             }
             catch (Exception exp)
