@@ -182,11 +182,13 @@ namespace ExportModule.UserControls
                         }
                     }
                 }
-                // This runs after the child loop, so the value attribute on the parent node
-                // overrides any mail selection made from a NamingConventionMail child. Setting
-                // SelectedItem to text not in the list leaves the combo with no selection rather
-                // than adding it.
-                this.cmbNamingConvention.SelectedItem = xmlNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue].Value.ToString();
+                // This runs after the child loop; the value attribute on the parent node, when
+                // present, is used only if no mail selection was made from a NamingConventionMail
+                // child. Setting SelectedItem to text not in the list leaves the combo with no
+                // selection rather than adding it.
+                XmlAttribute parentValueAttrib = xmlNode.Attributes[ExportModule.Settings.XMLDoc.m_strAttribValue];
+                if (parentValueAttrib != null && this.cmbNamingConvention.SelectedItem == null)
+                    this.cmbNamingConvention.SelectedItem = parentValueAttrib.Value.ToString();
                 #region Delimitter
                 XmlNodeList DelimiterList = null;
                 // A separate catch keeps a bad delimiter list from affecting the naming lists
