@@ -267,7 +267,8 @@ namespace ExportModule.UserControls
                 linkLabel1Text = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_LINKLABEL1", Strings.AppLanguage);
                 sysLblAdminPassText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSLBLADMINPASS", Strings.AppLanguage);
                 sysLblAdminNameText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSLBLADMINNAME", Strings.AppLanguage);
-                sysTxtAdminPassText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSTXTADMINPASS", Strings.AppLanguage);
+                if (Settings.GeneralSettings.m_objO365UserCredentials == null || Settings.GeneralSettings.m_objO365UserCredentials.UserAdmin == null)
+                    sysTxtAdminPassText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSTXTADMINPASS", Strings.AppLanguage);
                 sysTxtAdminNameCueText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSTXTADMINNAME", Strings.AppLanguage);
                 sysChkUseImpersonationText = ClassObjects.ResourceStrManager.GetString("O365IMPERSONATIONCONTROL_SYSCHKUSEIMPERSONATION", Strings.AppLanguage);
 
