@@ -179,7 +179,8 @@ namespace ExportModule.UserControls
                 {
                     if (bool.Parse(xml.Attributes[Settings.XMLDoc.m_strVisibility].Value))
                     {
-                        objAttachmentPreference = new AttachmentPreference();
+                        if (objAttachmentPreference == null)
+                            objAttachmentPreference = new AttachmentPreference();
 
                         if (!controlList.ContainsKey("AttachmentPreference")) controlList.Add("AttachmentPreference", objAttachmentPreference);
                     }
