@@ -143,6 +143,7 @@ namespace CSVWriter
             m_destination_text_file_for_html = temp_storage + "\\" + Guid.NewGuid().ToString() + ".txt";
             m_destination_text_file_for_rtf = temp_storage + "\\" + Guid.NewGuid().ToString() + ".txt";
             m_source_rtf_file = temp_storage + "\\" + Guid.NewGuid().ToString() + ".rtf";
+            m_item_bool = false;
 
             object temp_data = null;
             try
@@ -369,6 +370,7 @@ namespace CSVWriter
 
 
                         default:
+                            m_add_item_csv_export = null;
 
                             // Unknown item classes are logged with their runtime type. No values
                             // are collected for them.
@@ -390,7 +392,7 @@ namespace CSVWriter
                     }
                     // Mail, appointment and contact rows are written only while DiskFullContinue
                     // is true. Generic records below do not check this flag.
-                    if (m_blDiskFullContinue == true)
+                    if (m_blDiskFullContinue == true && m_add_item_csv_export != null)
                     {
                         // The split check runs before the row is added, so the row lands in the
                         // new file when the limit is reached. The saved path is read afterwards,
@@ -771,9 +773,8 @@ namespace CSVWriter
         }
 
         /// <summary>
-        /// Disposes the converter, removes the whole temp folder, and then saves the export used
-        /// last. Only that one export is saved by this call. A failure while deleting is rethrown,
-        /// and the save is then skipped.
+        /// Disposes the converter, removes the whole temp folder, and then saves every open
+        /// export. A failure while deleting is rethrown, and the save is then skipped.
         /// </summary>
         public void Release()
         {
@@ -793,7 +794,10 @@ namespace CSVWriter
             {
                 throw;
             }
-            m_add_item_csv_export.saveCSVFile();
+            foreach (CSVExport.CSVExport objExport in exportInstance.Values)
+            {
+                objExport.saveCSVFile();
+            }
 
         }
     }
