@@ -212,7 +212,7 @@ namespace CSVWriter
                     #endregion
 
                     #region FolderPath
-                    else if (strHeaderItem == "FolderPath ")
+                    else if (strHeaderItem == "FolderPath")
                     {
                         if (!string.IsNullOrEmpty(p_objParams.DestinationFolderPath))
                             temp_data = p_objParams.DestinationFolderPath;
