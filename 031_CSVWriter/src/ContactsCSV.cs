@@ -186,7 +186,7 @@ namespace CSVWriter
                 }
             }
 
-            if (p_diskFullInfo = true)
+            if (p_diskFullInfo == true)
             {
                 // The size check runs before AddEntry, so an entry that would go past the limit is
                 // written to the newly started file. CurrentcsvFileName is static, so the new name
