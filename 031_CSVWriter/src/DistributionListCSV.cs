@@ -153,7 +153,7 @@ namespace CSVWriter
                 //Code to save items in CSV Ends
 
                 //Code to save items in CSV Starts
-                if (p_diskFullInfo = true)
+                if (p_diskFullInfo == true)
                 {
                     // The split check runs before the add, so this row goes into the new file, and
                     // the static name is updated for later items.
