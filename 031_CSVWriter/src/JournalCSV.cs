@@ -196,7 +196,7 @@ namespace CSVWriter
             //Code to save items in CSV Ends
 
             //Code to save items in CSV Starts
-            if (p_diskFullInfo = true)
+            if (p_diskFullInfo == true)
             {
                 // Checks the size limit before adding, so a new file begins with this row and
                 // CurrentcsvFileName follows it.
