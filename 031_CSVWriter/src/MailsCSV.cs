@@ -92,6 +92,9 @@ namespace CSVWriter
             DateTime EmailSenttime = email.SentOn;
             ReadUnRead = email.UnRead;
             Subject = email.Subject;
+            PlainTextBody1 = string.Empty;
+            PlainTextBody2 = string.Empty;
+            PlainTextBody3 = string.Empty;
 
             Aspose.Email.MailMessage message = new Aspose.Email.MailMessage();
             Aspose.Email.Mime.HeaderCollection header = null;
@@ -240,6 +243,8 @@ namespace CSVWriter
 
                                         if ((attachments.Count > 0) && (attachments.Count > i))
                                             attach = attachments[i];
+                                        else
+                                            continue;
 
                                         string AttachmentExtension = System.IO.Path.GetExtension(attach.Filename);
                                         if (!string.IsNullOrEmpty(attach.Filename))
