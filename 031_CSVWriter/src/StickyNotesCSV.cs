@@ -130,7 +130,7 @@ namespace CSVWriter
                     else if (keyList == "AbsoluteFilePath")
                     {
                         if (!string.IsNullOrEmpty(p_objParams.DestinationFolderPath))
-                            properties_output = DestinationFolderPath + @"\" + p_objFolder.m_folderPath + "_Contacts.csv";
+                            properties_output = m_add_item_csv_export.m_DestinationFilePath;
                         if (properties_output.ToString().Contains("\\\\"))
                             properties_output = properties_output.ToString().Replace("\\\\", "\\");
                     }
@@ -185,7 +185,7 @@ namespace CSVWriter
 
             }
 
-            if (p_diskFullInfo = true)
+            if (p_diskFullInfo)
             {
                 // A size-based split happens before the row is added, and the file name is shared
                 // through the static CurrentcsvFileName.
