@@ -241,7 +241,7 @@ namespace CSVWriter
             }
         }
 
-        if (p_diskFullInfo = true)
+        if (p_diskFullInfo == true)
         {
             returnValue = true;
             // The split check runs before AddEntry, so a task that arrives once the size limit is
