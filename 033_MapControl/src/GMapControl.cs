@@ -318,8 +318,8 @@ namespace MapControl
 
 
                 // A single call moves at most one slider unit from the last stored value. A drag
-                // from 40 to 60 is applied as 41 here and reaches 60 only through further
-                // ValueChanged events.
+                // from 40 to 60 is applied as 41 here and reaches 60 through the repeated calls
+                // made by the ValueChanged handler.
                 if (LastScrollValue > pvalue)
                 {
                     if ((LastScrollValue - pvalue) > 1)
@@ -540,8 +540,9 @@ namespace MapControl
                 if (!MarkerOverlay.Markers.Contains(pGMarker))
                     MarkerOverlay.Markers.Add(pGMarker);
 
-                GMapOverlay Overlay = new GMapOverlay();
-                SysGMapControl.Overlays.Add(Overlay);
+                if (!SysGMapControl.Overlays.Contains(MarkerOverlay))
+                    SysGMapControl.Overlays.Add(MarkerOverlay);
+                objSuccess = true;
             }
             catch (Exception ex)
             {
@@ -893,22 +894,25 @@ namespace MapControl
 
                     lstPlacemark = new List<Placemark>();
                     // The address lookup runs only when something handles eMarkerClicked. An empty
-                    // result throws at index 0, and the event is then not raised.
+                    // result leaves the tag without a placemark, and the event is still raised.
                     GMapProviders.GoogleMap.GetPlacemarks(new PointLatLng(item.Position.Lat, item.Position.Lng), out lstPlacemark);
-                    objPlacemark = new SysPlacemark();
-                    objPlacemark.Address = lstPlacemark[0].Address;
-                    objPlacemark.AdministrativeAreaName = lstPlacemark[0].AdministrativeAreaName;
-                    objPlacemark.CountryName = lstPlacemark[0].CountryName;
-                    objPlacemark.CountryNameCode = lstPlacemark[0].CountryNameCode;
-                    objPlacemark.DistrictName = lstPlacemark[0].DistrictName;
-                    objPlacemark.HouseNo = lstPlacemark[0].HouseNo;
-                    objPlacemark.LocalityName = lstPlacemark[0].LocalityName;
-                    objPlacemark.Neighborhood = lstPlacemark[0].Neighborhood;
-                    objPlacemark.PostalCodeNumber = lstPlacemark[0].PostalCodeNumber;
-                    objPlacemark.StreetNumber = lstPlacemark[0].StreetNumber;
-                    objPlacemark.SubAdministrativeAreaName = lstPlacemark[0].SubAdministrativeAreaName;
-                    objPlacemark.ThoroughfareName = lstPlacemark[0].ThoroughfareName;
-                    pTag.Placemark = objPlacemark;
+                    if (lstPlacemark != null && lstPlacemark.Count > 0)
+                    {
+                        objPlacemark = new SysPlacemark();
+                        objPlacemark.Address = lstPlacemark[0].Address;
+                        objPlacemark.AdministrativeAreaName = lstPlacemark[0].AdministrativeAreaName;
+                        objPlacemark.CountryName = lstPlacemark[0].CountryName;
+                        objPlacemark.CountryNameCode = lstPlacemark[0].CountryNameCode;
+                        objPlacemark.DistrictName = lstPlacemark[0].DistrictName;
+                        objPlacemark.HouseNo = lstPlacemark[0].HouseNo;
+                        objPlacemark.LocalityName = lstPlacemark[0].LocalityName;
+                        objPlacemark.Neighborhood = lstPlacemark[0].Neighborhood;
+                        objPlacemark.PostalCodeNumber = lstPlacemark[0].PostalCodeNumber;
+                        objPlacemark.StreetNumber = lstPlacemark[0].StreetNumber;
+                        objPlacemark.SubAdministrativeAreaName = lstPlacemark[0].SubAdministrativeAreaName;
+                        objPlacemark.ThoroughfareName = lstPlacemark[0].ThoroughfareName;
+                        pTag.Placemark = objPlacemark;
+                    }
 
                     eMarkerClicked(pTag);
                 }
@@ -990,7 +994,8 @@ namespace MapControl
                         // This is the same key AddMarker uses, so the header lists the tags of
                         // every marker at this position.
                         string hashValue = createMD5Hash(item.Position.Lat + "_" + item.Position.Lng);
-                        List<string> lstIPList = IPList[hashValue];
+                        List<string> lstIPList = null;
+                        IPList.TryGetValue(hashValue, out lstIPList);
                         string toolTipText = null;
                         if (lstIPList == null)
                         {
@@ -1034,6 +1039,7 @@ namespace MapControl
                             x = x - 100;
                         }
                         else Flag = false;
+                        DrawStatestics(e, x, y, stat);
                     }
                 }
             }
@@ -1111,9 +1117,14 @@ namespace MapControl
             {
                 int trValue = trackBar_MapZoom.Value;
 
-                // The call is skipped when the value equals the one Scroll_Zoom last stored.
-                if (LastScrollValue != trValue)
+                // Scroll_Zoom is called until the value it stores reaches the slider value, or
+                // until a call makes no progress.
+                while (LastScrollValue != trValue)
+                {
+                    int previousValue = LastScrollValue;
                     Scroll_Zoom(trValue);
+                    if (LastScrollValue == previousValue) break;
+                }
             }
             catch (Exception ex)
             {
