@@ -918,6 +918,7 @@ namespace TORTEZA.MboxWriter
                                 {
                                     File.WriteAllBytes(Attachpath, _Data);
                                     oEmail.AddFileAttachment(Attachpath);
+                                    File.Delete(Attachpath);
                                 }
                                 catch (Exception ex)
                                 {
