@@ -99,7 +99,7 @@ namespace TORTEZA.FileSystemItems
             // Assumes a comma is present; without one IndexOf gives -1 and Substring throws.
             if (string.IsNullOrEmpty(p_String))
                 return string.Empty;
-            return p_String.Substring(0, p_String.IndexOf(",")); ;
+            return p_String.Substring(0, p_String.IndexOf(",")).Replace("%20", " "); ;
         } 
         #endregion
 
