@@ -233,8 +233,8 @@ namespace SelriVel.Search.FastSearch
                         }
                         else if (m_objQueryBuilder.isBooleanFilter(lflpPanels.Name, p_itemType))
                         {
-                            lflpPanels.Controls[ControlNames.SearchWord.ToString()].Text = ((ComboBox)lflpPanels.Controls[ControlNames.SearchWord.ToString()]).Items[0].ToString();
-                            ((ComboBox)lflpPanels.Controls[ControlNames.SearchWord.ToString()]).SelectedIndex = 0;
+                            lflpPanels.Controls["comboBox_" + lflpPanels.Name].Text = ((ComboBox)lflpPanels.Controls["comboBox_" + lflpPanels.Name]).Items[0].ToString();
+                            ((ComboBox)lflpPanels.Controls["comboBox_" + lflpPanels.Name]).SelectedIndex = 0;
 
                             ((ComboBox)lflpPanels.Controls[ControlNames.Conjunction.ToString()]).SelectedIndex = 0;
                         }
