@@ -76,7 +76,7 @@ namespace SelriVel.Search.FastSearch
         /// <summary>
         /// Every catch block in this class logs through this field.
         /// </summary>
-        Logger.ExceptionLogger m_objLoggerException = null;
+        Logger.ExceptionLogger m_objLoggerException = Common.CreateLogger.GetInstance();
         /// <summary>
         /// holds lock object
         /// </summary>
