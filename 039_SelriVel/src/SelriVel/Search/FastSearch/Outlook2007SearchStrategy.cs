@@ -282,6 +282,8 @@ namespace SelriVel.Search.FastSearch
                 // The query builder gives two query strings: one for the table filter and one for
                 // the advanced search. Either may be empty, and then that pass is skipped.
                 ProcessQueryBuilderToFindSearchQuery(p_SearchInputInformationParams.m_objQueryBuilder, out strSearchQuerry, out strJetQuerry);
+                bool p_bAdvancedSearch = !string.IsNullOrEmpty(strSearchQuerry) && !strSearchQuerry.Trim().ToLower().Equals("and");
+                bool p_bJetPass = false;
                 if (!(string.IsNullOrEmpty(strJetQuerry)))
                 {
                     try
@@ -290,14 +292,21 @@ namespace SelriVel.Search.FastSearch
                         // The table query runs only when the store was registered with a reader ID
                         // while its folders were being walked. Without that ID no folder ID can be
                         // built for the items found.
-                        if (m_objDictionaryStoreId_ReaderID.ContainsKey(p_SearchInputInformationParams.m_objMapiSearchFolder.StoreID))
+                        bool p_bHasReader;
+                        lock (m_objDictionarySearchID_StoreId)
+                            p_bHasReader = m_objDictionaryStoreId_ReaderID.TryGetValue(p_SearchInputInformationParams.m_objMapiSearchFolder.StoreID, out p_objTemp);
+                        if (p_bHasReader)
                         {
-                            m_objDictionaryStoreId_ReaderID.TryGetValue(p_SearchInputInformationParams.m_objMapiSearchFolder.StoreID, out p_objTemp);
                             Outlook2007SearchStrategy.ThradInfoHolder p_JetThreadInfo = new ThradInfoHolder();
                             p_JetThreadInfo.f_stringJetQuerry = strJetQuerry;
                             p_JetThreadInfo.f_SearchInputInformation = p_SearchInputInformationParams;
                             p_JetThreadInfo.f_ReaderId = p_objTemp;
                             p_JetThreadInfo.f_GetParams = p_SearchInputInformationParams.m_objGetParams;
+                            p_bJetPass = true;
+                            // When an advanced search follows, the table pass holds its own count
+                            // so the folder is still outstanding until that search completes.
+                            if (p_bAdvancedSearch)
+                                Interlocked.Increment(ref m_FolderCountStillToProcess);
                             ProcessJetQuerry(p_JetThreadInfo);
                         }
                     }
@@ -317,15 +326,30 @@ namespace SelriVel.Search.FastSearch
                             // The GUID passed here becomes the Search.Tag. The completion handler
                             // uses this tag to find the store and reader ID again.
                             p_objSearch = (Microsoft.Office.Interop.Outlook.Search)m_objOutlookApplication.AdvancedSearch(p_strSearchFolder, strSearchQuerry, false, p_SearchInputInformationParams.m_objSearchObjectUniqueID);
-                            m_objArrayListSearchOjects.Add(p_objSearch);
+                            lock (m_objArrayListSearchOjects)
+                                m_objArrayListSearchOjects.Add(p_objSearch);
                         }
                         catch (System.Exception exc)
                         {
                             m_objLoggerObject.LogError("Outlook2007SearchStrategy", " StartFastSearch()", exc.Message + "-STACK TRACE-" + exc.StackTrace + "Unable To Search Folder" + p_strSearchFolder + "\n");
                             // A search that could not be started will never raise its completion
                             // event, so its folder is taken off the outstanding count here.
-                            m_FolderCountStillToProcess--;
+                            Interlocked.Decrement(ref m_FolderCountStillToProcess);
                         }
+                    }
+                }
+                // A folder for which no pass starts never lowers the count elsewhere, so it is
+                // taken off the outstanding count here.
+                if (!p_bAdvancedSearch && !p_bJetPass)
+                {
+                    long p_lStillToProcess = Interlocked.Decrement(ref m_FolderCountStillToProcess);
+                    if (p_lStillToProcess < 20)
+                        m_StopMainResetEvent.Set();
+                    if (!(p_lStillToProcess > 0))
+                    {
+                        p_ExplorationFinishEventArgs.SEARCH_COMPLETED = true;
+                        p_ExplorationFinishEventArgs.GENERIC_SYS_MESSEGING_ITEM = null;
+                        OnFinish(p_ExplorationFinishEventArgs);
                     }
                 }
             }
@@ -377,6 +401,7 @@ namespace SelriVel.Search.FastSearch
             TORTEZA_SysMessaginItems.FolderID f_FolderId = null; ;
             object objItem = null;
             Microsoft.Office.Interop.Outlook.Table p_objItemTable = null;
+            bool p_bFolderCounted = false;
             object f_ObjLockForProcessJetQuerry = new object();
             System.Threading.Monitor.TryEnter(f_ObjLockForProcessJetQuerry);
             #endregion
@@ -416,13 +441,14 @@ namespace SelriVel.Search.FastSearch
                     catch (System.Runtime.InteropServices.COMException exc)
                     {
                         // When the table cannot be built, completion is reported for this folder.
+                        m_objLoggerObject.LogError("Outlook2007SearchStrategy", p_strMethodName, exc.Message + "-STACK TRACE-" + exc.StackTrace);
                         p_objExplorationFinishEventArgs.SEARCH_COMPLETED = true;
                         p_objExplorationFinishEventArgs.GENERIC_SYS_MESSEGING_ITEM = null;
                         OnFinish(p_objExplorationFinishEventArgs);
                     }
 
 
-                    while (!(p_objItemTable.EndOfTable))
+                    while (null != p_objItemTable && !(p_objItemTable.EndOfTable))
                     {
                         try
                         {
@@ -475,10 +501,10 @@ namespace SelriVel.Search.FastSearch
                             continue;
                         }
                     }
-                    m_FolderCountStillToProcess--;
+                    p_bFolderCounted = true;
                     // When the table pass is the last outstanding folder, this path reports the
                     // end of the search, not the advanced-search handler.
-                    if (m_FolderCountStillToProcess == 0)
+                    if (Interlocked.Decrement(ref m_FolderCountStillToProcess) == 0)
                     {
                         p_objExplorationFinishEventArgs.SEARCH_COMPLETED = true;
                         p_objExplorationFinishEventArgs.GENERIC_SYS_MESSEGING_ITEM = null;
@@ -488,6 +514,14 @@ namespace SelriVel.Search.FastSearch
             }
             catch (System.Exception exc)
             {
+                m_objLoggerObject.LogError("Outlook2007SearchStrategy", p_strMethodName, exc.Message + "-STACK TRACE-" + exc.StackTrace);
+                if (!p_bFolderCounted && Interlocked.Decrement(ref m_FolderCountStillToProcess) == 0)
+                {
+                    ExplorationFinishEventArgs p_objEndArgs = new ExplorationFinishEventArgs();
+                    p_objEndArgs.SEARCH_COMPLETED = true;
+                    p_objEndArgs.GENERIC_SYS_MESSEGING_ITEM = null;
+                    OnFinish(p_objEndArgs);
+                }
             }
             finally
             {
@@ -680,17 +714,20 @@ namespace SelriVel.Search.FastSearch
                 p_objSearchInputInformationParams.m_strPSTStoreUniqueId = ((Microsoft.Office.Interop.Outlook.Store)f_objStore).StoreID.ToString();
                 // The GUID is created fresh for each folder, so this key is new every time. The
                 // map lets the completion event find its way back to the store.
-                if (!m_objDictionarySearchID_StoreId.ContainsKey(p_objSearchInputInformationParams.m_objSearchObjectUniqueID))
-                    m_objDictionarySearchID_StoreId.Add(p_objSearchInputInformationParams.m_objSearchObjectUniqueID, p_objSearchInputInformationParams.m_strPSTStoreUniqueId);
-                Common.TryGetKey(m_ReaderId_FilePath, ((Microsoft.Office.Interop.Outlook.Store)f_objStore).FilePath, out p_strReaderId);
-                // A store maps to one reader ID, and the first registration is kept for it.
-                if (!(m_objDictionaryStoreId_ReaderID.ContainsKey(p_objSearchInputInformationParams.m_strPSTStoreUniqueId)))
-                    m_objDictionaryStoreId_ReaderID.Add(p_objSearchInputInformationParams.m_strPSTStoreUniqueId, p_strReaderId);
+                lock (m_objDictionarySearchID_StoreId)
+                {
+                    if (!m_objDictionarySearchID_StoreId.ContainsKey(p_objSearchInputInformationParams.m_objSearchObjectUniqueID))
+                        m_objDictionarySearchID_StoreId.Add(p_objSearchInputInformationParams.m_objSearchObjectUniqueID, p_objSearchInputInformationParams.m_strPSTStoreUniqueId);
+                    Common.TryGetKey(m_ReaderId_FilePath, ((Microsoft.Office.Interop.Outlook.Store)f_objStore).FilePath, out p_strReaderId);
+                    // A store maps to one reader ID, and the first registration is kept for it.
+                    if (!(m_objDictionaryStoreId_ReaderID.ContainsKey(p_objSearchInputInformationParams.m_strPSTStoreUniqueId)))
+                        m_objDictionaryStoreId_ReaderID.Add(p_objSearchInputInformationParams.m_strPSTStoreUniqueId, p_strReaderId);
+                }
                 // Every folder adds one to the outstanding count before its search starts. The
-                // count goes down when that folder's table query finishes, when its advanced
-                // search completes, or when starting the advanced search fails. When it returns to
-                // zero, the end of the whole search is reported.
-                m_FolderCountStillToProcess++;
+                // count goes down when the last pass of that folder finishes, when starting the
+                // advanced search fails, or when no pass starts. When it returns to zero, the end
+                // of the whole search is reported.
+                Interlocked.Increment(ref m_FolderCountStillToProcess);
                 // This is back-pressure on the folder walk. Once 50 folders are outstanding, this
                 // thread blocks until the completion handler brings the count below 20 and signals
                 // the event. For example, 50 pending folders stop recursion here until 31 of them
@@ -823,17 +860,24 @@ namespace SelriVel.Search.FastSearch
                 // Only searches started by this instance are handled. Their tag is the GUID
                 // recorded in the search-to-store map when the folder was queued, so searches
                 // started elsewhere in the application are ignored.
-                if (m_objDictionarySearchID_StoreId.ContainsKey(p_objFilteredSearch.Tag))
+                bool p_bOwnSearch;
+                lock (m_objDictionarySearchID_StoreId)
+                    p_bOwnSearch = m_objDictionarySearchID_StoreId.ContainsKey(p_objFilteredSearch.Tag);
+                if (p_bOwnSearch)
                 {
-                    if (!(string.IsNullOrEmpty(p_objFilteredSearch.Tag)))
-                        m_objDictionarySearchID_StoreId.TryGetValue(p_objFilteredSearch.Tag, out p_strStoreId);
-                    if (!(string.IsNullOrEmpty(p_strStoreId)))
-                        m_objDictionaryStoreId_ReaderID.TryGetValue(p_strStoreId, out p_strReaderId);
+                    lock (m_objDictionarySearchID_StoreId)
+                    {
+                        if (!(string.IsNullOrEmpty(p_objFilteredSearch.Tag)))
+                            m_objDictionarySearchID_StoreId.TryGetValue(p_objFilteredSearch.Tag, out p_strStoreId);
+                        if (!(string.IsNullOrEmpty(p_strStoreId)))
+                            m_objDictionaryStoreId_ReaderID.TryGetValue(p_strStoreId, out p_strReaderId);
+                    }
                     p_objSearchResult = p_objFilteredSearch.Results;
                     // The count is lowered before the results are read. This keeps the counter
                     // consistent even if reading the results fails later in this method.
-                    m_FolderCountStillToProcess--;
-                    RemoveSearchObjectFromArrayList(ref m_objArrayListSearchOjects, p_objFilteredSearch);
+                    long p_lStillToProcess = Interlocked.Decrement(ref m_FolderCountStillToProcess);
+                    lock (m_objArrayListSearchOjects)
+                        RemoveSearchObjectFromArrayList(ref m_objArrayListSearchOjects, p_objFilteredSearch);
                     #region FIRST LOOP
                     int i = 0;
                     int p_iResultCount;
@@ -932,7 +976,7 @@ namespace SelriVel.Search.FastSearch
                     }
                     // Zero or fewer outstanding folders means this completion was the last one, so
                     // the end of the whole search is reported exactly here.
-                    if (!(m_FolderCountStillToProcess > 0))
+                    if (!(p_lStillToProcess > 0))
                     {
                         p_objExplorationFinishEventArgs = new ExplorationFinishEventArgs();
                         p_objExplorationFinishEventArgs.SEARCH_COMPLETED = true;
