@@ -140,6 +140,22 @@ namespace SelriVel.Search.FastSearch
             return p_strValue == null ? p_strValue : p_strValue.Replace("'", "''");
         }
 
+        private static string JoinQueryParts(string p_strQuery, string p_strConjunction, string p_strTail)
+        {
+            // Drops a conjunction left at the end with nothing after it, and joins the tail with
+            // AND when the query does not already end with a conjunction.
+            bool dangling = p_strConjunction != null && p_strQuery.EndsWith(p_strConjunction);
+            if (string.IsNullOrEmpty(p_strTail))
+            {
+                return dangling ? p_strQuery.Substring(0, p_strQuery.Length - p_strConjunction.Length) : p_strQuery;
+            }
+            if (p_strQuery.Length > 0 && !dangling)
+            {
+                return p_strQuery + " AND " + p_strTail;
+            }
+            return p_strQuery + p_strTail;
+        }
+
         /// <summary>
         /// Splits the UI filters into two queries. The first uses urn:schemas property names; the
         /// second holds attachment and date conditions in the other syntax. Both come back empty
@@ -152,6 +168,8 @@ namespace SelriVel.Search.FastSearch
             ArrayList list = null;
             string str = null;
             string str2 = null;
+            string str3 = null;
+            string str4 = null;
             p_strSearchDASLQuery = "";
             p_strSearchJETQueryy = "";
             try
@@ -292,20 +310,22 @@ namespace SelriVel.Search.FastSearch
                                 // so no dangling conjunction is added here for it.
                                 if (flag5)
                                 {
-                                    p_strSearchDASLQuery = p_strSearchDASLQuery + " " + filter.Conjuntion + " ";
+                                    str3 = " " + filter.Conjuntion + " ";
+                                    p_strSearchDASLQuery = p_strSearchDASLQuery + str3;
                                 }
                                 if (flag4)
                                 {
-                                    p_strSearchJETQueryy = p_strSearchJETQueryy + " " + filter.Conjuntion + " ";
+                                    str4 = " " + filter.Conjuntion + " ";
+                                    p_strSearchJETQueryy = p_strSearchJETQueryy + str4;
                                 }
                             }
                         }
                     }
                 }
-                // The First-filter fragments are appended last. When both parts are present, no
-                // conjunction is inserted between them.
-                p_strSearchDASLQuery = p_strSearchDASLQuery + str;
-                p_strSearchJETQueryy = p_strSearchJETQueryy + str2;
+                // The First-filter fragments are appended last. When both parts are present, they
+                // are joined by a conjunction.
+                p_strSearchDASLQuery = JoinQueryParts(p_strSearchDASLQuery, str3, str);
+                p_strSearchJETQueryy = JoinQueryParts(p_strSearchJETQueryy, str4, str2);
             }
             catch (System.Exception exception)
             {
@@ -403,9 +423,9 @@ namespace SelriVel.Search.FastSearch
                 MAPIFolder folder2 = folder;
                 this.m_objOutlookApp = p_objOutlookApp;
                 str = "'" + folder2.FolderPath + "'";
-                // Finish is raised with the strategy itself as sender, which OnFinish casts to the
+                // Finish is raised with finish event args as sender, which OnFinish casts to the
                 // finish event args.
-                this.OnFinish(this);
+                this.OnFinish(new ExplorationFinishEventArgs());
             }
             catch (System.Exception exception)
             {
