@@ -738,9 +738,9 @@ namespace PrinoVex.Core.CardContact
 				}
 				for (int i = 0; i < objCardContact.Photos.Count; i++)
 				{
-					// All photos write into the same objSysMessaging instance, which
-					// AssignContactProperty created once per call. Each pass changes that one
-					// object and adds it to Attachments again.
+					// Each photo gets its own objSysMessaging instance, which is filled and
+					// added to Attachments.
+					this.objSysMessaging = new TORTEZA.SysMessagingItems.Attachment();
 					this.objSysMessaging.AttachmentContactPhoto = true;
 					this.objSysMessaging.Extension = ".jpeg";
 					this.objSysMessaging.FileName = "ContactImage.jpeg";
