@@ -117,10 +117,9 @@ namespace PrinoVex.Core.CardContact
         public CardContact()
         {
             // Sets both the culture and the UI culture of the calling thread to the invariant
-            // culture and never restores them. Every later culture-sensitive call on this thread
-            // then uses invariant rules, including calls outside this class. For example, 1.5f
-            // formats as "1.5" rather than "1,5". Creating a contact on a UI or pooled thread
-            // changes that thread until something else resets it.
+            // culture while the fields are initialized, and restores the caller's cultures at the
+            // end of the constructor.
+            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
             this.additionalNames = string.Empty;
             this.department = string.Empty;
@@ -206,6 +205,8 @@ namespace PrinoVex.Core.CardContact
             this.photos = new CardContactPhotoCollection();
             this.sources = new CardContactSourceCollection();
             this.websites = new CardContactWebsiteCollection();
+            Thread.CurrentThread.CurrentCulture = previousCulture;
+            Thread.CurrentThread.CurrentUICulture = previousUICulture;
         }
 
 
@@ -216,15 +217,24 @@ namespace PrinoVex.Core.CardContact
         public CardContact(System.IO.TextReader input)
             : this()
         {
-            // The chained parameterless constructor has already switched to the invariant culture.
-            // Setting it again here keeps the read below under invariant rules even if that
-            // constructor changes.
+            // The chained parameterless constructor restores the caller's culture before this body
+            // runs. Setting the invariant culture here keeps the read below under invariant rules;
+            // the caller's cultures are restored afterwards.
+            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
             CardContactReader theReader = new CardContactStandardReader();
             // The reader fills this instance in place after every field has its default. Anything
             // it does not set keeps its empty string or empty collection. This constructor does
             // not dispose input, so the caller keeps ownership of it.
-            theReader.ReadInto(this, input);
+            try
+            {
+                theReader.ReadInto(this, input);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previousCulture;
+                Thread.CurrentThread.CurrentUICulture = previousUICulture;
+            }
         }
 
 
@@ -235,9 +245,13 @@ namespace PrinoVex.Core.CardContact
         public CardContact(string path)
             : this()
         {
-            // The chained constructor has already switched to the invariant culture. Setting it
-            // again keeps the file read below under invariant rules.
+            // The chained constructor restores the caller's culture before this body runs. Setting
+            // the invariant culture here keeps the file read below under invariant rules; the
+            // caller's cultures are restored afterwards.
+            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
             // StreamReader's default encoding handling applies: a byte order mark picks the
             // encoding, otherwise UTF-8 is assumed. A missing or inaccessible path throws here
             // before any parsing, and the exception leaves the constructor, so no contact is
@@ -248,6 +262,12 @@ namespace PrinoVex.Core.CardContact
                 // The using block closes the file even when ReadInto throws part way through a
                 // card.
                 theReader.ReadInto(this, reader);
+            }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = previousCulture;
+                Thread.CurrentThread.CurrentUICulture = previousUICulture;
             }
         }
 
