@@ -148,7 +148,7 @@ namespace PrinoVex.Core.CardContact
                 m_FolderList.TryGetValue(m_strFolderID, out objFolderInfo);
                 // Replays the contacts gathered by Scan instead of rereading the file, so it
                 // yields nothing until Scan has run. The reported count comes from m_ContactList,
-                // which is null before Scan and makes the count line throw.
+                // which is null before Scan, in which case zero is returned.
                 foreach (ContactItem contactItem in m_ContactItem)
                 {
                     if (m_StopFlag)
@@ -170,7 +170,7 @@ namespace PrinoVex.Core.CardContact
             {
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, ex);
             }
-            return (uint)m_ContactList.Count;
+            return m_ContactList == null ? 0 : (uint)m_ContactList.Count;
         }
 
         public Attachment GetAttachment(AttachmentID p_objAttachmentID)
@@ -215,6 +215,7 @@ namespace PrinoVex.Core.CardContact
                 string METHOD_NAME = "Scan";
                 ContactItem p_objContactInfo = null;
                 bool m_bSucceded = false;
+                m_strSourcePath = strSrcFilePath;
                 try
                 {
                     // The parsed MAPI contact is kept only for the duration of the scan and is
