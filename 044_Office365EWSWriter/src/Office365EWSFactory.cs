@@ -59,17 +59,16 @@ namespace Office365EWSWriter
                     p_objOffice365Writer.m_objArrParams[1].f_objExchangeService = p_objOffice365Writer.m_objOffice365Engine.Authenticate(m_objCreateMailboxParam.UserAdmin.UserName, m_objCreateMailboxParam.UserAdmin.Password, ExchangeVersion.Exchange2013, m_objCreateMailboxParam.SamAccountName);
 
                     m_objLogFile.LogError("Office365EWSFactory", "CreateInstance Impersonation= " + m_objCreateMailboxParam.SamAccountName, "");
-                    // The null-service check and the extra m_objExhangeService sign-in run only
-                    // when the admin user name is null. Otherwise the writer is returned even if
-                    // authentication gave null services.
-                    if (m_objCreateMailboxParam.UserAdmin.UserName == null)
-                    {
-                        if (p_objOffice365Writer.m_objArrParams[0].f_objExchangeService == null || p_objOffice365Writer.m_objArrParams[1].f_objExchangeService == null)
+                    // If either service fails to authenticate, null is returned. The extra
+                    // m_objExhangeService sign-in runs only when the admin user name is null.
+                    if (p_objOffice365Writer.m_objArrParams[0].f_objExchangeService == null || p_objOffice365Writer.m_objArrParams[1].f_objExchangeService == null)
                     {
                         m_objLogFile.LogError("Office365EWSFactory", "CreateInstance", "=========== Writer Object null =======");
                         return null;
                     }
-                    p_objOffice365Writer.m_objExhangeService = p_objOffice365Writer.m_objOffice365Engine.Authenticate(m_objCreateMailboxParam.UserAdmin.UserName, m_objCreateMailboxParam.UserAdmin.Password, ExchangeVersion.Exchange2013, m_objCreateMailboxParam.SamAccountName);
+                    if (m_objCreateMailboxParam.UserAdmin.UserName == null)
+                    {
+                        p_objOffice365Writer.m_objExhangeService = p_objOffice365Writer.m_objOffice365Engine.Authenticate(m_objCreateMailboxParam.UserAdmin.UserName, m_objCreateMailboxParam.UserAdmin.Password, ExchangeVersion.Exchange2013, m_objCreateMailboxParam.SamAccountName);
                     }
                 }
             }
@@ -77,6 +76,7 @@ namespace Office365EWSWriter
             catch (Exception ex)
             {
                 m_objLogFile.LogError("Office365EWSFactory", "CreateInstance", ex);
+                return null;
             }
             return p_objOffice365Writer;
         }
