@@ -86,10 +86,11 @@ namespace Office365EWSWriter
         public List<Microsoft.Exchange.WebServices.Data.Folder> folders = new List<Microsoft.Exchange.WebServices.Data.Folder>();
 
         /// <summary>
-        /// Static and shared by every writer instance. AddItem uses it to rebuild the Graph client
-        /// after a token refresh.
+        /// Static and shared by every writer instance. It holds the account of the last writer
+        /// constructed.
         /// </summary>
         public static string CurrentUser = string.Empty;
+        private string m_strAccountName = string.Empty;
 
         
         #endregion
@@ -173,6 +174,7 @@ namespace Office365EWSWriter
             {
                 // If the client cannot be built, UserService stays null and CurrentUser stays as
                 // before. Every Graph call in AddFolder and AddItem depends on both.
+                m_strAccountName = AccountName;
                 UserService = GetGraphServiceClient(AccountName).Users[AccountName];
                 CurrentUser = AccountName;
             }
@@ -852,7 +854,7 @@ namespace Office365EWSWriter
                                         {
                                             // The client must be rebuilt, because the old one
                                             // captured the previous token.
-                                            UserService = GetGraphServiceClient(CurrentUser).Users[CurrentUser];
+                                            UserService = GetGraphServiceClient(m_strAccountName).Users[m_strAccountName];
                                         }
                                         if (!b_bool)
                                         {
@@ -881,6 +883,10 @@ namespace Office365EWSWriter
                         else
                         {
                             RaiseOnExportFailure(objItem);
+                        }
+                        if (m_objOffice365Engine.m_isItemDeSerialised && ++m_noOfExpoertedSerItem == m_noOfSerItem)
+                        {
+                            RaiseExportCompleted();
                         }
                     }
                     else
@@ -952,15 +958,15 @@ namespace Office365EWSWriter
                 ItemInfo objItem = new ItemInfo();
                 objItem.ReaderID = m_writerGUID.ToString();
                 GenericMessageItem genericMsgItem = objThreadParams.f_objCreateParams.objGenericMsgItem;
+                bool blnLastReplayed = false;
                 if (destFolderID != null)
                 {
                     status = m_objOffice365Engine.addItem(destFolderID, genericMsgItem, ref objItem, objThreadParams.f_objExchangeService, UserService);
                     
-                    // Counts replayed items only. The non-atomic ++ can lose counts when callbacks
-                    // run at the same time.
+                    // Counts replayed items only, and marks the one that reaches the saved total.
                     if (m_objOffice365Engine.m_isItemDeSerialised)
                     {
-                        m_noOfExpoertedSerItem++;
+                        blnLastReplayed = Interlocked.Increment(ref m_noOfExpoertedSerItem) == m_noOfSerItem;
                     }
                 }
                 if (status)
@@ -969,14 +975,13 @@ namespace Office365EWSWriter
                 }
                 else
                 { 
-                    // Completion for a replay is raised only on this failure branch, when the
-                    // count of exported items reaches the saved total.
-                    if (m_objOffice365Engine.m_isItemDeSerialised && m_noOfExpoertedSerItem == m_noOfSerItem)
-                    {
-                        RaiseExportCompleted();
-                    }
-
                     RaiseOnExportFailure(objItem);
+                }
+                // Completion for a replay is raised once the count of exported items reaches the
+                // saved total.
+                if (blnLastReplayed)
+                {
+                    RaiseExportCompleted();
                 }
             }
             catch (Exception ex)
