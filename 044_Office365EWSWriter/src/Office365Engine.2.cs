@@ -295,8 +295,8 @@ namespace Office365EWSWriter
                             // parent, falls back to looking up the existing folder. The server
                             // filter is a substring match limited to 10 results, so the exact,
                             // case-insensitive comparison below picks the real one. If none of
-                            // those 10 matches, the parent stays as before, and the value returned
-                            // is the unsaved folder built above.
+                            // those 10 matches, null is returned.
+                            objEWSFolder = null;
                             var lstLogicalFilters = new List<SearchFilter>();
                             lstLogicalFilters.Add(new SearchFilter.ContainsSubstring(FolderSchema.DisplayName, strFolderName));
                             var objSearchFilterCollection = new SearchFilter.SearchFilterCollection(
@@ -324,6 +324,9 @@ namespace Office365EWSWriter
                                     }
                                 }
                             }
+
+                            if (objEWSFolder == null)
+                                return objEWSFolder;
                         }
                     }
                 }
@@ -377,7 +380,8 @@ namespace Office365EWSWriter
                 // The save failure is treated as "folder already exists". The existing folder is
                 // searched for directly under the given parent. Only the first 10 substring hits
                 // are examined, then an exact, case-insensitive match is chosen. If nothing
-                // matches, the unsaved folder object is returned.
+                // matches, the error is logged and null is returned.
+                objEWSFolder = null;
                 var lstLogicalFilters = new List<SearchFilter>();
                 lstLogicalFilters.Add(new SearchFilter.ContainsSubstring(FolderSchema.DisplayName, p_FolderName));
                 var objSearchFilterCollection = new SearchFilter.SearchFilterCollection(LogicalOperator.Or, lstLogicalFilters.ToArray());
@@ -396,12 +400,15 @@ namespace Office365EWSWriter
                         }
                         catch (Exception)
                         {
-                            // The original save exception is logged only when reading a candidate
+                            // The original save exception is also logged when reading a candidate
                             // folder's name fails.
                             m_objLogFile.LogError("Office365Engine", strFunctionName, ex);
                         }
                     }
                 }
+
+                if (objEWSFolder == null)
+                    m_objLogFile.LogError("Office365Engine", strFunctionName, ex);
             }
 
             return objEWSFolder;
@@ -444,6 +451,12 @@ namespace Office365EWSWriter
             }
             catch (Exception ex)
             {
+                objEWSFolder = null;
+                if (objEWSParentFolder == null)
+                {
+                    m_objLogFile.LogError("Office365Engine", strFunctionName, ex);
+                    return objEWSFolder;
+                }
                 // This is the same fallback as the overload with an explicit parent, but the
                 // search runs under the root folder bound above.
                 var lstLogicalFilters = new List<SearchFilter>();
@@ -468,6 +481,9 @@ namespace Office365EWSWriter
                         }
                     }
                 }
+
+                if (objEWSFolder == null)
+                    m_objLogFile.LogError("Office365Engine", strFunctionName, ex);
             }
 
             return objEWSFolder;
