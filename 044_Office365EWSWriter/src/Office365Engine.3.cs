@@ -46,7 +46,7 @@ namespace Office365EWSWriter
                             #region EML goes in
                             byte[] msgContent = null;
                             // The whole file is read into one buffer sized to the file length.
-                            using (System.IO.FileStream fs = new System.IO.FileStream(p_tempMail.m_strEMLFilePath, System.IO.FileMode.Open))
+                            using (System.IO.FileStream fs = new System.IO.FileStream(p_tempMail.m_strEMLFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                             {
                                 msgContent = new byte[fs.Length];
                                 fs.Read(msgContent, 0, msgContent.Length);
@@ -398,12 +398,15 @@ namespace Office365EWSWriter
                                     var result = strBody.Substring(i24, strBody.Length - i24);
                                     i24 += 8;
                                     var idq = result.IndexOf(">");
+                                    if (idq < 0)
+                                        idq = result.Length;
                                     idq -= 8;
                                     var final = strBody.Substring(i24, idq);
                                     if (final.Contains("\""))
                                     {
                                         final = final.Replace("\"", "");
                                     }
+                                    final = final.Trim().TrimEnd('/').Trim();
                                     strBody = System.Text.Encoding.GetEncoding(final).GetString(ar);
                                 }
                                 strBody = m_regEx.Replace(strBody, m_replacementString);
@@ -412,7 +415,7 @@ namespace Office365EWSWriter
 
                             }
                         }
-                        else if (p_tempMail.HTMLBody != null)
+                        else if (!string.IsNullOrEmpty(p_tempMail.HTMLBody))
                         {
                             if (p_tempMail.HTMLBody != null)
                             {
@@ -435,7 +438,7 @@ namespace Office365EWSWriter
 
                             }
                         }
-                        else if (p_tempMail.RTFBody != null)
+                        else if (!string.IsNullOrEmpty(p_tempMail.RTFBody))
                         {
                             if (p_tempMail.RTFBody != null && p_tempMail.RTFBody != "")
                             {
