@@ -70,6 +70,7 @@ namespace Office365EWSWriter
                             if (f_sysContactItem.Body != null && f_sysContactItem.Body != "")
                             {
                                 contact.Body = (MessageBody)m_regEx.Replace(f_sysContactItem.Body, m_replacementString);
+                                contact.Body.BodyType = BodyType.Text;
                             }
                         }
                     }
@@ -474,6 +475,7 @@ namespace Office365EWSWriter
                         char[] seperator = new[] { ';', ',' };
                         string[] strChildrenList;
                         strChildrenList = f_sysContactItem.Children.Split(seperator, StringSplitOptions.RemoveEmptyEntries);
+                        contact.Children.Clear();
                         foreach (string strChild in strChildrenList)
                         {
                             contact.Children.Add(m_regEx.Replace(strChild, m_replacementString));
