@@ -325,7 +325,7 @@ namespace Office365EWSWriter
                         // An entry containing anything other than letters or digits, including an
                         // inner space, is dropped entirely. "Red Team" is lost, while "Red" is
                         // kept. An empty piece passes this test but is then skipped as empty.
-                        bool boolNonSpecialCharacter = item.All(char.IsLetterOrDigit);
+                        bool boolNonSpecialCharacter = item.Trim().All(char.IsLetterOrDigit);
                         if (boolNonSpecialCharacter)
                         {
                             string l_strCategoryTrimmed = item.Trim();
@@ -584,7 +584,7 @@ namespace Office365EWSWriter
                     message.Subject = SourceEmailItem.Subject;
 
                 message.IsDraft = l_InboundEmail.IsDraft;
-                message.IsRead = SourceEmailItem.UnRead;
+                message.IsRead = !SourceEmailItem.UnRead;
 
                 // Graph date-times are sent in UTC, converted from the source's local values.
                 message.SentDateTime = SourceEmailItem.SentOn.ToUniversalTime();
@@ -593,8 +593,8 @@ namespace Office365EWSWriter
 
                 Microsoft.Graph.MessageSingleValueExtendedPropertiesCollectionPage extendedProperties = new MessageSingleValueExtendedPropertiesCollectionPage();
                 // Both legacy properties are filled from SentOn, formatted to the second.
-                extendedProperties.Add(new Microsoft.Graph.SingleValueLegacyExtendedProperty { Id = "SystemTime 0x0039", Value = SourceEmailItem.SentOn.ToString("yyyy-MM-ddTHH:mm:ssZ") });
-                extendedProperties.Add(new Microsoft.Graph.SingleValueLegacyExtendedProperty { Id = "SystemTime 0x0E06", Value = SourceEmailItem.SentOn.ToString("yyyy-MM-ddTHH:mm:ssZ") });
+                extendedProperties.Add(new Microsoft.Graph.SingleValueLegacyExtendedProperty { Id = "SystemTime 0x0039", Value = SourceEmailItem.SentOn.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") });
+                extendedProperties.Add(new Microsoft.Graph.SingleValueLegacyExtendedProperty { Id = "SystemTime 0x0E06", Value = SourceEmailItem.SentOn.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") });
 
                 message.SingleValueExtendedProperties = extendedProperties;
 
