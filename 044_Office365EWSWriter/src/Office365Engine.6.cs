@@ -81,9 +81,12 @@ namespace Office365EWSWriter
                 }
                 else
                 {
-                    // There is no Local-to-UTC step here, unlike the birthday. A Local creation
-                    // time in a non-UTC zone makes the constructor throw, and the outer catch then
-                    // returns the contact filled only up to this point.
+                    // As with the birthday, a Local creation time is converted to UTC first so the
+                    // constructor does not throw in a non-UTC zone.
+                    if (creationTime.Kind == DateTimeKind.Local)
+                    {
+                        creationTime = creationTime.ToUniversalTime();
+                    }
                     contact.CreatedDateTime = new DateTimeOffset(creationTime, TimeSpan.Zero);
                 }
                 if (!string.IsNullOrEmpty(sourceContact.Department))
@@ -136,6 +139,10 @@ namespace Office365EWSWriter
                 }
                 else
                 {
+                    if (lastModificationtime.Kind == DateTimeKind.Local)
+                    {
+                        lastModificationtime = lastModificationtime.ToUniversalTime();
+                    }
                     contact.LastModifiedDateTime = new DateTimeOffset(lastModificationtime, TimeSpan.Zero);
                 }
                 if (!string.IsNullOrEmpty(sourceContact.ManagerName))
@@ -174,8 +181,9 @@ namespace Office365EWSWriter
                 if (!string.IsNullOrEmpty(sourceContact.YomiLastName))
                     contact.YomiSurname = sourceContact.YomiLastName;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_objLogFile.LogError("Office365Engine", "ConvertContactToGraphContact", ex);
             }
             return contact;
         }
@@ -431,6 +439,7 @@ namespace Office365EWSWriter
                     switch (p_sysAppointmentItem.RecurrenceObject.m_RecurrencePattern)
                     {
                         case TORTEZA.SysMessagingItems.RecType.Daily:
+                            m_objPatternedRec = new Microsoft.Graph.PatternedRecurrence { Pattern = new Microsoft.Graph.RecurrencePattern() };
                             m_objPatternedRec.Pattern.Type = RecurrencePatternType.Daily;
                             m_objPatternedRec.Pattern.Interval = p_sysAppointmentItem.RecurrenceObject.DailyRecurrence.Interval;
                             SetDaysOfTheWeek(p_sysAppointmentItem.RecurrenceObject.DailyRecurrence.WeekDaysInNumber.ToString(), ref m_objPatternedRec);
@@ -439,6 +448,7 @@ namespace Office365EWSWriter
                             m_objPatternedRec.Pattern.FirstDayOfWeek = Microsoft.Graph.DayOfWeek.Sunday;
                             break;
                         case TORTEZA.SysMessagingItems.RecType.MonthNth:
+                            m_objPatternedRec = new Microsoft.Graph.PatternedRecurrence { Pattern = new Microsoft.Graph.RecurrencePattern() };
                             m_objPatternedRec.Pattern.Type = RecurrencePatternType.RelativeMonthly;
                             m_objPatternedRec.Pattern.Interval = p_sysAppointmentItem.RecurrenceObject.MonthlyRecurrence.Interval;
                             SetMonthlyDaysOfTheWeek(p_sysAppointmentItem.RecurrenceObject.MonthlyRecurrence.Week_Day.ToString(), ref m_objPatternedRec);
@@ -448,6 +458,7 @@ namespace Office365EWSWriter
                             SetWeekIndex(p_sysAppointmentItem.RecurrenceObject.MonthlyRecurrence.WeekDaysInNumber.ToString(), ref m_objPatternedRec);
                             break;
                         case TORTEZA.SysMessagingItems.RecType.Weekly:
+                            m_objPatternedRec = new Microsoft.Graph.PatternedRecurrence { Pattern = new Microsoft.Graph.RecurrencePattern() };
                             m_objPatternedRec.Pattern.Type = RecurrencePatternType.Weekly;
                             m_objPatternedRec.Pattern.Interval = p_sysAppointmentItem.RecurrenceObject.WeeklyRecurrence.Interval;
                             SetDaysOfTheWeek(p_sysAppointmentItem.RecurrenceObject.WeeklyRecurrence.WeekDays.ToString(), ref m_objPatternedRec);
@@ -455,6 +466,7 @@ namespace Office365EWSWriter
                             break;
                         case TORTEZA.SysMessagingItems.RecType.YearNth:
                             m_enmRecMonthOfYear = setMonthForAppointment(p_sysAppointmentItem.RecurrenceObject.YearlyRecurrence.MonthOfYearEnum);
+                            m_objPatternedRec = new Microsoft.Graph.PatternedRecurrence { Pattern = new Microsoft.Graph.RecurrencePattern() };
                             m_objPatternedRec.Pattern.Type = RecurrencePatternType.RelativeYearly;
                             m_objPatternedRec.Pattern.Interval = p_sysAppointmentItem.RecurrenceObject.YearlyRecurrence.Interval;
                             SetMonthlyDaysOfTheWeek(p_sysAppointmentItem.RecurrenceObject.YearlyRecurrence.WeekDaysEnum.ToString(), ref m_objPatternedRec);
