@@ -494,7 +494,7 @@ namespace Office365EWSWriter
                     else if (!string.IsNullOrEmpty(p_sysTaskItem.Body))
                     {
                         HtmlBody = m_regEx.Replace(p_sysTaskItem.Body, m_replacementString);
-                        todoTask.Body = new ItemBody { Content = HtmlBody, ContentType = Microsoft.Graph.BodyType.Html };
+                        todoTask.Body = new ItemBody { Content = HtmlBody, ContentType = Microsoft.Graph.BodyType.Text };
                     }
 
                     // Only 0, 1 and 2 are mapped. Any other value leaves Importance unset.
