@@ -25,11 +25,11 @@ namespace Tests
 
         /// <summary>Scans the mail with the reader the manager makes, then writes its EML copy as
         /// the EML reader does in export mode; the writers read attachments from that copy.</summary>
-        private static Mail ReadMail(string p_strFolder)
+        private static Mail ReadMail(string p_strFolder, string p_strEml = EML)
         {
             string l_strInbox = Path.Combine(p_strFolder, "Inbox");
             Directory.CreateDirectory(l_strInbox);
-            File.WriteAllText(Path.Combine(l_strInbox, "mail.eml"), EML);
+            File.WriteAllText(Path.Combine(l_strInbox, "mail.eml"), p_strEml);
             ReaderManager l_objManager = new ReaderManager();
             Mail l_objMail = null;
             l_objManager.eGetMail += o => l_objMail = (Mail)o;
@@ -84,6 +84,25 @@ namespace Tests
             Assert.False(l_objWriter.AddItem(null, l_objParams));
             Assert.Equal("Fail To Export", l_objFailure.ErrorMsg);
             l_objWriter.Release();
+        }
+
+        /// <summary>Two attachments of one name are both written, the second numbered.</summary>
+        [Fact]
+        public void DocxWriter_KeepsAttachmentsOfTheSameName()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "dn_" + Guid.NewGuid().ToString("N"));
+            Mail l_objMail = ReadMail(l_strFolder, EML.Replace("--b1--", "--b1\r\nContent-Type: text/plain; name=\"notes.txt\"\r\n"
+                + "Content-Disposition: attachment; filename=\"notes.txt\"\r\n\r\nsecond body\r\n--b1--"));
+            CreateWriterParams l_objWriterParams = new CreateWriterParams();
+            l_objWriterParams.p_strPath = l_strFolder;
+            l_objWriterParams.objWriterSubTypes = WriterSubTypes.DOCUMNET_DOCX_Type;
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = l_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "report";
+            Assert.True(Load("DocxWriter.dll", "DocxWriterFactory", l_objWriterParams).AddItem(null, l_objParams));
+            Assert.Equal("attachment body", File.ReadAllText(l_strFolder + "\\report\\notes.txt").Trim());
+            Assert.Equal("second body", File.ReadAllText(l_strFolder + "\\report\\notes(1).txt").Trim());
         }
 
         /// <summary>
