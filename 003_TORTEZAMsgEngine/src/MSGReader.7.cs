@@ -795,9 +795,9 @@ namespace TORTEZA.MsgEngine
                             try
                             {
                                 // Any attachment without bytes yet is read back from its temp
-                                // file. Embedded mails, failed or filtered reads, and the filter
-                                // case above all take this path.
-                                if (null == objAttach.AsArray)
+                                // file, as embedded mails and failed reads, unless the "exclude
+                                // all" filter applies.
+                                if (null == objAttach.AsArray && !((m_ScamParams != null) && (m_ScamParams.m_objGetParams != null) && (m_ScamParams.m_objGetParams.AttachFilter != null) && (m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll) & (p_IsApplyAttachmentFilter)))
                                 {
                                     if (File.Exists(objAttach.Attachment_Path))
                                     {
