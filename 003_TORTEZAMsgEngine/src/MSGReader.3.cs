@@ -507,7 +507,7 @@ namespace TORTEZA.MsgEngine
                         m_objMSGAnalyserReaderLogger.LogInformation(oEx.StackTrace.ToString());
                     }
                 }
-                else
+                else if (jrnl_obj != null)
                 {
                     if (journalFoundHandler != null & p_RaiseJournalFoundEvent)
                     {
