@@ -599,7 +599,7 @@ namespace TORTEZA.MsgEngine
                         m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
                     }
                 }
-                else
+                else if (objTaskItem != null)
                 {
                     if (taskFoundHandler != null & p_RaiseTaskFoundEvent)
                     {
