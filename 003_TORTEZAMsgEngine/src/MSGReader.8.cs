@@ -173,10 +173,8 @@ namespace TORTEZA.MsgEngine
                         m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
                     }
                 }
-                else
+                else if (objAppointmentItem != null)
                 {
-                    // This branch is also reached when loading failed. In that case listeners are
-                    // called with a null item.
                     if (this.appointmentFound != null & p_RaiseAppointmentFoundEvent)
                     {
                         try
