@@ -25,12 +25,13 @@ namespace Aspose.Email.Mapi
     }
 
     /// <summary>
-    /// PR_MESSAGE_FLAGS bits; None means no flag is set (the message is unread).
+    /// PR_MESSAGE_FLAGS bits; a message without MSGFLAG_READ is unread.
     /// </summary>
     [Flags]
     public enum MapiMessageFlags
     {
-        None = 0
+        None = 0,
+        MSGFLAG_READ = 0x01
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace Aspose.Email.Mapi
         public const long PR_RECEIPT_TIME = 0x002A0040;
         public const long PR_SENSITIVITY = 0x00360003;
         public const long PR_SUBJECT_W = 0x0037001F;
+        public const long PR_CLIENT_SUBMIT_TIME = 0x00390040;
         public const long PR_MESSAGE_CLASS_W = 0x001A001F;
         public const long PR_CONVERSATION_TOPIC_W = 0x0070001F;
         public const long PR_CREATION_TIME = 0x30070040;
