@@ -345,7 +345,7 @@ namespace TORTEZA.MsgEngine
                                 }
 
                                         // BCC follows the same rule as CC.
-                                        if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) ||
+                                        if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) &&
                                                         !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
                                         {
                                             objoutmail.BCC += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
