@@ -470,10 +470,9 @@ namespace TORTEZA.MsgEngine
                                             objAttachment.FileName = attachment.FileName;
                                         }
                                         if (!string.IsNullOrEmpty(attachment.DisplayName)) objAttachment.DisplayName = attachment.DisplayName;
-                                        // Whenever LongFileName is empty the name is reset to
-                                        // "Attachment", even if a short FileName was set just
-                                        // above.
-                                        if (string.IsNullOrEmpty(attachment.LongFileName))
+                                        // The name is "Attachment" only when both LongFileName
+                                        // and FileName are empty.
+                                        if (string.IsNullOrEmpty(attachment.LongFileName) && string.IsNullOrEmpty(attachment.FileName))
                                         {
                                             objAttachment.FileName = "Attachment";
                                         }
