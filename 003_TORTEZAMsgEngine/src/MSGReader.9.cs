@@ -571,7 +571,7 @@ namespace TORTEZA.MsgEngine
                                         else
                                         {
                                             objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(),
-                                               m_Mailbox.m_objMailboxID.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID,
+                                               m_Mailbox.m_objMailboxID.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID != null ? p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID : string.Empty,
                                                 objAppointmentItem.Appointment_ID.strCalendarID, count.ToString());
                                         }
                                         if (!string.IsNullOrEmpty(attach.Extension))
@@ -647,7 +647,7 @@ namespace TORTEZA.MsgEngine
                                                 else
                                                 {
                                                     BaseMailObj.m_objMailID = new MailID(m_readerId.ToString(),
-                                                        m_mailBoxId.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID, p_AppointmentObj.Appointment_ID.strCalendarID);
+                                                        m_mailBoxId.m_strMailboxID, p_AppointmentObj.Appointment_ID.m_objFolderID != null ? p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID : string.Empty, p_AppointmentObj.Appointment_ID.strCalendarID);
                                                 }
                                                 // Parsing the embedded mail reuses the same filter
                                                 // flag and attachment number as the outer call.
