@@ -1077,7 +1077,7 @@ namespace TORTEZA.MsgEngine
                 else
                 {
                     int iCount = GetScannedFolderItems(_folderId);
-                    RaiseFolderCompletion(eFolderItemsCompletion, _folderId, folderCount);
+                    RaiseFolderCompletion(eFolderItemsCompletion, _folderId, (uint)iCount);
                 }
             }
             catch (Exception excep)
