@@ -2218,7 +2218,7 @@ namespace TORTEZA.MsgEngine
                                 }
                                 else
                                 {
-                                    setMailPropertyByChilkatMail(ref embededMail, _objChilkatEmlMsg, p_IsApplyAttachmentFilter, pIsGetAttachment, p_AttachmentIndex);
+                                    setMailPropertyByChilkatMail(ref embededMail, _objChilkatEmlMsg, p_IsApplyAttachmentFilter, false, 0);
                                 }
                                 if (embededMail != null && !(string.IsNullOrEmpty(p_MailObj.SourceFilePath)))
                                 {
