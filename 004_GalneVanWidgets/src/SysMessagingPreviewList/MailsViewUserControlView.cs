@@ -301,13 +301,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 else if (!Boolean.Parse(sysDataGridViewMails[0, sysDataGridViewMails.SelectedRows[i].Index].Value.ToString()))
                                 {
                                     this.sysDataGridViewMails.m_dtCacheSource.Rows[sysDataGridViewMails.SelectedRows[i].Index]["Select All"] = true;
-                                    if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = false").Length)
+                                    if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = true").Length)
                                     {
-                                        if (this.m_CkBox.CheckState == CheckState.Checked || this.m_CkBox.CheckState == CheckState.Indeterminate)
+                                        if (this.m_CkBox.CheckState == CheckState.Unchecked || this.m_CkBox.CheckState == CheckState.Indeterminate)
                                         {
                                             ProcessChkedChange = false;
-                                            this.m_CkBox.CheckState = CheckState.Unchecked;
-                                            evt_TopCkBoxChecked(false);
+                                            this.m_CkBox.CheckState = CheckState.Checked;
+                                            evt_TopCkBoxChecked(true);
                                         }
                                     }
                                     else
@@ -508,15 +508,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
                             this.sysDataGridViewMails.m_dtCacheSource.Rows[sysDataGridViewMails.SelectedRows[i].Index]["Select All"] = true;
                             // The header box state comes from counting cached rows. If the
-                            // unticked count equals RowCount, nothing is ticked and the box is
-                            // cleared. Otherwise the box shows partial state.
-                            if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = false").Length)
+                            // ticked count equals RowCount, every row is ticked and the box is
+                            // ticked. Otherwise the box shows partial state.
+                            if (this.sysDataGridViewMails.RowCount == this.sysDataGridViewMails.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
-                                if (this.m_CkBox.CheckState == CheckState.Checked || this.m_CkBox.CheckState == CheckState.Indeterminate)
+                                if (this.m_CkBox.CheckState == CheckState.Unchecked || this.m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
                                     ProcessChkedChange = false;
-                                    this.m_CkBox.CheckState = CheckState.Unchecked;
-                                    evt_TopCkBoxChecked(false);
+                                    this.m_CkBox.CheckState = CheckState.Checked;
+                                    evt_TopCkBoxChecked(true);
                                 }
                             }
                             else
@@ -821,9 +821,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
                 // Every cached row must carry an m_IsDeleted bool. Rows flagged as deleted are
                 // drawn in red.
-                if ((bool)sysDataGridViewMails.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"])
+                for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
+                if ((bool)sysDataGridViewMails.m_dtCacheSource.Rows[iRow]["m_IsDeleted"])
                 {
-                    foreach (DataGridViewCell lcells in sysDataGridViewMails.Rows[e.RowIndex].Cells)
+                    foreach (DataGridViewCell lcells in sysDataGridViewMails.Rows[iRow].Cells)
                     {
                         lcells.Style.ForeColor = System.Drawing.Color.Red;
                     }
