@@ -464,15 +464,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
                             sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.SelectedRows[iCntr].Index]["Select All"] = true;
 
-                            if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = false").Length))
+                            if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = true").Length))
                             {
-                                if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
                                     ProcessChkedChange = false;
 
-                                    m_CkBox.CheckState = CheckState.Unchecked;
+                                    m_CkBox.CheckState = CheckState.Checked;
 
-                                    evt_TopCkBoxChecked(false);
+                                    evt_TopCkBoxChecked(true);
                                 }
                             }
                             else
@@ -625,6 +625,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 // event handler for the checkcheangedevent
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
+                // flag, so every state change raises it again, as in the mail list.
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
 
                 // event handler for the mouse click
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
@@ -796,9 +799,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 // The cached source must have a boolean "m_IsDeleted" column. Rows flagged there
                 // are drawn in red.
-                if ((bool)sysDataGridViewContacts.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"] == true)
+                for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
+                if ((bool)sysDataGridViewContacts.m_dtCacheSource.Rows[iRow]["m_IsDeleted"] == true)
                 {
-                    foreach (DataGridViewCell p_Cell in sysDataGridViewContacts.Rows[e.RowIndex].Cells)
+                    foreach (DataGridViewCell p_Cell in sysDataGridViewContacts.Rows[iRow].Cells)
                     {
                         p_Cell.Style.ForeColor = Color.Red;
                     }
@@ -979,15 +983,15 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     {
                                         sysDataGridViewContacts.m_dtCacheSource.Rows[sysDataGridViewContacts.SelectedRows[iCntr].Index]["Select All"] = true;
 
-                                        if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = false").Length))
+                                        if (sysDataGridViewContacts.RowCount == (sysDataGridViewContacts.m_dtCacheSource.Select("[Select All] = true").Length))
                                         {
-                                            if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                            if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                             {
                                                 ProcessChkedChange = false;
 
-                                                m_CkBox.CheckState = CheckState.Unchecked;
+                                                m_CkBox.CheckState = CheckState.Checked;
 
-                                                evt_TopCkBoxChecked(false);
+                                                evt_TopCkBoxChecked(true);
                                             }
                                         }
                                         else
