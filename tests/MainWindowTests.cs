@@ -165,6 +165,19 @@ namespace Tests
                 l_Space(1);
                 l_Key.Invoke(l_List, new object[] { new Message(), Keys.Control | Keys.A });
                 Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
+
+                // Row "Two" unticked and ticked again (the box partly ticked, then ticked); a click
+                // on the box then clears every row (the flag that skips one change stayed set).
+                l_Space(1);
+                l_Space(1);
+                typeof(CheckBox).GetMethod("OnClick", ANY).Invoke(l_Box, new object[] { EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseClick", ANY).Invoke(l_Box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Assert.All(l_Grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.False((bool)r["Select All"]));
+
+                // Shift+Down over both rows ticks them, and the box is ticked (it was partly ticked).
+                l_Grid.Rows[0].Selected = l_Grid.Rows[1].Selected = true;
+                l_List.GetType().GetMethod("sysDataGridView" + p_strKind + "_KeyDown", ANY).Invoke(l_List, new object[] { l_Grid, new KeyEventArgs(Keys.Shift | Keys.Down) });
+                Assert.Equal(CheckState.Checked, l_Box.CheckState);
             }
         }
 
