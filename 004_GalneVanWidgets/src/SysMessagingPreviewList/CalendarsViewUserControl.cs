@@ -221,17 +221,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 // cache. Column 0 is assumed to be the "Select All" checkbox
                                 // column. The header is then recomputed: all rows true gives
                                 // Checked, a mix gives Indeterminate.
-                                if (bool.Parse(this.sysDataGridViewCalendar[0, this.sysDataGridViewCalendar.CurrentCell.RowIndex].Value.ToString()) == true)
+                                if (bool.Parse(this.sysDataGridViewCalendar[0, this.sysDataGridViewCalendar.CurrentCell.RowIndex].Value.ToString()) == false)
                                 {
                                     // Writing to m_dtCacheSource rather than the cell is what
                                     // changes the value in virtual mode. The grid only shows it
                                     // after the Refresh call that follows.
-                                    this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.CurrentCell.RowIndex]["Select All"] = false;
+                                    this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.CurrentCell.RowIndex]["Select All"] = true;
 
-                                    // This branch has just set the row to false. The all-true
-                                    // count can only match RowCount when the grid has no such
-                                    // rows, so in practice this normally falls through to the else
-                                    // branch.
                                     if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = true").Length)
                                     {
                                         if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -263,13 +259,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 }
                                 else
                                 {
-                                    if (!bool.Parse(this.sysDataGridViewCalendar[0, this.sysDataGridViewCalendar.CurrentCell.RowIndex].Value.ToString()))
+                                    if (bool.Parse(this.sysDataGridViewCalendar[0, this.sysDataGridViewCalendar.CurrentCell.RowIndex].Value.ToString()))
                                     {
-                                        this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.CurrentCell.RowIndex]["Select All"] = true;
+                                        this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.CurrentCell.RowIndex]["Select All"] = false;
 
-                                        // The row was just set to true, so the all-false count can
-                                        // only equal RowCount in the edge case of an empty grid.
-                                        // Normally the else branch sets Indeterminate.
                                         if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = false").Length)
                                         {
                                             if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -425,13 +418,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             {
                                 this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.SelectedRows[index].Index]["Select All"] = true;
 
-                                if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = false").Length)
+                                if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = true").Length)
                                 {
-                                    if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                    if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                     {
                                         ProcessChkedChange = false;
-                                        m_CkBox.CheckState = CheckState.Unchecked;
-                                        evt_TopCkBoxChecked(false);
+                                        m_CkBox.CheckState = CheckState.Checked;
+                                        evt_TopCkBoxChecked(true);
                                     }
                                 }
                                 else
@@ -569,13 +562,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     {
                                         this.sysDataGridViewCalendar.m_dtCacheSource.Rows[this.sysDataGridViewCalendar.SelectedRows[index].Index]["Select All"] = true;
 
-                                        if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = false").Length)
+                                        if (this.sysDataGridViewCalendar.RowCount == this.sysDataGridViewCalendar.m_dtCacheSource.Select("[Select All] = true").Length)
                                         {
-                                            if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                            if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                             {
                                                 ProcessChkedChange = false;
-                                                m_CkBox.CheckState = CheckState.Unchecked;
-                                                evt_TopCkBoxChecked(false);
+                                                m_CkBox.CheckState = CheckState.Checked;
+                                                evt_TopCkBoxChecked(true);
                                             }
                                         }
                                         else
