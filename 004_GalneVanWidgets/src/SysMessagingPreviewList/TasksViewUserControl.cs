@@ -422,13 +422,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             if (Boolean.Parse(sysDataGridViewTasks[0, sysDataGridViewTasks.SelectedRows[counter].Index].Value.ToString()) == false)
                             {
                                 sysDataGridViewTasks.m_dtCacheSource.Rows[sysDataGridViewTasks.SelectedRows[counter].Index]["Select All"] = true;
-                                if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = false").Length)
+                                if (sysDataGridViewTasks.RowCount == this.sysDataGridViewTasks.m_dtCacheSource.Select("[Select All] = true").Length)
                                 {
-                                    if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                    if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                     {
                                         ProcessChkedChange = false;
-                                        m_CkBox.CheckState = CheckState.Unchecked;
-                                        evt_TopCkBoxChecked(false);
+                                        m_CkBox.CheckState = CheckState.Checked;
+                                        evt_TopCkBoxChecked(true);
                                     }
                                 }
                                 else
