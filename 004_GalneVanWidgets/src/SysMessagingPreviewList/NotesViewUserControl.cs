@@ -242,9 +242,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     case "check":
                         if (sysDataGridViewNotes.CurrentCell != null)
                         {
-                            if (Boolean.Parse(sysDataGridViewNotes[0, sysDataGridViewNotes.CurrentCell.RowIndex].Value.ToString()))
+                            if (!Boolean.Parse(sysDataGridViewNotes[0, sysDataGridViewNotes.CurrentCell.RowIndex].Value.ToString()))
                             {
-                                sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.CurrentCell.RowIndex]["Select All"] = false;
+                                sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.CurrentCell.RowIndex]["Select All"] = true;
                                 if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = true").Length)
                                 {
                                     if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -269,9 +269,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     }
                                 }
                             }
-                            else if (!Boolean.Parse(sysDataGridViewNotes[0, sysDataGridViewNotes.CurrentCell.RowIndex].Value.ToString()))
+                            else if (Boolean.Parse(sysDataGridViewNotes[0, sysDataGridViewNotes.CurrentCell.RowIndex].Value.ToString()))
                             {
-                                sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.CurrentCell.RowIndex]["Select All"] = true;
+                                sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.CurrentCell.RowIndex]["Select All"] = false;
                                 if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = false").Length)
                                 {
                                     if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -377,13 +377,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         {
 
                             sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.SelectedRows[i].Index]["Select All"] = true;
-                            if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = false").Length)
+                            if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
-                                if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
                                     ProcessChkedChange = false;
-                                    m_CkBox.CheckState = CheckState.Unchecked;
-                                    evt_TopCkBoxChecked(false);
+                                    m_CkBox.CheckState = CheckState.Checked;
+                                    evt_TopCkBoxChecked(true);
                                 }
                             }
                             else
@@ -508,6 +508,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 m_CkBox.Location = p;
 
                 m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
+                // flag, so every state change raises it again, as in the mail list.
+                m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 sysDataGridViewNotes.Controls.Add(m_CkBox);
                 m_CkBox.Enabled = false;
@@ -632,9 +635,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 }
 
-                if ((bool)sysDataGridViewNotes.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"])
+                for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
+                if ((bool)sysDataGridViewNotes.m_dtCacheSource.Rows[iRow]["m_IsDeleted"])
                 {
-                    foreach (DataGridViewCell cell in sysDataGridViewNotes.Rows[e.RowIndex].Cells)
+                    foreach (DataGridViewCell cell in sysDataGridViewNotes.Rows[iRow].Cells)
                     {
                         cell.Style.ForeColor = System.Drawing.Color.Red;
                     }
@@ -667,13 +671,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                 else if (!Boolean.Parse(sysDataGridViewNotes[0, sysDataGridViewNotes.SelectedRows[i].Index].Value.ToString()))
                                 {
                                     sysDataGridViewNotes.m_dtCacheSource.Rows[sysDataGridViewNotes.SelectedRows[i].Index]["Select All"] = true;
-                                    if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = false").Length)
+                                    if (sysDataGridViewNotes.RowCount == sysDataGridViewNotes.m_dtCacheSource.Select("[Select All] = true").Length)
                                     {
-                                        if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                        if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                         {
                                             ProcessChkedChange = false;
-                                            m_CkBox.CheckState = CheckState.Unchecked;
-                                            evt_TopCkBoxChecked(false);
+                                            m_CkBox.CheckState = CheckState.Checked;
+                                            evt_TopCkBoxChecked(true);
                                         }
                                     }
                                     else
