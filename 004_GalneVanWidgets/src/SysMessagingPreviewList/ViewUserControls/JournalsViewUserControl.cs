@@ -164,21 +164,21 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                                 else if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.SelectedRows[i].Index].Value.ToString()) == false)
                                 {
                                     this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.SelectedRows[i].Index]["Select All"] = true;
-                                    // The header box becomes Unchecked only when every row count
-                                    // matches the number of rows whose "Select All" is false. For
-                                    // example, with 5 rows and 5 unticked rows, the box clears and
-                                    // subscribers get false.
-                                    if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = false").Length)
+                                    // The header box becomes Checked only when the row count
+                                    // matches the number of rows whose "Select All" is true. For
+                                    // example, with 5 rows and 5 ticked rows, the box is ticked and
+                                    // subscribers get true.
+                                    if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = true").Length)
                                     {
-                                        if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                        if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                         {
                                             // Clearing ProcessChkedChange before the CheckState
                                             // assignment keeps CheckedChanged from rewriting every
                                             // row's "Select All" value. The flag is set back to
-                                            // true only when CheckedChanged runs.
+                                            // true when CheckedChanged or CheckStateChanged runs.
                                             ProcessChkedChange = false;
-                                            m_CkBox.CheckState = CheckState.Unchecked;
-                                            evt_TopCkBoxChecked(false);
+                                            m_CkBox.CheckState = CheckState.Checked;
+                                            evt_TopCkBoxChecked(true);
                                         }
                                     }
                                     else
@@ -360,15 +360,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                     case "check":
                         if (sysDataGridViewJournals.CurrentCell != null)
                         {
-                            // "check" toggles the current row: a ticked row is unticked here, and
-                            // an unticked row is ticked in the branch below. The header box is
+                            // "check" toggles the current row: an unticked row is ticked here, and
+                            // a ticked row is unticked in the branch below. The header box is
                             // then re-derived from the row counts.
-                            if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.CurrentCell.RowIndex].Value.ToString()) == true)
+                            if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.CurrentCell.RowIndex].Value.ToString()) == false)
                             {
-                                this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.CurrentCell.RowIndex]["Select All"] = false;
-                                // This runs right after the row was set to false, so the count of
-                                // true rows only equals RowCount if the table has other rows to
-                                // count.
+                                this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.CurrentCell.RowIndex]["Select All"] = true;
                                 if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = true").Length)
                                 {
                                     if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -394,9 +391,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
 
                                 }
                             }
-                            else if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.CurrentCell.RowIndex].Value.ToString()) == false)
+                            else if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.CurrentCell.RowIndex].Value.ToString()) == true)
                             {
-                                this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.CurrentCell.RowIndex]["Select All"] = true;
+                                this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.CurrentCell.RowIndex]["Select All"] = false;
                                 if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = false").Length)
                                 {
                                     if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
@@ -532,13 +529,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                         else if (bool.Parse(sysDataGridViewJournals[0, sysDataGridViewJournals.SelectedRows[i].Index].Value.ToString()) == false)
                         {
                             this.sysDataGridViewJournals.m_dtCacheSource.Rows[sysDataGridViewJournals.SelectedRows[i].Index]["Select All"] = true;
-                            if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = false").Length)
+                            if (this.sysDataGridViewJournals.RowCount == this.sysDataGridViewJournals.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
-                                if (m_CkBox.CheckState == CheckState.Checked || m_CkBox.CheckState == CheckState.Indeterminate)
+                                if (m_CkBox.CheckState == CheckState.Unchecked || m_CkBox.CheckState == CheckState.Indeterminate)
                                 {
                                     ProcessChkedChange = false;
-                                    m_CkBox.CheckState = CheckState.Unchecked;
-                                    evt_TopCkBoxChecked(false);
+                                    m_CkBox.CheckState = CheckState.Checked;
+                                    evt_TopCkBoxChecked(true);
                                 }
                             }
                             else
@@ -694,6 +691,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
 
                     m_CkBox.Location = point;
                     m_CkBox.CheckedChanged += new EventHandler(m_CkBox_CheckedChanged);
+                    // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
+                    // flag, so every state change raises it again, as in the mail list.
+                    m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
                     m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
 
                     sysDataGridViewJournals.Controls.Add(m_CkBox);
@@ -872,9 +872,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
 
 
                 #region Performance Enhancement
-                if ((bool)sysDataGridViewJournals.m_dtCacheSource.Rows[e.RowIndex]["m_IsDeleted"] == true)
+                for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
+                if ((bool)sysDataGridViewJournals.m_dtCacheSource.Rows[iRow]["m_IsDeleted"] == true)
                 {
-                    foreach (DataGridViewCell Cells in this.sysDataGridViewJournals.Rows[e.RowIndex].Cells)
+                    foreach (DataGridViewCell Cells in this.sysDataGridViewJournals.Rows[iRow].Cells)
                     {
                         Cells.Style.ForeColor = Color.Red;
                     }
