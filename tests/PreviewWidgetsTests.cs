@@ -85,6 +85,20 @@ namespace Tests
             Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Text.StartsWith("TABPAGE_"));
         }
 
+        /// <summary>
+        /// A tab the host turns off (as VcardViwer does the Hex view) leaves the tab control; only
+        /// its flag changed.
+        /// </summary>
+        [Fact]
+        public void MailPreview_TabTurnedOff_IsNoLongerShown()
+        {
+            var preview = new GalneVan.Widgets.SysMessagingPreviewList.TabControls.SysPreviewTabControl { ShowHexView = false };
+            TabControl tabs = (TabControl)preview.Controls[0];
+
+            Assert.Equal(4, tabs.TabPages.Count);
+            Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), p => p.Controls[0] is GalneVan.Widgets.SysMessagingPreviewList.TabPages.View.HexView);
+        }
+
         [Fact]
         public void PreviewAction_PutsTheFileTypesControlInThePreviewPanel()
         {
