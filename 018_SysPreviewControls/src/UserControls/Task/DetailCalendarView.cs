@@ -1017,7 +1017,7 @@ namespace SysPreviewControls.UserControls.Task
         /// <summary>
         /// Sets the text and colours the token hits. The box is hidden during the update and shown
         /// again at the end, so intermediate selections are not drawn. Any exception is logged, and
-        /// the box is then left hidden.
+        /// the box is then shown again.
         /// </summary>
         private void HighLightRichTextBox(ref Tarro.Windows.Forms.RichTextBox p_objRichTextBox, string p_Value, HighlightTokens[] tokens, bool blIsRTFScript)
         {
@@ -1145,6 +1145,7 @@ namespace SysPreviewControls.UserControls.Task
             }
             catch (Exception ex)
             {
+                p_objRichTextBox.Visible = true;
                 MessageClass.m_objLogFile.LogError("DetailCalendarView", "HighLightRichTextBox", ex);
             }
         }
