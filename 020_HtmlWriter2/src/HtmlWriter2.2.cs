@@ -154,7 +154,7 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objBuild.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objBuild.Append("<h1 align ='center'>" + objGenericMsgItem.Subject + "</h1>");
+                    objBuild.Append("<h1 align ='center'>" + HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
 
                     objBuild.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objBuild.Append("<table border ='1' align ='center'>");
@@ -164,7 +164,7 @@ namespace HtmlWriter2
                 else
                 {
                     objBuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objBuild.Append("<h1 align ='center'>" + objGenericMsgItem.Subject + "</h1>");
+                    objBuild.Append("<h1 align ='center'>" + HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
                     objBuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objBuild.Append("<table border ='1' align ='center'>");
                 }
@@ -180,6 +180,7 @@ namespace HtmlWriter2
                         else
                         {
                             object value = objGenericMsgItem.GetType().GetProperty(propertyName).GetValue(objGenericMsgItem, null);
+                            bool isHtmlBody = false;
                            
                             if (propertyName.Equals("Body") && objGenericMsgItem.Body == null && objGenericMsgItem.RTFBody != null)
                             {
@@ -187,12 +188,13 @@ namespace HtmlWriter2
                                 {
                                     TORTEZA.MessagingHelper.MailManipulator OBJ_mailmanipulator = new TORTEZA.MessagingHelper.MailManipulator();
                                     value = OBJ_mailmanipulator.Convert_RTF_to_HTML_UsingAspose(objGenericMsgItem.RTFBody);
+                                    isHtmlBody = true;
                                 }
                                 catch (Exception) { }
                             }
                             
                             if (!string.IsNullOrEmpty(propertyName) && value != null)
-                                AppendProperty(propertyName, ref objBuild, value.ToString(), p_Params);
+                                AppendProperty(propertyName, ref objBuild, isHtmlBody ? value.ToString() : HtmlEscape(value.ToString()), p_Params);
                         }
                     }
                     catch (Exception ex)
@@ -569,6 +571,13 @@ namespace HtmlWriter2
                  Message.ObjLogger.Error("StackTrace ::" + ex.StackTrace);
              }
              return DirectoryPath + FileNameWithPath;
+         }
+
+         private static string HtmlEscape(string p_text)
+         {
+             if (p_text == null)
+                 return null;
+             return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
          }
 
          private bool m_diskFullInfo;           // Maintains status of disk space
