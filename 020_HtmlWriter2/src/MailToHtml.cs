@@ -1886,7 +1886,7 @@ namespace HtmlWriter2
                     if (!string.IsNullOrEmpty(mailImportance))
                     {
                         strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Importance:</b> " + derftont + "</td>");
-                        strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + mailImportance + derftont + "</dt> </span></td>");
+                        strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + _FormatHtmlTag(mailImportance) + derftont + "</dt> </span></td>");
                         strHeader.Append("</tr>");
                     }
                 }
