@@ -276,6 +276,8 @@ namespace HtmlWriter2
             }
             finally
             {
+                if (Fstream != null)
+                    Fstream.Dispose();
                 if (File.Exists(tmpFolderPath))
                     File.Delete(tmpFolderPath);
 
