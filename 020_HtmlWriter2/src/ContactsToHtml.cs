@@ -303,6 +303,8 @@ namespace HtmlWriter2
             }
             finally
             {
+                if (tempStream != null)
+                    tempStream.Dispose();
                 // cleaning up
 
                 if (System.IO.File.Exists(tempFilePath))
