@@ -309,6 +309,8 @@ namespace HtmlWriter2
             }
             finally
             {
+                if (stream != null)
+                    stream.Dispose();
                 // Remove temp file from the path
                 if (File.Exists(strTempStorageFolderPath_FilePath))
                     File.Delete(strTempStorageFolderPath_FilePath);
