@@ -298,6 +298,8 @@ namespace HtmlWriter2
             }
             finally
             {
+                if (objfstage != null)
+                    objfstage.Dispose();
                 if (File.Exists(fullTempFilePath))
                     File.Delete(fullTempFilePath);
 
