@@ -228,7 +228,7 @@ namespace HtmlWriter2
                 isShortPath =
                     GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params,null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params,null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                
                 #region Copy file to Destination folder
@@ -242,7 +242,7 @@ namespace HtmlWriter2
                             //print issue do not need .html file to be generated.
                             File.Copy(tmpFolderPath, SavedFilePath, true);
                         }
-                        flag = true;
+                        flag = attachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
@@ -469,6 +469,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("CalendarToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         //added to raise full disk event
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
