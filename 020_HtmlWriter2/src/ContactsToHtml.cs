@@ -267,7 +267,7 @@ namespace HtmlWriter2
 
                 isShortPath = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
                 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)
                 {
@@ -275,7 +275,7 @@ namespace HtmlWriter2
                     {
                         if (p_Params.pdfPageDetails == null)
                             System.IO.File.Copy(tempFilePath, SavedFilePath, true);
-                        isSaved = true;
+                        isSaved = attachmentsSaved;
                         break;
                     }
                     catch (System.Exception ex)
@@ -663,6 +663,8 @@ namespace HtmlWriter2
                     }
                     catch (System.Exception ex)
                     {
+                        Message.ObjLogger.Error("ContactsToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
