@@ -267,7 +267,7 @@ namespace HtmlWriter2
 
                 blnFileNameChanged = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
 
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
 
@@ -280,7 +280,7 @@ namespace HtmlWriter2
                             // copy from temp storage to destination
                             System.IO.File.Copy(strTempStorageFolderPath_FilePath, SavedFilePath, true);
                         }
-                        blnSuccess = true;
+                        blnSuccess = attachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
@@ -620,6 +620,8 @@ namespace HtmlWriter2
                     }
                     catch (Exception ex)
                     {
+                        Message.ObjLogger.Error("JournalToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
+                        Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             // raise event
