@@ -214,7 +214,7 @@ namespace HtmlWriter2
 
                 FileExceedsLP = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
 
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
 
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
 
@@ -227,7 +227,7 @@ namespace HtmlWriter2
                             File.Copy(TempFilePath, SavedFilePath, true);
                         }
                         
-                        b_Result = true;
+                        b_Result = attachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
