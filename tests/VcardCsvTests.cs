@@ -258,7 +258,7 @@ namespace Tests
             l_contact.FirstName = "Line\r\nbreak";
             l_contact.LastName = "Doe, \"JD\"";
             string l_strRow = ExportContacts(new List<ContactItem> { l_contact })[1];
-            Assert.StartsWith("Say \"\"hi\"\",Line break,\" Doe, \"\"JD\"\" \" ,", l_strRow);
+            Assert.StartsWith("Say \"\"hi\"\",Line break,\"Doe, \"\"JD\"\"\",", l_strRow);
         }
 
         [Fact]
