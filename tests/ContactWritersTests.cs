@@ -168,6 +168,27 @@ namespace Tests
             Assert.Contains("\r\nTEL;TYPE=home,voice;VALUE=uri:tel:+1-555-0100\r\n", l_strV4);
         }
 
+        /// <summary>
+        /// The HTML writer's contact page escapes markup in the subject and values once, and writes
+        /// the rest of a value (quotes) as it is.
+        /// </summary>
+        [Fact]
+        public void Html_ContactPage_EscapesMarkupInValues()
+        {
+            string l_strFolder = NewFolder();
+            Directory.CreateDirectory(l_strFolder);
+            ContactItem l_objContact = Contact();
+            l_objContact.Subject = "<b>John</b>";
+            l_objContact.CompanyName = "O'Brien & \"Sons\" <Ltd>";
+            CreateParams l_objParams = Params(l_objContact, l_strFolder);
+            l_objParams.TempStorageFolderPath = l_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "contact";
+            Assert.True(Load("HtmlWriter2.exe", "HTMLWriter2Factory", l_strFolder).AddItem(null, l_objParams));
+            string l_strHtml = File.ReadAllText(l_strFolder + "\\contact.html");
+            Assert.Contains("<h1 align ='center'>&lt;b&gt;John&lt;/b&gt;</h1>", l_strHtml);
+            Assert.Contains(">O'Brien &amp; \"Sons\" &lt;Ltd&gt;<", l_strHtml);
+        }
+
         [Fact]
         public void Vcard_NonContact_RaisesFailure()
         {
