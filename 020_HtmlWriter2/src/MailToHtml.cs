@@ -1488,6 +1488,7 @@ namespace HtmlWriter2
                             //get attachment name and include path to it.
                             NativeWindowsPath = string.Format(@"{0}\{1}", p_Params.TempStorageFolderPath, RemoveInvalidCharsFromFileName(FileName));
                             NativeWindowsPath = RemoveInvalidCharsFromFilePath(NativeWindowsPath);
+                            FileName = _FormatHtmlTag(FileName);
 
                             if (p_Params.pdfPageDetails != null)
                             {
@@ -1978,13 +1979,14 @@ namespace HtmlWriter2
                             //get attachment name and include path to it.
                             string NativeWindowsPath = string.Format(@"{0}\{1}", tempFolder, RemoveInvalidCharsFromFileName(FileName));
                             NativeWindowsPath = RemoveInvalidCharsFromFilePath(NativeWindowsPath);
+                            FileName = _FormatHtmlTag(FileName);
 
 
                             if (ExportType == "HTML")
                             {
                                 SaveAllAttachmentsToDestFolder(objWriterParam, out NativeWindowsPath, att, m_diskFullInfo);
                                 if (j == attachmentCount - 1)
-                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + Path.GetFileName(NativeWindowsPath) + "</u></font></a>");
+                                    strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + _FormatHtmlTag(Path.GetFileName(NativeWindowsPath)) + "</u></font></a>");
                                 else
                                     strAllAttachment.Append("<a href='" + NativeWindowsPath + "'><font color='blue'><u>" + FileName + "</u></font></a>,");
                             }
