@@ -52,6 +52,7 @@ namespace HtmlWriter2
             m_objJournalToHtml.onExportFileNameChanged += new JournalToHtml.ExportFileNameChanged(RaiseOnFileNameChanged);
 
             m_objTaskToHtml = new TaskToHtml();
+            m_objTaskToHtml.eDriveFullInfo += new ExportDriveFull(RaiseOnExportDriveFull);
             m_objTaskToHtml.onExportFileNameChanged += new TaskToHtml.ExportFileNameChanged(RaiseOnFileNameChanged);
 
             m_objStickyNoteToHtml = new StickyNoteToHtml();
