@@ -193,7 +193,7 @@ namespace HtmlWriter2
                             }
 
                             if (p_Item != null)
-                                if (p_Item.ToString() == "01-01-0001 12:00:00 AM")
+                                if (p_Item is DateTime && (DateTime)p_Item == DateTime.MinValue)
                                     p_Item = null;
 
                             if (!string.IsNullOrEmpty(p_PropertyName) && p_Item!=null)
