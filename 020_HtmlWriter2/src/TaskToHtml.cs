@@ -218,7 +218,7 @@ namespace HtmlWriter2
                             }
 
                             if (prop_Value != null)
-                                if (prop_Value.ToString() == "01-01-0001 12:00:00 AM")
+                                if (prop_Value is DateTime && (DateTime)prop_Value == DateTime.MinValue)
                                     prop_Value = null;
 
                             if (p_PropertyName == "ReminderSet" && bool.Parse(prop_Value.ToString()))
