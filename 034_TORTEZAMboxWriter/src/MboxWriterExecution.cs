@@ -906,6 +906,7 @@ namespace TORTEZA.MboxWriter
                             {
                                 //InlineImage processing to be done here.
                                 htmloremailbody = processingInlineImages(htmloremailbody, oEmail, MailAttachment, Attachpath, _Data);
+                                File.Delete(Attachpath);
 
                             }
                             else
