@@ -465,7 +465,7 @@ namespace CSVWriter
                 }
 
             }
-            if (p_diskFullInfo = true)
+            if (p_diskFullInfo == true)
             {
                 // The CSV is split before the entry is added once the size limit is exceeded, and
                 // the new file name is kept in the static CurrentcsvFileName so later items
