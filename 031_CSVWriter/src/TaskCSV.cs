@@ -159,7 +159,7 @@ namespace CSVWriter
                 {
                     property_value = objTask.Subject;
                 }
-                else if (header_key == "FolderPath ")
+                else if (header_key == "FolderPath")
                 {
                     if (!string.IsNullOrEmpty(p_objParams.DestinationFolderPath))
                         property_value = (p_objParams.DestinationFolderPath);
