@@ -126,7 +126,7 @@ namespace CSVWriter
                     else if (str_prop == "AbsoluteFilePath")
                     {
                         if (!string.IsNullOrEmpty(p_objParams.DestinationFolderPath))
-                            o_property_value = DestinationFolderPath + @"\" + p_objFolder.m_folderPath + "_Contacts.csv";
+                            o_property_value = DestinationFolderPath + @"\" + p_objFolder.m_folderPath + "_Journals.csv";
                         if (o_property_value.ToString().Contains(@"\\"))
                             o_property_value = o_property_value.ToString().Replace(@"\\", @"\");
                     }
