@@ -167,7 +167,7 @@ namespace CSVWriter
                 else if (header_key == "AbsoluteFilePath")
                 {
                     if (!string.IsNullOrEmpty(p_objParams.DestinationFolderPath))
-                        property_value = p_objParams.DestinationFolderPath + "\\" + p_objFolder.m_folderPath + "_Task.csv";
+                        property_value = p_objParams.DestinationFolderPath + "\\" + p_objFolder.m_folderPath + "_Tasks.csv";
 
                     if (property_value.ToString().Contains("\\\\"))
                         property_value = property_value.ToString().Replace("\\\\", "\\");
