@@ -102,6 +102,17 @@ namespace Tests
             Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contacts[0].Attachments[0]).AsArray);
         }
 
+        /// <summary>A card with two photos gives two attachments, each with its own bytes.</summary>
+        [Fact]
+        public void VcardReader_TwoPhotos_EachKeepsItsBytes()
+        {
+            bool l_scanned;
+            ContactItem l_contact = Scan("BEGIN:VCARD\nVERSION:4.0\nFN:Bo\nPHOTO:data:image/jpeg;base64,/9j/4A==\n" +
+                "PHOTO:data:image/png;base64,iVBORw==\nEND:VCARD\n", out l_scanned, new List<object>())[0];
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, ((Attachment)l_contact.Attachments[0]).AsArray);
+            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, ((Attachment)l_contact.Attachments[1]).AsArray);
+        }
+
         [Fact]
         public void VcardReader_EachContactKeepsItsOwnJobTitle()
         {
