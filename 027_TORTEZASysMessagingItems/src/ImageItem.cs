@@ -1699,7 +1699,7 @@ namespace TORTEZA.SysMessagingItems
 				gpsDestLatitude = ((Double)latitude / (Double)latitudeLocation).ToString();
 				gpsDestLatitude = string.Format("{0}°", gpsDestLatitude);
 
-				gpsDestLatitude += " " + ((Double)destSecondsMin / (Double)latitudeLocation).ToString()
+				gpsDestLatitude += " " + ((Double)destSecondsMin / (Double)destSecondMinLoc).ToString()
 														+ "' " + ((Double)destMinute / (Double)destMinuteLoc).ToString();
 
 				// The text is compared after the "°" suffix is added, so it is tested as a whole
