@@ -4586,7 +4586,7 @@ namespace TORTEZA.SysMessagingItems
 					flashMode = "Flash fired, compulsory flash mode, return light detected";
 					break;
 
-					case " 0010":
+					case "0010":
 					flashMode = "Flash did not fire, compulsory flash mode";
 					break;
 
@@ -4610,7 +4610,7 @@ namespace TORTEZA.SysMessagingItems
 					flashMode = "No flash function";
 					break;
 
-					case " 0041":
+					case "0041":
 					flashMode = "Flash fired, red-eye reduction mode";
 					break;
 
