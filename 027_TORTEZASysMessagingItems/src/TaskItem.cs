@@ -787,9 +787,9 @@ namespace TORTEZA.SysMessagingItems
 				m_Task_ID = srcObj.Task_ID;
 				m__Reserved4 = srcObj._Reserved4;
 				m__Reserved5 = srcObj._Reserved5;
-				// This copies the reference only. Both items then hold the same Recurrence object,
-				// so disposing either item disposes it for the other as well.
-				m_objRecurrence = srcObj.ObjectRecurrence;
+				// The Recurrence object is duplicated, so disposing either item leaves the other's
+				// recurrence data intact.
+				m_objRecurrence = AppointmentItem.CopyRecurrence(srcObj.ObjectRecurrence);
 				m_ActualWork = srcObj.ActualWork;
 				m_AlternateRecipientAllowed = srcObj.AlternateRecipientAllowed;
 				// The attachment list is copied only when the source has one. The new ArrayList is
@@ -930,8 +930,8 @@ namespace TORTEZA.SysMessagingItems
 			base.Dispose();
 			if (this != null)
 			{
-				// The null check covers items whose recurrence was never set. Because a cloned
-				// item shares this object, disposing one item also disposes it under its copies.
+				// The null check covers items whose recurrence was never set. Clone gives each
+				// copy its own Recurrence object, so copies keep theirs.
 				if (m_objRecurrence != null)
 					m_objRecurrence.Dispose();
 				// Only reference fields are set to null here. The MD5, SHA1 and SHA256 strings and

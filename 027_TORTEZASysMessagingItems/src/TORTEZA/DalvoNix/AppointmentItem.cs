@@ -499,7 +499,7 @@ namespace TORTEZA.SysMessagingItems
             }
         }
 
-        private static Recurrence CopyRecurrence(Recurrence source)
+        internal static Recurrence CopyRecurrence(Recurrence source)
         {
             if (source == null) return null;
             using (MemoryStream stream = new MemoryStream())
