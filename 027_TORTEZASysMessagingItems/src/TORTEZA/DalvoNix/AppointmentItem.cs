@@ -487,9 +487,10 @@ namespace TORTEZA.SysMessagingItems
                 this.MD5 = cItem.MD5;
                 this.SHA1 = cItem.SHA1;
                 this.SHA256 = cItem.SHA256;
-                // The deleted flag comes from the base class. m_IsMarkAsPrivilage, m_TagList and
-                // the recipient list are not copied and keep this item's values.
+                // The deleted flag comes from the base class. m_TagList and the recipient list are
+                // not copied and keep this item's values.
                 m_IsDeleted = cItem.IsDeleted;
+                m_IsMarkAsPrivilage = cItem.IsMarkAsPrivilage;
 
                 return true;
             }
