@@ -317,8 +317,8 @@ namespace TORTEZA.SysMessagingItems
         public string MessageClass
         {
             // The getter and setter use m_IPMClass, not the m_MessageClass field declared in this
-            // class. Clone and Dispose work on m_MessageClass, so the two can hold different
-            // values.
+            // class. Clone sets both, but Dispose clears only m_MessageClass, so the two can
+            // hold different values.
             set { m_IPMClass = value; }
             get { return m_IPMClass; }
         }
@@ -651,6 +651,7 @@ namespace TORTEZA.SysMessagingItems
                 this.m_InternetCodepage = objNewInstance.InternetCodepage;
                 this.m_LastModificationTime = objNewInstance.LastModificationTime;
                 this.m_MessageClass = objNewInstance.MessageClass;
+                this.MessageClass = objNewInstance.MessageClass;
                 this.m_Mileage = objNewInstance.Mileage;
                 this.m_Modified = objNewInstance.Modified;
                 this.m_NoAging = objNewInstance.NoAging;
