@@ -40,6 +40,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AppointmentAndMeetingKeysParseBackToTheSameKey()
+        {
+            string l_strKey = new AppointmentID("r", "m", "f", "c1").GetUniqueID();
+            Assert.Equal("r_m_f_1_c1", l_strKey);
+            Assert.Equal(l_strKey, AppointmentID.GetAppointmentIDObject(l_strKey).GetUniqueID());
+
+            AttachmentID l_objAtt = new AttachmentID("r", "m", "f", "c1", "a1", IPMClassType.MEETING);
+            Assert.Equal("r_m_f_1_c1_9_a1", l_objAtt.GetUniqueID());
+            AttachmentID l_objParsed = AttachmentID.GetAttachmentIDObject(l_objAtt.GetUniqueID());
+            Assert.Equal(IPMClassType.MEETING, l_objParsed.m_objItemType);
+            Assert.Equal(l_objAtt.GetUniqueID(), l_objParsed.GetUniqueID());
+        }
+
+        [Fact]
         public void AppointmentWithRecurrenceSurvivesBinaryCopy()
         {
             AppointmentItem l_objApp = new AppointmentItem();
