@@ -206,7 +206,7 @@ namespace ExportModule
                             {
                                 if (!string.IsNullOrEmpty(row.Cells[3].Tag.ToString()))
                                 {
-                                    ctrlMailboxMapping.sysDataGridMailbox.Rows[i].Cells[3].Value = row.Cells[3].Tag;
+                                    row.Cells[3].Value = row.Cells[3].Tag;
                                     i++;
                                 }
                                 else if (row.Cells[2].Value.ToString() == "<Enter mailbox name here>" || string.IsNullOrEmpty(row.Cells[2].Value.ToString()))
