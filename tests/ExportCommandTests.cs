@@ -239,6 +239,21 @@ namespace Tests
         }
 
         /// <summary>
+        /// DOCUMENT's Word choices (DOCX, DOC, RTF) each lie within the width of their group box, so each can be picked.
+        /// </summary>
+        [Fact]
+        public void ExportOptions_Document_ShowsEachWordChoice()
+        {
+            using (ExportModule.ExportOptionView l_Options = new ExportModule.ExportOptionView(true, false))
+            {
+                l_Options.Show();
+                Control l_Box = l_Options.Controls.Find("groupBox1", true)[0];
+                foreach (RadioButton l_Choice in l_Box.Controls.OfType<RadioButton>())
+                    Assert.True(l_Choice.Right <= l_Box.ClientSize.Width, l_Choice.Text);
+            }
+        }
+
+        /// <summary>
         /// Writes a mail of p_strText as note.eml (or a file named p_strName) in a new folder of its own.
         /// </summary>
         private static string WriteMail(string p_strText, string p_strName = "note.eml")
