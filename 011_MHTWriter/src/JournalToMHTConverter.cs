@@ -183,7 +183,7 @@ namespace MHTWriter
 
                 objMethods.AddHtmlHeaderDetails(CSSFilePath, ref sbMHT);
 
-                sbMHT.Append("<h1 align=center>" + objJournalItem.Subject + "</h1>");
+                sbMHT.Append("<h1 align=center>" + System.Net.WebUtility.HtmlEncode(objJournalItem.Subject) + "</h1>");
                 sbMHT.Append("<table border=1 align=center>");
 
                 #endregion
