@@ -402,7 +402,14 @@ namespace PrinterWriter
                             NumberOfCopies = param.NumberOfCopies;
                         for (int iCount = 0; iCount < NumberOfCopies; iCount++)
                         {
-                            if (PrintFile(CurrentTempFilePath + ".pdf") == true)
+                            // As in ProcessItem, every copy but the last prints its own duplicate.
+                            string CopyFilePath = CurrentTempFilePath + ".pdf";
+                            if (iCount < NumberOfCopies - 1)
+                            {
+                                CopyFilePath = CurrentTempFilePath + "(" + (iCount + 1) + ").pdf";
+                                File.Copy(CurrentTempFilePath + ".pdf", CopyFilePath, true);
+                            }
+                            if (PrintFile(CopyFilePath) == true)
                             {
                                 kill_AcroRd32();
                                 // Unlike ProcessItem there is no null check on Attachments here;
