@@ -152,12 +152,14 @@ namespace Tests
             l_objParams.TempStorageFolderPath = l_strTemp;
             l_objParams.pdfPageDetails = new PDFSettings();
             l_objParams.NumberOfCopies = 1;
-            // With no printer the print call fails inside PrintFile, which still counts the item as
-            // printed and removes the PDF and the attachment file it wrote.
-            Assert.True(l_objWriter.AddItem(null, l_objParams));
-            Assert.Equal("Quarterly report", l_objSuccess.Subject);
+            // With no printer the print call fails inside PrintFile, so the item is reported as not
+            // printed; the PDF it wrote is removed.
+            Assert.False(l_objWriter.AddItem(null, l_objParams));
+            Assert.Null(l_objSuccess);
+            Assert.True(l_blnFailed);
             Assert.Empty(Directory.GetFiles(l_strTemp));
 
+            l_blnFailed = false;
             l_objParams.objGenericMsgItem = new DocumentItem();
             Assert.False(l_objWriter.AddItem(null, l_objParams));
             Assert.True(l_blnFailed);

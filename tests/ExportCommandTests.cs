@@ -132,16 +132,16 @@ namespace Tests
 
         /// <summary>
         /// PRINT prints the mail through a PDF in the temporary folder; with no printer the print call
-        /// fails and the item still counts, so the export ends without failure.
+        /// fails, so the export ends with a failure.
         /// </summary>
         [Fact]
-        public void ExportDialog_Print_EndsWithoutFailure()
+        public void ExportDialog_Print_ReportsAFailedPrint()
         {
             string l_strEml = WriteMail("From: Alice <alice@example.com>\r\nSubject: Print check\r\nContent-Type: text/plain\r\n\r\nHello.\r\n");
 
             string l_strAlerts = RunExportDialog(l_strEml, Path.GetDirectoryName(l_strEml), "PRINT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
 
-            Assert.Contains("Item(s) is exported successfully.", l_strAlerts);
+            Assert.Contains("Item(s) was not exported successfully.", l_strAlerts);
         }
 
         /// <summary>
@@ -180,18 +180,21 @@ namespace Tests
         }
 
         /// <summary>
-        /// MHT writes a contact of a .vcf file (the writer builds it through an .eml in the temporary folder).
+        /// MHT writes a contact of a .vcf file (the writer builds it through an .eml in the temporary folder);
+        /// a field's text shows as written, its angle brackets encoded once.
         /// </summary>
         [Fact]
         public void ExportDialog_Mht_WritesAContact()
         {
-            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nTEL;TYPE=HOME:+1 555 0100\r\nEND:VCARD\r\n", "card.vcf");
+            string l_strVcf = WriteMail("BEGIN:VCARD\r\nVERSION:3.0\r\nN:Smith;Anna;;;\r\nFN:Anna Smith\r\nTEL;TYPE=HOME:+1 555 0100\r\nNOTE:Press <Enter> to confirm\r\nEND:VCARD\r\n", "card.vcf");
             string l_strFolder = Path.GetDirectoryName(l_strVcf);
 
             string l_strAlerts = RunExportDialog(l_strVcf, l_strFolder, "MHT", delegate (string p_strAlerts) { return p_strAlerts.Contains("exported"); });
 
             Assert.Contains("Item(s) is exported successfully.", l_strAlerts);
-            Assert.Equal("Anna Smith.mht", Path.GetFileName(Directory.GetFiles(l_strFolder, "*.mht", SearchOption.AllDirectories).Single()));
+            string l_strMht = Directory.GetFiles(l_strFolder, "*.mht", SearchOption.AllDirectories).Single();
+            Assert.Equal("Anna Smith.mht", Path.GetFileName(l_strMht));
+            Assert.Contains("<td>Press &lt;Enter&gt; to confirm</td>", MimeKit.MimeMessage.Load(l_strMht).HtmlBody);
         }
 
         /// <summary>
