@@ -93,7 +93,7 @@ namespace TxtWriter
                     try { propertyValue = msgAppointmentItem.GetType().GetProperty(propertyName).GetValue(msgAppointmentItem, null); }
                     catch (Exception) { }
 
-                    if (propertyName == "HTMLBody" && propertyValue != null && htmlFlag)
+                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
@@ -103,7 +103,7 @@ namespace TxtWriter
                         objString.AppendLine();
                         htmlFlag = false;
                     }
-                    if (propertyName == "RTFBody" && propertyValue != null && htmlFlag)
+                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
