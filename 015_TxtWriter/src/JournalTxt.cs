@@ -111,13 +111,13 @@ namespace TxtWriter
                     // can reuse a stale value.
                     try { objValue = journalItem.GetType().GetProperty(strKey).GetValue(journalItem, null); }
                     catch (Exception ex) { }
-                    if (strKey == "HTMLBody" && objValue != null && blHTML)
+                    if (strKey == "HTMLBody" && objValue != null && !string.IsNullOrEmpty(objValue.ToString()) && blHTML)
                     {
                         sbJournal.AppendLine().AppendLine();
                         sbJournal.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString() , p_objParams.TempStorageFolderPath, Message.HtmlFileExtension)).AppendLine();
                         blHTML = false;
                     }
-                    if (strKey == "RTFBody" && objValue != null && blHTML)
+                    if (strKey == "RTFBody" && objValue != null && !string.IsNullOrEmpty(objValue.ToString()) && blHTML)
                     {
                         sbJournal.AppendLine().AppendLine();
                         sbJournal.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension)).AppendLine();
