@@ -108,13 +108,13 @@ namespace TxtWriter
                     // reuse that stale value.
                     try { objValue = noteItem.GetType().GetProperty(strKey).GetValue(noteItem, null); }
                     catch (Exception ex) { }
-                    if (strKey == "HTMLBody" && objValue != null && blHTML)
+                    if (strKey == "HTMLBody" && objValue != null && !string.IsNullOrEmpty(objValue.ToString()) && blHTML)
                     {
                         sbNote.AppendLine().AppendLine();
                         sbNote.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString(),p_objParams.TempStorageFolderPath, Message.HtmlFileExtension)).AppendLine();
                         blHTML = false;
                     }
-                    if (strKey == "RTFBody" && objValue != null && blHTML)
+                    if (strKey == "RTFBody" && objValue != null && !string.IsNullOrEmpty(objValue.ToString()) && blHTML)
                     {
                         sbNote.AppendLine().AppendLine();
                         sbNote.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(objValue.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension)).AppendLine();
