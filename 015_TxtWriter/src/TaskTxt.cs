@@ -105,15 +105,15 @@ namespace TxtWriter
                     catch (Exception)
                     { }
 
-                    // Only the first non-null body among HTMLBody, RTFBody and Body is written, in
+                    // Only the first non-empty body among HTMLBody, RTFBody and Body is written, in
                     // list order. bodyavailable blocks the rest.
-                    if (propertyName == "HTMLBody" && value != null && bodyavailable)
+                    if (propertyName == "HTMLBody" && value != null && !string.IsNullOrEmpty(value.ToString()) && bodyavailable)
                     {
                         objStrBuilder.AppendLine().AppendLine();
                         objStrBuilder.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(value.ToString(), p_objParams.TempStorageFolderPath, Message.HtmlFileExtension)).AppendLine();
                         bodyavailable = false;
                     }
-                    if (propertyName == "RTFBody" && value != null && bodyavailable)
+                    if (propertyName == "RTFBody" && value != null && !string.IsNullOrEmpty(value.ToString()) && bodyavailable)
                     {
                         objStrBuilder.AppendLine().AppendLine();
                         objStrBuilder.AppendFormat("{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(value.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension)).AppendLine();
