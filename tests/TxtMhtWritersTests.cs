@@ -88,6 +88,27 @@ namespace Tests
             Assert.Equal("Fail To Export", l_objFailure.ErrorMsg);
         }
 
+        /// <summary>A task's two attachments of one name are both kept, the second numbered.</summary>
+        [Fact]
+        public void TxtWriter_Task_KeepsBothAttachmentsOfOneName()
+        {
+            string l_strFolder = NewFolder();
+            TaskItem l_objTask = new TaskItem();
+            l_objTask.Subject = "Plan";
+            l_objTask.Attachments = new System.Collections.ArrayList();
+            foreach (string l_strText in new[] { "first", "second" })
+            {
+                Attachment l_objAttachment = new Attachment();
+                l_objAttachment.FileName = "a.txt";
+                l_objAttachment.AsArray = System.Text.Encoding.ASCII.GetBytes(l_strText);
+                l_objTask.Attachments.Add(l_objAttachment);
+            }
+
+            Assert.True(LoadWriter(l_strFolder, "TxtWriter.dll", "TxtWriterFactory").AddItem(null, Params(l_objTask, l_strFolder)));
+            Assert.Equal("first", File.ReadAllText(AttachmentPath(l_strFolder + "\\report.txt", "a.txt")));
+            Assert.Equal("second", File.ReadAllText(AttachmentPath(l_strFolder + "\\report.txt", "a(1).txt")));
+        }
+
         [Fact]
         public void MhtWriter_WritesMailAndAttachment_FailsWhenSourceMailIsGone()
         {
