@@ -249,8 +249,10 @@ namespace TxtWriter
                                 }
                                 else
                                 {
-                                    // FileMode.Create truncates an existing file of the same name,
-                                    // so duplicate attachment names keep only the last one.
+                                    // An attachment whose name is already on disk gets a new name
+                                    // from the helper, so duplicate names are all kept.
+                                    if (File.Exists(attachmentName))
+                                        attachmentName = m_objHelper.CreateNewFileIfFileExistAlready(attachmentName);
                                     using (fileStream = new FileStream(attachmentName, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                                     {
                                         if (att.AsArray != null)
