@@ -63,8 +63,8 @@ namespace TxtWriter
 
                 blResult = writeFileToDisk(SavedFilePath, f_diskFullInfo, strSavePath, p_objParams);
                 // The attachment folder follows SavedFilePath. In single-file mode, attachments of
-                // all contacts share one folder named after the combined file, and same-named
-                // files overwrite each other.
+                // all contacts share one folder named after the combined file, where a taken name
+                // is numbered.
                 saveAttachmentToDisk(SavedFilePath, p_objParams.objGenericMsgItem, f_diskFullInfo);
 
             }
@@ -304,8 +304,10 @@ namespace TxtWriter
                                 }
                                 else
                                 {
-                                    // FileMode.Create overwrites an attachment that has the same
-                                    // name. A null byte array leaves an empty file.
+                                    // An attachment whose name is already on disk gets a new name
+                                    // from the helper. A null byte array leaves an empty file.
+                                    if (File.Exists(savePath))
+                                        savePath = m_objHelper.CreateNewFileIfFileExistAlready(savePath);
                                     using (objFileStream = new FileStream(savePath, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                                     {
                                         if (objAttachment.AsArray != null)
