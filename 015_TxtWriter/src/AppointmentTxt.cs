@@ -266,9 +266,11 @@ namespace TxtWriter
                                 }
                                 else
                                 {
-                                    // FileMode.Create overwrites a same-named attachment, so
-                                    // duplicate names keep only the last one. A null byte array
-                                    // leaves an empty file.
+                                    // An attachment whose name is already on disk gets a new name
+                                    // from the helper, so duplicate names are all kept. A null byte
+                                    // array leaves an empty file.
+                                    if (File.Exists(savePath))
+                                        savePath = m_objHelper.CreateNewFileIfFileExistAlready(savePath);
                                     using (objFileStream = new FileStream(savePath, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                                     {
                                         if (objAttachment.AsArray != null)
