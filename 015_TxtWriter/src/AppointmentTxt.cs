@@ -285,6 +285,8 @@ namespace TxtWriter
                     }
                     catch (Exception ex1)
                     {
+                        Message.m_objLogger.Error("AppointmentTxt->" + functionName + " :: ", ex1);
+                        Message.m_objLogger.Error("StackTrace :: " + ex1.StackTrace);
                         if (ex1.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
