@@ -279,8 +279,10 @@ namespace TxtWriter
                     catch (Exception ex)
                     {
                         // A full disk is detected by matching the exception message text, so only
-                        // that wording raises eExportDriveFull. Other failures just return false,
-                        // and the attachment-loop errors are not logged.
+                        // that wording raises eExportDriveFull. Other failures are logged and
+                        // return false.
+                        Message.m_objLogger.Error(CLASS_NAME + "->" + strMethodName + " :: ", ex);
+                        Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
                         if (ex.Message.Contains("There is not enough space on the disk"))
                         {
                             raiseEvent();
