@@ -240,6 +240,8 @@ namespace TxtWriter
                                 // An attachment with a null or empty FileName makes the path just
                                 // the folder plus a separator, so that save fails and ends the
                                 // loop.
+                                if (string.IsNullOrEmpty(getAttachmentFileName(objAttachment.FileName)))
+                                    continue;
                                 String savePath = folderName + Path.DirectorySeparatorChar + getAttachmentFileName(objAttachment.FileName);
 
                                 // Embedded mails are converted instead of copied as bytes. The
