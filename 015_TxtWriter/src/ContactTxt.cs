@@ -278,6 +278,8 @@ namespace TxtWriter
                             {
                                 // A null or empty FileName leaves the path as just the folder, so
                                 // that save throws and ends the loop.
+                                if (string.IsNullOrEmpty(getAttachmentFileName(objAttachment.FileName)))
+                                    continue;
                                 String savePath = folderName + Path.DirectorySeparatorChar + getAttachmentFileName(objAttachment.FileName);
 
                                 // The embedded-mail check compares the full type name, so only
