@@ -227,6 +227,8 @@ namespace TxtWriter
 
                             foreach (Attachment att in p_GenericMessageItem.Attachments)
                             {
+                                if (string.IsNullOrEmpty(getAttachmentFileName(att.FileName)))
+                                    continue;
                                 string attachmentName = attachmentPath + Path.DirectorySeparatorChar + getAttachmentFileName(att.FileName);
 
                                 // The embedded mail is matched by its full type name. An empty
