@@ -230,6 +230,8 @@ namespace TxtWriter
 
                             foreach (Attachment atchmnt in p_GenericMessageItem.Attachments)
                             {
+                                if (string.IsNullOrEmpty(atchmnt.FileName))
+                                    continue;
                                 string strTempAttachmentFilePath = attachmentSavePath + Path.DirectorySeparatorChar + atchmnt.FileName;
                                 // Both paths are resolved with GetFullPath, so an attachment name
                                 // containing ".." or a rooted path that would land outside the
