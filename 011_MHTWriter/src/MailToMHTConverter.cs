@@ -66,7 +66,7 @@ namespace MHTWriter
             try
             {
                 IsCompletedSuccefullyMail = convertMailToMHT(ObjParams, out SavedFilePath);
-                if ((ObjParams) != (null))
+                if (IsCompletedSuccefullyMail && (ObjParams) != (null))
                 {
                     IsCompletedSuccefullyMail = SaveAllAttachmentsToDestFolder(ObjParams, AttachmentList, SavedFilePath) && IsCompletedSuccefullyMail;
                 }
