@@ -134,6 +134,8 @@ namespace TxtWriter
                                         // creating the Directory in which Attachments will be saved.
                                         if (!Directory.Exists(strDirectoryCreatePath))
                                             Directory.CreateDirectory(strDirectoryCreatePath);
+                                        if (File.Exists(strSavePath))
+                                            strSavePath = m_objHelper.CreateNewFileIfFileExistAlready(strSavePath);
 
                                         //creating the new file.
                                         using (objFileStream = new FileStream(strSavePath, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
