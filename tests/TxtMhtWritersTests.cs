@@ -65,6 +65,10 @@ namespace Tests
         {
             string l_strFolder = NewFolder();
             Mail l_objMail = ReadMail(l_strFolder);
+            Attachment l_objSecond = new Attachment();
+            l_objSecond.FileName = "notes.txt";
+            l_objSecond.AsArray = System.Text.Encoding.ASCII.GetBytes("second body");
+            l_objMail.Attachments.Add(l_objSecond);
             IWriter l_objWriter = LoadWriter(l_strFolder, "TxtWriter.dll", "TxtWriterFactory");
             ItemInfo l_objSuccess = null, l_objFailure = null;
             l_objWriter.OnExportSuccess += p => l_objSuccess = p;
@@ -77,6 +81,7 @@ namespace Tests
             Assert.Contains("Attachments: notes.txt", l_strText);
             Assert.Contains("Numbers attached.", l_strText);
             Assert.Equal("attachment body", File.ReadAllText(AttachmentPath(l_strFolder + "\\report.txt", "notes.txt")).Trim());
+            Assert.Equal("second body", File.ReadAllText(AttachmentPath(l_strFolder + "\\report.txt", "notes(1).txt")));
             Assert.Equal("Quarterly report", l_objSuccess.Subject);
 
             // A second item of the same name is numbered; the first file stays.
