@@ -152,7 +152,7 @@ namespace HtmlWriter2
                     sb.Append("<html><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2) + " color=" +
                               p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family +
                               "\">");
-                    sb.Append("<h1 align ='center'>" + HtmlEscape(itm.Subject) + "</h1>");
+                    sb.Append("<h1 align ='center'>" + Message.HtmlEscape(itm.Subject) + "</h1>");
                     sb.Append("<body><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2) + " color=" +
                               p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family +
                               "\">");
@@ -161,7 +161,7 @@ namespace HtmlWriter2
                 else
                 {
                     sb.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    sb.Append("<h1 align ='center'>" + HtmlEscape(itm.Subject) + "</h1>");
+                    sb.Append("<h1 align ='center'>" + Message.HtmlEscape(itm.Subject) + "</h1>");
                     sb.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     sb.Append("<table border ='1' align ='center'>");
                 }
@@ -197,7 +197,7 @@ namespace HtmlWriter2
                                     p_Item = null;
 
                             if (!string.IsNullOrEmpty(p_PropertyName) && p_Item!=null)
-                                AppendProperty(p_PropertyName, ref sb, isHtmlBody ? p_Item.ToString() : HtmlEscape(p_Item.ToString()), p_Params);
+                                AppendProperty(p_PropertyName, ref sb, isHtmlBody ? p_Item.ToString() : Message.HtmlEscape(p_Item.ToString()), p_Params);
                         }
                     }
                     catch (Exception ex)
@@ -704,12 +704,5 @@ namespace HtmlWriter2
             return strDrive + strPath;
         }
         #endregion
-
-        private static string HtmlEscape(string p_text)
-        {
-            if (p_text == null)
-                return null;
-            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
-        }
     }
 }

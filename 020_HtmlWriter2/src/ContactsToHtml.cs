@@ -188,14 +188,14 @@ namespace HtmlWriter2
                 {
                     htmlBuilder.Append("<html><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2) + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" +
                                   p_Params.pdfPageDetails.Font_Family + "\">");
-                    htmlBuilder.Append("<h1 align ='center'>" + HtmlEscape(contact.Subject) + "</h1>");
+                    htmlBuilder.Append("<h1 align ='center'>" + Message.HtmlEscape(contact.Subject) + "</h1>");
                     htmlBuilder.Append("<body><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2) + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     htmlBuilder.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     htmlBuilder.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    htmlBuilder.Append("<h1 align ='center'>" + HtmlEscape(contact.Subject) + "</h1>");
+                    htmlBuilder.Append("<h1 align ='center'>" + Message.HtmlEscape(contact.Subject) + "</h1>");
                     htmlBuilder.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     htmlBuilder.Append("<table border ='1' align ='center'>");
                 }
@@ -231,7 +231,7 @@ namespace HtmlWriter2
                                     propertyValue = GetDateTimeValue((DateTime)propertyValue);
                                 }
                                 if (propertyValue != null)
-                                    this.AppendProperty(propertyName, ref htmlBuilder, isHtmlBody ? propertyValue.ToString() : HtmlEscape(propertyValue.ToString()), p_Params);
+                                    this.AppendProperty(propertyName, ref htmlBuilder, isHtmlBody ? propertyValue.ToString() : Message.HtmlEscape(propertyValue.ToString()), p_Params);
                             }
                         }
                     }
@@ -403,13 +403,6 @@ namespace HtmlWriter2
         private string _FormatHtmlTag(string src)
         {
             return src;
-        }
-
-        private static string HtmlEscape(string p_text)
-        {
-            if (p_text == null)
-                return null;
-            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
 
 

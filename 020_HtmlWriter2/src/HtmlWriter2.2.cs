@@ -39,6 +39,14 @@ namespace HtmlWriter2
         internal static string ErrMsg_FolderPath_Is_Null = "Folder path is null.";
         internal static string IssueFilePath = null;
         internal static string IssueFileFolderName = "CDTPL";
+
+        /// <summary>Escapes the characters that HTML text reads as markup: &amp;, &lt; and &gt;.</summary>
+        internal static string HtmlEscape(string p_text)
+        {
+            if (p_text == null)
+                return null;
+            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
     }
     class SkipExternalResources : IResourceLoadingCallback
     {
@@ -154,7 +162,7 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objBuild.Append("<html><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objBuild.Append("<h1 align ='center'>" + HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
+                    objBuild.Append("<h1 align ='center'>" + Message.HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
 
                     objBuild.Append("<body><font size=" + p_Params.pdfPageDetails.Font_Size + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objBuild.Append("<table border ='1' align ='center'>");
@@ -164,7 +172,7 @@ namespace HtmlWriter2
                 else
                 {
                     objBuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objBuild.Append("<h1 align ='center'>" + HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
+                    objBuild.Append("<h1 align ='center'>" + Message.HtmlEscape(objGenericMsgItem.Subject) + "</h1>");
                     objBuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objBuild.Append("<table border ='1' align ='center'>");
                 }
@@ -194,7 +202,7 @@ namespace HtmlWriter2
                             }
                             
                             if (!string.IsNullOrEmpty(propertyName) && value != null)
-                                AppendProperty(propertyName, ref objBuild, isHtmlBody ? value.ToString() : HtmlEscape(value.ToString()), p_Params);
+                                AppendProperty(propertyName, ref objBuild, isHtmlBody ? value.ToString() : Message.HtmlEscape(value.ToString()), p_Params);
                         }
                     }
                     catch (Exception ex)
@@ -571,13 +579,6 @@ namespace HtmlWriter2
                  Message.ObjLogger.Error("StackTrace ::" + ex.StackTrace);
              }
              return DirectoryPath + FileNameWithPath;
-         }
-
-         private static string HtmlEscape(string p_text)
-         {
-             if (p_text == null)
-                 return null;
-             return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
          }
 
          private bool m_diskFullInfo;           // Maintains status of disk space

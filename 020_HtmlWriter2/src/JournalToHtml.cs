@@ -194,7 +194,7 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objbuild.Append("<html><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(p_objMessageItem.Subject) + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + Message.HtmlEscape(p_objMessageItem.Subject) + "</h1>");
                     objbuild.Append("<body><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
@@ -202,7 +202,7 @@ namespace HtmlWriter2
                 {
 
                     objbuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(p_objMessageItem.Subject) + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + Message.HtmlEscape(p_objMessageItem.Subject) + "</h1>");
                     objbuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
@@ -245,7 +245,7 @@ namespace HtmlWriter2
                         }
 
                         if (!string.IsNullOrEmpty(name) && property != null)
-                            AppendProperty(name, ref objbuild, isConvertedHtml ? property.ToString() : HtmlEscape(property.ToString()), p_Params);
+                            AppendProperty(name, ref objbuild, isConvertedHtml ? property.ToString() : Message.HtmlEscape(property.ToString()), p_Params);
                     }
                     catch (Exception ex)
                     {
@@ -350,13 +350,6 @@ namespace HtmlWriter2
             }
         }
         #endregion AppendProperty
-
-        private static string HtmlEscape(string p_text)
-        {
-            if (p_text == null)
-                return null;
-            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
-        }
 
         #region GetShortFilePathIfExceedsLongPath
         /// <summary>

@@ -150,14 +150,14 @@ namespace HtmlWriter2
                 if (p_Params.pdfPageDetails != null)
                 {
                     objbuild.Append("<html><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
-                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(objTask.Subject) + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + Message.HtmlEscape(objTask.Subject) + "</h1>");
                     objbuild.Append("<body><font size=" + (int.Parse(p_Params.pdfPageDetails.Font_Size) / 2).ToString() + " color=" + p_Params.pdfPageDetails.Font_Color + " face=\"" + p_Params.pdfPageDetails.Font_Family + "\">");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
                 else
                 {
                     objbuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                    objbuild.Append("<h1 align ='center'>" + HtmlEscape(objTask.Subject) + "</h1>");
+                    objbuild.Append("<h1 align ='center'>" + Message.HtmlEscape(objTask.Subject) + "</h1>");
                     objbuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                     objbuild.Append("<table border ='1' align ='center'>");
                 }
@@ -230,11 +230,11 @@ namespace HtmlWriter2
                                 if (p_PropertyName == "ReminderTime")
                                 {
                                     if (m_bIsReminderSet)
-                                        AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : HtmlEscape(prop_Value.ToString()), p_Params);
+                                        AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : Message.HtmlEscape(prop_Value.ToString()), p_Params);
                                 }
                                 else
                                 {
-                                    AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : HtmlEscape(prop_Value.ToString()), p_Params);
+                                    AppendProperty(p_PropertyName, ref objbuild, isHtmlValue ? prop_Value.ToString() : Message.HtmlEscape(prop_Value.ToString()), p_Params);
                                 }
                         }
                     }
@@ -654,13 +654,6 @@ namespace HtmlWriter2
                 Message.ObjLogger.Error("StackTrace ::" + Ex.StackTrace);
             }
             return rootPart + restPart;
-        }
-
-        private static string HtmlEscape(string p_text)
-        {
-            if (p_text == null)
-                return null;
-            return p_text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
     }
 }
