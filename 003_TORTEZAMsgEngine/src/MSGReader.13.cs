@@ -476,10 +476,6 @@ namespace TORTEZA.MsgEngine
                                         {
                                             objAttachment.FileName = "Attachment";
                                         }
-                                        else if (string.IsNullOrEmpty(objAttachment.FileName))
-                                        {
-                                            objAttachment.FileName = "Attachment";
-                                        }
                                         if (string.IsNullOrEmpty(attachment.DisplayName)) objAttachment.DisplayName = "Attachment";
                                         try
                                         {

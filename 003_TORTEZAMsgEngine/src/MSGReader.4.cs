@@ -273,10 +273,6 @@ namespace TORTEZA.MsgEngine
                 {
                   objAttachment.FileName = "Attachment";
                 }
-                else if (String.IsNullOrEmpty(objAttachment.FileName))
-                {
-                  objAttachment.FileName = "Attachment";
-                }
                 if (string.IsNullOrEmpty(attach.DisplayName))
                   objAttachment.DisplayName = "Attachment";
 

@@ -484,10 +484,6 @@ namespace TORTEZA.MsgEngine
                                 {
                                     objAttach.FileName = "Attachment";
                                 }
-                                else if (string.IsNullOrEmpty(objAttach.FileName))
-                                {
-                                    objAttach.FileName = "Attachment";
-                                }
                                 if (string.IsNullOrEmpty(atta.DisplayName))
                                     objAttach.DisplayName = "Attachment";
 

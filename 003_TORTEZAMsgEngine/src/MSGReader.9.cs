@@ -290,7 +290,7 @@ namespace TORTEZA.MsgEngine
                                     // Each To entry is appended with a "; " separator, as "Name
                                     // <address>; " when a name and an SMTP-style address are both
                                     // present or when name and address differ.
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.To = objAppointmentItem.To + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -342,7 +342,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.CC = objAppointmentItem.CC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -370,7 +370,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if ((!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && recipient.EmailAddress.Contains("@")) || (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
                                     {
                                         objAppointmentItem.BCC = objAppointmentItem.BCC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -478,10 +478,6 @@ namespace TORTEZA.MsgEngine
                                     // attachment with neither a long nor a short file name ends
                                     // up with FileName "Attachment".
                                     if (string.IsNullOrEmpty(attach.LongFileName) && string.IsNullOrEmpty(attach.FileName))
-                                    {
-                                        objAttachment.FileName = "Attachment";
-                                    }
-                                    else if (string.IsNullOrEmpty(objAttachment.FileName))
                                     {
                                         objAttachment.FileName = "Attachment";
                                     }
