@@ -333,15 +333,8 @@ namespace PrinterWriter
                         // and all attachments three times each.
                         for (int iCount = 0; iCount < NumberOfCopies; iCount++)
                         {
-                            // PrintFile deletes the file it prints, so every copy but the last
-                            // prints its own duplicate of the PDF.
-                            string CopyFilePath = CurrentTempFilePath + ".pdf";
-                            if (iCount < NumberOfCopies - 1)
-                            {
-                                CopyFilePath = CurrentTempFilePath + "(" + (iCount + 1) + ").pdf";
-                                File.Copy(CurrentTempFilePath + ".pdf", CopyFilePath, true);
-                            }
-                            if (PrintFile(CopyFilePath) == true)
+                            // The PDF is deleted after the last copy only, so every copy prints it.
+                            if (PrintFile(CurrentTempFilePath + ".pdf", iCount == NumberOfCopies - 1) == true)
                             {
                                 kill_AcroRd32();
                                 m_objLogFile.LogError("", "", "Total attachment=>" + p_Item.AttachmentCount.ToString());
@@ -402,14 +395,8 @@ namespace PrinterWriter
                             NumberOfCopies = param.NumberOfCopies;
                         for (int iCount = 0; iCount < NumberOfCopies; iCount++)
                         {
-                            // As in ProcessItem, every copy but the last prints its own duplicate.
-                            string CopyFilePath = CurrentTempFilePath + ".pdf";
-                            if (iCount < NumberOfCopies - 1)
-                            {
-                                CopyFilePath = CurrentTempFilePath + "(" + (iCount + 1) + ").pdf";
-                                File.Copy(CurrentTempFilePath + ".pdf", CopyFilePath, true);
-                            }
-                            if (PrintFile(CopyFilePath) == true)
+                            // As in ProcessItem, the PDF is deleted after the last copy only.
+                            if (PrintFile(CurrentTempFilePath + ".pdf", iCount == NumberOfCopies - 1) == true)
                             {
                                 kill_AcroRd32();
                                 // Unlike ProcessItem there is no null check on Attachments here;
@@ -620,10 +607,10 @@ namespace PrinterWriter
             }
         }
         /// <summary>
-        /// Prints a PDF through Aspose and then deletes it; returns false when the file is
-        /// missing or printing failed, and true otherwise.
+        /// Prints a PDF through Aspose and then, unless a later copy still prints it, deletes it;
+        /// returns false when the file is missing or printing failed, and true otherwise.
         /// </summary>
-        private bool PrintFile(string FileToPrint)
+        private bool PrintFile(string FileToPrint, bool DeleteAfterPrint = true)
         {
             m_objLogFile.LogInformation("Printer----In PrintFile");
             bool returnValue = false;
@@ -703,7 +690,7 @@ namespace PrinterWriter
                 m_objLogFile.LogDebug("In File"+ FileToPrint);
                 // Deleted after a print attempt whether or not it succeeded, so the temp PDF is
                 // never left behind.
-                if (File.Exists(FileToPrint)) {
+                if (DeleteAfterPrint && File.Exists(FileToPrint)) {
                     m_objLogFile.LogDebug("In File Delete Function if block");
                     File.Delete(FileToPrint);
                 }
