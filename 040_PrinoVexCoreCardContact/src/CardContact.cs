@@ -217,24 +217,10 @@ namespace PrinoVex.Core.CardContact
         public CardContact(System.IO.TextReader input)
             : this()
         {
-            // The chained parameterless constructor restores the caller's culture before this body
-            // runs. Setting the invariant culture here keeps the read below under invariant rules;
-            // the caller's cultures are restored afterwards.
-            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
-            CardContactReader theReader = new CardContactStandardReader();
             // The reader fills this instance in place after every field has its default. Anything
             // it does not set keeps its empty string or empty collection. This constructor does
             // not dispose input, so the caller keeps ownership of it.
-            try
-            {
-                theReader.ReadInto(this, input);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = previousCulture;
-                Thread.CurrentThread.CurrentUICulture = previousUICulture;
-            }
+            ReadWithInvariantCulture(input);
         }
 
 
@@ -245,24 +231,30 @@ namespace PrinoVex.Core.CardContact
         public CardContact(string path)
             : this()
         {
-            // The chained constructor restores the caller's culture before this body runs. Setting
-            // the invariant culture here keeps the file read below under invariant rules; the
-            // caller's cultures are restored afterwards.
-            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
-            try
-            {
             // StreamReader's default encoding handling applies: a byte order mark picks the
             // encoding, otherwise UTF-8 is assumed. A missing or inaccessible path throws here
             // before any parsing, and the exception leaves the constructor, so no contact is
             // returned.
             using (var reader = new System.IO.StreamReader(path))
             {
-                CardContactReader theReader = new CardContactStandardReader();
                 // The using block closes the file even when ReadInto throws part way through a
                 // card.
-                theReader.ReadInto(this, reader);
+                ReadWithInvariantCulture(reader);
             }
+        }
+
+        /// <summary>
+        /// Reads the card into this instance under the invariant culture (the chained parameterless
+        /// constructor has restored the caller's), and restores the caller's cultures afterwards.
+        /// </summary>
+        private void ReadWithInvariantCulture(System.IO.TextReader input)
+        {
+            System.Globalization.CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture, previousUICulture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                CardContactReader theReader = new CardContactStandardReader();
+                theReader.ReadInto(this, input);
             }
             finally
             {
