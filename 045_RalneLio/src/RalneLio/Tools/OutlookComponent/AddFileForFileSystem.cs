@@ -528,9 +528,7 @@ namespace RalneLio.Tools.OutlookComponent
                     GroupBoxSelectInputEnabled = false;
                     if (sysRadioButtonVhd.Checked)
                     {
-                        // AddFilesToScan reads Strings.ScanFileExt too, to choose between folder
-                        // and full-path comparison; in this form it is set only when a search
-                        // starts.
+                        // In this form Strings.ScanFileExt is set only when a search starts.
                         Strings.ScanFileExt = Properties.Resources.VHDExt;
                     }
                     else if (sysRadioButtonVmdk.Checked)
@@ -666,7 +664,7 @@ namespace RalneLio.Tools.OutlookComponent
                     foreach (string strReaderId in ViewManager.m_ReaderId_FilePath.Keys)
                     {
                         strReaderFilePath = ViewManager.m_ReaderId_FilePath[strReaderId];
-                        if (Strings.ScanFileExt.Equals(Properties.Resources.VMDKExt, StringComparison.OrdinalIgnoreCase))
+                        if (sysRadioButtonVmdk.Checked)
                         {
                             // For VMDK the parent folders are compared, not the files. For
                             // example, "D:\VM\disk.vmdk" becomes "D:\VM", so any image in a folder
@@ -675,7 +673,7 @@ namespace RalneLio.Tools.OutlookComponent
                             // returns false.
                             strReaderFilePath = strReaderFilePath.Substring(0, (strReaderFilePath.LastIndexOf(Path.DirectorySeparatorChar)));
                         }
-                        if (Strings.ScanFileExt.Equals(Properties.Resources.VMDKExt, StringComparison.OrdinalIgnoreCase))
+                        if (sysRadioButtonVmdk.Checked)
                         {
                             strSelectedPath = sysTextBoxSelectedFilePath.Text.Substring(0, (sysTextBoxSelectedFilePath.Text.LastIndexOf(Path.DirectorySeparatorChar)));
                         }
