@@ -216,7 +216,7 @@ namespace RalneLio.Tools.OutlookComponent
 
                 if (!System.IO.Directory.Exists(this.TmpFolderPath))
                 {
-                    if (!System.IO.Directory.Exists(this.TmpFolderPath))
+                    if (string.IsNullOrEmpty(this.TmpFolderPath) || !System.IO.Directory.Exists(System.IO.Path.GetPathRoot(this.TmpFolderPath)))
                     {
                         GalneVan.Tools.SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ERROR_SELECTED_TEMP_PATH,
                             GalneVan.Tools.Choice.ok, GalneVan.Tools.IconType.critical);
