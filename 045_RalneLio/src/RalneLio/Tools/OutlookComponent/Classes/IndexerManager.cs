@@ -349,11 +349,16 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         {
             try
             {
-                // The created folder gets an access rule granting Everyone full control, inherited
-                // by every subfolder and file created under it.
+                // On Windows the created folder gets an access rule granting the current user full
+                // control, inherited by every subfolder and file created under it; rules from the
+                // parent are not inherited. Elsewhere Mono gives no user SID and applies no rule.
                 System.Security.AccessControl.DirectorySecurity Dir_security = new System.Security.AccessControl.DirectorySecurity();
-                Dir_security.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule("Everyone", System.Security.AccessControl.FileSystemRights.FullControl,
-                System.Security.AccessControl.InheritanceFlags.ContainerInherit | System.Security.AccessControl.InheritanceFlags.ObjectInherit, System.Security.AccessControl.PropagationFlags.None, System.Security.AccessControl.AccessControlType.Allow));
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    Dir_security.SetAccessRuleProtection(true, false);
+                    Dir_security.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(System.Security.Principal.WindowsIdentity.GetCurrent().User, System.Security.AccessControl.FileSystemRights.FullControl,
+                    System.Security.AccessControl.InheritanceFlags.ContainerInherit | System.Security.AccessControl.InheritanceFlags.ObjectInherit, System.Security.AccessControl.PropagationFlags.None, System.Security.AccessControl.AccessControlType.Allow));
+                }
 
                 string strFolderName = "Case_" + Common.SearchConstants.i_CurrentCaseID.ToString();
                 string LocalAppStoragePath = Common.SearchConstants.str_AppDestinationPath;
