@@ -598,8 +598,8 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 m_strItemType = Map_ISearchItemTypeToMessagingItemType(p_itemType);
                 if (!String.IsNullOrEmpty(m_strItemType))
                 {
-                    // Not is the conjunction used for the item-type filter.
-                    Filter itemTypeFilter = CreateFilterObject(SearchMessage.ITEMTYPE, m_strItemType, null, Conjuntions.Not, SearchType.Text);
+                    // And is the conjunction used for the item-type filter.
+                    Filter itemTypeFilter = CreateFilterObject(SearchMessage.ITEMTYPE, m_strItemType, null, Conjuntions.And, SearchType.Text);
                     filteList.Add(itemTypeFilter);
                 }
             }
