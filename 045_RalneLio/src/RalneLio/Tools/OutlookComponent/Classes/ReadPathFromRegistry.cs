@@ -282,7 +282,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                     string[] strRegKeyValues = objRegKey.GetValueNames();
                     // The first value is read before the search and its result is not used
                     // further.
-                    string pstrLivePath = (string)objRegKey.GetValue(strRegKeyValues[0]);
+                    string pstrLivePath = strRegKeyValues.Length > 0 ? objRegKey.GetValue(strRegKeyValues[0]) as string : null;
 
                     for (int i = 0; i < strRegKeyValues.Length; i++)
                     {
@@ -376,10 +376,12 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             try
             {
                 string strRegKeyPath = "";
-                // OS version 6.2 reads the profiles from the Office 15.0 Outlook key. Every other
-                // version reads the Windows Messaging Subsystem key.
-                if (Environment.OSVersion.Version.Major == 6 && Environment.OSVersion.Version.Minor == 2)
+                // When the Office 15.0 Outlook profiles key exists the profiles are read from it.
+                // Otherwise the Windows Messaging Subsystem key is read.
+                RegistryKey objOffice15Key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\15.0\Outlook\Profiles");
+                if (objOffice15Key != null)
                 {
+                    objOffice15Key.Close();
                     strRegKeyPath = @"Software\Microsoft\Office\15.0\Outlook\Profiles";
                 }
                 else
