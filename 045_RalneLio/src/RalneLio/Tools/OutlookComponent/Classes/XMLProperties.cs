@@ -15,18 +15,16 @@ namespace RalneLio.Tools.OutlookComponent.Classes
     {
         public void CreateXMLForMailItens(TORTEZA.Writer.CreateParams f_CreateParamObj)
         {
-            // The array order fixes the order of entries in the saved list.
-            string[] paramsForXml = new string[] { f_CreateParamObj.ShortFolderPath, f_CreateParamObj.DestinationFileNameWithoutExtension, f_CreateParamObj.TempStorageFolderPath, f_CreateParamObj.DestinationFolderPath };
+            // One entry holds all the create parameters, each in its own property.
             List<XMLProperties> XmlPropList = new List<XMLProperties>();
-            foreach (string paramForXml in paramsForXml)
+            XMLProperties objXMLProp = new XMLProperties
             {
-                // A null path throws here; an empty string yields one empty token.
-                string[] attachParam = paramForXml.Split(' ');
-                // Only the first space-separated word is kept, and it always lands in this one
-                // property.
-                XMLProperties objXMLProp = new XMLProperties { DestinationFileNameWithoutExtension = attachParam[0] };
-                XmlPropList.Add(objXMLProp);
-            }
+                ShortFolderPath = f_CreateParamObj.ShortFolderPath,
+                DestinationFileNameWithoutExtension = f_CreateParamObj.DestinationFileNameWithoutExtension,
+                TempStorageFolderPath = f_CreateParamObj.TempStorageFolderPath,
+                DestinationFolderPath = f_CreateParamObj.DestinationFolderPath
+            };
+            XmlPropList.Add(objXMLProp);
             // FileMode.Create replaces any existing file, so each call keeps only the latest list.
             using (FileStream writer = new FileStream("X:\\C.xml", FileMode.Create))
             {
