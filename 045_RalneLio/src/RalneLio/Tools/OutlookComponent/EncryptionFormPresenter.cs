@@ -120,9 +120,8 @@ namespace RalneLio.Tools.OutlookComponent
                 f_objDecryptParam._string_KeyFilePath = f_strFilePath;
                 f_objDecryptParam._string_Password = f_txtPass;
                 m_List_Decrypt_Param.Add(f_objDecryptParam);
-                // The whole local list is appended, not only the new entry. For example, after two
-                // calls the shared list holds the first key twice and the second key once.
-                Common.Reader.m_objListDecryptCredentials.AddRange(m_List_Decrypt_Param);
+                // Only the new entry is appended to the shared list.
+                Common.Reader.m_objListDecryptCredentials.Add(f_objDecryptParam);
             }
             catch (Exception f_ex)
             {
@@ -163,6 +162,7 @@ namespace RalneLio.Tools.OutlookComponent
         internal bool read_CSV_and_addcontent_to_list(string f_strFilePath)
         {
             string f_strMethodName="read_CSV_and_addcontent_to_list";
+            int f_intStartCnt=m_List_Decrypt_Param.Count;
             int f_intCnt=0;
             bool f_blnReturnResult=false;
             try
@@ -180,10 +180,10 @@ namespace RalneLio.Tools.OutlookComponent
                             if (f_intCnt != 1)
                             {
                                 string[] f_strValuesArr = f_strReadVal.Split(',');
-                                // A row is rejected if its first three fields are all empty or if
-                                // it has more than three fields. Either case stops the import, but
+                                // A row is rejected if it does not have exactly three fields or if
+                                // its three fields are all empty. Either case stops the import, but
                                 // rows added before it are kept.
-                                if ((f_strValuesArr != null && string.IsNullOrEmpty(f_strValuesArr[0]) && string.IsNullOrEmpty(f_strValuesArr[1]) && string.IsNullOrEmpty(f_strValuesArr[2]))||(f_strValuesArr.Length>3))
+                                if ((f_strValuesArr.Length!=3)||(string.IsNullOrEmpty(f_strValuesArr[0]) && string.IsNullOrEmpty(f_strValuesArr[1]) && string.IsNullOrEmpty(f_strValuesArr[2])))
                                 {
                                     f_blnReturnResult = false;
                                     break;
@@ -200,8 +200,7 @@ namespace RalneLio.Tools.OutlookComponent
                                     {
                                         f_objDecryptParam._enum_encryptoinmethod = EncryptionMethods.Open_PGP;
                                     }
-                                    // Rows with fewer than three fields make indexing throw, and
-                                    // the catch makes the method return false.
+                                    // Rows reaching here have exactly three fields.
                                     f_objDecryptParam._string_KeyFilePath = f_strValuesArr[1];
                                     f_objDecryptParam._string_Password = f_strValuesArr[2];
                                     m_List_Decrypt_Param.Add(f_objDecryptParam);
@@ -211,9 +210,9 @@ namespace RalneLio.Tools.OutlookComponent
                         }
                     }
                 }
-                // Runs even when the path is empty or the import stopped early, appending every
-                // key this instance holds so far to the shared list.
-                Common.Reader.m_objListDecryptCredentials.AddRange(m_List_Decrypt_Param);
+                // Runs even when the path is empty or the import stopped early, appending the
+                // keys this call added to the shared list.
+                Common.Reader.m_objListDecryptCredentials.AddRange(m_List_Decrypt_Param.GetRange(f_intStartCnt, m_List_Decrypt_Param.Count - f_intStartCnt));
             }
             catch (Exception f_ex)
             {
