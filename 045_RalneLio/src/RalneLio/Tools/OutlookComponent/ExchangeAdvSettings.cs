@@ -321,9 +321,10 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void sysTxtIP2_Leave(object sender, EventArgs e)
         {
-            // m_bisValidIP is shared by both IP boxes, so it holds the result for whichever box
-            // lost focus last.
+            // m_bisValidIP is shared by both IP boxes, so leaving this box keeps it true only while
+            // the server IP is valid as well.
             m_bisValidIP = Regex.IsMatch(this.m_strActiveDirectoryIP, @"^([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])$");
+            m_bisValidIP = m_bisValidIP && Regex.IsMatch(this.m_strExchangeServerIP, @"^([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])\.([01]?\d\d?|2[0-4]\d|25[0-5])$");
 
 
             if (!m_bisValidIP)
@@ -337,13 +338,17 @@ namespace RalneLio.Tools.OutlookComponent
         private void sysButton_Save_Click(object sender, EventArgs e)
         {
             // When the flag is false and the server box has text, the leave check is re-run so the
-            // "Invalid IP" label shows, and execution continues to the next check. Only the else
-            // branch alerts and returns.
+            // "Invalid IP" label shows; execution continues to the next check only if the server IP
+            // now passes. The else branch alerts and returns.
             if ((string.IsNullOrEmpty(sysTxtBxAdminName.Text) && string.IsNullOrEmpty(sysTxtBxAdminPass.Text) && string.IsNullOrEmpty(sysTxtIP1.Text) && string.IsNullOrEmpty(sysTxtIP2.Text) && comBxExchangeVersion.SelectedIndex != 0 && comBxExchangeVersion.SelectedIndex == 0) || !m_bisValidIP)
             {
                 if (this.sysTxtIP1.Text != null && !this.m_bisValidIP)
                 {
                     this.sysTxtIP1_Leave(sender, null);
+                    if (!this.m_bisValidIP)
+                    {
+                        return;
+                    }
                 }
                 else
                 {
