@@ -105,6 +105,7 @@ namespace RalneLio.Tools.OutlookComponent
         internal bool buttonSaveExport_Click(Dictionary<String, String> p_reportData)
         {
             bool OK = false;
+            bool l_writeFailed = false;
             StreamWriter m_Writer = null;
             FolderBrowserDialog l_FolderBrowserDialogObj = new FolderBrowserDialog();
             string m_exeCutionFile = null;
@@ -178,6 +179,7 @@ namespace RalneLio.Tools.OutlookComponent
                     catch (Exception cr_Er)
                     {
                         m_LogObj.LogError(Common.Strings.ExportReportPresenter, Common.Strings.buttonSaveExport_Click, cr_Er);
+                        l_writeFailed = true;
                     }
                     finally
                     {
@@ -227,6 +229,7 @@ namespace RalneLio.Tools.OutlookComponent
                         catch (Exception cr_Er)
                         {
                             m_LogObj.LogError(Common.Strings.ExportReportPresenter, Common.Strings.buttonSaveExport_Click, cr_Er);
+                            l_writeFailed = true;
                         }
                         finally
                         {
@@ -235,11 +238,13 @@ namespace RalneLio.Tools.OutlookComponent
 
                     }
                     #endregion ChangedFIleNamesInfo
-                    // The success alert and OK = true are reached even if one of the inner writes
-                    // failed and was only logged; only an exception outside the inner try blocks
-                    // skips them.
-                    SysUtil.ShowAlert(Common.Strings.Company + Common.Strings.space + Common.Strings.Product, Common.Message.REPORT_SAVED_SUCCESS + Common.Strings.space + l_FolderBrowserDialogObj.SelectedPath, Choice.OK, IconType.Success);
-                    OK = true;
+                    // The success alert and OK = true are reached only when every write
+                    // succeeded.
+                    if (!l_writeFailed)
+                    {
+                        SysUtil.ShowAlert(Common.Strings.Company + Common.Strings.space + Common.Strings.Product, Common.Message.REPORT_SAVED_SUCCESS + Common.Strings.space + l_FolderBrowserDialogObj.SelectedPath, Choice.OK, IconType.Success);
+                        OK = true;
+                    }
                 }
             }
             catch (Exception cr_err)
