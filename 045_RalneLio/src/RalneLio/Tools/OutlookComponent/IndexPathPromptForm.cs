@@ -238,10 +238,20 @@ namespace RalneLio.Tools.OutlookComponent
                 return false;
             }
 
-            DriveInfo driveInfo = new DriveInfo(driveRoot);
             // Decimal keeps the GB division fractional. For example, 5368709120 / 1073741824 gives
             // 5.00 GB.
-            decimal availableFreeSpace = driveInfo.AvailableFreeSpace;
+            decimal availableFreeSpace;
+            try
+            {
+                DriveInfo driveInfo = new DriveInfo(driveRoot);
+                availableFreeSpace = driveInfo.AvailableFreeSpace;
+            }
+            catch (ArgumentException)
+            {
+                // A network share root such as \\server\share\ is no drive, so its free space
+                // cannot be read here and the check is skipped.
+                return true;
+            }
             decimal requiredIndexBytes = p_requiredIndexBytes;
 
             if (availableFreeSpace < requiredIndexBytes)
