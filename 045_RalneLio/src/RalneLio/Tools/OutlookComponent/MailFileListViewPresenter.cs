@@ -721,8 +721,8 @@ namespace RalneLio.Tools.OutlookComponent
 
             fileName = Path.GetFileNameWithoutExtension(p_strDestPath + Path.DirectorySeparatorChar + p_strFileName);
 
-            // Trim removes backslashes from both ends, so a trailing separator is not doubled.
-            strFilePath = p_strDestPath.Trim('\\') + Path.DirectorySeparatorChar + fileName;
+            // TrimEnd removes trailing backslashes, so a trailing separator is not doubled.
+            strFilePath = p_strDestPath.TrimEnd('\\') + Path.DirectorySeparatorChar + fileName;
 
             ext = Path.GetExtension(p_strDestPath + Path.DirectorySeparatorChar + p_strFileName);
 
