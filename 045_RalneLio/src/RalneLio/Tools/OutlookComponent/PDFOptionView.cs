@@ -198,8 +198,9 @@ namespace RalneLio.Tools.OutlookComponent
             // The item object comes from p_copyObj's list; it is a different instance from the
             // items just added, so this assignment may leave the selection chosen by index above.
             cmBoxPageSize.SelectedItem = p_copyObj.cmBoxPageSize.SelectedItem;
-            // Throws NullReferenceException when p_copyObj has no selected page size.
-            m_objpdfPageDetails.Paper_Size = p_copyObj.cmBoxPageSize.SelectedItem.ToString();
+            // Paper_Size is only copied when p_copyObj has a selected page size.
+            if (p_copyObj.cmBoxPageSize.SelectedItem != null)
+                m_objpdfPageDetails.Paper_Size = p_copyObj.cmBoxPageSize.SelectedItem.ToString();
             // The checkbox is only ever turned on, never off, which is enough because a new form
             // starts unchecked.
             if (p_copyObj.chbxMimeView.Checked)
