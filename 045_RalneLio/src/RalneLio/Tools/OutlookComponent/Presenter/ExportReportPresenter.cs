@@ -120,14 +120,14 @@ namespace RalneLio.Tools.OutlookComponent.Presenter
                     l_savePath = l_saveDlg.FileName;
 
                     // Appends a growing counter until the name is unused, e.g. "report.csv"
-                    // becomes "report0.csv", then "report01.csv". Only the file name is kept, so
-                    // the check runs against the current working directory.
+                    // becomes "report0.csv", then "report01.csv". The file stays in the folder
+                    // chosen in the dialog.
                     while (File.Exists(l_savePath))
                     {
-                        l_savePath = Path.GetFileNameWithoutExtension(l_savePath) + (l_namecount++).ToString() + ".csv";
+                        l_savePath = Path.Combine(Path.GetDirectoryName(l_saveDlg.FileName), Path.GetFileNameWithoutExtension(l_savePath) + (l_namecount++).ToString() + ".csv");
                     }
 
-                    l_outputFile = new StreamWriter(l_saveDlg.FileName);
+                    l_outputFile = new StreamWriter(l_savePath);
 
                     // Every entry must be a string. Any other type throws on the cast, which is
                     // logged, and the method returns false.
@@ -176,13 +176,13 @@ namespace RalneLio.Tools.OutlookComponent.Presenter
             DataGridViewRow l_dgvRow = null;
             try
             {
-                dgvc = new DataGridViewColumn();
+                dgvc = new DataGridViewTextBoxColumn();
                 dgvc.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_SOURCE_HEADERTEXT", Strings.AppLanguage);
                 dgvlc = new DataGridViewLinkColumn();
                 // The link column is still created for Exchange, but it is not added to the grid.
                 if (ViewManager.m_ExportType == ExportAs.EXCHANGE)
                 {
-                    dgvColumnExch = new DataGridViewColumn();
+                    dgvColumnExch = new DataGridViewTextBoxColumn();
                     dgvColumnExch.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_EXCHANGE_HEADERTEXT", Strings.AppLanguage);
                 }
                 else if (ExportAs.PST == ViewManager.m_ExportType)
