@@ -398,10 +398,9 @@ namespace RalneLio.Tools.OutlookComponent
 
                                     l_strFoldPath = l_strFoldPath.TrimStart('\\');
 
-                                    // When the sanitised path has only one segment, IndexOf
-                                    // returns -1 and Substring throws. The per-key catch then logs
-                                    // it, and the remaining folders of this key are not exported.
-                                    l_strFoldPath = (l_strFoldPath.Substring(l_strFoldPath.IndexOf('\\')));
+                                    // When the sanitised path has only one segment, that top node
+                                    // is dropped and the export folder name alone is used.
+                                    l_strFoldPath = l_strFoldPath.IndexOf('\\') != -1 ? l_strFoldPath.Substring(l_strFoldPath.IndexOf('\\')) : string.Empty;
                                     l_strFoldPath = "\\" + l_strExportFolderName + l_strFoldPath;
                                     l_PresenterFolderObj.m_folderPath = l_strFoldPath;
                                 }
