@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 namespace XMLWrite
 {
-    class XMLCreate
+    public class XMLCreate
     {
         public class Student
         {
@@ -23,12 +23,13 @@ namespace XMLWrite
 
                 // Convert lines into students
                 List<Student> StudList = new List<Student>();
-                // Every line becomes one Student, including blank lines, so a blank line fails at
-                // the Name lookup.
+                // Every line with at least an ID and a Name becomes one Student; other lines are skipped.
                 foreach (string InputLine in InputLines)
                 {
                     // Split line into words
                     string[] InputWords = InputLine.Split(' ');
+                    if (InputWords.Length < 2)
+                        continue;
 
                     // Create Student objects
                     Student StudentObject = new Student { ID = InputWords[0], Name = InputWords[1] };
