@@ -319,6 +319,8 @@ namespace PrinoVex.Recovery.PfcFileReader
                 ItemNode objNode;
                 m_DicFolder.TryGetValue(f_PatenrFolderId, out objNode);
                 folderPath = objNode.FolderName;
+                for (int i = 0; i < m_DicFolder.Count && m_DicFolder.TryGetValue(objNode.Parent, out objNode); i++)
+                    folderPath = objNode.FolderName + "\\" + folderPath;
             }
             catch (Exception ex)
             {
@@ -584,7 +586,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             List<string> EmebededAtt = new List<string>();
             try
             {
-                int PFCFolderId = Convert.ToInt16(p_objFolderIds.m_strFolderID);
+                int PFCFolderId = Convert.ToInt32(p_objFolderIds.m_strFolderID);
                 if (m_DictMapFolderIdToMail.TryGetValue(PFCFolderId, out lstChild))                 // PFCmailIds are the keys with innerKey as subIndex Id and innervalue as inner value              
                 {
                     foreach (ItemNode OneIndex in lstChild)
@@ -986,8 +988,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         dataStrem = new System.IO.MemoryStream(nbytes);
                                         test = new System.IO.Compression.DeflateStream(dataStrem, System.IO.Compression.CompressionMode.Decompress);
                                         byte[] BuffTest = new Byte[40056];
-                                        test.Read(BuffTest, 0, BuffTest.Length);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(BuffTest);
+                                        MemoryStream outStrem = new MemoryStream();
+                                        int nRead;
+                                        while ((nRead = test.Read(BuffTest, 0, BuffTest.Length)) > 0)
+                                            outStrem.Write(BuffTest, 0, nRead);
+                                        dataSayserver = System.Text.Encoding.UTF8.GetString(outStrem.ToArray());
                                         if (f_dtTable.Columns.IndexOf("Packed_Contents") == -1) f_dtTable.Columns.Add("Packed_Contents", typeof(string));
                                         rowForProp["Packed_Contents"] = dataSayserver;
                                     }
@@ -1063,6 +1068,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         if (dataSayserver.Contains("-------------------------") && dataSayserver.Contains("Headers") && m_HtmlString.Count > 0)
                                         {
                                             str = string.Join(str, m_HtmlString);
+                                            if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
                                             rowForProp["ASCII_Text"] = str;
                                             m_HtmlString.Clear();
                                         }
@@ -1190,10 +1196,12 @@ namespace PrinoVex.Recovery.PfcFileReader
                     else
                     {                                                   // YAHOO kind, write to ascii text                                           
                         str = string.Join(str, m_HtmlString);
+                        if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
                         rowForProp["ASCII_Text"] = str;
                     }
                 }
                 string strPacked = rowForProp["Packed_Contents"].ToString();
+                if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
                 if (!(string.IsNullOrEmpty(strPacked)) && !strPacked.Contains("Headers") && !strPacked.Contains("-------------------"))
                     rowForProp["ASCII_Text"] = strPacked;
 
