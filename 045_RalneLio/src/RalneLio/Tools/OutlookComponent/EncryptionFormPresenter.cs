@@ -246,7 +246,7 @@ namespace RalneLio.Tools.OutlookComponent
                             if (f_intCnt != 1)
                             {
                                 string[] f_strValuesArr = f_strReadVal.Split(',');
-                                if ((f_strValuesArr != null && string.IsNullOrEmpty(f_strValuesArr[0]) && string.IsNullOrEmpty(f_strValuesArr[1]) && string.IsNullOrEmpty(f_strValuesArr[2])) || (f_strValuesArr.Length > 3))
+                                if ((f_strValuesArr.Length != 3) || (string.IsNullOrEmpty(f_strValuesArr[0]) && string.IsNullOrEmpty(f_strValuesArr[1]) && string.IsNullOrEmpty(f_strValuesArr[2])))
                                 {
                                     f_blnReturnResult = false;
                                     break;
@@ -271,9 +271,6 @@ namespace RalneLio.Tools.OutlookComponent
                         }
                     }
                 }
-                // Appends m_List_Decrypt_Param, not the temporary list just filled, so the rows
-                // read here do not reach the shared list.
-                Common.Reader.m_objListDecryptCredentials.AddRange(m_List_Decrypt_Param);
             }
             catch (Exception f_ex)
             {
