@@ -203,11 +203,19 @@ namespace RalneLio.Tools.OutlookComponent.View
                 return false;
             }
 
-            var driveInfo = new DriveInfo(root);
-
             // AvailableFreeSpace honours the user's disk quota, so it can be less than the drive's
             // total free space.
-            var freeSpaceBytes = (decimal)driveInfo.AvailableFreeSpace;
+            decimal freeSpaceBytes;
+            try
+            {
+                freeSpaceBytes = new DriveInfo(root).AvailableFreeSpace;
+            }
+            catch (ArgumentException)
+            {
+                // A network share root such as \\server\share\ is no drive, so its free space
+                // cannot be read here and the check is skipped.
+                return true;
+            }
 
             var requiredBytes = (decimal)p_requiredIndexBytes;
 
