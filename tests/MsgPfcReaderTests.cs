@@ -76,10 +76,13 @@ namespace Tests
                 l_props.AddRange(Prop(5, "03/02/2024 10:30:00 AM"));  // received
                 l_props.AddRange(Prop(6, "ann@example.com"));
                 l_props.AddRange(Prop(10, "Hello PFC"));
+                byte[] l_body = Prop(0, "Hi Ann");             // its body, from a mail header subnode only
                 w.Seek(800, SeekOrigin.Begin);
-                w.Write(0x5352); w.Write(8 + l_props.Count);
-                w.Write(0x484C4F41); w.Write(8 + l_props.Count); // "AOLH" block, no subnodes
+                w.Write(0x5352); w.Write(8 + l_props.Count + 13 + l_body.Length);
+                w.Write(0x484C4F41); w.Write(8 + l_props.Count); // "AOLH" block
                 w.Write(l_props.ToArray());
+                w.Write(0x484C4F41); w.Write(13 + l_body.Length); w.Write((short)0xC); w.Write((byte)2); w.Write((short)276);
+                w.Write(l_body);
             }
             return l_path;
         }
@@ -105,6 +108,7 @@ namespace Tests
             Assert.Equal(1u, l_reader.GetFolderItems(new GetParams(), l_inbox.m_objFolderID));
             Assert.Equal("Hello PFC", l_mails[0].Subject);
             Assert.Equal("ann@example.com", l_mails[0].SenderEmailAddress);
+            Assert.Equal("Hi Ann", l_mails[0].HTMLBody);
             Assert.Equal(IPMClassType.EMAIL, l_mails[0].m_objIPMClassType);
         }
 
