@@ -279,7 +279,7 @@ namespace RalneLio.Tools.OutlookComponent
 
             try
             {
-                mailBoxNameColumn = new DataGridViewColumn();
+                mailBoxNameColumn = new DataGridViewTextBoxColumn();
                 // The source column title depends on whether the export started from the folder
                 // view or the mailbox view.
                 if (PropertiesMaintainer.m_ControlToLoadInOutlookComponent == ControlToLoadInOutlookComponent.FOLDERVIEW)
@@ -297,7 +297,7 @@ namespace RalneLio.Tools.OutlookComponent
                 // text. PST and other types show a link column.
                 if (ViewManager.m_ExportType == Common.ExportAs.EXCHANGE)
                 {
-                    Exchangecolumn = new DataGridViewColumn();
+                    Exchangecolumn = new DataGridViewTextBoxColumn();
                     Exchangecolumn.HeaderText = Common.ClassObjects.ResourceStrManager.GetString(Common.Strings.EXPORTREPORT_EXCHANGE_HEADERTEXT, Common.Strings.AppLanguage);
                 }
                 else if (ViewManager.m_ExportType == Common.ExportAs.PST)
@@ -386,7 +386,7 @@ namespace RalneLio.Tools.OutlookComponent
 
                 if (ViewManager.m_ExportType == Common.ExportAs.EXCHANGE)
                 {
-                    DriveColumn = new DataGridViewColumn();
+                    DriveColumn = new DataGridViewTextBoxColumn();
                     DriveColumn.HeaderText = Common.ClassObjects.ResourceStrManager.GetString(Common.Strings.EXPORTREPORT_SOURCE_HEADERTEXT_CHANGEDFILE, Common.Strings.AppLanguage);
                 }
                 else if (ViewManager.m_ExportType == Common.ExportAs.PST)
