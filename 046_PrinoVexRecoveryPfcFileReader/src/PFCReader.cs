@@ -987,11 +987,8 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
                                         dataStrem = new System.IO.MemoryStream(nbytes);
                                         test = new System.IO.Compression.DeflateStream(dataStrem, System.IO.Compression.CompressionMode.Decompress);
-                                        byte[] BuffTest = new Byte[40056];
                                         MemoryStream outStrem = new MemoryStream();
-                                        int nRead;
-                                        while ((nRead = test.Read(BuffTest, 0, BuffTest.Length)) > 0)
-                                            outStrem.Write(BuffTest, 0, nRead);
+                                        test.CopyTo(outStrem);
                                         dataSayserver = System.Text.Encoding.UTF8.GetString(outStrem.ToArray());
                                         if (f_dtTable.Columns.IndexOf("Packed_Contents") == -1) f_dtTable.Columns.Add("Packed_Contents", typeof(string));
                                         rowForProp["Packed_Contents"] = dataSayserver;
