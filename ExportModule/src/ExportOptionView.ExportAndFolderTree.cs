@@ -173,16 +173,16 @@ namespace ExportModule
                     if (ctrlMailboxMapping != null && ctrlMailboxMapping.sysDataGridMailbox != null &&
                         ctrlMailboxMapping.sysDataGridMailbox.Rows.Count > 0 && !GeneralSettings.m_strExchUseCSV && GeneralSettings.m_UseImpersonationO365)
                     {
-                        bool Flag = false;
+                        bool bHasValidMailbox = false;
                         foreach (DataGridViewRow row in ctrlMailboxMapping.sysDataGridMailbox.Rows)
                         {
                             if (row.Cells[3].Tag != null && string.Equals(row.Cells[3].Tag.ToString(), "valid"))
                             {
-                                Flag = true;
+                                bHasValidMailbox = true;
                                 break;
                             }
                         }
-                        if (!Flag)
+                        if (!bHasValidMailbox)
                         {
                             SysUtil.ShowAlert("PrinoVex ", Constant.m_Product, Message.m_strAccountError1, Choice.OK, IconType.Error);
                             return;

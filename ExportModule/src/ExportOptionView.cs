@@ -422,11 +422,11 @@ namespace ExportModule
                             dr.Cells[1].Value = strExportType;
 
                         dr.Cells[2].ValueType = typeof(string);
-                        string ss;
-                        // ss comes back null when the key is missing, which leaves the description
+                        string strDescription;
+                        // strDescription comes back null when the key is missing, which leaves the description
                         // cell empty; with keys taken from the same dictionary it is always found.
-                        m_dictExportTypes.TryGetValue(strExportType, out ss);
-                        dr.Cells[2].Value = ss;
+                        m_dictExportTypes.TryGetValue(strExportType, out strDescription);
+                        dr.Cells[2].Value = strDescription;
                         sysDataGridViewExportOptionHolder.Rows.Add(dr);
                     }
                 }

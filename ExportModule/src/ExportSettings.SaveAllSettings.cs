@@ -32,8 +32,8 @@ namespace ExportModule
                     // Only the first element with the tag is used. If there is none, nodeList[0]
                     // is null and the loop throws, which is then logged.
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + XMLDoc.m_strAttribSetting);
-                    XmlNode nodeResume = f_nodeList[0];
-                    foreach (XmlNode childNode in nodeResume.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode childNode in settingsNode.ChildNodes)
                     {
                         // The node is written only when it has children. A PageSettings node
                         // without children is skipped and nothing is saved.
@@ -105,12 +105,12 @@ namespace ExportModule
                     if (f_TempExportType == "PDF" || f_TempExportType == "PRINT")
                         f_TempExportType = f_TempExportType + "Advance";
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + XMLDoc.m_strAttribSetting);
-                    XmlNode ipNode = f_nodeList[0];
-                    foreach (XmlNode MailNode in ipNode.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode settingNode in settingsNode.ChildNodes)
                     {
-                        if (MailNode.Attributes[XMLDoc.m_strAttribName].Value.ToString() == "PaperMargin" && MailNode.HasChildNodes)
+                        if (settingNode.Attributes[XMLDoc.m_strAttribName].Value.ToString() == "PaperMargin" && settingNode.HasChildNodes)
                         {
-                            foreach (XmlNode childNode in MailNode.ChildNodes)
+                            foreach (XmlNode childNode in settingNode.ChildNodes)
                             {
 
                                 // Unknown margin names are left as they are.
@@ -152,8 +152,8 @@ namespace ExportModule
                 {
                     m_objVcardVersion = (VcardVersion)obj_ExportControl;
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + XMLDoc.m_strAttribSetting);
-                    XmlNode ipNode = f_nodeList[0];
-                    foreach (XmlNode childNode in ipNode.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode childNode in settingsNode.ChildNodes)
                     {
                         // This relies on position, not names. The first child's first child must
                         // hold exactly four entries in the order v2, v3, v4, merge. Reordering
@@ -202,10 +202,10 @@ namespace ExportModule
                     if (f_TempExportType == "Office365")
                         f_TempExportType = "Office365Advance";
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + XMLDoc.m_strAttribSetting);
-                    XmlNode ipNode = f_nodeList[0];
+                    XmlNode settingsNode = f_nodeList[0];
                     // There is no break after a match, so every CategoriesFilterControl child is
                     // written and the file is saved once per match.
-                    foreach (XmlNode categoryNode in ipNode.ChildNodes)
+                    foreach (XmlNode categoryNode in settingsNode.ChildNodes)
                     {
                         if (categoryNode.Attributes[XMLDoc.m_strAttribName].Value.ToString() == "CategoriesFilterControl")
                         {
@@ -465,7 +465,7 @@ namespace ExportModule
         private bool SaveNamingConventionValueToXml(Dictionary<string, object> p_objValue, string p_strExportType)
         {
             object obj_ExportControl = new object();
-            bool check = false;
+            bool bSaved = false;
             try
             {
                 p_objValue.TryGetValue("NamingConvention", out obj_ExportControl);
@@ -477,14 +477,14 @@ namespace ExportModule
                     if (p_strExportType == "PDF" || p_strExportType == "PRINT")
                         p_strExportType = p_strExportType + "Advance";
                     f_nodeList = m_xmlDoc.GetElementsByTagName(p_strExportType + XMLDoc.m_strAttribSetting);
-                    XmlNode ipNode = f_nodeList[0];
+                    XmlNode settingsNode = f_nodeList[0];
                     // A save happens only if the first matching element's name attribute equals
                     // the mapped type, for example "PDFAdvance".
-                    if (ipNode.Attributes[XMLDoc.m_strAttribName].Value.ToString() == p_strExportType)
+                    if (settingsNode.Attributes[XMLDoc.m_strAttribName].Value.ToString() == p_strExportType)
                     {
-                        if (ipNode.HasChildNodes)
+                        if (settingsNode.HasChildNodes)
                         {
-                            foreach (XmlNode node in ipNode.ChildNodes)
+                            foreach (XmlNode node in settingsNode.ChildNodes)
                             {
                                 if (node.Attributes[XMLDoc.m_strAttribName].Value.ToString() == "NamingConvention")
                                 {
@@ -506,7 +506,7 @@ namespace ExportModule
                                         }
                                     }
                                     m_xmlDoc.Save(XMLDoc.m_strBasicExportSettings);
-                                    check = true;
+                                    bSaved = true;
                                     break;
                                 }
 
@@ -519,15 +519,15 @@ namespace ExportModule
                 // logged. The lookup uses XMLDoc.m_xmlDoc, while the save uses this form's
                 // m_xmlDoc.
                 XmlNodeList list = XMLDoc.m_xmlDoc.GetElementsByTagName("DelimitersSettings");
-                foreach (XmlNode n1 in list)
+                foreach (XmlNode delimitersNode in list)
                 {
-                    foreach (XmlNode n in n1)
+                    foreach (XmlNode delimiterNode in delimitersNode)
                     {
-                        if (n.Attributes[XMLDoc.m_strAttribName].Value == "Delimiters")
+                        if (delimiterNode.Attributes[XMLDoc.m_strAttribName].Value == "Delimiters")
                         {
-                            n.Attributes[XMLDoc.m_strAttribValue].Value = m_objNamingControl.cmb_Delimier.SelectedItem.ToString();
+                            delimiterNode.Attributes[XMLDoc.m_strAttribValue].Value = m_objNamingControl.cmb_Delimier.SelectedItem.ToString();
                             m_xmlDoc.Save(XMLDoc.m_strBasicExportSettings);
-                            check = true;
+                            bSaved = true;
                             // The break leaves only the inner loop, so every DelimitersSettings
                             // element gets a Delimiters update.
                             break;
@@ -547,7 +547,7 @@ namespace ExportModule
                 obj_ExportControl = null;
             }
             // Returns true when either the naming convention or a delimiter was written.
-            return check;
+            return bSaved;
         }
         /// <summary>
         /// Failures are swallowed. A save error leaves the export type unsaved without any log
@@ -558,12 +558,12 @@ namespace ExportModule
             try
             {
                 XmlNodeList nodeList = m_xmlDoc.GetElementsByTagName(XMLDoc.m_strGeneralSettings + XMLDoc.m_strAttribSetting);
-                XmlNode nodeResume = nodeList[0];
-                foreach (XmlNode MailNode in nodeResume.ChildNodes)
+                XmlNode settingsNode = nodeList[0];
+                foreach (XmlNode settingNode in settingsNode.ChildNodes)
                 {
-                    if (MailNode.Attributes[XMLDoc.m_strAttribName].Value == "SelectedExportType")
+                    if (settingNode.Attributes[XMLDoc.m_strAttribName].Value == "SelectedExportType")
                     {
-                        MailNode.Attributes[XMLDoc.m_strAttribValue].Value = f_strFileType;
+                        settingNode.Attributes[XMLDoc.m_strAttribValue].Value = f_strFileType;
                         break;
                     }
                 }
@@ -582,10 +582,10 @@ namespace ExportModule
         public void SaveUseOutlookChkBxValuetoXML(bool f_IsChkbxChecked)
         {
             f_nodeList = m_xmlDoc.GetElementsByTagName(XMLDoc.m_strGeneralSettings + XMLDoc.m_strAttribSetting);
-            XmlNode nodeResume = f_nodeList[0];
-            if (nodeResume.HasChildNodes)
+            XmlNode settingsNode = f_nodeList[0];
+            if (settingsNode.HasChildNodes)
             {
-                foreach (XmlNode childNode in nodeResume.ChildNodes)
+                foreach (XmlNode childNode in settingsNode.ChildNodes)
                 {
                     if (childNode.Attributes[XMLDoc.m_strAttribName].Value == "UseOutlook")
                     {
@@ -603,10 +603,10 @@ namespace ExportModule
         public void SaveSkipSystemFolderChkBxValuetoXML(bool f_IsChkbxChecked)
         {
             f_nodeList = m_xmlDoc.GetElementsByTagName(XMLDoc.m_strGeneralSettings + XMLDoc.m_strAttribSetting);
-            XmlNode nodeResume = f_nodeList[0];
-            if (nodeResume.HasChildNodes)
+            XmlNode settingsNode = f_nodeList[0];
+            if (settingsNode.HasChildNodes)
             {
-                foreach (XmlNode childNode in nodeResume.ChildNodes)
+                foreach (XmlNode childNode in settingsNode.ChildNodes)
                 {
                     if (childNode.Attributes[XMLDoc.m_strAttribName].Value == "SkipSystemFolder")
                     {
@@ -622,10 +622,10 @@ namespace ExportModule
         public void UpdateDestinationFolderPathInXml(string p_DestinationFolderPath)
         {
             f_nodeList = m_xmlDoc.GetElementsByTagName(XMLDoc.m_strGeneralSettings + XMLDoc.m_strAttribSetting);
-            XmlNode nodeResume = f_nodeList[0];
-            if (nodeResume.HasChildNodes)
+            XmlNode settingsNode = f_nodeList[0];
+            if (settingsNode.HasChildNodes)
             {
-                foreach (XmlNode childNode in nodeResume.ChildNodes)
+                foreach (XmlNode childNode in settingsNode.ChildNodes)
                 {
                     if (childNode.Attributes[XMLDoc.m_strAttribName].Value == "DestinationPath")
                     {
@@ -775,27 +775,27 @@ namespace ExportModule
                     nodeList = m_xmlDoc.GetElementsByTagName("Office365Advance" + XMLDoc.m_strAttribSetting);
                 else
                     nodeList = m_xmlDoc.GetElementsByTagName(p_ExportAs + XMLDoc.m_strAttribSetting);
-                XmlNode nodeResume = nodeList[0];
+                XmlNode settingsNode = nodeList[0];
                 // A type without a naming convention of its own (vCard, CSV...) names by subject, not by
                 // the convention read for the type picked before it.
                 GeneralSettings.m_strNamingConvention = string.Empty;
-                foreach (XmlNode MailNode in nodeResume)
+                foreach (XmlNode settingNode in settingsNode)
                 {
                     // Child names not listed here are ignored. A child with no name attribute
                     // throws and ends the whole read, and the exception is swallowed.
-                    switch (MailNode.Attributes[XMLDoc.m_strAttribName].Value)
+                    switch (settingNode.Attributes[XMLDoc.m_strAttribName].Value)
                     {
-                        case "PageSettings": { GetPageSettings(MailNode); break; }
-                        case "PaperMargin": { GetPaperMarginSettings(MailNode); break; }
-                        case "DateFilterControl": { GetDateControlSettings(MailNode); break; }
-                        case "NamingConvention": { GetNamingConventionSettings(MailNode); break; }
-                        case "CategoriesFilterControl": { GetCategoryControlSettings(MailNode); break; }
+                        case "PageSettings": { GetPageSettings(settingNode); break; }
+                        case "PaperMargin": { GetPaperMarginSettings(settingNode); break; }
+                        case "DateFilterControl": { GetDateControlSettings(settingNode); break; }
+                        case "NamingConvention": { GetNamingConventionSettings(settingNode); break; }
+                        case "CategoriesFilterControl": { GetCategoryControlSettings(settingNode); break; }
                         // PDF and PRINT advanced settings share one reader.
-                        case "PDFAdvance": { GetPDFAdvanceSettings(MailNode); break; }
-                        case "PRINTAdvance": { GetPDFAdvanceSettings(MailNode); break; }
-                        case "VCARDAdvance": { GetVcardnSettings(MailNode); break; }
-                        case "SplitPSTControl": { GetSplitControlSettings(MailNode); break; }
-                        case "LiveExchangeControl": { GetLiveExchangeSettings(MailNode); break; }
+                        case "PDFAdvance": { GetPDFAdvanceSettings(settingNode); break; }
+                        case "PRINTAdvance": { GetPDFAdvanceSettings(settingNode); break; }
+                        case "VCARDAdvance": { GetVcardnSettings(settingNode); break; }
+                        case "SplitPSTControl": { GetSplitControlSettings(settingNode); break; }
+                        case "LiveExchangeControl": { GetLiveExchangeSettings(settingNode); break; }
                     }
                 }
             }

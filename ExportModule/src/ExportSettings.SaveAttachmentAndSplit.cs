@@ -45,8 +45,8 @@ namespace ExportModule
                     // has that name, f_nodeList[0] is null and the method ends in the catch block
                     // without saving.
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
-                    XmlNode m_xNode_NodeList = f_nodeList[0];
-                    foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode m_Node in settingsNode.ChildNodes)
                     {
                         // Each child node is picked by its name attribute; a child with no name
                         // attribute throws, and the catch block then ends the save before the file
@@ -373,12 +373,12 @@ namespace ExportModule
                         f_TempExportType = "Office365Advance";
                     }
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
-                    XmlNode m_xNode_NodeList = f_nodeList[0];
+                    XmlNode settingsNode = f_nodeList[0];
                     // The first child of the section is always set to "true" before the loop,
                     // whatever the control holds; the section's child order decides which setting
                     // that is.
-                    m_xNode_NodeList.ChildNodes[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = "true";
-                    foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
+                    settingsNode.ChildNodes[0].Attributes[Settings.XMLDoc.m_strAttribValue].Value = "true";
+                    foreach (XmlNode m_Node in settingsNode.ChildNodes)
                     {
                         if (m_Node.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString() == "Office365Control" && ((CheckBox)m_objO365Control.sysChkUseImpersonation).Checked)
                         {
@@ -448,8 +448,8 @@ namespace ExportModule
                 {
                     m_objSplitControl = (SplitControl)m_objValue;
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
-                    XmlNode m_xNode_NodeList = f_nodeList[0];
-                    foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode m_Node in settingsNode.ChildNodes)
                     {
                         if (m_Node.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString() == "SplitPSTControl")
                         {
@@ -528,8 +528,8 @@ namespace ExportModule
                     // The section is looked up by the export type, with the "Advance" suffix
                     // worked out above, plus the attribute-setting suffix.
                     f_nodeList = m_xmlDoc.GetElementsByTagName(f_TempExportType + Settings.XMLDoc.m_strAttribSetting);
-                    XmlNode m_xNode_NodeList = f_nodeList[0];
-                    foreach (XmlNode m_Node in m_xNode_NodeList.ChildNodes)
+                    XmlNode settingsNode = f_nodeList[0];
+                    foreach (XmlNode m_Node in settingsNode.ChildNodes)
                     {
                         if (m_Node.Attributes[Settings.XMLDoc.m_strAttribName].Value == "BatesHeader")
                         {

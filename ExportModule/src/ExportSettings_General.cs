@@ -698,7 +698,7 @@ namespace ExportModule
                     {
                         for (int f = 0; f < strFromDate.Length - 1; f++)
                         {
-                            DateTime res = new DateTime();
+                            DateTime dtFromDate = new DateTime();
                             // Parts are day-month-year, optionally followed by hour-minute-second.
                             // For example, "05-03-2021-14-30-00" becomes 5 March 2021, 14:30:00.
                             // Any count other than six is treated as a date only and needs at
@@ -708,14 +708,14 @@ namespace ExportModule
                             {
                                 if (arrDate.Length == 6)
                                 {
-                                    res = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]), int.Parse(arrDate[3]), int.Parse(arrDate[4]), int.Parse(arrDate[5]));
+                                    dtFromDate = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]), int.Parse(arrDate[3]), int.Parse(arrDate[4]), int.Parse(arrDate[5]));
                                 }
                                 else
                                 {
-                                    res = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]));
+                                    dtFromDate = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]));
                                 }
                             }
-                            Settings.GeneralSettings.FromDateRange.Add(res);
+                            Settings.GeneralSettings.FromDateRange.Add(dtFromDate);
                         }
                     }
                     // The To list is filled independently of the From list, so the two can differ
@@ -726,20 +726,20 @@ namespace ExportModule
                     {
                         for (int f = 0; f < strToDate.Length - 1; f++)
                         {
-                            DateTime res = new DateTime();
+                            DateTime dtToDate = new DateTime();
                             string[] arrDate = strToDate[f].ToString().Split('-');
                             if (arrDate != null)
                             {
                                 if (arrDate.Length == 6)
                                 {
-                                    res = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]), int.Parse(arrDate[3]), int.Parse(arrDate[4]), int.Parse(arrDate[5]));
+                                    dtToDate = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]), int.Parse(arrDate[3]), int.Parse(arrDate[4]), int.Parse(arrDate[5]));
                                 }
                                 else
                                 {
-                                    res = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]));
+                                    dtToDate = new DateTime(int.Parse(arrDate[2]), int.Parse(arrDate[1]), int.Parse(arrDate[0]));
                                 }
                             }
-                            Settings.GeneralSettings.ToDateRange.Add(res);
+                            Settings.GeneralSettings.ToDateRange.Add(dtToDate);
                         }
                     }
                 }

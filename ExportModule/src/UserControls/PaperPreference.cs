@@ -136,11 +136,11 @@ namespace ExportModule.UserControls
                 }
 
 
-                XmlNodeList outDeliveryMethodId = null;
+                XmlNodeList pageSettingsList = null;
                 // Every PageSettings element in the document adds its children to the list, so two
                 // such elements give duplicate entries.
-                outDeliveryMethodId = Settings.XMLDoc.m_xmlDoc.GetElementsByTagName("PageSettings");
-                foreach (XmlNode settings in outDeliveryMethodId)
+                pageSettingsList = Settings.XMLDoc.m_xmlDoc.GetElementsByTagName("PageSettings");
+                foreach (XmlNode settings in pageSettingsList)
                 {
                     foreach (XmlNode listnode in settings)
                     {
