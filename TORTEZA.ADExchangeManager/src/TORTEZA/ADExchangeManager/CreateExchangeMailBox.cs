@@ -459,7 +459,7 @@ namespace TORTEZA.ADExchangeManager
             const string FUNCTION_NAME = "GetExchangeServerPathsAndMailsStorePaths";
             // Returned even on failure. A caller gets an empty or partially filled dictionary,
             // never null, and must check Count.
-            Dictionary<string, System.Collections.ArrayList> _tempDict1 = new Dictionary<string, System.Collections.ArrayList>();
+            Dictionary<string, System.Collections.ArrayList> ExchangeStorePaths = new Dictionary<string, System.Collections.ArrayList>();
             try
             {
                 if (string.IsNullOrEmpty(DomainName))
@@ -521,7 +521,7 @@ namespace TORTEZA.ADExchangeManager
                                 IEnumerator StorageGroupsiterator = StorageGroupsEntries.GetEnumerator();
                                 // One list collects stores from all storage groups of this server.
                                 // IndexOfStore only counts them and is not stored anywhere.
-                                ArrayList PathOfEverything = new ArrayList();
+                                ArrayList StorePaths = new ArrayList();
                                 int IndexOfStore = 0;
                                 while (StorageGroupsiterator.MoveNext())
                                 {
@@ -568,7 +568,7 @@ namespace TORTEZA.ADExchangeManager
 
                                             // The stored value is the full LDAP path of the store.
                                             // It is later shortened to "storage group/store" form.
-                                            PathOfEverything.Add(StoreDE.Path);
+                                            StorePaths.Add(StoreDE.Path);
                                             IndexOfStore++;
                                         }
                                     }
@@ -580,7 +580,7 @@ namespace TORTEZA.ADExchangeManager
                                 // Dictionary.Add throws on a duplicate legacyExchangeDN. The outer
                                 // catch then stops processing the remaining servers and returns
                                 // what was collected so far.
-                                _tempDict1.Add(LegacyDN, PathOfEverything);
+                                ExchangeStorePaths.Add(LegacyDN, StorePaths);
                             }
                             else
                             {
@@ -597,21 +597,21 @@ namespace TORTEZA.ADExchangeManager
                                 int Count = ExchangeServerDE.Properties["msExchHostServerBL"].Count;
                                 if (Count > 0)
                                 {
-                                    ArrayList PathOfEverything = new ArrayList();
+                                    ArrayList StorePaths = new ArrayList();
                                     for (int j = 0; j < Count; j++)
                                     {
                                         Object server = ExchangeServerDE.Properties["msExchHostServerBL"][j];
                                         if (server != null)
                                         {
-                                            string abcd = server.ToString();
-                                            abcd = abcd.Substring(abcd.IndexOf(',') + 1);
-                                            abcd = "LDAP://" + DomainName + "/" + abcd;
-                                            PathOfEverything.Add(abcd);
+                                            string StorePath = server.ToString();
+                                            StorePath = StorePath.Substring(StorePath.IndexOf(',') + 1);
+                                            StorePath = "LDAP://" + DomainName + "/" + StorePath;
+                                            StorePaths.Add(StorePath);
                                         }
                                     }
                                     // An entry is added even when every value was null, giving a
                                     // server with an empty store list.
-                                    _tempDict1.Add(LegacyDN, PathOfEverything);
+                                    ExchangeStorePaths.Add(LegacyDN, StorePaths);
                                 }
                             }
                             else
@@ -630,7 +630,7 @@ namespace TORTEZA.ADExchangeManager
             {
                 m_objFile.LogError(CLASS_NAME, FUNCTION_NAME,"DomainName:'"+DomainName+"'", ex);
             }
-            return _tempDict1;
+            return ExchangeStorePaths;
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace TORTEZA.ADExchangeManager
         public string GetExchangeServerVersionFromDirectoryEntry(DirectoryEntry ExchangeServerDirEntry)
         {
             // Never throws: every failure, including a null entry, returns null.
-            string wa = null;
+            string ExchangeVersion = null;
             try
             {
                 if (ExchangeServerDirEntry != null)
@@ -662,21 +662,21 @@ namespace TORTEZA.ADExchangeManager
                             if (Version.Contains("14"))
                             {
                                 Version = "Exchange 2010";
-                                wa = Version;
+                                ExchangeVersion = Version;
                             }
                             else if (Version.Contains("8"))
                             {
                                 Version = "Exchange 2007";
-                                wa = Version;
+                                ExchangeVersion = Version;
                             }
                             else if (Version.Contains("6"))
                             {
                                 Version = "Exchange 2003";
-                                wa = Version;
+                                ExchangeVersion = Version;
                             }
                             else
                             {
-                                wa = null;
+                                ExchangeVersion = null;
                             }
                         }
                     }
@@ -688,7 +688,7 @@ namespace TORTEZA.ADExchangeManager
             }
             catch (Exception)
             { }
-            return wa;
+            return ExchangeVersion;
         }
 
         /// <summary>
@@ -713,8 +713,7 @@ namespace TORTEZA.ADExchangeManager
                 {
                     try
                     {
-                        string strl = kvp.Key;
-                        string returnExchServPath = strl;
+                        string returnExchServPath = kvp.Key;
 
                         // Short server name example:
                         // "/o=Org/ou=AG/cn=Configuration/cn=Servers/cn=EX1". Cutting after "/o="
@@ -750,17 +749,17 @@ namespace TORTEZA.ADExchangeManager
                                 {
                                     if(StoresPaths[j] !=null)
                                     {
-                                        string added = Convert.ToString(StoresPaths[j]);
-                                        added = added.Replace("LDAP://" + DomainName + "/", "");
-                                        added = added.Replace("CN=", "");
-                                        string addedOne = added.Substring(added.IndexOf(',') + 1);
-                                        addedOne = addedOne.Substring(0, addedOne.IndexOf(','));
-                                        string addedTwo = added.Substring(0, added.IndexOf(','));
+                                        string StorePath = Convert.ToString(StoresPaths[j]);
+                                        StorePath = StorePath.Replace("LDAP://" + DomainName + "/", "");
+                                        StorePath = StorePath.Replace("CN=", "");
+                                        string StorageGroupName = StorePath.Substring(StorePath.IndexOf(',') + 1);
+                                        StorageGroupName = StorageGroupName.Substring(0, StorageGroupName.IndexOf(','));
+                                        string StoreName = StorePath.Substring(0, StorePath.IndexOf(','));
 
-                                        string final = addedOne + "/" + addedTwo;
+                                        string ShortStorePath = StorageGroupName + "/" + StoreName;
                                         // A duplicate short store name throws. Only that store is
                                         // skipped, because each store has its own try.
-                                        MailStoreShortPathAndFullPath.Add(final, Convert.ToString(StoresPaths[j]));
+                                        MailStoreShortPathAndFullPath.Add(ShortStorePath, Convert.ToString(StoresPaths[j]));
                                         // Reassigns the same dictionary instance each time. The
                                         // server key appears only after its first store converts
                                         // successfully.
