@@ -476,19 +476,19 @@ namespace ExportModule
                 f_nodeList = m_xmlDoc.GetElementsByTagName(Settings.XMLDoc.m_strExportType);
                 if (f_nodeList != null && f_nodeList.Count > 0)
                 {
-                    foreach (XmlNode n in f_nodeList)
+                    foreach (XmlNode exportTypesNode in f_nodeList)
                     {
-                        if (n.HasChildNodes)
+                        if (exportTypesNode.HasChildNodes)
                         {
-                            foreach (XmlNode n1 in n)
+                            foreach (XmlNode exportTypeNode in exportTypesNode)
                             {
                                 // A missing visibility, name or description attribute throws here
                                 // and stops the whole read, and so do two formats with the same
                                 // name, because Dictionary.Add rejects duplicates. Formats read
                                 // before the failure stay listed.
-                                if (n1.Attributes[Settings.XMLDoc.m_strVisibility].Value.ToString().ToLower() == "true")
+                                if (exportTypeNode.Attributes[Settings.XMLDoc.m_strVisibility].Value.ToString().ToLower() == "true")
                                 {
-                                    m_dictExportTypes.Add(n1.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString(), n1.Attributes[Settings.XMLDoc.m_strAttribDiscription].Value.ToString());
+                                    m_dictExportTypes.Add(exportTypeNode.Attributes[Settings.XMLDoc.m_strAttribName].Value.ToString(), exportTypeNode.Attributes[Settings.XMLDoc.m_strAttribDiscription].Value.ToString());
                                 }
                             }
                         }

@@ -136,7 +136,7 @@ namespace ExportModule.UserControls
 			{
 				// Order is top, bottom, left, right; the order does not affect the result because
 				// any single value over 10.0 sets the flag.
-				decimal[] array = new decimal[4];
+				decimal[] arrMargins = new decimal[4];
 				// Empty fields are filled with "1" before conversion so Convert.ToDecimal does not
 				// throw on an empty string.
 				if (string.IsNullOrEmpty(tbxTopMargin.Text))
@@ -147,16 +147,15 @@ namespace ExportModule.UserControls
 					tbxLeftMargin.Text = "1";
 				if (string.IsNullOrEmpty(tbxRightMargin.Text))
 					tbxRightMargin.Text = "1";
-				array[0] = Convert.ToDecimal(tbxTopMargin.Text);
-				array[1] = Convert.ToDecimal(tbxBottomMargin.Text);
-				array[2] = Convert.ToDecimal(tbxLeftMargin.Text);
-				array[3] = Convert.ToDecimal(tbxRightMargin.Text);
+				arrMargins[0] = Convert.ToDecimal(tbxTopMargin.Text);
+				arrMargins[1] = Convert.ToDecimal(tbxBottomMargin.Text);
+				arrMargins[2] = Convert.ToDecimal(tbxLeftMargin.Text);
+				arrMargins[3] = Convert.ToDecimal(tbxRightMargin.Text);
 				bool f_boolIsInvalid = false;
-				decimal[] array2 = array;
 				// The loop stops at the first value over 10.0, so the flag reflects whether any of
 				// the four margins exceeds the limit; without the break a later valid value would
 				// reset it to false.
-				foreach (decimal dec in array2)
+				foreach (decimal dec in arrMargins)
 				{
 					if (!f_boolIsInvalid)
 					{
