@@ -669,7 +669,7 @@ namespace ExportModule
                 // Releasing mouse capture lets Windows take over the press sent as
                 // WM_NCLBUTTONDOWN, so a left-button drag moves the window.
                 ReleaseCapture();
-                SendMessage(Handle, WM_NCLBUTTONDOWN, 2, 0);
+                SendMessage(Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
