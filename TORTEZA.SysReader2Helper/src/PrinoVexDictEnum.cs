@@ -89,9 +89,9 @@ namespace TORTEZA.SysReader2Helper
                 // one is kept.
                 for (int i = 0; i < m_DictArrList.Length; i++)
                 {
-                    if (m_DictArrList[(uint)i].Count > 0)
+                    if (m_DictArrList[i].Count > 0)
                     {
-                        m_IEnum = m_DictArrList[(uint)i].GetEnumerator();
+                        m_IEnum = m_DictArrList[i].GetEnumerator();
                         m_IEnum.Reset();
                     }
                 }
@@ -117,7 +117,7 @@ namespace TORTEZA.SysReader2Helper
                 // Empties the shared dictionaries themselves, so any other holder of the array
                 // sees them empty too.
                 for (int i = 0; i < m_DictArrList.Length; i++)
-                    m_DictArrList[(uint)i].Clear();
+                    m_DictArrList[i].Clear();
             }
             catch (Exception exp)
             {
@@ -136,7 +136,7 @@ namespace TORTEZA.SysReader2Helper
                 // dictionary is kept.
                 for (int i = 0; i < m_DictArrList.Length; i++)
                 {
-                    bRtnVal = m_DictArrList[(uint)i].Remove(key);
+                    bRtnVal = m_DictArrList[i].Remove(key);
                     if (bRtnVal == true)
                     {
                         break;
