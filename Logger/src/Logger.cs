@@ -166,8 +166,8 @@ namespace Logger
                 {
                     // Both the fault detail text and the message are written, since either one may
                     // carry the useful text.
-                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + ((SoapException)(p_ExObj)).Message + "'");
-                    strOutputMsg += " || '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + ((SoapException)(p_ExObj)).Message + "' || ";
+                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + p_ExObj.Message + "'");
+                    strOutputMsg += " || '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + p_ExObj.Message + "' || ";
                 }
                 else
                 {
@@ -202,9 +202,9 @@ namespace Logger
                 m_objLogFile.Error("****Machine Details****");
                 // The machine details are written at Error level so they appear wherever errors
                 // are logged.
-                m_objLogFile.Error(Environment.UserName.ToString());
-                m_objLogFile.Error(Environment.UserDomainName.ToString());
-                m_objLogFile.Error(Environment.MachineName.ToString());
+                m_objLogFile.Error(Environment.UserName);
+                m_objLogFile.Error(Environment.UserDomainName);
+                m_objLogFile.Error(Environment.MachineName);
                 m_objLogFile.Error(Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE"));
                 m_objLogFile.Error(Environment.Version.ToString());
                 m_objLogFile.Error(Environment.OSVersion.ToString());
@@ -332,8 +332,8 @@ namespace Logger
                 // Debug, so the message shows even when Debug is off.
                 if (p_ExObj.GetType() == typeof(SoapException))
                 {
-                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + ((SoapException)(p_ExObj)).Message + "'");
-                    strOutputMsg += " || '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + ((SoapException)(p_ExObj)).Message + "' || ";
+                    m_objLogFile.Error(p_ClassName + " -> " + p_MethodName + "() : '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + p_ExObj.Message + "'");
+                    strOutputMsg += " || '" + ((SoapException)(p_ExObj)).Detail.InnerText + ":Or:" + p_ExObj.Message + "' || ";
                 }
                 else
                 {
