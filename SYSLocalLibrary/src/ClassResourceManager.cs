@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
+using System.Windows.Forms;
 
 namespace SYSLocalLibrary
 {
@@ -24,10 +25,10 @@ namespace SYSLocalLibrary
         /// </summary>
         public Dictionary<int, string> m_dictShortcutKeys = new Dictionary<int, string>
         {
-            { 0x28, "down" },
-            { 0x26, "up" },
-            { 0x20, "check" },
-            { 0x20000 | 0x41, "checkall" }
+            { (int)Keys.Down, "down" },
+            { (int)Keys.Up, "up" },
+            { (int)Keys.Space, "check" },
+            { (int)(Keys.Control | Keys.A), "checkall" }
         };
 
         /// <summary>
