@@ -47,7 +47,7 @@ namespace TORTEZA.StorageReaderManager
 			{
 				try
 				{
-					if(objType.Name.ToString().Equals(p_objStorageParams.FactoryClassName))
+					if(objType.Name.Equals(p_objStorageParams.FactoryClassName))
 					{
 						if(!objType.IsInterface && objType.IsClass)
 						{
