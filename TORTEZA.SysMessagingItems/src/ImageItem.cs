@@ -4670,7 +4670,7 @@ namespace TORTEZA.SysMessagingItems
 		/// <returns>True | False</returns>
 		private bool IsNumber(PropertyTagId tagId)
 		{
-			bool flag = false;
+			bool allDigits = false;
 			// Enum ToString returns the member name for a defined value and plain digits
 			// otherwise. So this returns true only for ids that are not named members of
 			// PropertyTagId.
@@ -4682,10 +4682,10 @@ namespace TORTEZA.SysMessagingItems
 					return false;
 				}
 
-				flag = true;
+				allDigits = true;
 			}
 
-			return flag;
+			return allDigits;
 		}
 
 		/// <summary>

@@ -92,9 +92,9 @@ namespace TORTEZA.SysMessagingItems
 					throw ex;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				throw ex2;
+				throw ex;
 			}
 			return false;
 		}
