@@ -2095,8 +2095,8 @@ namespace TORTEZA.MessagingHelper
             int iRecMinute = 0;
             int iRecSecond = 0;
             int iRecHour = 0;
-            int iTempSecond = 0;
-            int iTempSecondVal = 0;
+            int iFromSecond = 0;
+            int iToSecond = 0;
             string subject ="";
             string strReceHour  = "";
             string sFromdate = "";
@@ -2104,8 +2104,8 @@ namespace TORTEZA.MessagingHelper
             string strRecDay  = "";
             string strRecMonth = "";
             string strRecMinute = "";
-            string strTempSecond = "";
-            string strTempSecond1 = "";
+            string strFromSecond = "";
+            string strToSecond = "";
             string start = "";
             try
             {
@@ -2144,38 +2144,38 @@ namespace TORTEZA.MessagingHelper
                 // received second minus one, for example 15 becomes "14".
                 if (iRecSecond > 0)
                 {
-                    iTempSecond = iRecSecond - 1;
-                    if (iTempSecond < 10)
+                    iFromSecond = iRecSecond - 1;
+                    if (iFromSecond < 10)
                     {
-                        strTempSecond = "0" + iTempSecond.ToString();
+                        strFromSecond = "0" + iFromSecond.ToString();
                     }
                     else
                     {
-                        strTempSecond = iTempSecond.ToString();
+                        strFromSecond = iFromSecond.ToString();
                     }
                 }
                 else
                 {
-                    iTempSecond = iRecSecond;
-                    strTempSecond = "0" + iTempSecond.ToString();
+                    iFromSecond = iRecSecond;
+                    strFromSecond = "0" + iFromSecond.ToString();
                 }
                 //Etended the time by 1 second to accommodate for slight differences in log time for first start and last end
                 if (iRecSecond <59)
                 {
-                    iTempSecondVal = iRecSecond + 1;
-                    if (iTempSecondVal < 10)
+                    iToSecond = iRecSecond + 1;
+                    if (iToSecond < 10)
                     {
-                        strTempSecond1 = "0" + iTempSecondVal.ToString();
+                        strToSecond = "0" + iToSecond.ToString();
                     }
                     else
                     {
-                        strTempSecond1 = iTempSecondVal.ToString();
+                        strToSecond = iToSecond.ToString();
                     }
                 }
                 else
                 {
-                    iTempSecond = iRecSecond;
-                    strTempSecond1 = "0" + iTempSecondVal.ToString();
+                    iFromSecond = iRecSecond;
+                    strToSecond = "0" + iToSecond.ToString();
                 }
                 if (iRecDay < 10)
                 {
@@ -2197,10 +2197,10 @@ namespace TORTEZA.MessagingHelper
                 StringBuilder sbToDate = new StringBuilder(100);
                     
                     sbfromDate.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                         p_objNote.ReceivedTime.Year,  strRecMonth, strRecDay, strReceHour, strRecMinute,strTempSecond);
+                         p_objNote.ReceivedTime.Year,  strRecMonth, strRecDay, strReceHour, strRecMinute,strFromSecond);
 
                     sbToDate.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                         p_objNote.ReceivedTime.Year, strRecMonth, strRecDay, strReceHour, strRecMinute, strTempSecond1);
+                         p_objNote.ReceivedTime.Year, strRecMonth, strRecDay, strReceHour, strRecMinute, strToSecond);
                 
                     sFromdate =sbfromDate.ToString();
                     sTodate = sbToDate.ToString();
