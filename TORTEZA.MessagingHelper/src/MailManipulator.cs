@@ -264,9 +264,9 @@ namespace TORTEZA.MessagingHelper
                 // Line breaks are flattened to spaces first. This lets the greedy ".*" patterns
                 // below, which do not match newlines, remove head, script and style blocks that
                 // span several lines.
-                string StrTarget1 = p_StrSourceString.Replace("\r", " ");
-                string StrTarget2 = StrTarget1.Replace("\n", " ");
-                string StrTarget = StrTarget2.Replace("\t", string.Empty);
+                string StrNoCarriageReturns = p_StrSourceString.Replace("\r", " ");
+                string StrNoLineFeeds = StrNoCarriageReturns.Replace("\n", " ");
+                string StrTarget = StrNoLineFeeds.Replace("\t", string.Empty);
                 // Collapses runs of spaces to one. The later patterns then only need to allow
                 // single spaces inside tags.
                 StrTarget = Regex.Replace(StrTarget, "( )+", " ");
