@@ -2748,7 +2748,7 @@ namespace TORTEZA.SysMessagingItems
 			m_TaskState = 0;
 			// Importance is stored as a plain Int32 code, and 1 is the value a contact has before
 			// anything sets it.
-			m_Importance = 1;
+			m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
 		}
 		#endregion
 	}

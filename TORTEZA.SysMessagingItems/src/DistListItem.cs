@@ -896,7 +896,7 @@ namespace TORTEZA.SysMessagingItems
         /// </summary>
         public DistListItem()
         {
-            m_Importance = 1;
+            m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
         }
         #endregion [Constructor]
     }

@@ -54,7 +54,7 @@ namespace TORTEZA.SysMessagingItems
         /// Importance starts at 1 while the other int fields start at 0. An item that never sets
         /// Importance still reports 1.
         /// </summary>
-        private int m_Importance = 1;
+        private int m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
         private int m_InternetCodepage;
         private DateTime m_LastModificationTime;
         private string m_MessageClass;

@@ -1619,7 +1619,7 @@ namespace TORTEZA.SysMessagingItems
 		/// </summary>
 		public Mail()
 		{			
-			m_Importance = 1;
+			m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
             m_TagList = null;
 			m_TagDescription = null;
 			m_SwappedToDOData = null;

@@ -742,7 +742,7 @@ namespace TORTEZA.SysMessagingItems
 		{
 			// Every other field keeps its default, but Importance starts at 1. A new item
 			// therefore does not begin at the lowest value of the int scale used for Importance.
-			m_Importance = 1;
+			m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
 		}
     }
 

@@ -768,7 +768,7 @@ namespace TORTEZA.SysMessagingItems
 		/// </summary>
 		public TaskItem()
 		{
-			m_Importance = 1;
+			m_Importance = (int)DBAttributes.SYS_IMPORTANCE.NORMAL;
 		}
 		/// <summary>
 		/// Copies this task's own fields from another TaskItem and returns true. A null source
