@@ -30,7 +30,7 @@ namespace TORTEZA.SysMessagingItems
         {
             m_objFolderID = new FolderID(p_strReaderID, p_strMailboxID, p_strFolderID);
             // Appointments get folder type 1 when the caller gives no type.
-            m_objFolderID.m_FolderType = 1;
+            m_objFolderID.m_FolderType = (int)FolderType.Appointment;
             m_strGenericID = strCalendarID = p_strCalendarID;
         }
         public AppointmentID(string p_strReaderID, string p_strMailboxID, string p_strFolderID, string p_strCalendarID, FolderType p_objFolderType)

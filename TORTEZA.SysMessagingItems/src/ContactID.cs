@@ -32,7 +32,7 @@ namespace TORTEZA.SysMessagingItems
         {
             m_objFolderID = new FolderID(p_strReaderID, p_strMailboxID, p_strFolderID);
             // Contacts get folder type 7 when the caller gives no type.
-            m_objFolderID.m_FolderType = 7;
+            m_objFolderID.m_FolderType = (int)FolderType.Contact;
             m_strGenericID = strContactID = p_strContactID;
         }
         public ContactID(string p_strReaderID, string p_strMailboxID, string p_strFolderID, string p_strContactID, FolderType p_objFolderType)
