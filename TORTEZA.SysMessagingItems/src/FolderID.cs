@@ -145,29 +145,29 @@ namespace TORTEZA.SysMessagingItems
                 // constructor, so the parsed type can differ from the type that was serialized.
                 switch (intFolderType)
                 {
-                    case 1:
+                    case (int)FolderType.Appointment:
                         objFolderID.m_FolderType = (int)FolderType.Appointment;
                         break;
-                    case 3:
+                    case (int)FolderType.Journal:
                         objFolderID.m_FolderType = (int)FolderType.Journal;
                         break;
-                    case 4:
+                    case (int)FolderType.Mail:
                         objFolderID.m_FolderType = (int)FolderType.Mail;
                         break;
-                    case 5:
+                    case (int)FolderType.Notes:
                         objFolderID.m_FolderType = (int)FolderType.Notes;
                         break;
-                    case 6:
+                    case (int)FolderType.Task:
                         objFolderID.m_FolderType = (int)FolderType.Task;
                         break;
-                    case 7:
+                    case (int)FolderType.Contact:
                         objFolderID.m_FolderType = (int)FolderType.Contact;
                         break;
-                    case 8:
+                    case (int)FolderType.DistributionList:
                         objFolderID.m_FolderType = (int)FolderType.DistributionList;
                         break;
 
-                    case 9:
+                    case (int)FolderType.OTHERS:
                         objFolderID.m_FolderType = (int)FolderType.Appointment;
                         break;
 
@@ -211,7 +211,7 @@ namespace TORTEZA.SysMessagingItems
                         switch (Convert.ToInt32(strTempObjectType))
                         {
                             // Appointment
-                            case 1:
+                            case (int)FolderType.Appointment:
                                 p_oItemType = IPMClassType.APPOINTMENT;
                                 AppointmentID objAppointmentID = new AppointmentID();
                                 objAppointmentID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
@@ -222,7 +222,7 @@ namespace TORTEZA.SysMessagingItems
                                 objAppointmentID = null;
                                 break;
                             //Journal
-                            case 3:
+                            case (int)FolderType.Journal:
                                 p_oItemType = IPMClassType.JOURNAL;
                                 JournalID objJournalID = new JournalID();
                                 objJournalID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
@@ -231,7 +231,7 @@ namespace TORTEZA.SysMessagingItems
                                 objJournalID = null;
                                 break;
 
-                            case 4:
+                            case (int)FolderType.Mail:
                                 // Mail
                                 p_oItemType = IPMClassType.NOTE;
                                 MailID objMailID = new MailID();
@@ -242,7 +242,7 @@ namespace TORTEZA.SysMessagingItems
                                 break;
 
                             //Notes
-                            case 5:
+                            case (int)FolderType.Notes:
                                 p_oItemType = IPMClassType.STICKYNOTE;
                                 NoteID objNoteID = new NoteID();
                                 objNoteID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
@@ -252,7 +252,7 @@ namespace TORTEZA.SysMessagingItems
                                 break;
 
                             //Task
-                            case 6:
+                            case (int)FolderType.Task:
                                 // Task, contact and group items all report STICKYNOTE as their
                                 // item type.
                                 p_oItemType = IPMClassType.STICKYNOTE;
@@ -264,7 +264,7 @@ namespace TORTEZA.SysMessagingItems
                                 break;
 
                             //Contacts
-                            case 7:
+                            case (int)FolderType.Contact:
                                 p_oItemType = IPMClassType.STICKYNOTE;
                                 ContactID objContactID = new ContactID();
                                 objContactID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
@@ -273,7 +273,7 @@ namespace TORTEZA.SysMessagingItems
                                 objContactID = null;
                                 break;
                             // Group
-                            case 8:
+                            case (int)FolderType.DistributionList:
                                 p_oItemType = IPMClassType.STICKYNOTE;
                                 DistributionListID objDistrListID = new DistributionListID();
                                 objDistrListID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
@@ -281,7 +281,7 @@ namespace TORTEZA.SysMessagingItems
                                 objGenericItemID = objDistrListID;
                                 objDistrListID  = null;
                                 break;
-                            case 9:
+                            case (int)FolderType.OTHERS:
                                 break;
                             default:
                                 break;
