@@ -160,347 +160,347 @@ namespace TORTEZA.YahooCSVWriter
         /// </summary>
         private void CreateYahooCSV()
         {
-            string text = "CreateYahooCSV";
+            string l_strMethodName = "CreateYahooCSV";
             try
             {
-                string text2 = "";
-                string text3 = "";
+                string l_strContactLine = "";
+                string l_strField = "";
                 if (!string.IsNullOrEmpty(this.m_Contact.FirstName))
                 {
-                    text3 = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MiddleName))
                 {
-                    text3 = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.LastName))
                 {
-                    text3 = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.NickName))
                 {
-                    text3 = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email1Address))
                 {
-                    text3 = "\"" + this.m_Contact.Email1Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email1Address.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
                 // The three extra commas leave Category, Distribution Lists and Messenger ID
                 // empty.
-                text2 = text2 + text3 + ",,,";
+                l_strContactLine = l_strContactLine + l_strField + ",,,";
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeTelephoneNumber))
                 {
-                    text3 = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessTelephoneNumber))
                 {
-                    text3 = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.PagerNumber))
                 {
-                    text3 = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 // The Fax column takes the first non-empty value of business fax, then home fax,
                 // then other fax. For example, a contact with only OtherFaxNumber set still fills
                 // the column.
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessFaxNumber))
                 {
-                    text3 = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else if (!string.IsNullOrEmpty(this.m_Contact.HomeFaxNumber))
                 {
-                    text3 = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else if (!string.IsNullOrEmpty(this.m_Contact.OtherFaxNumber))
                 {
-                    text3 = "\"" + this.m_Contact.OtherFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherFaxNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MobileTelephoneNumber))
                 {
-                    text3 = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.OtherTelephoneNumber))
                 {
-                    text3 = "\"" + this.m_Contact.OtherTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 // Leaves the Yahoo Phone column empty, between Other and Primary.
-                text2 += ",";
+                l_strContactLine += ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.PrimaryTelephoneNumber))
                 {
-                    text3 = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email2Address))
                 {
-                    text3 = "\"" + this.m_Contact.Email2Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email2Address.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email3Address))
                 {
-                    text3 = "\"" + this.m_Contact.Email3Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email3Address.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.WebPage))
                 {
-                    text3 = "\"" + this.m_Contact.WebPage.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.WebPage.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
                 // The extra comma leaves Business Website empty, because WebPage goes only into
                 // Personal Website.
-                text2 = text2 + text3 + ",";
+                l_strContactLine = l_strContactLine + l_strField + ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.JobTitle))
                 {
-                    text3 = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.CompanyName))
                 {
-                    text3 = "\"" + this.m_Contact.CompanyName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CompanyName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
-                // The five work-address parts are collected in text3 and added to the row
+                l_strContactLine += l_strField;
+                // The five work-address parts are collected in l_strField and added to the row
                 // together, so each missing part still adds its own comma and the row keeps five
                 // work columns.
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddress))
                 {
-                    text3 = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressCity))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.BusinessAddressCity.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCity.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressState))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.BusinessAddressState.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressState.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressPostalCode))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.BusinessAddressPostalCode.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressPostalCode.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressCountry))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.BusinessAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCountry.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 // The home address is built the same way as the work address, giving five columns
                 // from HomeAddress through HomeAddressCountry.
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddress))
                 {
-                    text3 = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressCity))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.HomeAddressCity.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCity.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressState))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.HomeAddressState.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressState.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressPostalCode))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.HomeAddressPostalCode.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressPostalCode.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressCountry))
                 {
-                    text3 = text3 + "\"" + this.m_Contact.HomeAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCountry.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 += ",";
+                    l_strField += ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 // A date equal to DateTime.MinValue is treated as unset and leaves the column
                 // empty. A set date is written unquoted as month/day/year, for example 3/7/1985.
                 DateTime birthday = this.m_Contact.Birthday;
                 if (!string.Equals(this.m_Contact.Birthday.ToString(), "1/1/0001 12:00:00 AM"))
                 {
-                    text3 = this.m_Contact.Birthday.Month.ToString() + "/";
-                    text3 = text3 + this.m_Contact.Birthday.Day.ToString() + "/";
-                    text3 = text3 + this.m_Contact.Birthday.Year.ToString() + ",";
+                    l_strField = this.m_Contact.Birthday.Month.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Birthday.Day.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Birthday.Year.ToString() + ",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 birthday = this.m_Contact.Anniversary;
                 if (!this.m_Contact.Anniversary.ToString().Equals("1/1/0001 12:00:00 AM"))
                 {
-                    text3 = this.m_Contact.Anniversary.Month.ToString() + "/";
-                    text3 = text3 + this.m_Contact.Anniversary.Day.ToString() + "/";
-                    text3 = text3 + this.m_Contact.Anniversary.Year.ToString() + ",";
+                    l_strField = this.m_Contact.Anniversary.Month.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Anniversary.Day.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Anniversary.Year.ToString() + ",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User1))
                 {
-                    text3 = "\"" + this.m_Contact.User1.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User1.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User2))
                 {
-                    text3 = "\"" + this.m_Contact.User2.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User2.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User3))
                 {
-                    text3 = "\"" + this.m_Contact.User3.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User3.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User4))
                 {
-                    text3 = "\"" + this.m_Contact.User4.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User4.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Body))
                 {
-                    text3 = "\"" + this.m_Contact.Body.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Body.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text3 = ",";
+                    l_strField = ",";
                 }
-                text2 += text3;
+                l_strContactLine += l_strField;
                 // Sixteen commas leave the trailing columns empty: Messenger ID1 to ID9, then
                 // Skype, IRC, ICQ, Google, MSN, AIM and QQ IDs.
-                text2 += ",,,,,,,,,,,,,,,,";
+                l_strContactLine += ",,,,,,,,,,,,,,,,";
                 // The file is opened in append mode with UTF-8 for each row and closed right away,
                 // so each row is on disk when this returns.
                 using (StreamWriter streamWriter = new StreamWriter(this.m_DestinationFilePath, true, Encoding.UTF8))
                 {
-                    streamWriter.WriteLine(text2);
+                    streamWriter.WriteLine(l_strContactLine);
                 }
                 // Set only after the row is written. An exception skips it, and the error is
                 // logged rather than passed up to AddItem.
@@ -508,7 +508,7 @@ namespace TORTEZA.YahooCSVWriter
             }
             catch (Exception ex)
             {
-                m_ObjLogger.Error("YahooCSVWriter->" + text + " :: " + ex.Message);
+                m_ObjLogger.Error("YahooCSVWriter->" + l_strMethodName + " :: " + ex.Message);
                 m_ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
         }
@@ -522,989 +522,989 @@ namespace TORTEZA.YahooCSVWriter
         /// </summary>
         private void CreateCSV()
         {
-            string text = "CreateCSV";
+            string l_strMethodName = "CreateCSV";
             try
             {
-                string text2 = "";
-                string text3 = "";
-                string[] array = new string[]
+                string l_strListField = "";
+                string l_strContactLine = "";
+                string[] l_arrSeparators = new string[]
                 {
                 ",",
                 "\n"
                 };
                 // An empty OutlookVersion leaves the Version column empty, as every other column.
-                string text4 = ",";
+                string l_strField = ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.OutlookVersion))
                 {
-                    text4 = "\"" + this.m_Contact.OutlookVersion.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OutlookVersion.ToString().Replace("\"", " ") + "\",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Title))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Title.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Title.Contains(l_arrSeparators[0]))
                     {
                         // Commas in name and address parts become "/" rather than being dropped,
                         // so parts that were listed with commas stay readable. For example,
                         // "Smith, Jr" becomes "Smith/ Jr".
-                        this.m_Contact.Title = this.m_Contact.Title.Replace(array[0], "/");
+                        this.m_Contact.Title = this.m_Contact.Title.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.Title.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Title.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.FirstName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.FirstName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.FirstName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.FirstName = this.m_Contact.FirstName.Replace(array[0], "/");
+                        this.m_Contact.FirstName = this.m_Contact.FirstName.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MiddleName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.MiddleName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.MiddleName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.MiddleName = this.m_Contact.MiddleName.Replace(array[0], "/");
+                        this.m_Contact.MiddleName = this.m_Contact.MiddleName.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.LastName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.LastName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.LastName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.LastName = this.m_Contact.LastName.Replace(array[0], "/");
+                        this.m_Contact.LastName = this.m_Contact.LastName.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Suffix))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Suffix.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Suffix.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Suffix = this.m_Contact.Suffix.Replace(array[0], "/");
+                        this.m_Contact.Suffix = this.m_Contact.Suffix.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.Suffix.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Suffix.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.FullName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.FullName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.FullName.Contains(l_arrSeparators[0]))
                     {
                         // From FullName onward, commas are removed instead of replaced.
-                        this.m_Contact.FullName = this.m_Contact.FullName.Replace(array[0], "");
+                        this.m_Contact.FullName = this.m_Contact.FullName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.FullName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FullName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.NickName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.NickName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.NickName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.NickName = this.m_Contact.NickName.Replace(array[0], "");
+                        this.m_Contact.NickName = this.m_Contact.NickName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.JobTitle))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Title != null && this.m_Contact.Title.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Title != null && this.m_Contact.Title.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.JobTitle = this.m_Contact.JobTitle.Replace(array[0], "");
+                        this.m_Contact.JobTitle = this.m_Contact.JobTitle.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XKIND))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XKIND.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XKIND.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XKIND = this.m_Contact.XKIND.Replace(array[0], "");
+                        this.m_Contact.XKIND = this.m_Contact.XKIND.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XKIND.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XKIND.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XMEMBER))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XMEMBER.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XMEMBER.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XMEMBER = this.m_Contact.XMEMBER.Replace(array[0], "");
+                        this.m_Contact.XMEMBER = this.m_Contact.XMEMBER.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XMEMBER.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XMEMBER.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.UID))
                 {
-                    text4 = null;
-                    if (this.m_Contact.UID.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.UID.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.UID = this.m_Contact.UID.Replace(array[0], "");
+                        this.m_Contact.UID = this.m_Contact.UID.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.UID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.UID.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.YomiFirstName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.YomiFirstName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.YomiFirstName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.YomiFirstName = this.m_Contact.YomiFirstName.Replace(array[0], "");
+                        this.m_Contact.YomiFirstName = this.m_Contact.YomiFirstName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.YomiFirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiFirstName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.YomiLastName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.YomiLastName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.YomiLastName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.YomiLastName = this.m_Contact.YomiLastName.Replace(array[0], "");
+                        this.m_Contact.YomiLastName = this.m_Contact.YomiLastName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.YomiLastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiLastName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Fax1OriginalDisplayName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Fax1OriginalDisplayName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Fax1OriginalDisplayName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Fax1OriginalDisplayName = this.m_Contact.Fax1OriginalDisplayName.Replace(array[0], "");
+                        this.m_Contact.Fax1OriginalDisplayName = this.m_Contact.Fax1OriginalDisplayName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.Fax1OriginalDisplayName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Fax1OriginalDisplayName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XSKYPE_USERNAME))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XSKYPE_USERNAME.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XSKYPE_USERNAME.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XSKYPE_USERNAME = this.m_Contact.XSKYPE_USERNAME.Replace(array[0], "");
+                        this.m_Contact.XSKYPE_USERNAME = this.m_Contact.XSKYPE_USERNAME.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XSKYPE_USERNAME.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_USERNAME.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XSKYPE_SEX))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XSKYPE_SEX.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XSKYPE_SEX.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XSKYPE_SEX = this.m_Contact.XSKYPE_SEX.Replace(array[0], "");
+                        this.m_Contact.XSKYPE_SEX = this.m_Contact.XSKYPE_SEX.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XSKYPE_SEX.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_SEX.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Language))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Language.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Language.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Language = this.m_Contact.Language.Replace(array[0], "");
+                        this.m_Contact.Language = this.m_Contact.Language.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.Language.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Language.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XSKYPE_COUNTRY))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XSKYPE_COUNTRY.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XSKYPE_COUNTRY.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XSKYPE_COUNTRY = this.m_Contact.XSKYPE_COUNTRY.Replace(array[0], "");
+                        this.m_Contact.XSKYPE_COUNTRY = this.m_Contact.XSKYPE_COUNTRY.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XSKYPE_COUNTRY.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_COUNTRY.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XTimeZone))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XTimeZone.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XTimeZone.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XTimeZone = this.m_Contact.XTimeZone.Replace(array[0], "");
+                        this.m_Contact.XTimeZone = this.m_Contact.XTimeZone.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XTimeZone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XTimeZone.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XSKYPE_PROFILE))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XSKYPE_PROFILE.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XSKYPE_PROFILE.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XSKYPE_PROFILE = this.m_Contact.XSKYPE_PROFILE.Replace(array[0], "");
+                        this.m_Contact.XSKYPE_PROFILE = this.m_Contact.XSKYPE_PROFILE.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XSKYPE_PROFILE.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_PROFILE.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.AssistantName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.AssistantName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.AssistantName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.AssistantName = this.m_Contact.AssistantName.Replace(array[0], "");
+                        this.m_Contact.AssistantName = this.m_Contact.AssistantName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.AssistantName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AssistantName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.YomiCompanyName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.YomiCompanyName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.YomiCompanyName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.YomiCompanyName = this.m_Contact.YomiCompanyName.Replace(array[0], "");
+                        this.m_Contact.YomiCompanyName = this.m_Contact.YomiCompanyName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.YomiCompanyName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiCompanyName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.ManagerName))
                 {
-                    text4 = null;
-                    if (this.m_Contact.ManagerName.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.ManagerName.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.ManagerName = this.m_Contact.ManagerName.Replace(array[0], "");
+                        this.m_Contact.ManagerName = this.m_Contact.ManagerName.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.ManagerName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ManagerName.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Spouse))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Spouse.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Spouse.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Spouse = this.m_Contact.Spouse.Replace(array[0], "");
+                        this.m_Contact.Spouse = this.m_Contact.Spouse.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.Spouse.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Spouse.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.HomeTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.HomeTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.HomeTelephoneNumber = this.m_Contact.HomeTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.HomeTelephoneNumber = this.m_Contact.HomeTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.BusinessTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.BusinessTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.BusinessTelephoneNumber = this.m_Contact.BusinessTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.BusinessTelephoneNumber = this.m_Contact.BusinessTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.PagerNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.PagerNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.PagerNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.PagerNumber = this.m_Contact.PagerNumber.Replace(array[0], "");
+                        this.m_Contact.PagerNumber = this.m_Contact.PagerNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessFaxNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.BusinessFaxNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.BusinessFaxNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.BusinessFaxNumber = this.m_Contact.BusinessFaxNumber.Replace(array[0], "");
+                        this.m_Contact.BusinessFaxNumber = this.m_Contact.BusinessFaxNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeFaxNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.HomeFaxNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.HomeFaxNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.HomeFaxNumber = this.m_Contact.HomeFaxNumber.Replace(array[0], "");
+                        this.m_Contact.HomeFaxNumber = this.m_Contact.HomeFaxNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MobileTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.MobileTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.MobileTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.MobileTelephoneNumber = this.m_Contact.MobileTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.MobileTelephoneNumber = this.m_Contact.MobileTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.ISDNNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.ISDNNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.ISDNNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.ISDNNumber = this.m_Contact.ISDNNumber.Replace(array[0], "");
+                        this.m_Contact.ISDNNumber = this.m_Contact.ISDNNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.ISDNNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ISDNNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XIPhone))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XIPhone.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XIPhone.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XIPhone = this.m_Contact.XIPhone.Replace(array[0], "");
+                        this.m_Contact.XIPhone = this.m_Contact.XIPhone.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XIPhone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XIPhone.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XMainPhone))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XMainPhone.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XMainPhone.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XMainPhone = this.m_Contact.XMainPhone.Replace(array[0], "");
+                        this.m_Contact.XMainPhone = this.m_Contact.XMainPhone.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XMainPhone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XMainPhone.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.AssistantTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.AssistantTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.AssistantTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.AssistantTelephoneNumber = this.m_Contact.AssistantTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.AssistantTelephoneNumber = this.m_Contact.AssistantTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.AssistantTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AssistantTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.CallbackTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.CallbackTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.CallbackTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.CallbackTelephoneNumber = this.m_Contact.CallbackTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.CallbackTelephoneNumber = this.m_Contact.CallbackTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.CallbackTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CallbackTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.CarTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.CarTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.CarTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.CarTelephoneNumber = this.m_Contact.CarTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.CarTelephoneNumber = this.m_Contact.CarTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.CarTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CarTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.CompanyMainTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.CompanyMainTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.CompanyMainTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.CompanyMainTelephoneNumber = this.m_Contact.CompanyMainTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.CompanyMainTelephoneNumber = this.m_Contact.CompanyMainTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.CompanyMainTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CompanyMainTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.RadioTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.RadioTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.RadioTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.RadioTelephoneNumber = this.m_Contact.RadioTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.RadioTelephoneNumber = this.m_Contact.RadioTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.RadioTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.RadioTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.TTYTDDTelephoneNumber))
                 {
-                    text4 = null;
-                    if (this.m_Contact.TTYTDDTelephoneNumber.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.TTYTDDTelephoneNumber.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.TTYTDDTelephoneNumber = this.m_Contact.TTYTDDTelephoneNumber.Replace(array[0], "");
+                        this.m_Contact.TTYTDDTelephoneNumber = this.m_Contact.TTYTDDTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.TTYTDDTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.TTYTDDTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 // Multi-value lists are written into a single column, with each entry followed by
                 // ";".
                 if (this.m_Contact.ContactList != null && this.m_Contact.ContactList.Count != 0)
                 {
-                    text4 = null;
+                    l_strField = null;
                     for (int i = 0; i < this.m_Contact.ContactList.Count; i++)
                     {
-                        text4 = text4 + "\"" + this.m_Contact.ContactList[i].ToString() + ";";
+                        l_strField = l_strField + "\"" + this.m_Contact.ContactList[i].ToString() + ";";
                     }
-                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
-                    text4 = null;
-                    text4 = text2;
+                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strField = null;
+                    l_strField = l_strListField;
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.PrimaryTelephoneNumber))
                 {
-                    text4 = null;
-                    text4 = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = null;
+                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (this.m_Contact.EmailList != null && this.m_Contact.EmailList.Count != 0)
                 {
-                    text4 = null;
+                    l_strField = null;
                     for (int i = 0; i < this.m_Contact.EmailList.Count; i++)
                     {
-                        text4 = text4 + "\"" + ((this.m_Contact.EmailList[i] != null) ? this.m_Contact.EmailList[i].ToString() : null) + ";";
+                        l_strField = l_strField + "\"" + ((this.m_Contact.EmailList[i] != null) ? this.m_Contact.EmailList[i].ToString() : null) + ";";
                     }
-                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
-                    text4 = null;
-                    text4 = text2;
+                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strField = null;
+                    l_strField = l_strListField;
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (this.m_Contact.URLList != null && this.m_Contact.URLList.Count != 0)
                 {
-                    text4 = null;
+                    l_strField = null;
                     for (int i = 0; i < this.m_Contact.URLList.Count; i++)
                     {
-                        text4 = text4 + "\"" + this.m_Contact.URLList[i].ToString() + ";";
+                        l_strField = l_strField + "\"" + this.m_Contact.URLList[i].ToString() + ";";
                     }
-                    text2 = "\"" + text4.ToString().Replace("\"", " ").Trim() + "\",";
-                    text4 = null;
-                    text4 = text2;
+                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strField = null;
+                    l_strField = l_strListField;
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddress))
                 {
-                    text4 = null;
-                    if (this.m_Contact.BusinessAddress.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.BusinessAddress.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.BusinessAddress = this.m_Contact.BusinessAddress.Replace(array[0], "/");
+                        this.m_Contact.BusinessAddress = this.m_Contact.BusinessAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddress))
                 {
-                    text4 = null;
-                    if (this.m_Contact.HomeAddress.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.HomeAddress.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.HomeAddress = this.m_Contact.HomeAddress.Replace(array[0], "/");
+                        this.m_Contact.HomeAddress = this.m_Contact.HomeAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.OtherAddress))
                 {
-                    text4 = null;
-                    if (this.m_Contact.OtherAddress.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.OtherAddress.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.OtherAddress = this.m_Contact.OtherAddress.Replace(array[0], "/");
+                        this.m_Contact.OtherAddress = this.m_Contact.OtherAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    text4 = "\"" + this.m_Contact.OtherAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 DateTime birthday = this.m_Contact.Birthday;
                 // object.Equals boxes both dates and compares their values, so only an exact
                 // DateTime.MinValue counts as unset. Set dates are written unquoted as
                 // month/day/year.
                 if (!object.Equals(this.m_Contact.Birthday, DateTime.MinValue))
                 {
-                    text4 = null;
-                    text4 = this.m_Contact.Birthday.Month.ToString() + "/";
-                    text4 = text4 + this.m_Contact.Birthday.Day.ToString() + "/";
-                    text4 = text4 + this.m_Contact.Birthday.Year.ToString() + ",";
+                    l_strField = null;
+                    l_strField = this.m_Contact.Birthday.Month.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Birthday.Day.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Birthday.Year.ToString() + ",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 birthday = this.m_Contact.Anniversary;
                 if (!object.Equals(this.m_Contact.Anniversary, DateTime.MinValue))
                 {
-                    text4 = null;
-                    text4 = this.m_Contact.Anniversary.Month.ToString() + "/";
-                    text4 = text4 + this.m_Contact.Anniversary.Day.ToString() + "/";
-                    text4 = text4 + this.m_Contact.Anniversary.Year.ToString() + ",";
+                    l_strField = null;
+                    l_strField = this.m_Contact.Anniversary.Month.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Anniversary.Day.ToString() + "/";
+                    l_strField = l_strField + this.m_Contact.Anniversary.Year.ToString() + ",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Skype))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Skype.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Skype.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Skype = this.m_Contact.Skype.Replace(array[0], "");
+                        this.m_Contact.Skype = this.m_Contact.Skype.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.Skype.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Skype.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Yahoo))
                 {
-                    text4 = null;
-                    if (this.m_Contact.Yahoo.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.Yahoo.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Yahoo = this.m_Contact.Yahoo.Replace(array[0], "");
+                        this.m_Contact.Yahoo = this.m_Contact.Yahoo.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.Yahoo.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Yahoo.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.ICQ))
                 {
-                    text4 = null;
-                    if (this.m_Contact.ICQ.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.ICQ.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.ICQ = this.m_Contact.ICQ.Replace(array[0], "");
+                        this.m_Contact.ICQ = this.m_Contact.ICQ.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.ICQ.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ICQ.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.GoogleTalk))
                 {
-                    text4 = null;
-                    if (this.m_Contact.GoogleTalk.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.GoogleTalk.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.GoogleTalk = this.m_Contact.GoogleTalk.Replace(array[0], "");
+                        this.m_Contact.GoogleTalk = this.m_Contact.GoogleTalk.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.GoogleTalk.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.GoogleTalk.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MSN))
                 {
-                    text4 = null;
-                    if (this.m_Contact.MSN.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.MSN.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.MSN = this.m_Contact.MSN.Replace(array[0], "");
+                        this.m_Contact.MSN = this.m_Contact.MSN.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.MSN.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MSN.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.AIM))
                 {
-                    text4 = null;
-                    if (this.m_Contact.AIM.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.AIM.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.AIM = this.m_Contact.AIM.Replace(array[0], "");
+                        this.m_Contact.AIM = this.m_Contact.AIM.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.AIM.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AIM.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.QQ))
                 {
-                    text4 = null;
-                    if (this.m_Contact.QQ.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.QQ.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.QQ = this.m_Contact.QQ.Replace(array[0], "");
+                        this.m_Contact.QQ = this.m_Contact.QQ.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.QQ.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.QQ.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.JabberID))
                 {
-                    text4 = null;
-                    if (this.m_Contact.JabberID.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.JabberID.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.JabberID = this.m_Contact.JabberID.Replace(array[0], "");
+                        this.m_Contact.JabberID = this.m_Contact.JabberID.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.JabberID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JabberID.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.FaceBook))
                 {
-                    text4 = null;
-                    if (this.m_Contact.FaceBook.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.FaceBook.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.FaceBook = this.m_Contact.FaceBook.Replace(array[0], "");
+                        this.m_Contact.FaceBook = this.m_Contact.FaceBook.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.FaceBook.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FaceBook.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.GaduGadu))
                 {
-                    text4 = null;
-                    if (this.m_Contact.GaduGadu.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.GaduGadu.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.GaduGadu = this.m_Contact.GaduGadu.Replace(array[0], "");
+                        this.m_Contact.GaduGadu = this.m_Contact.GaduGadu.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.GaduGadu.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.GaduGadu.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Body))
                 {
-                    text4 = null;
+                    l_strField = null;
                     // Body is the only field that has line feeds replaced. A "\n" inside the notes
                     // would otherwise split the record across lines. Commas are removed first,
                     // then each "\n" becomes a space.
-                    if (this.m_Contact.Body.Contains(array[0]))
+                    if (this.m_Contact.Body.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.Body = this.m_Contact.Body.Replace(array[0], "");
+                        this.m_Contact.Body = this.m_Contact.Body.Replace(l_arrSeparators[0], "");
                     }
-                    if (this.m_Contact.Body.Contains(array[1]))
+                    if (this.m_Contact.Body.Contains(l_arrSeparators[1]))
                     {
-                        this.m_Contact.Body = this.m_Contact.Body.Replace(array[1], " ");
+                        this.m_Contact.Body = this.m_Contact.Body.Replace(l_arrSeparators[1], " ");
                     }
-                    text4 = "\"" + this.m_Contact.Body.Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Body.Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.InternetFreeBusyAddress))
                 {
-                    text4 = null;
-                    if (this.m_Contact.InternetFreeBusyAddress.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.InternetFreeBusyAddress.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.InternetFreeBusyAddress = this.m_Contact.InternetFreeBusyAddress.Replace(array[0], "");
+                        this.m_Contact.InternetFreeBusyAddress = this.m_Contact.InternetFreeBusyAddress.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.InternetFreeBusyAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.InternetFreeBusyAddress.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (this.m_Contact.XSOCIALPROFILE != null && this.m_Contact.XSOCIALPROFILE.Count != 0)
                 {
-                    text4 = null;
+                    l_strField = null;
                     for (int i = 0; i < this.m_Contact.XSOCIALPROFILE.Count; i++)
                     {
-                        text4 = text4 + "\"" + ((this.m_Contact.XSOCIALPROFILE[i] != null) ? this.m_Contact.XSOCIALPROFILE[i].ToString() : null) + ";";
+                        l_strField = l_strField + "\"" + ((this.m_Contact.XSOCIALPROFILE[i] != null) ? this.m_Contact.XSOCIALPROFILE[i].ToString() : null) + ";";
                     }
-                    text4 = "\"" + text4.Replace("\"", " ").Trim() + "\",";
+                    l_strField = "\"" + l_strField.Replace("\"", " ").Trim() + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.XPRODID))
                 {
-                    text4 = null;
-                    if (this.m_Contact.XPRODID.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.XPRODID.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.XPRODID = this.m_Contact.XPRODID.Replace(array[0], "");
+                        this.m_Contact.XPRODID = this.m_Contact.XPRODID.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.XPRODID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XPRODID.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.PHOTOURL))
                 {
-                    text4 = null;
-                    if (this.m_Contact.PHOTOURL.Contains(array[0]))
+                    l_strField = null;
+                    if (this.m_Contact.PHOTOURL.Contains(l_arrSeparators[0]))
                     {
-                        this.m_Contact.PHOTOURL = this.m_Contact.PHOTOURL.Replace(array[0], "");
+                        this.m_Contact.PHOTOURL = this.m_Contact.PHOTOURL.Replace(l_arrSeparators[0], "");
                     }
-                    text4 = "\"" + this.m_Contact.PHOTOURL.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PHOTOURL.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 // Of all attachments, only one marked as a contact photo is used, and if several
                 // are marked, the last one wins. It is written as Base64 text. An attachment that
                 // throws while being read is skipped, and the loop goes on to the next one.
                 if (((GenericMessageItem)this.m_Contact).Attachments != null && ((GenericMessageItem)this.m_Contact).Attachments.Count > 0)
                 {
-                    text4 = null;
-                    int num = 0;
-                    while (num < ((GenericMessageItem)this.m_Contact).Attachments.Count)
+                    l_strField = null;
+                    int l_nAttachmentIndex = 0;
+                    while (l_nAttachmentIndex < ((GenericMessageItem)this.m_Contact).Attachments.Count)
                     {
                         try
                         {
-                            Attachment attachment = (Attachment)((GenericMessageItem)this.m_Contact).Attachments[num];
+                            Attachment attachment = (Attachment)((GenericMessageItem)this.m_Contact).Attachments[l_nAttachmentIndex];
                             if (attachment.AttachmentContactPhoto)
                             {
-                                text4 = "";
-                                text4 = Convert.ToBase64String(attachment.AsArray);
+                                l_strField = "";
+                                l_strField = Convert.ToBase64String(attachment.AsArray);
                             }
                         }
                         catch (Exception)
                         {
                         }
-                        num++;
+                        l_nAttachmentIndex++;
                     }
-                    // If no attachment was a contact photo, text4 is still null and the Photo
+                    // If no attachment was a contact photo, l_strField is still null and the Photo
                     // column is left empty.
-                    if (text4 == null)
+                    if (l_strField == null)
                     {
-                        text4 = ",";
+                        l_strField = ",";
                     }
                     else
                     {
-                        if (text4.Contains(array[0]))
+                        if (l_strField.Contains(l_arrSeparators[0]))
                         {
-                            text4 = "\"" + text4.Replace(array[0], "");
+                            l_strField = "\"" + l_strField.Replace(l_arrSeparators[0], "");
                         }
-                        text4 = "\"" + text4.Replace("\"", " ").Trim() + "\",";
+                        l_strField = "\"" + l_strField.Replace("\"", " ").Trim() + "\",";
                     }
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 birthday = this.m_Contact.XREV;
                 // XREV is quoted and written with DateTime.ToString, so its text follows the
                 // current culture, unlike the month/day/year format used for Birthday and
                 // Anniversary.
                 if (!object.Equals(this.m_Contact.XREV, DateTime.MinValue))
                 {
-                    text4 = null;
-                    text4 = "\"" + this.m_Contact.XREV.ToString().Replace("\"", " ") + "\",";
+                    l_strField = null;
+                    l_strField = "\"" + this.m_Contact.XREV.ToString().Replace("\"", " ") + "\",";
                 }
                 else
                 {
-                    text4 = ",";
+                    l_strField = ",";
                 }
-                text3 += text4;
+                l_strContactLine += l_strField;
                 // The row is appended the same way as in CreateYahooCSV. The success flag is set
                 // only after the write, and errors are logged without being rethrown.
                 using (StreamWriter streamWriter = new StreamWriter(this.m_DestinationFilePath, true, Encoding.UTF8))
                 {
-                    streamWriter.WriteLine(text3);
+                    streamWriter.WriteLine(l_strContactLine);
                 }
                 this.m_ContactAdded = true;
             }
             catch (Exception ex)
             {
-                m_ObjLogger.Error("YahooCSVWriter->" + text + " :: " + ex.Message);
+                m_ObjLogger.Error("YahooCSVWriter->" + l_strMethodName + " :: " + ex.Message);
                 m_ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
         }
@@ -1586,9 +1586,9 @@ namespace TORTEZA.YahooCSVWriter
         {
             try
             {
-                string text = "YahooContacts";
-                string text2 = ".csv";
-                string text3 = null;
+                string l_strFileName = "YahooContacts";
+                string l_strExtension = ".csv";
+                string l_strHeader = null;
                 // m_vCardExport is tested after m_Default, so if both flags are set the full
                 // column header replaces the webmail one.
                 if (this.m_Default)
@@ -1596,46 +1596,46 @@ namespace TORTEZA.YahooCSVWriter
                     // The order of these column names must match the order in which CreateYahooCSV
                     // builds each row. Several of these columns are filled with empty cells by
                     // fixed runs of commas there.
-                    text3 = "First,Middle,Last,Nickname,Email,Category,Distribution Lists,Messenger ID,Home,Work,Pager,Fax,Mobile,Other,Yahoo Phone,Primary,Alternate Email 1,Alternate Email 2,Personal Website,Business Website,Title,Company,Work Address,Work City,Work State,Work ZIP,Work Country,Home Address,Home City,Home State,\tHome ZIP,Home Country,Birthday,Anniversary,Custom 1,Custom 2,Custom 3,Custom 4,Comments,Messenger ID1,Messenger ID2,Messenger ID3,\tMessenger ID4,Messenger ID5,Messenger ID6,Messenger ID7,Messenger ID8,Messenger ID9,Skype ID,IRC ID,ICQ ID,Google ID,MSN ID,AIM ID,QQ ID";
+                    l_strHeader = "First,Middle,Last,Nickname,Email,Category,Distribution Lists,Messenger ID,Home,Work,Pager,Fax,Mobile,Other,Yahoo Phone,Primary,Alternate Email 1,Alternate Email 2,Personal Website,Business Website,Title,Company,Work Address,Work City,Work State,Work ZIP,Work Country,Home Address,Home City,Home State,\tHome ZIP,Home Country,Birthday,Anniversary,Custom 1,Custom 2,Custom 3,Custom 4,Comments,Messenger ID1,Messenger ID2,Messenger ID3,\tMessenger ID4,Messenger ID5,Messenger ID6,Messenger ID7,Messenger ID8,Messenger ID9,Skype ID,IRC ID,ICQ ID,Google ID,MSN ID,AIM ID,QQ ID";
                 }
                 if (this.m_vCardExport)
                 {
                     // The order of these column names must match the order in which CreateCSV
                     // appends its fields. Adding or moving a column here means changing the
                     // builder in the same place.
-                    text3 = "Version,Title,First Name,Middle Name,Last Name,Suffix,Full Name,Nickname,Job Title,Kind,Member,UID,PHONETIC-FIRST-NAME,PHONETIC-LAST-NAME,PHONETIC-ORG,SKYPE-USERNAME,SKYPE-SEX,SKYPE-LANGUAGE,SKYPE-COUNTRY,TZ,SKYPE-PROFILE,Assistant's Name,Company,Manager's Name,SPOUSEName,Home Phone,Business Phone,Pager,Business Fax,Home Fax,Mobile Phone,ISDN,IPhoneNumber,MainNumber,Assistant's Phone,Callback,Car Phone,Company Main Phone,Radio Phone,TTY/TDD Phone,Other Phone,Primary Phone,EmailAddress,Web Page,Business Address,Home Address,Other Address,Birthday,Anniversary,X-SKYPE,X-YAHOO,X-ICQ,X-GTALK,X-MSN,X-AIM,X-QQ,X-JABBER,FaceBook ID, GaduGadu ID,Notes,FBURL,SOCIALPROFILE,PRODID,Photo Url,Photo,REV";
+                    l_strHeader = "Version,Title,First Name,Middle Name,Last Name,Suffix,Full Name,Nickname,Job Title,Kind,Member,UID,PHONETIC-FIRST-NAME,PHONETIC-LAST-NAME,PHONETIC-ORG,SKYPE-USERNAME,SKYPE-SEX,SKYPE-LANGUAGE,SKYPE-COUNTRY,TZ,SKYPE-PROFILE,Assistant's Name,Company,Manager's Name,SPOUSEName,Home Phone,Business Phone,Pager,Business Fax,Home Fax,Mobile Phone,ISDN,IPhoneNumber,MainNumber,Assistant's Phone,Callback,Car Phone,Company Main Phone,Radio Phone,TTY/TDD Phone,Other Phone,Primary Phone,EmailAddress,Web Page,Business Address,Home Address,Other Address,Birthday,Anniversary,X-SKYPE,X-YAHOO,X-ICQ,X-GTALK,X-MSN,X-AIM,X-QQ,X-JABBER,FaceBook ID, GaduGadu ID,Notes,FBURL,SOCIALPROFILE,PRODID,Photo Url,Photo,REV";
                 }
                 // The first export in a folder is named YahooContacts.csv. Later exports get the
                 // first free numbered name, so an earlier export is never overwritten.
-                string text4 = this.m_DestinationFolderPath + "\\" + text + text2;
-                if (File.Exists(text4))
+                string l_strFilePath = this.m_DestinationFolderPath + "\\" + l_strFileName + l_strExtension;
+                if (File.Exists(l_strFilePath))
                 {
-                    // Probe YahooContacts(1).csv, (2) and so on until a name is not on disk. num
+                    // Probe YahooContacts(1).csv, (2) and so on until a name is not on disk. l_nFileNumber
                     // is incremented before each existence test, so after the loop it is one past
                     // the free name, and the decrement below steps back to it. For example, if
-                    // YahooContacts.csv and (1) exist but (2) does not, the loop exits with num =
+                    // YahooContacts.csv and (1) exist but (2) does not, the loop exits with l_nFileNumber =
                     // 3 and the file becomes YahooContacts(2).csv.
-                    int num = 1;
+                    int l_nFileNumber = 1;
                     for (; ; )
                     {
-                        string text11 = this.m_DestinationFolderPath + "\\" + text + "(" + num.ToString() + ")" + text2;
-                        num++;
-                        if (!File.Exists(text11))
+                        string l_strNumberedFilePath = this.m_DestinationFolderPath + "\\" + l_strFileName + "(" + l_nFileNumber.ToString() + ")" + l_strExtension;
+                        l_nFileNumber++;
+                        if (!File.Exists(l_strNumberedFilePath))
                         {
                             break;
                         }
                     }
-                    num--;
-                    text4 = this.m_DestinationFolderPath + "\\" + text + "(" + num.ToString() + ")" + text2;
+                    l_nFileNumber--;
+                    l_strFilePath = this.m_DestinationFolderPath + "\\" + l_strFileName + "(" + l_nFileNumber.ToString() + ")" + l_strExtension;
                 }
                 // Later CreateYahooCSV and CreateCSV calls append to this path, so it must be set
                 // before any row is written.
-                this.m_DestinationFilePath = text4;
+                this.m_DestinationFilePath = l_strFilePath;
                 // append is false here, so this writes the header as the first line of a new file,
                 // or of a truncated one if a file appears at this name after the check.
-                using (StreamWriter streamWriter = new StreamWriter(text4, false, Encoding.UTF8))
+                using (StreamWriter streamWriter = new StreamWriter(l_strFilePath, false, Encoding.UTF8))
                 {
-                    streamWriter.WriteLine(text3);
+                    streamWriter.WriteLine(l_strHeader);
                 }
                 // Set only after the header write succeeds. On failure the exception is logged,
                 // the flag stays false and m_DestinationFilePath keeps the chosen name.
