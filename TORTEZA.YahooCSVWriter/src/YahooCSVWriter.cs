@@ -424,7 +424,6 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 // A date equal to DateTime.MinValue is treated as unset and leaves the column
                 // empty. A set date is written unquoted as month/day/year, for example 3/7/1985.
-                DateTime birthday = this.m_Contact.Birthday;
                 if (!string.Equals(this.m_Contact.Birthday.ToString(), "1/1/0001 12:00:00 AM"))
                 {
                     l_strField = this.m_Contact.Birthday.Month.ToString() + "/";
@@ -436,7 +435,6 @@ namespace TORTEZA.YahooCSVWriter
                     l_strField = ",";
                 }
                 l_strContactLine += l_strField;
-                birthday = this.m_Contact.Anniversary;
                 if (!this.m_Contact.Anniversary.ToString().Equals("1/1/0001 12:00:00 AM"))
                 {
                     l_strField = this.m_Contact.Anniversary.Month.ToString() + "/";
@@ -1191,7 +1189,6 @@ namespace TORTEZA.YahooCSVWriter
                     l_strField = ",";
                 }
                 l_strContactLine += l_strField;
-                DateTime birthday = this.m_Contact.Birthday;
                 // object.Equals boxes both dates and compares their values, so only an exact
                 // DateTime.MinValue counts as unset. Set dates are written unquoted as
                 // month/day/year.
@@ -1207,7 +1204,6 @@ namespace TORTEZA.YahooCSVWriter
                     l_strField = ",";
                 }
                 l_strContactLine += l_strField;
-                birthday = this.m_Contact.Anniversary;
                 if (!object.Equals(this.m_Contact.Anniversary, DateTime.MinValue))
                 {
                     l_strField = null;
@@ -1440,15 +1436,15 @@ namespace TORTEZA.YahooCSVWriter
                 // Of all attachments, only one marked as a contact photo is used, and if several
                 // are marked, the last one wins. It is written as Base64 text. An attachment that
                 // throws while being read is skipped, and the loop goes on to the next one.
-                if (((GenericMessageItem)this.m_Contact).Attachments != null && ((GenericMessageItem)this.m_Contact).Attachments.Count > 0)
+                if (this.m_Contact.Attachments != null && this.m_Contact.Attachments.Count > 0)
                 {
                     l_strField = null;
                     int l_nAttachmentIndex = 0;
-                    while (l_nAttachmentIndex < ((GenericMessageItem)this.m_Contact).Attachments.Count)
+                    while (l_nAttachmentIndex < this.m_Contact.Attachments.Count)
                     {
                         try
                         {
-                            Attachment attachment = (Attachment)((GenericMessageItem)this.m_Contact).Attachments[l_nAttachmentIndex];
+                            Attachment attachment = (Attachment)this.m_Contact.Attachments[l_nAttachmentIndex];
                             if (attachment.AttachmentContactPhoto)
                             {
                                 l_strField = "";
@@ -1480,7 +1476,6 @@ namespace TORTEZA.YahooCSVWriter
                     l_strField = ",";
                 }
                 l_strContactLine += l_strField;
-                birthday = this.m_Contact.XREV;
                 // XREV is quoted and written with DateTime.ToString, so its text follows the
                 // current culture, unlike the month/day/year format used for Birthday and
                 // Anniversary.
