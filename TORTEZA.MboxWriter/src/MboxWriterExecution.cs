@@ -720,7 +720,6 @@ namespace TORTEZA.MboxWriter
                     if (oEmail.HasPlainTextBody())
                     {
                         //whenever setbody function is getting called after addattchment then it replaces old attchment with new called 'content.txt'
-                        //see the issue:5951
                         oEmail.Body = oEmail.Body.Replace("\nFrom", "\n From").Replace("\nfrom", "\n from");
                     }
 
@@ -734,7 +733,7 @@ namespace TORTEZA.MboxWriter
                         try
                         {
                             //Create EML File using the initial Standard String and attach device EML Path as attachment
-                            WriteBinary(sEMLPath, sbEMLStandardString);  //changes for Issue 5917, 5842 
+                            WriteBinary(sEMLPath, sbEMLStandardString);
                             return false;
                         }
                         catch (Exception ex1)
@@ -761,7 +760,7 @@ namespace TORTEZA.MboxWriter
                 {
                     try
                     {
-                        WriteBinary(sEMLPath, sbEMLStandardString);  //Write the EML File to MBOX Cloud BUG-Fix: Issue-5644
+                        WriteBinary(sEMLPath, sbEMLStandardString);  //Write the EML File to MBOX Cloud
                     }
                     catch (Exception ex1)
                     {
@@ -913,7 +912,7 @@ namespace TORTEZA.MboxWriter
                             {
                                 if (MailAttachment.IsEmbeded)
                                 {
-                                    continue;//TAsk23079:removing embedded messages
+                                    continue;//removing embedded messages
                                 }
                                 try
                                 {
