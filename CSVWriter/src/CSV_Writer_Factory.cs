@@ -11,7 +11,6 @@ namespace CSVWriter
     /// </summary>
     public class CSV_Writer_Factory : IWriterFactory
     {       
-        //Jira-515
         //System Log File.Which is common for all the classes in the factory.
         public static ExceptionLogger m_objLogFile = new ExceptionLogger("CSV_Writer_Factory");
 
@@ -33,9 +32,7 @@ namespace CSVWriter
             }
             catch (Exception e)
             {
-                //Jira-515 Start
                 m_objLogFile.LogError("CSV_Writer_Factory", "CreateInstance", "Exception : " + e);
-                //Jira-515 End
             }
             finally
             {
