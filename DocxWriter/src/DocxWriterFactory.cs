@@ -29,13 +29,13 @@ namespace DocxWriter
 
             // Read outside the try block, so a null parameter or sub-type throws to the caller
             // without being logged.
-            string qwe = p_objCreateParam.objWriterSubTypes.ToString();
+            string _strDocumentType = p_objCreateParam.objWriterSubTypes.ToString();
 
             try
             {
                 // The sub-type's string form becomes the document type that is passed to the
                 // converter on every save.
-                _objWriter = new DocxManager(p_objCreateParam.p_strPath, qwe);
+                _objWriter = new DocxManager(p_objCreateParam.p_strPath, _strDocumentType);
             }
             catch (Exception exp)
             {
