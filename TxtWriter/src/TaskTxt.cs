@@ -53,7 +53,7 @@ namespace TxtWriter
         {
             bool blnSuccess = false;
             string TaskTxtContent = string.Empty;
-            bool fileaStatusLong = false;
+            bool isShortPath = false;
             string strFileName = string.Empty;
             SavedFilePath = string.Empty;
             FileNameChanged = false;
@@ -65,7 +65,7 @@ namespace TxtWriter
                 // The path may be renamed for an existing file or shortened for length. The
                 // attachment folder is derived afterwards from the final path, so it matches the
                 // written file.
-                fileaStatusLong = GetShortFilePathIfExceedsLongPath(p_objParams.ShortFolderPath, ref SavedFilePath);
+                isShortPath = GetShortFilePathIfExceedsLongPath(p_objParams.ShortFolderPath, ref SavedFilePath);
                 blnSuccess = writeFileToDisk(SavedFilePath, f_diskFullInfo, TaskTxtContent);
                 // Attachments are saved even when the text write failed, and their result does not
                 // affect the return value.
@@ -333,7 +333,7 @@ namespace TxtWriter
         /// </summary>
         public bool GetShortFilePathIfExceedsLongPath(string ShortFolderPath, ref string DestinationFilePath)
         {
-            bool fileaStatusLong = false;
+            bool isShortPath = false;
             string strFileName = DestinationFilePath;
             string filename = null;
             string strExtension = null;
@@ -362,9 +362,9 @@ namespace TxtWriter
                     // 242 is the limit this class applies to a full file path. Anything longer is
                     // rebuilt under the short folder and, if needed, trimmed from the end of the
                     // name.
-                    if (DestinationFilePath.Length > 242) fileaStatusLong = true;
+                    if (DestinationFilePath.Length > 242) isShortPath = true;
 
-                    if (fileaStatusLong)
+                    if (isShortPath)
                     {
                         int filenameLength;
                         // With no ShortFolderPath, the file stays in its own folder and only its
@@ -443,7 +443,7 @@ namespace TxtWriter
                 Message.m_objLogger.Error(CLASS_NAME + "->GetShortFilePathIfExceedsLongPath :: ", ex);
                 Message.m_objLogger.Error("StackTrace :: " + ex.StackTrace);
             }
-            return fileaStatusLong;
+            return isShortPath;
         }
     }
 }
