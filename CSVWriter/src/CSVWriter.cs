@@ -884,7 +884,6 @@ namespace CSVWriter
             {
                 // Path Too Long
 
-                bool bTest = true;
                 // This keeps the low 16 bits of the HRESULT, the part that carries the Win32 error
                 // code.
                 int iHRForPathTooLong = Marshal.GetHRForException(pathEx) & 0xFFFF;
