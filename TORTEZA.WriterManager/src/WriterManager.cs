@@ -89,7 +89,7 @@ namespace TORTEZA.WriterManager
                     // Matching uses the simple, case-sensitive type name, not the
                     // namespace-qualified name, and the first matching type that passes every
                     // check is used.
-                    if (_ClassType.Name.ToString().Equals(FactoryClassName))
+                    if (_ClassType.Name.Equals(FactoryClassName))
                     {
                         if (!_ClassType.IsInterface && _ClassType.IsClass)
                         {
@@ -99,8 +99,7 @@ namespace TORTEZA.WriterManager
                                 // base sits further up the chain.
                                 if (_ClassType.BaseType != null && true == (_ClassType.BaseType).IsAbstract)
                                 {
-                                    object objReturnValue = Process(_ClassType, _ClassType.Name, "CreateInstance", p_objParams);
-                                    return objReturnValue;
+                                    return Process(_ClassType, _ClassType.Name, "CreateInstance", p_objParams);
                                 }
                             }
                         }
