@@ -167,7 +167,7 @@ namespace TORTEZA.YahooCSVWriter
                 string l_strField = "";
                 if (!string.IsNullOrEmpty(this.m_Contact.FirstName))
                 {
-                    l_strField = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FirstName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -176,7 +176,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MiddleName))
                 {
-                    l_strField = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MiddleName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -185,7 +185,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.LastName))
                 {
-                    l_strField = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.LastName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -194,7 +194,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.NickName))
                 {
-                    l_strField = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.NickName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email1Address))
                 {
-                    l_strField = "\"" + this.m_Contact.Email1Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email1Address.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -214,7 +214,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine = l_strContactLine + l_strField + ",,,";
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeTelephoneNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -223,7 +223,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessTelephoneNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -232,7 +232,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.PagerNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PagerNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -244,15 +244,15 @@ namespace TORTEZA.YahooCSVWriter
                 // the column.
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessFaxNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.Replace("\"", " ") + "\",";
                 }
                 else if (!string.IsNullOrEmpty(this.m_Contact.HomeFaxNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.Replace("\"", " ") + "\",";
                 }
                 else if (!string.IsNullOrEmpty(this.m_Contact.OtherFaxNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.OtherFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherFaxNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -261,7 +261,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.MobileTelephoneNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.OtherTelephoneNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.OtherTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -281,7 +281,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.PrimaryTelephoneNumber))
                 {
-                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email2Address))
                 {
-                    l_strField = "\"" + this.m_Contact.Email2Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email2Address.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -299,7 +299,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Email3Address))
                 {
-                    l_strField = "\"" + this.m_Contact.Email3Address.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Email3Address.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -308,7 +308,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.WebPage))
                 {
-                    l_strField = "\"" + this.m_Contact.WebPage.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.WebPage.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -319,7 +319,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine = l_strContactLine + l_strField + ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.JobTitle))
                 {
-                    l_strField = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JobTitle.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -328,7 +328,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.CompanyName))
                 {
-                    l_strField = "\"" + this.m_Contact.CompanyName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CompanyName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -340,7 +340,7 @@ namespace TORTEZA.YahooCSVWriter
                 // work columns.
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddress))
                 {
-                    l_strField = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -348,7 +348,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressCity))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCity.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCity.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -356,7 +356,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressState))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressState.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressState.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -364,7 +364,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressPostalCode))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressPostalCode.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressPostalCode.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.BusinessAddressCountry))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.BusinessAddressCountry.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -383,7 +383,7 @@ namespace TORTEZA.YahooCSVWriter
                 // from HomeAddress through HomeAddressCountry.
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddress))
                 {
-                    l_strField = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -391,7 +391,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressCity))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCity.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCity.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -399,7 +399,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressState))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressState.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressState.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -407,7 +407,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressPostalCode))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressPostalCode.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressPostalCode.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -415,7 +415,7 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 if (!string.IsNullOrEmpty(this.m_Contact.HomeAddressCountry))
                 {
-                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCountry.ToString().Replace("\"", " ") + "\",";
+                    l_strField = l_strField + "\"" + this.m_Contact.HomeAddressCountry.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -448,7 +448,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User1))
                 {
-                    l_strField = "\"" + this.m_Contact.User1.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User1.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -457,7 +457,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User2))
                 {
-                    l_strField = "\"" + this.m_Contact.User2.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User2.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -466,7 +466,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User3))
                 {
-                    l_strField = "\"" + this.m_Contact.User3.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User3.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -475,7 +475,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.User4))
                 {
-                    l_strField = "\"" + this.m_Contact.User4.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.User4.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -484,7 +484,7 @@ namespace TORTEZA.YahooCSVWriter
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Body))
                 {
-                    l_strField = "\"" + this.m_Contact.Body.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Body.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -534,7 +534,7 @@ namespace TORTEZA.YahooCSVWriter
                 string l_strField = ",";
                 if (!string.IsNullOrEmpty(this.m_Contact.OutlookVersion))
                 {
-                    l_strField = "\"" + this.m_Contact.OutlookVersion.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OutlookVersion.Replace("\"", " ") + "\",";
                 }
                 l_strContactLine += l_strField;
                 if (!string.IsNullOrEmpty(this.m_Contact.Title))
@@ -547,7 +547,7 @@ namespace TORTEZA.YahooCSVWriter
                         // "Smith, Jr" becomes "Smith/ Jr".
                         this.m_Contact.Title = this.m_Contact.Title.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.Title.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Title.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -561,7 +561,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.FirstName = this.m_Contact.FirstName.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.FirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FirstName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -575,7 +575,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.MiddleName = this.m_Contact.MiddleName.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.MiddleName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MiddleName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -589,7 +589,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.LastName = this.m_Contact.LastName.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.LastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.LastName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -603,7 +603,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Suffix = this.m_Contact.Suffix.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.Suffix.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Suffix.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -618,7 +618,7 @@ namespace TORTEZA.YahooCSVWriter
                         // From FullName onward, commas are removed instead of replaced.
                         this.m_Contact.FullName = this.m_Contact.FullName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.FullName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FullName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -632,7 +632,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.NickName = this.m_Contact.NickName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.NickName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.NickName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -646,7 +646,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.JobTitle = this.m_Contact.JobTitle.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.JobTitle.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JobTitle.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -660,7 +660,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XKIND = this.m_Contact.XKIND.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XKIND.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XKIND.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -674,7 +674,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XMEMBER = this.m_Contact.XMEMBER.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XMEMBER.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XMEMBER.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -688,7 +688,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.UID = this.m_Contact.UID.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.UID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.UID.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -702,7 +702,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.YomiFirstName = this.m_Contact.YomiFirstName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.YomiFirstName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiFirstName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -716,7 +716,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.YomiLastName = this.m_Contact.YomiLastName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.YomiLastName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiLastName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -730,7 +730,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Fax1OriginalDisplayName = this.m_Contact.Fax1OriginalDisplayName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.Fax1OriginalDisplayName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Fax1OriginalDisplayName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -744,7 +744,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XSKYPE_USERNAME = this.m_Contact.XSKYPE_USERNAME.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XSKYPE_USERNAME.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_USERNAME.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -758,7 +758,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XSKYPE_SEX = this.m_Contact.XSKYPE_SEX.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XSKYPE_SEX.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_SEX.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -772,7 +772,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Language = this.m_Contact.Language.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.Language.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Language.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -786,7 +786,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XSKYPE_COUNTRY = this.m_Contact.XSKYPE_COUNTRY.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XSKYPE_COUNTRY.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_COUNTRY.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -800,7 +800,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XTimeZone = this.m_Contact.XTimeZone.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XTimeZone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XTimeZone.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -814,7 +814,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XSKYPE_PROFILE = this.m_Contact.XSKYPE_PROFILE.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XSKYPE_PROFILE.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XSKYPE_PROFILE.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -828,7 +828,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.AssistantName = this.m_Contact.AssistantName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.AssistantName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AssistantName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -842,7 +842,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.YomiCompanyName = this.m_Contact.YomiCompanyName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.YomiCompanyName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.YomiCompanyName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -856,7 +856,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.ManagerName = this.m_Contact.ManagerName.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.ManagerName.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ManagerName.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -870,7 +870,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Spouse = this.m_Contact.Spouse.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.Spouse.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Spouse.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -884,7 +884,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.HomeTelephoneNumber = this.m_Contact.HomeTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -898,7 +898,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.BusinessTelephoneNumber = this.m_Contact.BusinessTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -912,7 +912,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.PagerNumber = this.m_Contact.PagerNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.PagerNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PagerNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -926,7 +926,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.BusinessFaxNumber = this.m_Contact.BusinessFaxNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessFaxNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -940,7 +940,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.HomeFaxNumber = this.m_Contact.HomeFaxNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeFaxNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -954,7 +954,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.MobileTelephoneNumber = this.m_Contact.MobileTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MobileTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -968,7 +968,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.ISDNNumber = this.m_Contact.ISDNNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.ISDNNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ISDNNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -982,7 +982,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XIPhone = this.m_Contact.XIPhone.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XIPhone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XIPhone.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -996,7 +996,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XMainPhone = this.m_Contact.XMainPhone.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XMainPhone.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XMainPhone.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1010,7 +1010,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.AssistantTelephoneNumber = this.m_Contact.AssistantTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.AssistantTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AssistantTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1024,7 +1024,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.CallbackTelephoneNumber = this.m_Contact.CallbackTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.CallbackTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CallbackTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1038,7 +1038,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.CarTelephoneNumber = this.m_Contact.CarTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.CarTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CarTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1052,7 +1052,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.CompanyMainTelephoneNumber = this.m_Contact.CompanyMainTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.CompanyMainTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.CompanyMainTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1066,7 +1066,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.RadioTelephoneNumber = this.m_Contact.RadioTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.RadioTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.RadioTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1080,7 +1080,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.TTYTDDTelephoneNumber = this.m_Contact.TTYTDDTelephoneNumber.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.TTYTDDTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.TTYTDDTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1096,7 +1096,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         l_strField = l_strField + "\"" + this.m_Contact.ContactList[i].ToString() + ";";
                     }
-                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strListField = "\"" + l_strField.Replace("\"", " ").Trim() + "\",";
                     l_strField = null;
                     l_strField = l_strListField;
                 }
@@ -1108,7 +1108,7 @@ namespace TORTEZA.YahooCSVWriter
                 if (!string.IsNullOrEmpty(this.m_Contact.PrimaryTelephoneNumber))
                 {
                     l_strField = null;
-                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PrimaryTelephoneNumber.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1122,7 +1122,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         l_strField = l_strField + "\"" + ((this.m_Contact.EmailList[i] != null) ? this.m_Contact.EmailList[i].ToString() : null) + ";";
                     }
-                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strListField = "\"" + l_strField.Replace("\"", " ").Trim() + "\",";
                     l_strField = null;
                     l_strField = l_strListField;
                 }
@@ -1138,7 +1138,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         l_strField = l_strField + "\"" + this.m_Contact.URLList[i].ToString() + ";";
                     }
-                    l_strListField = "\"" + l_strField.ToString().Replace("\"", " ").Trim() + "\",";
+                    l_strListField = "\"" + l_strField.Replace("\"", " ").Trim() + "\",";
                     l_strField = null;
                     l_strField = l_strListField;
                 }
@@ -1154,7 +1154,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.BusinessAddress = this.m_Contact.BusinessAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.BusinessAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.BusinessAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1168,7 +1168,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.HomeAddress = this.m_Contact.HomeAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.HomeAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.HomeAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1182,7 +1182,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.OtherAddress = this.m_Contact.OtherAddress.Replace(l_arrSeparators[0], "/");
                     }
-                    l_strField = "\"" + this.m_Contact.OtherAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.OtherAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1223,7 +1223,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Skype = this.m_Contact.Skype.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.Skype.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Skype.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1237,7 +1237,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.Yahoo = this.m_Contact.Yahoo.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.Yahoo.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.Yahoo.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1251,7 +1251,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.ICQ = this.m_Contact.ICQ.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.ICQ.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.ICQ.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1265,7 +1265,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.GoogleTalk = this.m_Contact.GoogleTalk.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.GoogleTalk.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.GoogleTalk.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1279,7 +1279,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.MSN = this.m_Contact.MSN.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.MSN.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.MSN.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1293,7 +1293,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.AIM = this.m_Contact.AIM.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.AIM.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.AIM.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1307,7 +1307,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.QQ = this.m_Contact.QQ.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.QQ.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.QQ.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1321,7 +1321,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.JabberID = this.m_Contact.JabberID.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.JabberID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.JabberID.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1335,7 +1335,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.FaceBook = this.m_Contact.FaceBook.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.FaceBook.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.FaceBook.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1349,7 +1349,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.GaduGadu = this.m_Contact.GaduGadu.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.GaduGadu.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.GaduGadu.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1384,7 +1384,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.InternetFreeBusyAddress = this.m_Contact.InternetFreeBusyAddress.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.InternetFreeBusyAddress.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.InternetFreeBusyAddress.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1412,7 +1412,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.XPRODID = this.m_Contact.XPRODID.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.XPRODID.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.XPRODID.Replace("\"", " ") + "\",";
                 }
                 else
                 {
@@ -1426,7 +1426,7 @@ namespace TORTEZA.YahooCSVWriter
                     {
                         this.m_Contact.PHOTOURL = this.m_Contact.PHOTOURL.Replace(l_arrSeparators[0], "");
                     }
-                    l_strField = "\"" + this.m_Contact.PHOTOURL.ToString().Replace("\"", " ") + "\",";
+                    l_strField = "\"" + this.m_Contact.PHOTOURL.Replace("\"", " ") + "\",";
                 }
                 else
                 {
