@@ -166,10 +166,10 @@ namespace SelriVel.Search.FastSearch
         {
             Dictionary<FilterType, ArrayList> dictionary = null;
             ArrayList list = null;
-            string str = null;
-            string str2 = null;
-            string str3 = null;
-            string str4 = null;
+            string firstDASLQuery = null;
+            string firstJETQuery = null;
+            string daslConjunction = null;
+            string jetConjunction = null;
             p_strSearchDASLQuery = "";
             p_strSearchJETQueryy = "";
             try
@@ -183,8 +183,8 @@ namespace SelriVel.Search.FastSearch
                         ISearch.Filter filter = (ISearch.Filter) list[i];
                         string operand2 = EscapeQueryValue(filter.Operand2);
                         string operand3 = EscapeQueryValue(filter.Operand3);
-                        bool flag4 = false;
-                        bool flag5 = false;
+                        bool addedToJETQuery = false;
+                        bool addedToDASLQuery = false;
                         // Filters marked First are collected in two side buffers and appended
                         // after all the others, so they end up at the tail of each query rather
                         // than in list order.
@@ -193,52 +193,52 @@ namespace SelriVel.Search.FastSearch
                             switch (filter.Operand1.ToUpper())
                             {
                                 case "SUBJECT":
-                                    str = str + "urn:schemas:mailheader:subject LIKE '%" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:mailheader:subject LIKE '%" + operand2 + "%'";
                                     break;
 
                                 case "SENDEREMAILADDRESS":
-                                    str = str + "urn:schemas:httpmail:fromemail LIKE '%" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:fromemail LIKE '%" + operand2 + "%'";
                                     break;
 
                                 case "TO":
-                                    str = str + "urn:schemas:httpmail:displayto LIKE '%" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:displayto LIKE '%" + operand2 + "%'";
                                     break;
 
                                 case "CC":
-                                    str = str + "urn:schemas:httpmail:displaycc LIKE '%" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:displaycc LIKE '%" + operand2 + "%'";
                                     break;
 
                                 case "BCC":
-                                    str = str + "urn:schemas:httpmail:displaybcc LIKE '%" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:displaybcc LIKE '%" + operand2 + "%'";
                                     break;
 
                                 case "BODY":
-                                    str = str + "urn:schemas:httpmail:textdescription LIKE '" + operand2 + "%'";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:textdescription LIKE '" + operand2 + "%'";
                                     break;
 
                                 case "HASATTACHMENT":
-                                    str = str + "urn:schemas:httpmail:hasattachment = 1";
+                                    firstDASLQuery = firstDASLQuery + "urn:schemas:httpmail:hasattachment = 1";
                                     break;
 
                                 case "ATTACHMENT":
                                     // Attachment names are matched through the client's SQL
                                     // property syntax with a case-insensitive prefix match, so
                                     // they go to the second query rather than the first.
-                                    str2 = str2 + "@SQL=\"http://schemas.microsoft.com/mapi/proptag/0x0EA5001E\" ci_startswith '" + operand2 + "'";
+                                    firstJETQuery = firstJETQuery + "@SQL=\"http://schemas.microsoft.com/mapi/proptag/0x0EA5001E\" ci_startswith '" + operand2 + "'";
                                     break;
 
                                 case "SENTON":
                                     // Date ranges are inclusive at both ends: operand2 is the
                                     // lower bound and operand3 the upper bound.
-                                    str2 = str2 + "[SentOn] >= '" + operand2 + "' AND [SentOn] <= '" + operand3 + "'";
+                                    firstJETQuery = firstJETQuery + "[SentOn] >= '" + operand2 + "' AND [SentOn] <= '" + operand3 + "'";
                                     break;
 
                                 case "LASTMODIFICATIONTIME":
-                                    str2 = str2 + "[LastModificationTime] >= '" + operand2 + "' AND [LastModificationTime] <= '" + operand3 + "'";
+                                    firstJETQuery = firstJETQuery + "[LastModificationTime] >= '" + operand2 + "' AND [LastModificationTime] <= '" + operand3 + "'";
                                     break;
 
                                 case "RECEIVEDDATETIME":
-                                    str2 = str2 + "[ReceivedTime] >= '" + operand2 + "' AND [ReceivedTime] <= '" + operand3 + "'";
+                                    firstJETQuery = firstJETQuery + "[ReceivedTime] >= '" + operand2 + "' AND [ReceivedTime] <= '" + operand3 + "'";
                                     break;
                             }
                         }
@@ -248,57 +248,57 @@ namespace SelriVel.Search.FastSearch
                             {
                                 case "SUBJECT":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:mailheader:subject LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "SENDEREMAILADDRESS":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:fromemail LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "TO":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:displayto LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "CC":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:displaycc LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "BCC":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:displaybcc LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "BODY":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:textdescription LIKE '%" + operand2 + "%'";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "HASATTACHMENT":
                                     p_strSearchDASLQuery = p_strSearchDASLQuery + "urn:schemas:httpmail:hasattachment = 1";
-                                    flag5 = true;
+                                    addedToDASLQuery = true;
                                     break;
 
                                 case "ATTACHMENT":
                                     p_strSearchJETQueryy = p_strSearchJETQueryy + "@SQL=\"http://schemas.microsoft.com/mapi/proptag/0x0EA5001E\" ci_startswith '" + operand2 + "'";
-                                    flag4 = true;
+                                    addedToJETQuery = true;
                                     break;
 
                                 case "SENTON":
                                     p_strSearchJETQueryy = p_strSearchJETQueryy + "[SentOn] >= '" + operand2 + "' AND [SentOn] <= '" + operand3 + "'";
-                                    flag4 = true;
+                                    addedToJETQuery = true;
                                     break;
 
                                 case "LASTMODIFICATIONTIME":
                                     p_strSearchJETQueryy = p_strSearchJETQueryy + "[LastModificationTime] >= '" + operand2 + "' AND [LastModificationTime] <= '" + operand3 + "'";
-                                    flag4 = true;
+                                    addedToJETQuery = true;
                                     break;
 
                                 case "RECEIVEDDATETIME":
                                     p_strSearchJETQueryy = p_strSearchJETQueryy + "[ReceivedTime] >= '" + operand2 + "' AND [ReceivedTime] <= '" + operand3 + "'";
-                                    flag4 = true;
+                                    addedToJETQuery = true;
                                     break;
                             }
                             // A conjunction is written only between filters, never after the last
@@ -308,15 +308,15 @@ namespace SelriVel.Search.FastSearch
                             {
                                 // A filter that goes to the other query leaves this one untouched,
                                 // so no dangling conjunction is added here for it.
-                                if (flag5)
+                                if (addedToDASLQuery)
                                 {
-                                    str3 = " " + filter.Conjuntion + " ";
-                                    p_strSearchDASLQuery = p_strSearchDASLQuery + str3;
+                                    daslConjunction = " " + filter.Conjuntion + " ";
+                                    p_strSearchDASLQuery = p_strSearchDASLQuery + daslConjunction;
                                 }
-                                if (flag4)
+                                if (addedToJETQuery)
                                 {
-                                    str4 = " " + filter.Conjuntion + " ";
-                                    p_strSearchJETQueryy = p_strSearchJETQueryy + str4;
+                                    jetConjunction = " " + filter.Conjuntion + " ";
+                                    p_strSearchJETQueryy = p_strSearchJETQueryy + jetConjunction;
                                 }
                             }
                         }
@@ -324,8 +324,8 @@ namespace SelriVel.Search.FastSearch
                 }
                 // The First-filter fragments are appended last. When both parts are present, they
                 // are joined by a conjunction.
-                p_strSearchDASLQuery = JoinQueryParts(p_strSearchDASLQuery, str3, str);
-                p_strSearchJETQueryy = JoinQueryParts(p_strSearchJETQueryy, str4, str2);
+                p_strSearchDASLQuery = JoinQueryParts(p_strSearchDASLQuery, daslConjunction, firstDASLQuery);
+                p_strSearchJETQueryy = JoinQueryParts(p_strSearchJETQueryy, jetConjunction, firstJETQuery);
             }
             catch (System.Exception exception)
             {
@@ -335,8 +335,8 @@ namespace SelriVel.Search.FastSearch
             {
                 dictionary = null;
                 list = null;
-                str = null;
-                str2 = null;
+                firstDASLQuery = null;
+                firstJETQuery = null;
             }
         }
 
@@ -413,7 +413,7 @@ namespace SelriVel.Search.FastSearch
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void StartFastSearch(ref Microsoft.Office.Interop.Outlook.Application p_objOutlookApp, ref Microsoft.Office.Interop.Outlook.NameSpace p_objOutlookNamespace, QueryBuilderClass p_objQueryBuilder, Dictionary<string, string> m_ReaderId_FilePath)
         {
-            string str = "";
+            string quotedFolderPath = "";
             try
             {
                 // PickFolder shows the client's folder picker. If the user cancels, the cast
@@ -422,7 +422,7 @@ namespace SelriVel.Search.FastSearch
                 Folder folder = p_objOutlookNamespace.Session.PickFolder() as Folder;
                 MAPIFolder folder2 = folder;
                 this.m_objOutlookApp = p_objOutlookApp;
-                str = "'" + folder2.FolderPath + "'";
+                quotedFolderPath = "'" + folder2.FolderPath + "'";
                 // Finish is raised with finish event args as sender, which OnFinish casts to the
                 // finish event args.
                 this.OnFinish(new ExplorationFinishEventArgs());
@@ -456,10 +456,10 @@ namespace SelriVel.Search.FastSearch
                     if (results.Count > 0)
                     {
                         string[] strArray = this.m_objOutlookApp.Version.Split(new char[] { '.' });
-                        int num = Convert.ToInt32(strArray[0]);
-                        if (num < 10)
+                        int majorVersion = Convert.ToInt32(strArray[0]);
+                        if (majorVersion < 10)
                         {
-                            object obj2 = search.GetType().InvokeMember("Save", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, search, new object[] { this.advancedSearchTag });
+                            search.GetType().InvokeMember("Save", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, search, new object[] { this.advancedSearchTag });
                         }
                         else
                         {
