@@ -903,23 +903,23 @@ namespace PrinoVex.Recovery.PfcFileReader
                     {
                         int blocklen = BufferBnryRdr.ReadInt32();                                                                    // Mail.bufferLength; Length of the block with this sub-block header
                         short two_BytesForIdentifier = BufferBnryRdr.ReadInt16();                                                    // Subnode.Identifier
-                        int byt = 0; string dataSayserver = null;
+                        int nodeType = 0; string nodeText = null;
                         Stream dataStrem = null;
-                        DeflateStream test = null;
+                        DeflateStream inflater = null;
                         if (two_BytesForIdentifier == 0xC)
                         {
-                            int num = BufferBnryRdr.ReadByte();
-                            if (num == 1)
-                                byt = BufferBnryRdr.ReadByte();
-                            else if (num == 2 || num == 3)
-                                byt = BufferBnryRdr.ReadInt16();
-                            else if (num == 4)
-                                byt = BufferBnryRdr.ReadInt32();
+                            int lengthSize = BufferBnryRdr.ReadByte();
+                            if (lengthSize == 1)
+                                nodeType = BufferBnryRdr.ReadByte();
+                            else if (lengthSize == 2 || lengthSize == 3)
+                                nodeType = BufferBnryRdr.ReadInt16();
+                            else if (lengthSize == 4)
+                                nodeType = BufferBnryRdr.ReadInt32();
                             short NodeId = 0;
-                            int b = 0, c = 0;
+                            int b = 0, dataLength = 0;
                             byte[] nbytes = null;
                             int buflen3 = 0;
-                            switch (byt)
+                            switch (nodeType)
                             {
                                 case 0:                                                                                      // Body
                                     try
@@ -927,11 +927,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                         string str = null;
-                                        if (dataSayserver.Contains("-------------------------") && dataSayserver.Contains("Headers"))
+                                        if (nodeText.Contains("-------------------------") && nodeText.Contains("Headers"))
                                         {
                                             if (m_HtmlString.Count > 0)
                                             {
@@ -940,7 +940,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                                                 m_HtmlString.Clear();
                                             }
                                         }
-                                        m_HtmlString.Add(dataSayserver);
+                                        m_HtmlString.Add(nodeText);
                                     }
                                     catch (Exception ex)
                                     {
@@ -951,11 +951,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                         if (f_dtTable.Columns.IndexOf("Data_For_Version_Before_7") == -1) f_dtTable.Columns.Add("Data_For_Version_Before_7", typeof(string));
-                                        rowForProp["Data_For_Version_Before_7"] = dataSayserver;
+                                        rowForProp["Data_For_Version_Before_7"] = nodeText;
                                     }
                                     catch (Exception ex)
                                     {
@@ -966,11 +966,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                         if (f_dtTable.Columns.IndexOf("End_Of_Data_Version_Before_7") == -1) f_dtTable.Columns.Add("End_Of_Data_Version_Before_7", typeof(string));
-                                        rowForProp["End_Of_Data_Version_Before_7"] = dataSayserver;
+                                        rowForProp["End_Of_Data_Version_Before_7"] = nodeText;
                                     }
                                     catch (Exception ex)
                                     {
@@ -982,16 +982,16 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                         dataStrem = new System.IO.MemoryStream(nbytes);
-                                        test = new System.IO.Compression.DeflateStream(dataStrem, System.IO.Compression.CompressionMode.Decompress);
+                                        inflater = new System.IO.Compression.DeflateStream(dataStrem, System.IO.Compression.CompressionMode.Decompress);
                                         MemoryStream outStrem = new MemoryStream();
-                                        test.CopyTo(outStrem);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(outStrem.ToArray());
+                                        inflater.CopyTo(outStrem);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(outStrem.ToArray());
                                         if (f_dtTable.Columns.IndexOf("Packed_Contents") == -1) f_dtTable.Columns.Add("Packed_Contents", typeof(string));
-                                        rowForProp["Packed_Contents"] = dataSayserver;
+                                        rowForProp["Packed_Contents"] = nodeText;
                                     }
                                     catch (Exception ex)
                                     {
@@ -1002,8 +1002,8 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
                                         getEmbeededFileName(nbytes, ref p_embeededAtt);
                                     }
                                     catch (Exception ex)
@@ -1015,7 +1015,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
+                                        dataLength = BufferBnryRdr.ReadInt32();
                                         nbytes = BufferBnryRdr.ReadBytes(97);
                                         string strTest = Encoding.UTF8.GetString(nbytes);
                                         string strId = strTest.Substring(strTest.IndexOf("ID=") + 4, strTest.IndexOf("DATASIZE") - (strTest.IndexOf("ID=") + 6));
@@ -1056,20 +1056,20 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
 
                                         string str = null;
 
-                                        if (dataSayserver.Contains("-------------------------") && dataSayserver.Contains("Headers") && m_HtmlString.Count > 0)
+                                        if (nodeText.Contains("-------------------------") && nodeText.Contains("Headers") && m_HtmlString.Count > 0)
                                         {
                                             str = string.Join(str, m_HtmlString);
                                             if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
                                             rowForProp["ASCII_Text"] = str;
                                             m_HtmlString.Clear();
                                         }
-                                        m_HtmlString.Add(dataSayserver);
+                                        m_HtmlString.Add(nodeText);
                                     }
                                     catch (Exception ex)
                                     {
@@ -1080,10 +1080,10 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
-                                        m_HtmlString.Add(dataSayserver);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        m_HtmlString.Add(nodeText);
                                     }
                                     catch (Exception ex)
                                     {
@@ -1094,21 +1094,21 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                         if (f_dtTable.Columns.IndexOf("Header_Of_Mail") == -1) f_dtTable.Columns.Add("Header_Of_Mail", typeof(string));
-                                        rowForProp["Header_Of_Mail"] = dataSayserver;
+                                        rowForProp["Header_Of_Mail"] = nodeText;
                                     }
                                     catch (Exception ex)
                                     {
                                     }
                                     try      //At top
                                     {
-                                        if (!string.IsNullOrEmpty(dataSayserver))
+                                        if (!string.IsNullOrEmpty(nodeText))
                                         {
                                             string strSentDate;
-                                            strSentDate = dataSayserver.Substring(dataSayserver.LastIndexOf("Date") + 5);
+                                            strSentDate = nodeText.Substring(nodeText.LastIndexOf("Date") + 5);
                                             strSentDate = strSentDate.Substring(0, 32);
                                             char[] EndOfLineChar = { '\u007F' };
                                             strSentDate = strSentDate.Trim(EndOfLineChar);
@@ -1123,10 +1123,10 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     }
                                     try    //At top 2nd attempt
                                     {
-                                        if (!string.IsNullOrEmpty(dataSayserver))
+                                        if (!string.IsNullOrEmpty(nodeText))
                                         {
                                             string strMessageId;
-                                            strMessageId = dataSayserver.Substring(dataSayserver.IndexOf("Message-ID") + 12);
+                                            strMessageId = nodeText.Substring(nodeText.IndexOf("Message-ID") + 12);
                                             strMessageId = strMessageId.Substring(strMessageId.IndexOf('<') + 1, strMessageId.IndexOf('>') - 1);
                                             if (f_dtTable.Columns.IndexOf("Message_Id") == -1) f_dtTable.Columns.Add("Message_Id", typeof(string));
                                             rowForProp["Message_Id"] = strMessageId;
@@ -1139,13 +1139,13 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
+                                        dataLength = BufferBnryRdr.ReadInt32();
                                         BufferBnryRdr.BaseStream.Position += 4;
                                         buflen3 = BufferBnryRdr.ReadInt32();
                                         BufferBnryRdr.BaseStream.Position += 6;
-                                        nbytes = BufferBnryRdr.ReadBytes(c - 14);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
-                                        p_attName.Add(dataSayserver);
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength - 14);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        p_attName.Add(nodeText);
                                     }
                                     catch (Exception ex)
                                     {
@@ -1156,9 +1156,9 @@ namespace PrinoVex.Recovery.PfcFileReader
                                     {
                                         NodeId = BufferBnryRdr.ReadInt16();
                                         b = BufferBnryRdr.ReadByte();
-                                        c = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(c);
-                                        dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                        dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                        nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     }
                                     catch (Exception ex)
                                     {
@@ -1770,20 +1770,20 @@ namespace PrinoVex.Recovery.PfcFileReader
         /// <returns>Returns the buffer of data/ block</returns>
         public bool getBuffer(long p_Offset, int p_Size, ref byte[] p_BlockBuffer)
         {
-            bool flag = false;
+            bool isRead = false;
             try
             {
                 m_objFS.Position = p_Offset;
                 m_objFS.Read(p_BlockBuffer, 0, p_Size);
-                flag = true;
+                isRead = true;
             }
             catch (Exception ex)
             {
-                flag = false;
+                isRead = false;
                 m_ObjLog.Error(ex.Message);
                 m_ObjLog.Error(ex.StackTrace.ToString());
             }
-            return flag;
+            return isRead;
         }
         /// <summary>
         /// Method to read email data from .PFC file as PfcMailData object
