@@ -96,15 +96,13 @@ namespace TORTEZA.MsgEngine
 
                     #region Mail related property
 
-                    // The size is narrowed to int; the cast assumes messages stay under about 2
-                    // GB.
-                    mailObj.Size = (int)objChilkaEmail.Size;
+                    mailObj.Size = objChilkaEmail.Size;
 
                     if (objChilkaEmail.HasHtmlBody() == true)  // <<-- See if we have an HTML body.
-                        mailObj.HTMLBody = (string)objChilkaEmail.GetHtmlBody(); // <<-- an HTML alternative body exists.
+                        mailObj.HTMLBody = objChilkaEmail.GetHtmlBody(); // <<-- an HTML alternative body exists.
 
                     if (objChilkaEmail.HasPlainTextBody() == true) // <<-- See if we have a plain-text body.
-                        mailObj.Body = (string)objChilkaEmail.GetPlainTextBody(); // <<-- a plain text body does exist.
+                        mailObj.Body = objChilkaEmail.GetPlainTextBody(); // <<-- a plain text body does exist.
 
                     if (objChilkaEmail.Subject != null)
                     {
@@ -356,14 +354,13 @@ namespace TORTEZA.MsgEngine
         {
             try
             {
-                // The size is narrowed to int, the same as for the outer mail.
-                p_objMail.Size = (int)p_objChilkatMail.Size;
+                p_objMail.Size = p_objChilkatMail.Size;
 
                 if (p_objChilkatMail.HasHtmlBody() == true)  // <<-- See if we have an HTML body.
-                    p_objMail.HTMLBody = (string)p_objChilkatMail.GetHtmlBody(); // <<-- an HTML alternative body exists.
+                    p_objMail.HTMLBody = p_objChilkatMail.GetHtmlBody(); // <<-- an HTML alternative body exists.
 
                 if (p_objChilkatMail.HasPlainTextBody() == true) // <<-- See if we have a plain-text body.
-                    p_objMail.Body = (string)p_objChilkatMail.GetPlainTextBody(); // <<-- a plain text body does exist.
+                    p_objMail.Body = p_objChilkatMail.GetPlainTextBody(); // <<-- a plain text body does exist.
 
                 if (p_objChilkatMail.Subject != null)
                 {
