@@ -950,7 +950,7 @@ namespace TORTEZA.MsgEngine
                     {
                         if (m_ScannedFolders[folderId].MailList != null && m_ScannedFolders[folderId].MailList.ContainsKey(readerId))
                         {
-                            _objMail = getMailObj((MailID)p_objAttachmentId.m_objItemID, folderEntry.folderEntryPath, (string)folderEntry.MailList[readerId], false, false, true, iAttIndex);
+                            _objMail = getMailObj((MailID)p_objAttachmentId.m_objItemID, folderEntry.folderEntryPath, folderEntry.MailList[readerId], false, false, true, iAttIndex);
                         }
                         else
                             _objMail = getMailObj(Path.Combine(folderEntry.FolderPath, p_objAttachmentId.m_objItemID.m_strGenericID), p_objAttachmentId.m_objItemID.m_objFolderID.m_strFolderID, false);
@@ -2692,12 +2692,12 @@ namespace TORTEZA.MsgEngine
         /// Sets the Mail Properties by using Mailbee library.
         /// </summary>
         /// <param name="p_strEMLFilePath"></param>
-        /// <param name="p_talvoLix"></param>
+        /// <param name="p_MailObj"></param>
         /// <returns></returns>
-        public bool setMailPropertyByMailbee(string p_strEMLFilePath, ref Mail p_talvoLix, bool p_IsApplyAttachmentFilter)
+        public bool setMailPropertyByMailbee(string p_strEMLFilePath, ref Mail p_MailObj, bool p_IsApplyAttachmentFilter)
         {
-            String s = String.Empty;
-            string x = string.Empty;
+            String address = String.Empty;
+            string addressList = string.Empty;
             System.Text.Encoding _InternetEncoding = null;
             MailBee.Mime.MailMessage Mail = null;
             System.Collections.ArrayList lstAttachment = null;
@@ -2719,7 +2719,7 @@ namespace TORTEZA.MsgEngine
                         return false;
                     }
 
-                    _message = p_talvoLix;
+                    _message = p_MailObj;
 
                     _message.Size = Mail.Size;
                     _message.CreationTime = Mail.Date;
@@ -2734,77 +2734,76 @@ namespace TORTEZA.MsgEngine
                         _message.InternetMessageID = Mail.MessageID;
                     try
                     {
-                        var ImpValue = Mail.Importance;
                         _message.Importance = Convert.ToInt32(Mail.Importance.ToString());
                     }
                     catch (Exception)
                     {
                     }
 
-                    x = s = string.Empty;
+                    addressList = address = string.Empty;
                     if (Mail.To != null)
                     {
                         for (int i = 0; i < Mail.To.Count; i++)
                         {
-                            s = Mail.To[i].Email;
-                            if (!string.IsNullOrEmpty(s))
+                            address = Mail.To[i].Email;
+                            if (!string.IsNullOrEmpty(address))
                             {
-                                x += s;
+                                addressList += address;
                                 if (i + 1 < Mail.To.Count)
-                                    x += ", ";
+                                    addressList += ", ";
                             }
                         }
-                        _message.To = x;
+                        _message.To = addressList;
                     }
 
-                    x = s = string.Empty;
+                    addressList = address = string.Empty;
                     if (Mail.Cc != null)
                     {
                         for (int i = 0; i < Mail.Cc.Count; i++)
                         {
-                            s = Mail.Cc[i].Email;
-                            if (string.IsNullOrEmpty(s))
-                                s = Mail.Cc[i].DisplayName;
-                            if (!string.IsNullOrEmpty(s))
+                            address = Mail.Cc[i].Email;
+                            if (string.IsNullOrEmpty(address))
+                                address = Mail.Cc[i].DisplayName;
+                            if (!string.IsNullOrEmpty(address))
                             {
-                                x += s;
+                                addressList += address;
                                 if (i + 1 < Mail.Cc.Count)
-                                    x += ", ";
+                                    addressList += ", ";
                             }
                         }
-                        _message.CC = x;
+                        _message.CC = addressList;
                     }
 
-                    x = s = string.Empty;
+                    addressList = address = string.Empty;
                     if (Mail.Bcc != null)
                     {
                         for (int i = 0; i < Mail.Bcc.Count; i++)
                         {
-                            s = Mail.Bcc[i].Email;
-                            if (!string.IsNullOrEmpty(s))
+                            address = Mail.Bcc[i].Email;
+                            if (!string.IsNullOrEmpty(address))
                             {
-                                x += s;
+                                addressList += address;
                                 if (i + 1 < Mail.Bcc.Count)
-                                    x += ", ";
+                                    addressList += ", ";
                             }
                         }
-                        _message.BCC = x;
+                        _message.BCC = addressList;
                     }
 
-                    x = s = string.Empty;
+                    addressList = address = string.Empty;
                     if (Mail.ReplyTo != null)
                     {
                         for (int i = 0; i < Mail.ReplyTo.Count; i++)
                         {
-                            s = Mail.ReplyTo[i].Email;
-                            if (!string.IsNullOrEmpty(s))
+                            address = Mail.ReplyTo[i].Email;
+                            if (!string.IsNullOrEmpty(address))
                             {
-                                x += s;
+                                addressList += address;
                                 if (i + 1 < Mail.ReplyTo.Count)
-                                    x += ", ";
+                                    addressList += ", ";
                             }
                         }
-                        _message.ReplyTo = x;
+                        _message.ReplyTo = addressList;
                     }
 
                     _message.Body = Mail.BodyPlainText;
@@ -2916,7 +2915,7 @@ namespace TORTEZA.MsgEngine
             {
 
             }
-            p_talvoLix = _message;
+            p_MailObj = _message;
             if (_message != null)
             {
                 _message.Dispose();
