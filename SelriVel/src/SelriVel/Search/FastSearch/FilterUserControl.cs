@@ -592,43 +592,43 @@ namespace SelriVel.Search.FastSearch
         {
             //Variables
             String FilterLabelTextResourceString = "";
-            System.Windows.Forms.Label label1 = null;
+            System.Windows.Forms.Label filterNameLabel = null;
 
             try
             {
-                label1 = new System.Windows.Forms.Label();
-                label1.Name = p_name;
-                label1.TextAlign = ContentAlignment.MiddleLeft;
-                label1.AutoSize = false;
-                label1.AutoEllipsis = true;
-                label1.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                filterNameLabel = new System.Windows.Forms.Label();
+                filterNameLabel.Name = p_name;
+                filterNameLabel.TextAlign = ContentAlignment.MiddleLeft;
+                filterNameLabel.AutoSize = false;
+                filterNameLabel.AutoEllipsis = true;
+                filterNameLabel.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 
                 // The label text and tooltip come from resource keys built from the upper-cased
                 // criterion name, such as "LBL_SUBJECT", so every criterion name needs matching
                 // entries.
                 FilterLabelTextResourceString = Common.m_objResorceReader.GetString("LBL_" + p_name.ToUpper(), Common.m_objFastSearchInputParams.m_strSelectedResourceLang);
-                m_objToolTip.SetToolTip(label1, Common.m_objResorceReader.GetString("TOOL_TIP_" + p_name.ToUpper(), Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                m_objToolTip.SetToolTip(filterNameLabel, Common.m_objResorceReader.GetString("TOOL_TIP_" + p_name.ToUpper(), Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
 
-                label1.Width = 60;
-                label1.Height = 21;
-                label1.Size = new System.Drawing.Size(label1.Width, label1.Height);
+                filterNameLabel.Width = 60;
+                filterNameLabel.Height = 21;
+                filterNameLabel.Size = new System.Drawing.Size(filterNameLabel.Width, filterNameLabel.Height);
 
                 // Estimates how many characters fit by dividing the width by the font size in
                 // points. For example, 60 / 8.25 is about 7.27, which rounds up to 8. A longer
                 // label then shows its first 5 characters plus "...".
-                int characterIndex = (int)Math.Ceiling(label1.ClientRectangle.Width / label1.Font.Size);
+                int characterIndex = (int)Math.Ceiling(filterNameLabel.ClientRectangle.Width / filterNameLabel.Font.Size);
                 //When text lbl length increases beyond label width, text may get cut
                 //hence, following approach is taken to show ellipses if label exceeds
 
                 if (FilterLabelTextResourceString.Length > characterIndex)
-                    label1.Text = FilterLabelTextResourceString.Substring(0, characterIndex - 3) + "...";
+                    filterNameLabel.Text = FilterLabelTextResourceString.Substring(0, characterIndex - 3) + "...";
                 else
-                    label1.Text = FilterLabelTextResourceString;
+                    filterNameLabel.Text = FilterLabelTextResourceString;
 
-                label1.ForeColor = Common.m_FilterLabelColor;
+                filterNameLabel.ForeColor = Common.m_FilterLabelColor;
 
                 // Add Control to panel
-                p_dynamicPanel.Controls.Add(label1);
+                p_dynamicPanel.Controls.Add(filterNameLabel);
             }
             catch (Exception ex)
             {
@@ -982,23 +982,23 @@ namespace SelriVel.Search.FastSearch
         /// <returns></returns>
         private ComboBox CreateComboBox(string p_name, List<String> p_source, Size p_size)
         {
-            ComboBox cbx1 = null;
+            ComboBox comboBox = null;
             try
             {
-                cbx1 = new ComboBox();
+                comboBox = new ComboBox();
                 if (!p_size.IsEmpty)
-                    cbx1.Size = p_size;
+                    comboBox.Size = p_size;
                 else
-                    cbx1.Text = p_name;
-                cbx1.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
-                cbx1.FlatStyle = FlatStyle.Popup;
-                cbx1.DropDownStyle = ComboBoxStyle.DropDownList;
-                cbx1.BindingContext = new System.Windows.Forms.BindingContext();
-                cbx1.DataSource = p_source;
-                cbx1.Anchor = AnchorStyles.Right;
-                cbx1.Name = p_name;
-                cbx1.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-                m_objToolTip.SetToolTip(cbx1, Common.m_objResorceReader.GetString("TOOL_TIP_CONJUCTION", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                    comboBox.Text = p_name;
+                comboBox.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
+                comboBox.FlatStyle = FlatStyle.Popup;
+                comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                comboBox.BindingContext = new System.Windows.Forms.BindingContext();
+                comboBox.DataSource = p_source;
+                comboBox.Anchor = AnchorStyles.Right;
+                comboBox.Name = p_name;
+                comboBox.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                m_objToolTip.SetToolTip(comboBox, Common.m_objResorceReader.GetString("TOOL_TIP_CONJUCTION", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
 
             }
             catch (Exception ex)
@@ -1007,7 +1007,7 @@ namespace SelriVel.Search.FastSearch
                 // whatever it gets.
                 m_objExceptionLogger.LogError(CLASS_NAME, "CreateComboBox", ex.Message + ex.StackTrace);
             }
-            return cbx1;
+            return comboBox;
         }
 
         private List<string> GetConjunctionList()
@@ -1121,32 +1121,32 @@ namespace SelriVel.Search.FastSearch
 
         private ComboBox CreateComboBox(string p_ComboBoxName, Dictionary<string, string> p_DictItemNameAndDisplayName, int SelectedIndex, Size p_size)
         {
-            ComboBox cbx1 = null;
+            ComboBox comboBox = null;
             int p_selected_index = -1;
             try
             {
-                cbx1 = new ComboBox();
+                comboBox = new ComboBox();
                 if (!p_size.IsEmpty)
-                    cbx1.Size = p_size;
-                cbx1.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
-                cbx1.FlatStyle = FlatStyle.Popup;
-                cbx1.DropDownStyle = ComboBoxStyle.DropDownList;
-                cbx1.Anchor = AnchorStyles.Right;
-                cbx1.Name = p_ComboBoxName;
-                m_objToolTip.SetToolTip(cbx1, Common.m_objResorceReader.GetString("TOOL_TIP_CONJUCTION", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
-                cbx1.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                    comboBox.Size = p_size;
+                comboBox.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
+                comboBox.FlatStyle = FlatStyle.Popup;
+                comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                comboBox.Anchor = AnchorStyles.Right;
+                comboBox.Name = p_ComboBoxName;
+                m_objToolTip.SetToolTip(comboBox, Common.m_objResorceReader.GetString("TOOL_TIP_CONJUCTION", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                comboBox.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
 
                 foreach (KeyValuePair<string, string> item in p_DictItemNameAndDisplayName)
                 {
-                    cbx1.Items.Add(new ComboBoxItem(item.Value, item.Key));
+                    comboBox.Items.Add(new ComboBoxItem(item.Value, item.Key));
                 }
 
-                if (cbx1.Items.Count > 0)
+                if (comboBox.Items.Count > 0)
                 {
                     // SelectedIndex is positional in the order the entries were added. 1 selects
                     // "Normal" for Importance and "Yes" for HasAttachment. An index past the end
                     // throws and is logged, and the box is still returned.
-                    cbx1.SelectedItem = cbx1.Items[SelectedIndex];
+                    comboBox.SelectedItem = comboBox.Items[SelectedIndex];
                 }
 
             }
@@ -1159,7 +1159,7 @@ namespace SelriVel.Search.FastSearch
                 p_ComboBoxName = null;
                 p_DictItemNameAndDisplayName = null;
             }
-            return cbx1;
+            return comboBox;
         }
 
         private void addComboBoxFilterForField(FilterCriteria p_criteria, Size p_size, ref System.Windows.Forms.FlowLayoutPanel f_dynamicPanel)
