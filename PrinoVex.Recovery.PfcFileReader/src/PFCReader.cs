@@ -1310,16 +1310,16 @@ namespace PrinoVex.Recovery.PfcFileReader
                 while (MemStream.Position < btByte.Length)
                 {
                     /////skip 1st byte 
-                    byte x1 = BufferBnryRdr.ReadByte();
-                    short x2 = BufferBnryRdr.ReadInt16();
+                    byte skippedByte = BufferBnryRdr.ReadByte();
+                    short skippedShort = BufferBnryRdr.ReadInt16();
                     int len = BufferBnryRdr.ReadByte();
                     //// Read Embdeded File Name start
                     Byte[] rtfBuff = BufferBnryRdr.ReadBytes(len);
-                    string dataSayserver = System.Text.Encoding.UTF8.GetString(rtfBuff);
-                    if (!(dataSayserver.StartsWith("\0")))
+                    string embeddedName = System.Text.Encoding.UTF8.GetString(rtfBuff);
+                    if (!(embeddedName.StartsWith("\0")))
                     {
                         if (string.IsNullOrEmpty(file_name))
-                            file_name = dataSayserver;
+                            file_name = embeddedName;
                     }
                 }
                 if (!string.IsNullOrEmpty(file_name))
@@ -1366,7 +1366,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                         break;
                     BufferBnryRdr.BaseStream.Position -= 4;                                     // Take back 4 bytes
                     short node = BufferBnryRdr.ReadInt16();                                     // Read that in short
-                    int byt = 0; byte[] nbytes = null; string dataSayserver = null;
+                    int byt = 0; byte[] nbytes = null; string nodeText = null;
                     switch (node)                                                               // To decide weather the read block length at 2nd,3rd position are good or not
                     {
                         case (int)SysReader2PST_PfcFolderProperties_Email_Internet.PACKED_CONTENTS_HEADER_OF_MAIL://1
@@ -1409,8 +1409,8 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent datetime is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
                                     string strDate = readDateTimeString(nbytes);
                                     DateTime tmpReceviedDate = DateTime.Parse(strDate);
                                     tmpReceviedDate = DateTime.SpecifyKind(tmpReceviedDate, DateTimeKind.Local);
@@ -1428,11 +1428,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent From is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     if (f_dtTable.Columns.IndexOf("From") == -1) f_dtTable.Columns.Add("From", typeof(string));
-                                    rowForProp["From"] = dataSayserver;
+                                    rowForProp["From"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1445,11 +1445,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent To is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
                                     if (f_dtTable.Columns.IndexOf("To") == -1) f_dtTable.Columns.Add("To", typeof(string));
-                                    rowForProp["To"] = dataSayserver;
+                                    rowForProp["To"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1462,11 +1462,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent Cc is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
                                     if (f_dtTable.Columns.IndexOf("CC") == -1) f_dtTable.Columns.Add("CC", typeof(string));
-                                    rowForProp["CC"] = dataSayserver;
+                                    rowForProp["CC"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1479,11 +1479,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent Bcc is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes).Replace('\n', ',');
                                     if (f_dtTable.Columns.IndexOf("Bcc") == -1) f_dtTable.Columns.Add("Bcc", typeof(string));
-                                    rowForProp["Bcc"] = dataSayserver;
+                                    rowForProp["Bcc"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1496,11 +1496,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent Subject is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     if (f_dtTable.Columns.IndexOf("Subject") == -1) f_dtTable.Columns.Add("Subject", typeof(string));
-                                    rowForProp["Subject"] = dataSayserver;
+                                    rowForProp["Subject"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1526,11 +1526,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent reply To is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     if (f_dtTable.Columns.IndexOf("replyTo") == -1) f_dtTable.Columns.Add("replyTo", typeof(string));
-                                    rowForProp["replyTo"] = dataSayserver;
+                                    rowForProp["replyTo"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1543,11 +1543,11 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 byt = BufferBnryRdr.ReadByte();
                                 if (byt == 5)                                           //If this datalen =5 then the sent To is in current part else in the subpart
                                 {
-                                    int val = BufferBnryRdr.ReadInt32();
-                                    nbytes = BufferBnryRdr.ReadBytes(val);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                    int dataLength = BufferBnryRdr.ReadInt32();
+                                    nbytes = BufferBnryRdr.ReadBytes(dataLength);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     if (f_dtTable.Columns.IndexOf("Recipient_Of_This_Mail") == -1) f_dtTable.Columns.Add("Recipient_Of_This_Mail", typeof(string));
-                                    rowForProp["Recipient_Of_This_Mail"] = dataSayserver;
+                                    rowForProp["Recipient_Of_This_Mail"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1641,9 +1641,9 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 if (byt == 4)
                                 {
                                     nbytes = BufferBnryRdr.ReadBytes(4);
-                                    dataSayserver = System.Text.Encoding.UTF8.GetString(nbytes);
+                                    nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
                                     f_dtTable.Columns.Add("Date_Time_Of_Mail", typeof(string));
-                                    rowForProp["Date_Time_Of_Mail"] = dataSayserver;
+                                    rowForProp["Date_Time_Of_Mail"] = nodeText;
                                 }
                             }
                             catch (Exception ex)
@@ -1662,8 +1662,8 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 {
                                     if (byt >= 5)   // read array
                                     {
-                                        int val = BufferBnryRdr.ReadInt32();
-                                        nbytes = BufferBnryRdr.ReadBytes(val);
+                                        int dataLength = BufferBnryRdr.ReadInt32();
+                                        nbytes = BufferBnryRdr.ReadBytes(dataLength);
                                     }
                                 }
                             }
@@ -1706,43 +1706,43 @@ namespace PrinoVex.Recovery.PfcFileReader
                 sb = new StringBuilder();
                 MemStream = new MemoryStream(btByte);
                 BufferBnryRdr = new BinaryReader(MemStream);
-                byte byt1 = BufferBnryRdr.ReadByte();
-                while (byt1 != 0x20)
+                byte dateByte = BufferBnryRdr.ReadByte();
+                while (dateByte != 0x20)
                 {
-                    sb.Append(char.ConvertFromUtf32((int)byt1));
-                    byt1 = BufferBnryRdr.ReadByte();
+                    sb.Append(char.ConvertFromUtf32(dateByte));
+                    dateByte = BufferBnryRdr.ReadByte();
                 }
                 sb.Append(" ");
-                byt1 = BufferBnryRdr.ReadByte();                        //Ignore space between day
-                while (byt1 != 0x20)
+                dateByte = BufferBnryRdr.ReadByte();                        //Ignore space between day
+                while (dateByte != 0x20)
                 {
-                    sb.Append(char.ConvertFromUtf32((int)byt1));
-                    byt1 = BufferBnryRdr.ReadByte();
+                    sb.Append(char.ConvertFromUtf32(dateByte));
+                    dateByte = BufferBnryRdr.ReadByte();
                 }
                 strDate = sb.ToString().TrimEnd();
                 sb.Append(" ");
-                byt1 = BufferBnryRdr.ReadByte();                        //Ignore space between day
-                while (byt1 != 0x20)
+                dateByte = BufferBnryRdr.ReadByte();                        //Ignore space between day
+                while (dateByte != 0x20)
                 {
-                    string data = char.ConvertFromUtf32((int)byt1);
+                    string data = char.ConvertFromUtf32(dateByte);
                     if (!(data.Equals(".")) && (data.Equals("A", StringComparison.OrdinalIgnoreCase) || data.Equals("P", StringComparison.OrdinalIgnoreCase)))
                     {
                         sb.Append(data);
                     }
                     else break;
 
-                    byt1 = BufferBnryRdr.ReadByte();
+                    dateByte = BufferBnryRdr.ReadByte();
                 }
                 strDate = sb.ToString().TrimEnd().ToUpper() + "M";
 
                 sb.Append(" ");
-                byt1 = BufferBnryRdr.ReadByte();
+                dateByte = BufferBnryRdr.ReadByte();
                 while (BufferBnryRdr.BaseStream.Position < btByte.Length)
                 {
-                    sb.Append(char.ConvertFromUtf32((int)byt1));
-                    byt1 = BufferBnryRdr.ReadByte();
+                    sb.Append(char.ConvertFromUtf32(dateByte));
+                    dateByte = BufferBnryRdr.ReadByte();
                 }
-                sb.Append(char.ConvertFromUtf32((int)byt1));
+                sb.Append(char.ConvertFromUtf32(dateByte));
             }
             catch (Exception ex)
             {
