@@ -117,7 +117,7 @@ namespace TORTEZA.MsgEngine
         /// </summary>
         public Dictionary<string, FolderEntry> m_ScannedFolders;
         Mailbox m_Mailbox;
-        ScanParams m_ScamParams = null;
+        ScanParams m_ScanParams = null;
         object m_objLock = new object();
         GetParams m_objGetParams = null;
         List<string> ExtensionList = new List<string>();
@@ -402,7 +402,7 @@ namespace TORTEZA.MsgEngine
             DirectoryInfo dirinfo = null;
             try
             {
-                m_ScamParams = p_objScanParams;
+                m_ScanParams = p_objScanParams;
                 ReadExtensionList();
                 m_ObjScanType = p_objScanParams.m_objScanType;
                 FileAttributes attr = File.GetAttributes(m_strEMLFolderPathForEML);
@@ -609,7 +609,7 @@ namespace TORTEZA.MsgEngine
                     {
                         break;
                     }
-                    if (!m_ScamParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS))
+                    if (!m_ScanParams.m_objScanType.Equals(ScanType.NONE_EXCEPT_FOLDERS))
                     {
                         ScanFolderMails(strFolderID, m_ScannedFolders[strFolderID], ExtensionList);
                         RaiseFolderCompletion(eFolderItemsCompletion, m_ScannedFolders[strFolderID].folder.m_objFolderID, (uint)m_ScannedFolders[strFolderID].MailList.Count);
@@ -1538,7 +1538,7 @@ namespace TORTEZA.MsgEngine
                     {
                         fileInfo = new FileInfo(EMLFilePath);
                         mailObj.Size = (int)fileInfo.Length;
-                        if ((m_ScamParams != null && m_ScamParams.m_objMode.Equals(MailExaminerCommon.Mode.EXPORT)) || (m_strViewType != null && m_strViewType.Equals("Folder Explorer")))
+                        if ((m_ScanParams != null && m_ScanParams.m_objMode.Equals(MailExaminerCommon.Mode.EXPORT)) || (m_strViewType != null && m_strViewType.Equals("Folder Explorer")))
                         {
                             if (!Directory.Exists(@MessageClass.TempMailPath))
                                 Directory.CreateDirectory(@MessageClass.TempMailPath);
@@ -2060,8 +2060,8 @@ namespace TORTEZA.MsgEngine
                             _objAttachment.FileName = fName;
                             _objAttachment.Extension = Path.GetExtension(fName);
 
-                            if (m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null
-                                && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
+                            if (m_ScanParams != null && m_ScanParams.m_objGetParams != null && m_ScanParams.m_objGetParams.AttachFilter != null
+                                && m_ScanParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
                                 _objAttachment.AsArray = null;
                             else
                                 _objAttachment.AsArray = att_data;
@@ -2121,8 +2121,8 @@ namespace TORTEZA.MsgEngine
                             _objAttachment.FileName = fName;
                             _objAttachment.Extension = Path.GetExtension(fName);
                             
-                            if (m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null
-                                && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
+                            if (m_ScanParams != null && m_ScanParams.m_objGetParams != null && m_ScanParams.m_objGetParams.AttachFilter != null
+                                && m_ScanParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
                                 _objAttachment.AsArray = null;
                             else
                                 _objAttachment.AsArray = att_data;
@@ -2230,8 +2230,8 @@ namespace TORTEZA.MsgEngine
                                 }
                                 embededMail.Size = itemsize;
                                 _objAttachment = new Attachment();
-                                if ((m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null
-                                    && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll) && p_IsApplyAttachmentFilter)
+                                if ((m_ScanParams != null && m_ScanParams.m_objGetParams != null && m_ScanParams.m_objGetParams.AttachFilter != null
+                                    && m_ScanParams.m_objGetParams.AttachFilter.ExcludeAll) && p_IsApplyAttachmentFilter)
                                     _objAttachment.EmbeddedMessage = null;
                                 else
                                     _objAttachment.EmbeddedMessage = embededMail;
@@ -2882,8 +2882,8 @@ namespace TORTEZA.MsgEngine
                                 }
                                 catch (Exception) { };
 
-                                if (m_ScamParams != null && m_ScamParams.m_objGetParams != null && m_ScamParams.m_objGetParams.AttachFilter != null
-                                  && m_ScamParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
+                                if (m_ScanParams != null && m_ScanParams.m_objGetParams != null && m_ScanParams.m_objGetParams.AttachFilter != null
+                                  && m_ScanParams.m_objGetParams.AttachFilter.ExcludeAll && p_IsApplyAttachmentFilter)
                                     _att.AsArray = null;
                                 else
                                     _att.AsArray = att.GetData();
