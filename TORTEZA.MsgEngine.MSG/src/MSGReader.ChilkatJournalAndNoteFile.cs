@@ -391,7 +391,7 @@ namespace TORTEZA.MsgEngine
         /// </summary>
         public NoteItem getNoteObj(string p_strMsgFilePath, string p_folderId,bool p_RaiseNoteFoundEvent)
         {
-            NoteItem temp = null;           
+            NoteItem objNote = null;           
             Aspose.Email.Mapi.MapiMessage msg = null;
             Aspose.Email.License asLic = new Aspose.Email.License();
             bool noteFound = false;
@@ -405,24 +405,24 @@ namespace TORTEZA.MsgEngine
                     msg = Aspose.Email.Mapi.MapiMessage.Load(p_strMsgFilePath);
                     if (msg != null)
                     {
-                        temp = new NoteItem();
-                        temp.FolderPath = p_folderId;
-                        temp.Note_ID = new NoteID();
+                        objNote = new NoteItem();
+                        objNote.FolderPath = p_folderId;
+                        objNote.Note_ID = new NoteID();
                         // The note's ID is the bare file name, so two files with the same name in
                         // different folders get the same strNoteID.
-                        temp.Note_ID.strNoteID = Path.GetFileName(p_strMsgFilePath);
-                        setNoteProperty(ref temp, msg, false ,false, 0);
+                        objNote.Note_ID.strNoteID = Path.GetFileName(p_strMsgFilePath);
+                        setNoteProperty(ref objNote, msg, false ,false, 0);
 
                         //Path of the file in its original mail box 
-                        temp.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                        objNote.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
                     }
                 }
                 catch (Exception ex)
                 {
                     // On a load failure the user is shown an alert with the message and the method
-                    // carries on with temp set to null. Every later step is guarded on temp, so no
+                    // carries on with objNote set to null. Every later step is guarded on objNote, so no
                     // note is reported.
-                    temp = null;
+                    objNote = null;
                     if (msg != null)
                     {
                         msg.Dispose();
@@ -442,7 +442,7 @@ namespace TORTEZA.MsgEngine
                     }
                     GC.Collect();
                 }
-                if (temp != null && m_enumMode.Equals(Mode.CONVERT))
+                if (objNote != null && m_enumMode.Equals(Mode.CONVERT))
                 {
 
                     FileInfo f = null;
@@ -452,12 +452,12 @@ namespace TORTEZA.MsgEngine
                         // The cast to int limits Size to files under 2 GB. Any failure here,
                         // including overflow or file access, is swallowed, and the note is
                         // returned without Size or AbsoluteFilePath.
-                        temp.Size = (int)f.Length;
+                        objNote.Size = (int)f.Length;
                         if (!Directory.Exists(MessageClass.TempMailPath))
                             Directory.CreateDirectory(MessageClass.TempMailPath);
                         // Each call gets a new GUID-named .eml path under the temp mail folder.
                         // Only the path is set here; nothing is written.
-                        temp.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
+                        objNote.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
 
                     }
                     catch (Exception)
@@ -473,27 +473,27 @@ namespace TORTEZA.MsgEngine
                 // Records the source file path against the note's unique ID so folder browsing can
                 // find it again. Nothing is recorded unless the folder was already registered in
                 // m_ScannedFolders. A note already listed keeps its first path.
-                if (temp != null && this.m_strViewType.Equals("Folder Explorer"))
+                if (objNote != null && this.m_strViewType.Equals("Folder Explorer"))
                 {
-                    string uniqueMailId = temp.Note_ID.GetUniqueID();
-                    if (this.m_ScannedFolders.ContainsKey(temp.Note_ID.m_objFolderID.GetUniqueFolderID()))
+                    string uniqueMailId = objNote.Note_ID.GetUniqueID();
+                    if (this.m_ScannedFolders.ContainsKey(objNote.Note_ID.m_objFolderID.GetUniqueFolderID()))
                     {
-                        if (!this.m_ScannedFolders[temp.Note_ID.m_objFolderID.GetUniqueFolderID()].MailList.ContainsKey(uniqueMailId))
-                            this.m_ScannedFolders[temp.Note_ID.m_objFolderID.GetUniqueFolderID()].MailList.Add(uniqueMailId, p_strMsgFilePath);
+                        if (!this.m_ScannedFolders[objNote.Note_ID.m_objFolderID.GetUniqueFolderID()].MailList.ContainsKey(uniqueMailId))
+                            this.m_ScannedFolders[objNote.Note_ID.m_objFolderID.GetUniqueFolderID()].MailList.Add(uniqueMailId, p_strMsgFilePath);
                     }
                 }
 
                 // With an object filter that is an email filter, the note is reported only if
                 // applyFilter marks it as found. With a non-email object filter, or no filter at
                 // all, every loaded note is reported.
-                if (temp != null && this.m_objGetParams!=null && this.m_objGetParams.ObjectFilter!=null)
+                if (objNote != null && this.m_objGetParams!=null && this.m_objGetParams.ObjectFilter!=null)
                 {
                     try
                     {
                         if (this.m_objGetParams != null && this.m_objGetParams.ObjectFilter != null && this.m_objGetParams.ObjectFilter.bIsEmailFilter)
                         {
                             objSysReader2CommanMethods = new SysReader2CommanMethods();
-                            objSysReader2CommanMethods.applyFilter(ref blnIsMarkAsFound, this.m_objGetParams, temp, MailItemType.Note);
+                            objSysReader2CommanMethods.applyFilter(ref blnIsMarkAsFound, this.m_objGetParams, objNote, MailItemType.Note);
                             if (m_objGetParams.EnumMode == Mode.CONVERT)
                             {
                                 blnIfViewByNoteThenDeleteFile = true;
@@ -504,7 +504,7 @@ namespace TORTEZA.MsgEngine
                             {
                                 if (this.noteFoundHandler != null && p_RaiseNoteFoundEvent)
                                 {
-                                    this.noteFoundHandler(temp);                              
+                                    this.noteFoundHandler(objNote);                              
                                 }
                                 noteFound = true;
                             }
@@ -513,7 +513,7 @@ namespace TORTEZA.MsgEngine
                         {
                             if (this.noteFoundHandler != null && p_RaiseNoteFoundEvent)
                             {
-                                this.noteFoundHandler(temp);                           
+                                this.noteFoundHandler(objNote);                           
                             }
                             noteFound = true;
 
@@ -527,13 +527,13 @@ namespace TORTEZA.MsgEngine
                         this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
                     }
                 }
-                else if (temp != null)
+                else if (objNote != null)
                 {
                     if (this.noteFoundHandler != null && p_RaiseNoteFoundEvent)
                     {
                         try
                         {
-                            this.noteFoundHandler(temp);
+                            this.noteFoundHandler(objNote);
                         }
                         catch (Exception ex)
                         {
@@ -553,7 +553,7 @@ namespace TORTEZA.MsgEngine
             {
                 GC.Collect();
             }
-            return temp;
+            return objNote;
         }
     }
 }

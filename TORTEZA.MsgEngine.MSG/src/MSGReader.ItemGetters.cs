@@ -93,7 +93,7 @@ namespace TORTEZA.MsgEngine
         {
             m_objMSGAnalyserReaderLogger.LogInformation("---in getJournalObj");
 
-            JournalItem obj = null;
+            JournalItem objJournal = null;
             MapiMessage objMapiMessage = null;
             Aspose.Email.License objLicense = new Aspose.Email.License();
             byte[] EmlFileData = null;
@@ -129,7 +129,7 @@ namespace TORTEZA.MsgEngine
                         else
                             objMapiMessage = MapiMessage.Load(p_strMsgFilePath);
 
-                        obj = new JournalItem();
+                        objJournal = new JournalItem();
 
                         // The date filter compares calendar dates only, so times are ignored and
                         // both bounds are inclusive. For example, with From 2020-01-01 and To
@@ -155,11 +155,11 @@ namespace TORTEZA.MsgEngine
 
                         if (objMapiMessage != null)
                         {
-                            obj.Journal_ID = journalId;
-                            setJournalProperty(ref obj, objMapiMessage, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
+                            objJournal.Journal_ID = journalId;
+                            setJournalProperty(ref objJournal, objMapiMessage, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
                             // Set after setJournalProperty so the folder is always the directory
                             // of the file that was actually read.
-                            obj.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                            objJournal.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
                         }
 
                     }
@@ -168,7 +168,7 @@ namespace TORTEZA.MsgEngine
                     {
                         // Clears any partly filled item so the fallback starts from a fresh
                         // object.
-                        obj = null;
+                        objJournal = null;
                         if (objMapiMessage != null)
                         {
                             objMapiMessage.Dispose();
@@ -191,15 +191,15 @@ namespace TORTEZA.MsgEngine
                                 // MIME text.
                                 strEML_FileContent = System.Text.Encoding.UTF8.GetString(EmlFileData);
                                 chkt = new Chilkat.Email();
-                                obj = new JournalItem();
-                                obj.FolderPath = FolderPath;
-                                obj.Journal_ID = journalId;
+                                objJournal = new JournalItem();
+                                objJournal.FolderPath = FolderPath;
+                                objJournal.Journal_ID = journalId;
 
                                 // If Chilkat rejects the text, the new item is still returned,
                                 // holding only the folder path and ID.
                                 if (chkt.SetFromMimeText(strEML_FileContent))
                                 {
-                                    setJournalPropertyByChilkatMail(ref obj, chkt, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
+                                    setJournalPropertyByChilkatMail(ref objJournal, chkt, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
                                 }
                             }
 
@@ -246,21 +246,21 @@ namespace TORTEZA.MsgEngine
                     // Size comes from the original file. AbsoluteFilePath is then pointed at a
                     // new, uniquely named .eml path in the temp mail folder; this method never
                     // writes that file.
-                    if (obj != null)
+                    if (objJournal != null)
                     {
                         // Kept as the source path if any step below throws before the temp path is
                         // assigned.
-                        obj.AbsoluteFilePath = p_strMsgFilePath;
+                        objJournal.AbsoluteFilePath = p_strMsgFilePath;
                         FileInfo objFileInfo = null;
                         MailManipulator mailManipulator = null;
                         try
                         {
                             objFileInfo = new FileInfo(p_strMsgFilePath);
                             // Narrowed to int, so this cast assumes files stay below 2 GB.
-                            obj.Size = (int)objFileInfo.Length;
+                            objJournal.Size = (int)objFileInfo.Length;
                             if (!Directory.Exists(MessageClass.TempMailPath)) Directory.CreateDirectory(MessageClass.TempMailPath);
                             
-                            obj.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
+                            objJournal.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
 
                         }
                         catch (Exception ex)
@@ -282,15 +282,15 @@ namespace TORTEZA.MsgEngine
                         //and not the parent folder
                         if (!string.IsNullOrEmpty(m_strViewType) && m_strViewType.Equals("Folder Explorer"))
                         {
-                            obj.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                            objJournal.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
                         }
                         else
                         {
-                            obj.FolderPath = FolderPath;
+                            objJournal.FolderPath = FolderPath;
                         }
-                        obj.Journal_ID = journalId;
+                        objJournal.Journal_ID = journalId;
 
-                        if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && obj != null)
+                        if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && objJournal != null)
                         {
                             try
                             {
@@ -299,7 +299,7 @@ namespace TORTEZA.MsgEngine
                                 if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && m_objGetParams.ObjectFilter.bIsEmailFilter == true)
                                 {
                                     objSysReader2CommanMethods = new SysReader2CommanMethods();
-                                    objSysReader2CommanMethods.applyFilter(ref bIsFilterCriteriaMatch, m_objGetParams, obj, MailItemType.Journal);
+                                    objSysReader2CommanMethods.applyFilter(ref bIsFilterCriteriaMatch, m_objGetParams, objJournal, MailItemType.Journal);
                                     // In View mode the item is returned even when it does not
                                     // match; only the found event depends on the match.
                                     if (m_objGetParams.EnumMode == Mode.View)
@@ -311,7 +311,7 @@ namespace TORTEZA.MsgEngine
                                     {
                                         if (journalFoundHandler != null && p_RaiseJournalFoundEvent)
                                         {
-                                           journalFoundHandler(obj);
+                                           journalFoundHandler(objJournal);
                                         }
                                         bIsKeyWordFilter = true;
                                     }
@@ -321,7 +321,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                     if (journalFoundHandler != null && p_RaiseJournalFoundEvent)
                                     {
-                                        journalFoundHandler(obj);                                
+                                        journalFoundHandler(objJournal);                                
                                     }
                                     bIsKeyWordFilter = true;
                                 }
@@ -340,7 +340,7 @@ namespace TORTEZA.MsgEngine
                             {
                                 try
                                 {
-                                    journalFoundHandler(obj);
+                                    journalFoundHandler(objJournal);
                                 }
                                 catch (Exception ex)
                                 {
@@ -366,7 +366,7 @@ namespace TORTEZA.MsgEngine
             }
             m_objMSGAnalyserReaderLogger.LogInformation("---out getJournalObj");
 
-            return obj;
+            return objJournal;
         }
 
 
@@ -467,7 +467,7 @@ namespace TORTEZA.MsgEngine
         {
             m_objMSGAnalyserReaderLogger.LogInformation("---in getNoteObj");
 
-            NoteItem obj = null;
+            NoteItem objNote = null;
             MapiMessage objMapiMessage = null;
             Aspose.Email.License objLicense = new Aspose.Email.License();
             byte[] EmlFileData = null;
@@ -501,7 +501,7 @@ namespace TORTEZA.MsgEngine
                         else
                             objMapiMessage = MapiMessage.Load(p_strMsgFilePath);
 
-                        obj = new NoteItem();
+                        objNote = new NoteItem();
 
                         if (m_ScamParams != null)
                         {
@@ -522,10 +522,10 @@ namespace TORTEZA.MsgEngine
 
                         if (objMapiMessage != null)
                         {
-                            obj.Note_ID = noteId;
-                            setNoteProperty(ref obj, objMapiMessage, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
-                            obj.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
-                            obj.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                            objNote.Note_ID = noteId;
+                            setNoteProperty(ref objNote, objMapiMessage, p_IsApplyAttachmentFilter, pIsGetAttachment, pAttachmentnumber);
+                            objNote.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                            objNote.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
                         }
 
                     }
@@ -534,8 +534,8 @@ namespace TORTEZA.MsgEngine
                     catch (Exception ex)
                     {
                         // On an Aspose failure the item is dropped. Note that the later folder
-                        // assignment dereferences obj.
-                        obj = null;
+                        // assignment dereferences objNote.
+                        objNote = null;
                         if (objMapiMessage != null)
                         {
                             objMapiMessage.Dispose();
@@ -568,17 +568,17 @@ namespace TORTEZA.MsgEngine
                         System.GC.Collect();
                     }
 
-                    if (obj != null)
+                    if (objNote != null)
                     {
-                        obj.AbsoluteFilePath = p_strMsgFilePath;
+                        objNote.AbsoluteFilePath = p_strMsgFilePath;
                         FileInfo objFileInfo = null;
                         MailManipulator mailManipulator = null;
                         try
                         {
                             objFileInfo = new FileInfo(p_strMsgFilePath);
-                            obj.Size = (int) objFileInfo.Length;
+                            objNote.Size = (int) objFileInfo.Length;
                             if (!Directory.Exists(MessageClass.TempMailPath)) Directory.CreateDirectory(MessageClass.TempMailPath);
-                            obj.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
+                            objNote.AbsoluteFilePath = MessageClass.TempMailPath + @"\" + Guid.NewGuid().ToString() + ".eml";
                             
                         }
                         catch (Exception ex)
@@ -599,16 +599,16 @@ namespace TORTEZA.MsgEngine
                         //and not the parent folder
                         if (!string.IsNullOrEmpty(m_strViewType) && m_strViewType.Equals("Folder Explorer"))
                         {                    
-                            obj.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
+                            objNote.FolderPath = Path.GetDirectoryName(p_strMsgFilePath);
                         }
                         else
                         {                   
-                            obj.FolderPath = FolderPath;
-                            obj.FolderPath = FolderPath;
+                            objNote.FolderPath = FolderPath;
+                            objNote.FolderPath = FolderPath;
                         }
-                        obj.Note_ID = noteId;
+                        objNote.Note_ID = noteId;
 
-                        if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && obj != null)
+                        if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && objNote != null)
                         {
                             try
                             {
@@ -617,7 +617,7 @@ namespace TORTEZA.MsgEngine
                                 if (m_objGetParams != null && m_objGetParams.ObjectFilter != null && m_objGetParams.ObjectFilter.bIsEmailFilter == true)
                                 {
                                     objSysReader2CommanMethods = new SysReader2CommanMethods();
-                                    objSysReader2CommanMethods.applyFilter(ref bIsFilterCriteriaMatch, m_objGetParams, obj, MailItemType.Note);
+                                    objSysReader2CommanMethods.applyFilter(ref bIsFilterCriteriaMatch, m_objGetParams, objNote, MailItemType.Note);
                                     if (m_objGetParams.EnumMode.Equals(Mode.View))
                                     {
                                         bIsFilterCriteriaMState = true;
@@ -627,7 +627,7 @@ namespace TORTEZA.MsgEngine
                                     {
                                         if (noteFoundHandler != null && p_RaiseNoteFoundEvent)
                                         {
-                                            noteFoundHandler(obj);
+                                            noteFoundHandler(objNote);
                                         }                                
                                         bIsKeyWordFilter = true;
                                     }
@@ -637,7 +637,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                     if (noteFoundHandler != null && p_RaiseNoteFoundEvent)
                                     {
-                                        noteFoundHandler(obj);
+                                        noteFoundHandler(objNote);
                                     }
 
                                     bIsKeyWordFilter = true;
@@ -655,7 +655,7 @@ namespace TORTEZA.MsgEngine
                             {
                                 try
                                 {
-                                    noteFoundHandler(obj);
+                                    noteFoundHandler(objNote);
                                 }
                                 catch (Exception ex)
                                 {
@@ -682,7 +682,7 @@ namespace TORTEZA.MsgEngine
             }
             m_objMSGAnalyserReaderLogger.LogInformation("---out getNoteObj");
 
-            return obj;
+            return objNote;
         }
 
 
