@@ -164,8 +164,8 @@ namespace SelriVel.Search.FastSearch
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void ProcessQueryBuilderToFindSearchQuery(QueryBuilderClass p_objQueryBuilder, out string p_strSearchDASLQuery, out string p_strSearchJETQueryy)
         {
-            Dictionary<FilterType, ArrayList> dictionary = null;
-            ArrayList list = null;
+            Dictionary<FilterType, ArrayList> mailFilters = null;
+            ArrayList filterList = null;
             string firstDASLQuery = null;
             string firstJETQuery = null;
             string daslConjunction = null;
@@ -176,11 +176,11 @@ namespace SelriVel.Search.FastSearch
             {
                 if (null != p_objQueryBuilder.m_filtersFromUI)
                 {
-                    dictionary = p_objQueryBuilder.m_filtersFromUI[RalneLio.Tools.OutlookComponent.Classes.MessagingItemType.MAIL];
-                    dictionary.TryGetValue(FilterType.None, out list);
-                    for (int i = 0; i < list.Count; i++)
+                    mailFilters = p_objQueryBuilder.m_filtersFromUI[RalneLio.Tools.OutlookComponent.Classes.MessagingItemType.MAIL];
+                    mailFilters.TryGetValue(FilterType.None, out filterList);
+                    for (int i = 0; i < filterList.Count; i++)
                     {
-                        ISearch.Filter filter = (ISearch.Filter) list[i];
+                        ISearch.Filter filter = (ISearch.Filter) filterList[i];
                         string operand2 = EscapeQueryValue(filter.Operand2);
                         string operand3 = EscapeQueryValue(filter.Operand3);
                         bool addedToJETQuery = false;
@@ -304,7 +304,7 @@ namespace SelriVel.Search.FastSearch
                             // A conjunction is written only between filters, never after the last
                             // one, and only into the query that this filter actually extended. For
                             // three subject filters joined by AND, the result is "A AND B AND C".
-                            if (i < (list.Count - 1))
+                            if (i < (filterList.Count - 1))
                             {
                                 // A filter that goes to the other query leaves this one untouched,
                                 // so no dangling conjunction is added here for it.
@@ -333,8 +333,8 @@ namespace SelriVel.Search.FastSearch
             }
             finally
             {
-                dictionary = null;
-                list = null;
+                mailFilters = null;
+                filterList = null;
                 firstDASLQuery = null;
                 firstJETQuery = null;
             }
