@@ -4,8 +4,8 @@ namespace PrinoVex.ISearch
 {
     /// <summary>
     /// The members of the contract that 045's SearchManager calls on the index engine it loads by
-    /// name ("PrinoVex.ISearch.HybridIndex" from PrinoVex.ISearch.EMLSearch.dll). That engine is in
-    /// no part; an engine overrides these, the base answers NotSupportedException.
+    /// name ("PrinoVex.ISearch.HybridIndex" from PrinoVex.ISearch.EMLSearch.dll), which overrides
+    /// them; the base answers NotSupportedException.
     /// </summary>
     public abstract partial class ISearch
     {
