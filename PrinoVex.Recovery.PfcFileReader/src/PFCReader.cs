@@ -930,13 +930,13 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         dataLength = BufferBnryRdr.ReadInt32();
                                         nbytes = BufferBnryRdr.ReadBytes(dataLength);
                                         nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
-                                        string str = null;
+                                        string joinedText = null;
                                         if (nodeText.Contains("-------------------------") && nodeText.Contains("Headers"))
                                         {
                                             if (m_HtmlString.Count > 0)
                                             {
-                                                str = string.Join(str, m_HtmlString);
-                                                rowForProp["ASCII_Text"] = str.ToString();
+                                                joinedText = string.Join(joinedText, m_HtmlString);
+                                                rowForProp["ASCII_Text"] = joinedText;
                                                 m_HtmlString.Clear();
                                             }
                                         }
@@ -1060,13 +1060,13 @@ namespace PrinoVex.Recovery.PfcFileReader
                                         nbytes = BufferBnryRdr.ReadBytes(dataLength);
                                         nodeText = System.Text.Encoding.UTF8.GetString(nbytes);
 
-                                        string str = null;
+                                        string joinedText = null;
 
                                         if (nodeText.Contains("-------------------------") && nodeText.Contains("Headers") && m_HtmlString.Count > 0)
                                         {
-                                            str = string.Join(str, m_HtmlString);
+                                            joinedText = string.Join(joinedText, m_HtmlString);
                                             if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
-                                            rowForProp["ASCII_Text"] = str;
+                                            rowForProp["ASCII_Text"] = joinedText;
                                             m_HtmlString.Clear();
                                         }
                                         m_HtmlString.Add(nodeText);
@@ -1183,18 +1183,18 @@ namespace PrinoVex.Recovery.PfcFileReader
                             break;
                         }
                     }
-                    String str = null;
+                    String joinedText = null;
                     if (hasEFTsection)                                  // GMAIL kind write to packed_cntnt
                     {
-                        str = string.Join(str, m_HtmlString);
+                        joinedText = string.Join(joinedText, m_HtmlString);
                         if (f_dtTable.Columns.IndexOf("Packed_Contents") == -1) f_dtTable.Columns.Add("Packed_Contents", typeof(string));
-                        rowForProp["Packed_Contents"] = str;
+                        rowForProp["Packed_Contents"] = joinedText;
                     }
                     else
                     {                                                   // YAHOO kind, write to ascii text                                           
-                        str = string.Join(str, m_HtmlString);
+                        joinedText = string.Join(joinedText, m_HtmlString);
                         if (f_dtTable.Columns.IndexOf("ASCII_Text") == -1) f_dtTable.Columns.Add("ASCII_Text", typeof(string));
-                        rowForProp["ASCII_Text"] = str;
+                        rowForProp["ASCII_Text"] = joinedText;
                     }
                 }
                 string strPacked = rowForProp["Packed_Contents"].ToString();
@@ -1233,7 +1233,7 @@ namespace PrinoVex.Recovery.PfcFileReader
         private int LenghtOfHeader(BinaryReader f_bnaryRdr)
         {
             int len = 0;
-            int temp = 0;
+            int closeBracketsSkipped = 0;
             string data = null;
             try
             {
@@ -1242,9 +1242,9 @@ namespace PrinoVex.Recovery.PfcFileReader
                     len++;
                     byte byt = f_bnaryRdr.ReadByte();
                     data = char.ConvertFromUtf32(byt);
-                    if (data == ">" && temp != 1)
+                    if (data == ">" && closeBracketsSkipped != 1)
                     {
-                        temp++;
+                        closeBracketsSkipped++;
                         data = " ";
                     }
                 } while (data != ">");
