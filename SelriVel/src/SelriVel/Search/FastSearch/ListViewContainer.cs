@@ -553,15 +553,15 @@ namespace SelriVel.Search.FastSearch
                 foreach (ListViewItem lstItem in checkedItems)
                 {
                     //prepare SysMessagingId
-                    AttachmentID gnrc_id = new AttachmentID();
+                    AttachmentID attachmentID = new AttachmentID();
                     try
                     {
                         // Uses the same reverse sub-item order as the preview handlers: 6, 5, 4,
                         // 3, 2.
-                        gnrc_id = new AttachmentID(lstItem.SubItems[6].Text.ToString(), lstItem.SubItems[5].Text.ToString(),
+                        attachmentID = new AttachmentID(lstItem.SubItems[6].Text.ToString(), lstItem.SubItems[5].Text.ToString(),
                      lstItem.SubItems[4].Text.ToString(), lstItem.SubItems[3].Text.ToString(), lstItem.SubItems[2].Text.ToString());
 
-                        f_objItemsArrayList.Add(gnrc_id);
+                        f_objItemsArrayList.Add(attachmentID);
                     }
                     catch (Exception ex)
                     {
@@ -585,7 +585,7 @@ namespace SelriVel.Search.FastSearch
         private void FillArrayListWithSysMessagingMailItems(out ArrayList p_objItemsArrayList)
         {
             ListView.CheckedListViewItemCollection checkedItems = null;
-            MailID gnrc_id = null;
+            MailID mailID = null;
             p_objItemsArrayList = new ArrayList();
 
             //initialize
@@ -600,11 +600,11 @@ namespace SelriVel.Search.FastSearch
                     {
                         // Uses the same reverse sub-item order as the preview handlers: 8, 7, 6,
                         // 5.
-                        gnrc_id = new MailID(lstItem.SubItems[8].Text.ToString(), lstItem.SubItems[7].Text.ToString(),
+                        mailID = new MailID(lstItem.SubItems[8].Text.ToString(), lstItem.SubItems[7].Text.ToString(),
                                             lstItem.SubItems[6].Text.ToString(),
                                             lstItem.SubItems[5].Text.ToString());
 
-                        p_objItemsArrayList.Add(gnrc_id);
+                        p_objItemsArrayList.Add(mailID);
                     }
                     catch (Exception ex)
                     {
