@@ -402,7 +402,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         static ResourceFetcher()
         {
             // The base name is the namespace written twice:
-            // "GalneVan.Widgets.BriroNex.GalneVan.Widgets.BriroNex". It is looked up in the assembly
+            // "GalneVan.Widgets.SysMessagingPreviewList.GalneVan.Widgets.SysMessagingPreviewList". It is looked up in the assembly
             // that contains ResourceFetcher. Moving this class to another namespace or assembly
             // changes where every string is read from.
             LocalManager = new SYSLocalLibrary.ClassResourceManager(
