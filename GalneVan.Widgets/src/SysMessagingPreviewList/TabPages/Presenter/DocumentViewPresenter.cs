@@ -30,7 +30,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 			Common common = null;
 			SysDataGridView sysDataGridView = null;
 			ArrayList arrayList = null;
-			object result;
 			try
 			{
 				Type type = p_objectToView.GetType();
@@ -53,121 +52,120 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 			{
 				p_objectToView = null;
 			}
-			result = sysDataGridView;
-			return result;
+			return sysDataGridView;
 		}
 
 		private SysDataGridView insertRows(object ItemObj, ref SysDataGridView sysDGV)
 		{
-			string text = "insertRows";
-			string text2 = null;
-			string text3 = null;
-			int num = 0;
-			string text4 = null;
-			ArrayList arrayList = null;
+			string methodName = "insertRows";
+			string attachmentName = null;
+			string extension = null;
+			int attachmentSize = 0;
+			string mailSubject = null;
+			ArrayList attachments = null;
 			byte[] image = null;
 			PropertyInfo property;
 			try
 			{
 				Type type = ItemObj.GetType();
 				property = type.GetProperty("Attachments");
-				arrayList = (ArrayList)property.GetValue(ItemObj, null);
+				attachments = (ArrayList)property.GetValue(ItemObj, null);
 				property = type.GetProperty("Subject");
-				text4 = Convert.ToString(property.GetValue(ItemObj, null));
-				Attachment attach = null;
-				if (arrayList != null && arrayList.Count > 0)
+				mailSubject = Convert.ToString(property.GetValue(ItemObj, null));
+				Attachment attachment = null;
+				if (attachments != null && attachments.Count > 0)
 				{
 					// The table is rebuilt before loading, so repeated calls start from an empty
 					// table instead of adding rows again.
 					GetBlankCategoryIconDataTable();
 					LoadAttachmentCategoryAndIcon(MessageClass.m_AttachIconPathXML);
-					for (int i = 0; i < arrayList.Count; i++)
+					for (int i = 0; i < attachments.Count; i++)
 					{
 						try
 						{
-							attach = (Attachment)arrayList[i];
-							// A zero size is stored as 1 byte. Line 127 turns bytes into whole KB
+							attachment = (Attachment)attachments[i];
+							// A zero size is stored as 1 byte. The size cell below turns bytes into whole KB
 							// by integer division, so 500 bytes gives 0 KB and is shown as 1 KB,
 							// while 3000 bytes gives 2 KB.
-							num = ((Convert.ToInt32(attach.FileSize) == 0) ? 1 : attach.FileSize);
-							text2 = attach.FileName;
-							if (attach.IsEmbeded)
+							attachmentSize = ((attachment.FileSize == 0) ? 1 : attachment.FileSize);
+							attachmentName = attachment.FileName;
+							if (attachment.IsEmbeded)
 							{
-								text2 = InitializeFileName(text2, false);
+								attachmentName = InitializeFileName(attachmentName, false);
 								TORTEZA.SysMessagingItems.Mail mail = null;
 								// The embedded object is only cast when its full type name,
 								// compared in lowercase, matches the Mail class. Any other
 								// embedded type keeps the attachment's own name and size.
-								if (attach.EmbeddedMessage != null && attach.EmbeddedMessage.GetType().ToString().ToLower().Equals("torteza.sysmessagingitems.mail"))
+								if (attachment.EmbeddedMessage != null && attachment.EmbeddedMessage.GetType().ToString().ToLower().Equals("torteza.sysmessagingitems.mail"))
 								{
-									mail = (Mail)attach.EmbeddedMessage;
+									mail = (Mail)attachment.EmbeddedMessage;
 								}
 								if (mail != null)
 								{
 									// An embedded mail with no file name is named after its
 									// subject. An empty subject stays empty, because
 									// InitializeFileName leaves empty input as it is.
-									if (string.IsNullOrEmpty(text2))
+									if (string.IsNullOrEmpty(attachmentName))
 									{
-										text2 = mail.Subject;
-										text2 = InitializeFileName(text2, false);
+										attachmentName = mail.Subject;
+										attachmentName = InitializeFileName(attachmentName, false);
 									}
 									// For an embedded mail, the size comes from the mail rather
 									// than from the attachment record, with the same zero-to-1
 									// rule.
-									num = ((mail.Size == 0) ? 1 : mail.Size);
+									attachmentSize = ((mail.Size == 0) ? 1 : mail.Size);
 									mail = null;
 								}
 							}
-							text3 = GetExtensionForEmbededFile(attach.IsEmbeded, attach.Extension);
+							extension = GetExtensionForEmbededFile(attachment.IsEmbeded, attachment.Extension);
 							// An extension that is missing, or has no entry in the
 							// extension-to-category map, falls back to "other". The map is looked
 							// up by lowercased key, so ".PDF" and ".pdf" land in the same
 							// category.
-							if (string.IsNullOrEmpty(text3) || !this.m_objExtWithCategory.ContainsKey(text3.ToLower()))
+							if (string.IsNullOrEmpty(extension) || !this.m_objExtWithCategory.ContainsKey(extension.ToLower()))
 							{
-								text3 = "other";
+								extension = "other";
 							}
 							// This check runs again because "other" itself may be absent from the
 							// map.
-							if (this.m_objExtWithCategory.ContainsKey(text3.ToLower()))
+							if (this.m_objExtWithCategory.ContainsKey(extension.ToLower()))
 							{
-								image = GetCategoryIconImage(this.m_objExtWithCategory[text3.ToLower()]);
+								image = GetCategoryIconImage(this.m_objExtWithCategory[extension.ToLower()]);
 							}
 							sysDGV.Rows.Add();
 							// Every row starts with its selection checkbox cleared.
 							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
 							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = image;
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = text2;
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = text4;
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = text3;
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = attachmentName;
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = mailSubject;
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = extension;
 							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
 							// Any size under 1024 bytes, including the forced 1 byte, is shown as
 							// 1 KB, so a row never reports 0 KB.
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = ((num / 1024 == 0) ? 1 : (num / 1024));
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attach.Attachment_ID.m_objItemID;
-							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attach.Attachment_ID;
-							attach = null;
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = ((attachmentSize / 1024 == 0) ? 1 : (attachmentSize / 1024));
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = attachment.Attachment_ID.m_objItemID;
+							sysDGV.Rows[i].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = attachment.Attachment_ID;
+							attachment = null;
 						}
 						catch (Exception ex)
 						{
 							// A failing attachment is logged and the loop moves on to the next
 							// one.
-							MainUserControl.LogError("DocumentHexViewPresenter", text, ex);
+							MainUserControl.LogError("DocumentHexViewPresenter", methodName, ex);
 						}
 					}
 				}
 			}
 			catch (Exception ex2)
 			{
-				MainUserControl.LogError("DocumentHexViewPresenter", text, ex2);
+				MainUserControl.LogError("DocumentHexViewPresenter", methodName, ex2);
 			}
 			return sysDGV;
 		}
 
 		internal object GetItems(object p_objAttachID)
 		{
-			string text = "GetItems";
+			string methodName = "GetItems";
 			object result;
 			try
 			{
@@ -175,7 +173,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 			}
 			catch (Exception ex)
 			{
-				MainUserControl.LogError("DocumentHexViewPresenter", text, ex);
+				MainUserControl.LogError("DocumentHexViewPresenter", methodName, ex);
 				result = null;
 			}
 			return result;
@@ -228,7 +226,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 						elementsByTagName = xmlDocument.GetElementsByTagName("Category");
 						if (elementsByTagName == null || elementsByTagName.Count == 0)
 						{
-							// This exception and the missing-file exception at line 243 are both
+							// This exception and the missing-file exception below are both
 							// caught and logged below. The category table then stays empty, and
 							// rows get no icon.
 							throw new Exception("Tag Category could not be found in Category Xml File");
@@ -241,21 +239,21 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 							{
 								if (xmlNode.HasChildNodes)
 								{
-									foreach (XmlNode xmlNode2 in xmlNode.ChildNodes)
+									foreach (XmlNode childNode in xmlNode.ChildNodes)
 									{
 										// A sub-category child adds a row under its own display
 										// name and icon. Every other child adds a row under the
 										// parent category's name and icon, so a category can
 										// appear once per child node.
-										if (xmlNode2.Name == MessageClass.Attachment.Sub_Category)
+										if (childNode.Name == MessageClass.Attachment.Sub_Category)
 										{
 											// Category names are stored in lowercase, and icon
 											// paths are built relative to the folder of the
 											// executing assembly.
 											this.m_dtCategoryAndIcon.Rows.Add(new object[]
                                                 {
-                                                    Convert.ToString(xmlNode2.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
-                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(xmlNode2.Attributes["Icon"].Value),
+                                                    Convert.ToString(childNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
+                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(childNode.Attributes["Icon"].Value),
                                                     null
                                                 });
 										}
