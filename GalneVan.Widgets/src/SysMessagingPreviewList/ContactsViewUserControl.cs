@@ -97,13 +97,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
             m_DataTable = p_ColsDataTable;
             DataGridViewColumn DataCol = null;
-            foreach (DataColumn p_column in p_ColsDataTable.Columns)
+            foreach (DataColumn dataColumn in p_ColsDataTable.Columns)
             {
                 #region column Creation from DataTable Decription
-                if (p_column.DataType == typeof(Boolean))
+                if (dataColumn.DataType == typeof(Boolean))
                     DataCol = new DataGridViewCheckBoxColumn();
-                else if (p_column.DataType == typeof(Image) ||
-                    p_column.DataType == typeof(Bitmap))
+                else if (dataColumn.DataType == typeof(Image) ||
+                    dataColumn.DataType == typeof(Bitmap))
                 {
                     DataCol = new DataGridViewImageColumn();
                     // A null NullValue makes empty image cells draw blank and not show the default
@@ -116,21 +116,21 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
 
                 // Set the column properties
-                if (p_column.ColumnName == "Select All" || p_column.DataType == typeof(Bitmap))
+                if (dataColumn.ColumnName == "Select All" || dataColumn.DataType == typeof(Bitmap))
                 {
                     DataCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                    DataCol.Name = p_column.ColumnName;
+                    DataCol.Name = dataColumn.ColumnName;
                     DataCol.HeaderText = "";
                     DataCol.Width = 20;
                     DataCol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     DataCol.Resizable = DataGridViewTriState.False;
                 }
                 else
-                    DataCol.Name = p_column.ColumnName;
+                    DataCol.Name = dataColumn.ColumnName;
 
                 // A missing "Hidden" property is null, and Convert.ToBoolean returns false for
                 // null, so the column stays visible.
-                if (Convert.ToBoolean(p_column.ExtendedProperties["Hidden"]))
+                if (Convert.ToBoolean(dataColumn.ExtendedProperties["Hidden"]))
                     DataCol.Visible = false;
                 sysDataGridViewContacts.Columns.Add(DataCol);
                 #endregion

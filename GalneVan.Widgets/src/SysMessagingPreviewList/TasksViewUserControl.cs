@@ -77,11 +77,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 m_DataTable = p_ColsDataTable;
                 DataGridViewColumn l_Column = null;
-                foreach (DataColumn l_Column1 in p_ColsDataTable.Columns)
+                foreach (DataColumn l_DataColumn in p_ColsDataTable.Columns)
                 {
-                    if (l_Column1.DataType == typeof(bool))
+                    if (l_DataColumn.DataType == typeof(bool))
                         l_Column = new DataGridViewCheckBoxColumn();
-                    else if (l_Column1.DataType == typeof(Image) || l_Column1.DataType == typeof(Bitmap))
+                    else if (l_DataColumn.DataType == typeof(Image) || l_DataColumn.DataType == typeof(Bitmap))
                     {
                         l_Column = new DataGridViewImageColumn();
                         l_Column.DefaultCellStyle.NullValue = null;
@@ -92,22 +92,22 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     // The selection column and image columns get a fixed 20 pixel width with no
                     // header text, so Fill sizing later spreads the remaining width over the text
                     // columns only.
-                    if (l_Column1.ColumnName == "Select All" ||
-                        l_Column1.DataType == typeof(System.Drawing.Bitmap))
+                    if (l_DataColumn.ColumnName == "Select All" ||
+                        l_DataColumn.DataType == typeof(System.Drawing.Bitmap))
                     {
                         l_Column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                        l_Column.Name = l_Column1.ColumnName;
+                        l_Column.Name = l_DataColumn.ColumnName;
                         l_Column.HeaderText = "";
                         l_Column.Width = 20;
                         l_Column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         l_Column.Resizable = DataGridViewTriState.False;
                     }
                     else
-                        l_Column.Name = l_Column1.ColumnName;
+                        l_Column.Name = l_DataColumn.ColumnName;
 
                     // ExtendedProperties["Hidden"] is null when not set, and
                     // Convert.ToBoolean(null) is false, so columns show unless marked otherwise.
-                    if (Convert.ToBoolean(l_Column1.ExtendedProperties["Hidden"]))
+                    if (Convert.ToBoolean(l_DataColumn.ExtendedProperties["Hidden"]))
                         l_Column.Visible = false;
 
                     sysDataGridViewTasks.Columns.Add(l_Column);

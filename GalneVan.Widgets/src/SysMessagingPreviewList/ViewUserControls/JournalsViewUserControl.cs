@@ -717,7 +717,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                 if (m_CkBox.CheckState == CheckState.Indeterminate)
                     m_CkBox.CheckState = CheckState.Unchecked;
                 if (evt_TopCkBoxChecked != null)
-                    evt_TopCkBoxChecked((bool)m_CkBox.Checked);
+                    evt_TopCkBoxChecked(m_CkBox.Checked);
             }
             catch (Exception ex)
             {

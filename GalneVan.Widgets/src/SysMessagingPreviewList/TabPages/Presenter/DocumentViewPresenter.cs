@@ -215,14 +215,14 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 				if (File.Exists(CategoryXmlFilePath))
 				{
 					fileProtection = new FileProtection();
-					string text = fileProtection.DecryptXMLFile(CategoryXmlFilePath);
-					if (!string.IsNullOrEmpty(text))
+					string categoryXml = fileProtection.DecryptXMLFile(CategoryXmlFilePath);
+					if (!string.IsNullOrEmpty(categoryXml))
 					{
 						xmlDocument = new XmlDocument();
 						// With a null resolver, external entities and DTDs named in the decrypted
 						// XML are not fetched.
 						xmlDocument.XmlResolver = null;
-						xmlDocument.LoadXml(text);
+						xmlDocument.LoadXml(categoryXml);
 						elementsByTagName = xmlDocument.GetElementsByTagName("Category");
 						if (elementsByTagName == null || elementsByTagName.Count == 0)
 						{
@@ -327,11 +327,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 					FileName = DocumentViewPresenter.RemoveInvalidCharsFromFileName(FileName);
 					// Trailing NUL characters are trimmed, since a single default char is '\0'.
 					FileName = FileName.TrimEnd(new char[1]);
-					string text;
+					string extension;
 					if (CheckForExtensionInFileName)
 					{
-						text = Path.GetExtension(FileName);
-						if (!string.IsNullOrEmpty(text))
+						extension = Path.GetExtension(FileName);
+						if (!string.IsNullOrEmpty(extension))
 						{
 							FileName = Path.GetFileNameWithoutExtension(FileName);
 							FileName += ".eml";
@@ -339,13 +339,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 					}
 					else
 					{
-						text = null;
+						extension = null;
 					}
 					// When CheckForExtensionInFileName is false, ".eml" is always appended to a
 					// non-empty name, so "Report.pdf" becomes "Report.pdf.eml". When it is true,
 					// an existing extension is replaced instead, so "Report.pdf" becomes
 					// "Report.eml".
-					if (string.IsNullOrEmpty(text))
+					if (string.IsNullOrEmpty(extension))
 					{
 						FileName += ".eml";
 					}
