@@ -92,7 +92,7 @@ namespace PreviewHandlers.PreviewControls
                 // Must run after the conversion above, because AssignPreviewProperties shows the
                 // .mht file only when m_strEMLFilePath ends in .mht.
                 AssignPreviewProperties(mailHeaderMapping.m_objMail);
-                PreviewObject = (TORTEZA.SysMessagingItems.Mail)this.mailHeaderMapping.m_objMail;
+                PreviewObject = this.mailHeaderMapping.m_objMail;
             }
             catch (Exception ex)
             {
@@ -245,8 +245,8 @@ namespace PreviewHandlers.PreviewControls
         }
         #endregion
 
-        string str1 = ".msg";
-        string str2 = ".MSG";
+        string m_strMsgExtension = ".msg";
+        string m_strMsgExtensionUpper = ".MSG";
         #region Designer Code
         private void InitializeComponent()
         {
