@@ -10,12 +10,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
     /// Presenter for mail previews. A mail is treated as unchanged only if its ID matches and, when
     /// tags are shown, its tags match too.
     /// </summary>
-    class TalvoLixPreviewTabControlPresenter : SysPreviewTabControlPresenter
+    class MailPreviewTabControlPresenter : SysPreviewTabControlPresenter
     {
         private string CLASS_NAME;
-        public TalvoLixPreviewTabControlPresenter()
+        public MailPreviewTabControlPresenter()
         {
-            CLASS_NAME = "TalvoLixPreviewTabControlPresenter";
+            CLASS_NAME = "MailPreviewTabControlPresenter";
             try
             {
 
