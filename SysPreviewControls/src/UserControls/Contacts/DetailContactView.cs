@@ -522,24 +522,24 @@ namespace SysPreviewControls.UserControls.Contacts
         /// </summary>
         internal string getCompleteAddress(string AddressStreet, string AddressCity, string AddressState, string AddressPostalCode, string AddressCountry)
         {
-            string str = string.Empty;
+            string _strAddress = string.Empty;
             try
             {
-                str = AddressStreet + "\n";
-                str = str + AddressCity + "\n";
-                str = str + AddressState + "\n";
-                str = str + AddressPostalCode + "\n";
-                str = str + AddressCountry;
+                _strAddress = AddressStreet + "\n";
+                _strAddress = _strAddress + AddressCity + "\n";
+                _strAddress = _strAddress + AddressState + "\n";
+                _strAddress = _strAddress + AddressPostalCode + "\n";
+                _strAddress = _strAddress + AddressCountry;
 
                 // TrimEnd removes only trailing newlines, which come from empty trailing parts
                 // such as a missing country.
-                str = str.TrimEnd('\n');
+                _strAddress = _strAddress.TrimEnd('\n');
             }
             catch (Exception ex)
             {
                 MessageClass.m_objLogFile.LogError(CLASS_NAME, "getCompleteAddress", ex);
             }
-            return str;
+            return _strAddress;
         }
 
         private void AssignContactValues(ContactItem p_objContact)
@@ -908,7 +908,7 @@ namespace SysPreviewControls.UserControls.Contacts
                     {
                         // f_AssignValues matches the private AssignValues(object) overload. The
                         // call is marshalled because that path touches controls directly.
-                        this.Invoke((Delegate)(new f_AssignValues(AssignValues)), new Object[] { (Object)p_objContact });
+                        this.Invoke(new f_AssignValues(AssignValues), new Object[] { p_objContact });
                     }
                     else
                         AssignValues(p_objContact);
@@ -1445,7 +1445,7 @@ namespace SysPreviewControls.UserControls.Contacts
                 // does nothing else on the calling thread.
                 if (this.InvokeRequired)
                 {
-                    this.Invoke((Delegate)new UpdateUI(ClearValues));
+                    this.Invoke(new UpdateUI(ClearValues));
                 }
                 else
                 {
