@@ -43,7 +43,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
             }
             catch (Exception exp)

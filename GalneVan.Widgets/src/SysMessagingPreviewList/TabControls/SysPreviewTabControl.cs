@@ -303,13 +303,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_normalMailView.Name);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_normalMailView.Name, value);
             }
         }
 
@@ -319,8 +317,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_normalMailView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_normalMailView.Name);
             }
             set
             {
@@ -330,7 +327,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 {
                     // Matches on the view's name because initTabPages renamed each page to its
                     // view name.
-                    if (tabPage.Name == Convert.ToString(m_normalMailView.Name))
+                    if (tabPage.Name == m_normalMailView.Name)
                     {
                         tabPage.Text = value;
                         break;
@@ -344,13 +341,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_hexView.Name);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_hexView.Name, value);
             }
         }
 
@@ -359,8 +354,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_hexView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_hexView.Name);
             }
             set
             {
@@ -368,7 +362,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 tabs = m_tabControl.TabPages;
                 foreach (TabPage tabPage in tabs)
                 {
-                    if (tabPage.Name == Convert.ToString(m_hexView.Name))
+                    if (tabPage.Name == m_hexView.Name)
                     {
                         tabPage.Text = value;
                         break;
@@ -382,14 +376,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_mailPropertiesView.Name);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_mailPropertiesView.Name, value);
             }
         }
 
@@ -398,8 +389,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_mailPropertiesView.Name);
             }
             set
             {
@@ -407,7 +397,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 tabs = m_tabControl.TabPages;
                 foreach (TabPage tabPage in tabs)
                 {
-                    if (tabPage.Name == Convert.ToString(m_mailPropertiesView.Name))
+                    if (tabPage.Name == m_mailPropertiesView.Name)
                     {
                         tabPage.Text = value;
                         break;
@@ -422,8 +412,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // Literal key; it must equal the view control's Name for the lookup to find an
                 // entry, otherwise an empty string is returned.
-                String p_tabName = Convert.ToString("m_messageHeaderView");
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName("m_messageHeaderView");
             }
             set
             {
@@ -444,8 +433,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString("m_mimeView");
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName("m_mimeView");
             }
             set
             {
@@ -466,8 +454,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString("m_htmlView");
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName("m_htmlView");
             }
             set
             {
@@ -486,8 +473,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString("m_rtfView");
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName("m_rtfView");
             }
             set
             {
@@ -515,8 +501,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString("m_attachmentView");
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName("m_attachmentView");
             }
             set
             {
@@ -538,13 +523,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_commentsView.Name);
             }
             set
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_commentsView.Name, value);
             }
         }
 
@@ -553,8 +536,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             get
             {
-                String p_tabName = Convert.ToString(m_commentsView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_commentsView.Name);
             }
         }
 
@@ -867,7 +849,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // Replaces the literal class name with the runtime type name so log entries from a
                 // derived control carry that type's name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
 
                 // Configure the logger
                 log4net.Config.XmlConfigurator.Configure();

@@ -20,7 +20,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
             try
             {
 
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ec)
             {

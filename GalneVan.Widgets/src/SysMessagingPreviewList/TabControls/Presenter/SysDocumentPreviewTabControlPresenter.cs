@@ -20,7 +20,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
 
                 // The literal above stays as the log name if reading the runtime type name throws.
                 // When it succeeds, a subclass logs under its own name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ec)
             {

@@ -45,7 +45,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
             try
             {
 
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 // Runs for every presenter created, including each subclass instance.
                 MessageClass.AddSupportedExtension();
 
