@@ -392,7 +392,7 @@ namespace SysPreviewControls.UserControls.Task
 
                     if (!string.IsNullOrEmpty(objAppointmentItem.Subject))
                     {
-                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Subject".ToString());
+                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Subject");
                         AddValue(CalendarAttributeName.SUBJECT, objAppointmentItem.Subject, Tokens);
                     }
                     else
@@ -402,7 +402,7 @@ namespace SysPreviewControls.UserControls.Task
                     {
                         comboBox_Location.Items.Add(objAppointmentItem.Location);
                         comboBox_Location.SelectedIndex = 0;
-                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Location".ToString());
+                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Location");
                         AddValue(CalendarAttributeName.LOCATION, objAppointmentItem.Location, Tokens);
                     }
                     else
@@ -410,7 +410,7 @@ namespace SysPreviewControls.UserControls.Task
 
                     if (!string.IsNullOrEmpty(objAppointmentItem.FolderPath))
                     {
-                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "FolderPath".ToString());
+                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "FolderPath");
                         AddValue(CalendarAttributeName.FOLDER_PATH, objAppointmentItem.FolderPath, Tokens);
                     }
                     else
@@ -453,7 +453,7 @@ namespace SysPreviewControls.UserControls.Task
 
                     if (!string.IsNullOrEmpty(objAppointmentItem.RecurrenceString))
                     {
-                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Recurrence".ToString());
+                        HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Recurrence");
                         AddValue(CalendarAttributeName.RECURRENCE, objAppointmentItem.RecurrenceString, Tokens);
                     }
                     else
@@ -478,14 +478,14 @@ namespace SysPreviewControls.UserControls.Task
                             richTextBox_msg.Visible = true;
                             webBrowser_Body.Visible = false;
 
-                            HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Body".ToString());
+                            HighlightTokens[] Tokens = m_commonMethods.GetToken(p_HighlightTokens, "Body");
                             AddValue(CalendarAttributeName.BODY, objAppointmentItem.Body, Tokens);
                             break;
                         case 2:
                             richTextBox_msg.Visible = true;
                             webBrowser_Body.Visible = false;
                             richTextBox_msg.Rtf = objAppointmentItem.RTFBody;
-                            HighlightTokens[] Tokens1 = m_commonMethods.GetToken(p_HighlightTokens, "Body".ToString());
+                            HighlightTokens[] Tokens1 = m_commonMethods.GetToken(p_HighlightTokens, "Body");
                             AddValue(CalendarAttributeName.BODY, richTextBox_msg.Text, Tokens1);
                             break;
                         case 3:
