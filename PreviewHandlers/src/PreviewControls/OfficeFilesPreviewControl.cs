@@ -152,13 +152,13 @@ namespace PreviewHandlers.PreviewControls
                 {
                     // Only the exact casings ".CSV" and ".csv" take this branch. "Excel.CSV" is
                     // opened read-only; if it is absent the extension key is kept.
-                    if (rkExtension.Name.ToString() == "HKEY_CLASSES_ROOT\\.CSV" || rkExtension.Name.ToString() == "HKEY_CLASSES_ROOT\\.csv")
+                    if (rkExtension.Name == "HKEY_CLASSES_ROOT\\.CSV" || rkExtension.Name == "HKEY_CLASSES_ROOT\\.csv")
                     {
                         rkExtension = Registry.ClassesRoot.OpenSubKey("Excel.CSV") ?? rkExtension;
                         rkPreviewHandler = rkExtension.OpenSubKey("shellex\\{8895b1c6-b41f-4c1c-a562-0d564250836f}");
                     }
                     else
-                if (rkExtension.Name.ToString() == "HKEY_CLASSES_ROOT\\.wma")
+                if (rkExtension.Name == "HKEY_CLASSES_ROOT\\.wma")
                     {
                         rkPreviewHandler = rkExtension.OpenSubKey("shellex\\{BB2E617C-0920-11D1-9A0B-00C04FC2D6C1}");
                     }
