@@ -29,13 +29,13 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 		{
 			Common common = null;
 			SysDataGridView sysDataGridView = null;
-			ArrayList arrayList = null;
+			ArrayList attachments = null;
 			try
 			{
 				Type type = p_objectToView.GetType();
 				PropertyInfo property = type.GetProperty("Attachments");
-				arrayList = (ArrayList)property.GetValue(p_objectToView, null);
-				if (p_objectToView != null && arrayList != null && arrayList.Count > 0)
+				attachments = (ArrayList)property.GetValue(p_objectToView, null);
+				if (p_objectToView != null && attachments != null && attachments.Count > 0)
 				{
 					common = new Common();
 					// The extension-to-category map is filled by Common and passed by ref.
