@@ -462,7 +462,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                     if (f_NotesObj != null)
                     {
-                        var x = (GenericItemID)sysDataGridViewNotes.Rows[e.RowIndex].Cells["Tag"].Value;
                         if (((GenericItemID)f_NotesObj).m_strGenericID != ((GenericItemID)sysDataGridViewNotes.Rows[e.RowIndex].Cells["Tag"].Value).m_strGenericID)
                         {
                             f_NotesObj = sysDataGridViewNotes.Rows[e.RowIndex].Cells["Tag"].Value;
