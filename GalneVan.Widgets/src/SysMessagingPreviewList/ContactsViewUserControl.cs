@@ -694,18 +694,18 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     if (sysDataGridViewContacts.m_dtCacheSource != null)
                     {
-                        for (int p_Cntr = 0; p_Cntr <
-                            (sysDataGridViewContacts.m_dtCacheSource.Rows.Count); p_Cntr++)
-                            sysDataGridViewContacts.m_dtCacheSource.Rows[p_Cntr]["Select All"] = true;
+                        for (int iRow = 0; iRow <
+                            (sysDataGridViewContacts.m_dtCacheSource.Rows.Count); iRow++)
+                            sysDataGridViewContacts.m_dtCacheSource.Rows[iRow]["Select All"] = true;
                     }
                 }
                 else
                 {
                     if (sysDataGridViewContacts.m_dtCacheSource != null)
                     {
-                        for (int p_Cntr = 0; p_Cntr <
-                            (sysDataGridViewContacts.m_dtCacheSource.Rows.Count); p_Cntr++)
-                            sysDataGridViewContacts.m_dtCacheSource.Rows[p_Cntr]["Select All"] = false;
+                        for (int iRow = 0; iRow <
+                            (sysDataGridViewContacts.m_dtCacheSource.Rows.Count); iRow++)
+                            sysDataGridViewContacts.m_dtCacheSource.Rows[iRow]["Select All"] = false;
                     }
                 }
                 // Refresh is needed because virtual-mode cells are read from the cache only when
@@ -802,9 +802,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 for (int iRow = e.RowIndex; iRow < e.RowIndex + e.RowCount; iRow++)
                 if ((bool)sysDataGridViewContacts.m_dtCacheSource.Rows[iRow]["m_IsDeleted"] == true)
                 {
-                    foreach (DataGridViewCell p_Cell in sysDataGridViewContacts.Rows[iRow].Cells)
+                    foreach (DataGridViewCell cell in sysDataGridViewContacts.Rows[iRow].Cells)
                     {
-                        p_Cell.Style.ForeColor = Color.Red;
+                        cell.Style.ForeColor = Color.Red;
                     }
                 }
 
@@ -1094,12 +1094,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // shown before the sort reports it again; row 0 becomes the selected one, which
                 // Export Selected and the arrow keys go on from. An empty grid throws here and the
                 // click is only logged.
-                Object p_EmailObj = f_ContactObj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
+                Object l_ContactObj = f_ContactObj = sysDataGridViewContacts.Rows[0].Cells["Tag"].Value;
                 RowIndex = 0;
                 sysDataGridViewContacts.CurrentCell = sysDataGridViewContacts.Rows[0].Cells[e.ColumnIndex];
 
-                if (p_EmailObj != null && eGetContactObject!= null)
-                    eGetContactObject(p_EmailObj);
+                if (l_ContactObj != null && eGetContactObject!= null)
+                    eGetContactObject(l_ContactObj);
             }
             catch (Exception ex)
             {

@@ -1470,7 +1470,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 int tabIndex = 0;
                 foreach (TabPage tabPage in tabs)
                 {
-                    ViewUserControl p_ViewUserControl = null;
+                    ViewUserControl l_ViewUserControl = null;
                     TabPageInfo tabPageInfo = null;
                     try
                     {
@@ -1478,8 +1478,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                         // entry, no index and no events.
                         if (tabPage.Controls.Count > 0 && tabPage.Controls[0] is ViewUserControl)
                         {
-                            p_ViewUserControl = tabPage.Controls[0] as ViewUserControl;
-                            tabPageInfo = m_objTabPagesInfo.AddTabPageInfo(p_ViewUserControl);
+                            l_ViewUserControl = tabPage.Controls[0] as ViewUserControl;
+                            tabPageInfo = m_objTabPagesInfo.AddTabPageInfo(l_ViewUserControl);
                             tabPage.BackColor = MessageClass.m_tabPageBackColor;
                             // Renames the page to its view control's name so every later lookup
                             // (GetInfo, SetTabVisiblity, ContainsKey) can key on the same string
@@ -1520,7 +1520,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                     }
                     finally
                     {
-                        p_ViewUserControl = null;
+                        l_ViewUserControl = null;
                         tabPageInfo = null;
                     }
                 }
@@ -1821,26 +1821,26 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 
                     foreach (TabPage tabPage in tabs)
                     {
-                        ViewUserControl p_ViewUserControl = null;
+                        ViewUserControl l_ViewUserControl = null;
                         TabPageInfo tabPageInfo = null;
                         try
                         {
                             if (tabPage.Controls.Count > 0 && tabPage.Controls[0] is ViewUserControl)
                             {
-                                p_ViewUserControl = tabPage.Controls[0] as ViewUserControl;
-                                tabPageInfo = m_objTabPagesInfo.GetInfo(p_ViewUserControl.Name);
+                                l_ViewUserControl = tabPage.Controls[0] as ViewUserControl;
+                                tabPageInfo = m_objTabPagesInfo.GetInfo(l_ViewUserControl.Name);
                                 if (tabPageInfo != null)
                                 {
                                     // A properties view is not told of the change; if already
                                     // loaded it is marked unloaded and loaded again, so its
                                     // content is rebuilt in the new language.
-                                    if (p_ViewUserControl is PropertiesView)
+                                    if (l_ViewUserControl is PropertiesView)
                                     {
-                                        if (p_ViewUserControl.IsViewAlreadyLoaded)
+                                        if (l_ViewUserControl.IsViewAlreadyLoaded)
                                         {
-                                            p_ViewUserControl.IsViewAlreadyLoaded = false;
+                                            l_ViewUserControl.IsViewAlreadyLoaded = false;
                                             ViewUserControl l_selectedTab = m_previouslySelectedTab;
-                                            OnTabChanged(p_ViewUserControl);
+                                            OnTabChanged(l_ViewUserControl);
                                             m_previouslySelectedTab = l_selectedTab;
                                         }
                                     }
@@ -1861,7 +1861,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                         }
                         finally
                         {
-                            p_ViewUserControl = null;
+                            l_ViewUserControl = null;
                             tabPageInfo = null;
                         }
                     }
