@@ -1248,21 +1248,21 @@ namespace MapControl
 
         private XDocument ReadXMLFile(string p_XMLFilePath)
         {
-            string m_methodName = " ReadXMLFile";
-            XDocument m_XMLDC = null;
+            string methodName = " ReadXMLFile";
+            XDocument xmlDocument = null;
             try
             {
                 if (!File.Exists(p_XMLFilePath))
                 {
                     throw new Exception("Unable to find  xml file at location:'" + p_XMLFilePath + "'");
                 }
-                m_XMLDC = XDocument.Load(p_XMLFilePath);
+                xmlDocument = XDocument.Load(p_XMLFilePath);
             }
             catch (Exception ex)
             {
-                m_objLogFile.LogError(ClassName, m_methodName, ex);
+                m_objLogFile.LogError(ClassName, methodName, ex);
             }
-            return m_XMLDC;
+            return xmlDocument;
         }
 
 
