@@ -108,9 +108,9 @@ namespace PreviewHandlers.PreviewControls
         {
             MailManipulator mailManipulator = null;            
             string filepath = string.Empty;
-            bool _flag = false;
-            string p_strStorageDstPath = null;
-            string p_strMessageID = null;
+            bool _bConverted = false;
+            string strStorageDstPath = null;
+            string strMessageID = null;
             try
             {
                 if (p_objMail != null)
@@ -118,24 +118,24 @@ namespace PreviewHandlers.PreviewControls
                     // The new EML takes the name of any existing EML file; otherwise it takes a
                     // new GUID. Example: "abc.eml" gives "<storage>\abc.eml".
                     if (!String.IsNullOrEmpty(p_objMail.m_strEMLFilePath))                    
-                        p_strMessageID = Path.GetFileNameWithoutExtension(p_objMail.m_strEMLFilePath);                    
+                        strMessageID = Path.GetFileNameWithoutExtension(p_objMail.m_strEMLFilePath);                    
                     else
-                        p_strMessageID = Guid.NewGuid().ToString();
+                        strMessageID = Guid.NewGuid().ToString();
                     mailManipulator = new MailManipulator();
                     // The preview folder is preferred. The source file's directory is used only
                     // when that file exists. If neither applies, Path.Combine gets null and
                     // throws, and this method logs it and returns false.
                     if (!string.IsNullOrEmpty(_string_tempStoragePath))
-                        p_strStorageDstPath = _string_tempStoragePath;
+                        strStorageDstPath = _string_tempStoragePath;
                     else
                     {
                         if (File.Exists(_EmlPath))
-                            p_strStorageDstPath = Path.GetDirectoryName(_EmlPath);
+                            strStorageDstPath = Path.GetDirectoryName(_EmlPath);
                     }                                                      
-                    filepath = Path.Combine(p_strStorageDstPath, p_strMessageID + ".eml");
+                    filepath = Path.Combine(strStorageDstPath, strMessageID + ".eml");
                         try
                         {
-                            _flag = mailManipulator.convertEmailItemToEml(ref p_objMail, filepath, p_strStorageDstPath);
+                            _bConverted = mailManipulator.convertEmailItemToEml(ref p_objMail, filepath, strStorageDstPath);
                         }
                         catch
                         {
@@ -155,7 +155,7 @@ namespace PreviewHandlers.PreviewControls
                 mailManipulator = null;
                 filepath = null;
             }
-            return _flag;
+            return _bConverted;
         }
 
         /// <summary>
