@@ -98,7 +98,7 @@ namespace TORTEZA.MessagingHelper
         /// (written to p_strFolderPath when it exists) and attached messages (saved as .eml under
         /// p_strTempPath). Returns the message for the caller to dispose.
         /// </summary>
-        private Email CreateTalvoLixUsingChilkat(string p_strFolderPath, string p_strTempPath, Email p_objMessage)
+        private Email CreateMailUsingChilkat(string p_strFolderPath, string p_strTempPath, Email p_objMessage)
         {
             if (m_objMail == null)
                 m_objMail = new Mail();

@@ -771,7 +771,7 @@ namespace TORTEZA.MessagingHelper
                             // LastErrorText reaches the log through the catch below.
                             throw new Exception(objMessage.LastErrorText);
                         }
-                        CreateTalvoLixUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
+                        CreateMailUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
                     }
                     catch (Exception ex)
                     {
@@ -824,9 +824,9 @@ namespace TORTEZA.MessagingHelper
                         throw new Exception(objMessage.LastErrorText);
                     }
                     // The returned message replaces the local reference, so the finally block
-                    // disposes what CreateTalvoLixUsingChilkat hands back and not only the one
+                    // disposes what CreateMailUsingChilkat hands back and not only the one
                     // created here.
-                    objMessage = CreateTalvoLixUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
+                    objMessage = CreateMailUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
                 }
                 catch (Exception ex)
                 {

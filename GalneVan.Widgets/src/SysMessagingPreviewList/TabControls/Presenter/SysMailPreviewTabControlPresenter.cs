@@ -10,12 +10,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls.Presenter
     /// Presenter for mail previews. A mail is treated as unchanged only if its ID matches and, when
     /// tags are shown, its tags match too.
     /// </summary>
-    class MailPreviewTabControlPresenter : SysPreviewTabControlPresenter
+    class SysMailPreviewTabControlPresenter : SysPreviewTabControlPresenter
     {
         private string CLASS_NAME;
-        public MailPreviewTabControlPresenter()
+        public SysMailPreviewTabControlPresenter()
         {
-            CLASS_NAME = "MailPreviewTabControlPresenter";
+            CLASS_NAME = "SysMailPreviewTabControlPresenter";
             try
             {
 
