@@ -106,7 +106,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                     {
                         // An empty account name shows an alert, returns false, and leaves the
                         // waiting label on.
-                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, 0);
+                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, IconType.ERROR);
                         result = false;
                     }
                     else
@@ -193,7 +193,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 {
                     if (string.IsNullOrEmpty(this.m_ExpOptViewObj.sysTextBoxSamActNameText))
                     {
-                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, 0);
+                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, IconType.ERROR);
                     }
                     else
                     {
@@ -211,7 +211,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 {
                     if (string.IsNullOrEmpty(this.m_ExpOptViewObj.sysTextBoxSamActNameText))
                     {
-                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, 0);
+                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.ENTER_SAMACTNAME_EXPORT, Choice.OK, IconType.ERROR);
                     }
                     else
                     {
@@ -283,7 +283,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 if (this.m_ExpOptViewObj.ExpType == Common.ExportType.ExpFolders && !this.m_ExpOptViewObj.CheckIfMailsSelectedForExport())
                 {
                     this.m_ExpOptViewObj.DestPath = null;
-                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_FOLDERS_TO_EXPORT, Choice.OK, 0);
+                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_FOLDERS_TO_EXPORT, Choice.OK, IconType.ERROR);
                 }
                 else if (this.m_ExpOptViewObj.ExpAs != Common.ExportAs.EXCHANGE)
                 {
@@ -319,12 +319,12 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                     // Office 365 do not go through these path checks.
                     if (string.IsNullOrEmpty(this.m_ExpOptViewObj.DestPath))
                     {
-                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_DESTINATION_EXPORT, Choice.OK, 0);
+                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_DESTINATION_EXPORT, Choice.OK, IconType.ERROR);
                         return;
                     }
                     else if (this.ValidateExportPath(this.m_ExpOptViewObj.DestPath))
                     {
-                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, 0);
+                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, IconType.ERROR);
                         return;
                     }
                     else
@@ -339,14 +339,14 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                                 '\\'
                             }).Length != 2)
                             {
-                                SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, 0);
+                                SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, IconType.ERROR);
                                 return;
                             }
                             try
                             {
                                 if (string.IsNullOrEmpty(Path.GetPathRoot(this.m_ExpOptViewObj.DestPath)))
                                 {
-                                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, 0);
+                                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, IconType.ERROR);
                                     return;
                                 }
                                 else
@@ -364,7 +364,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                                     }
                                     if (!flag)
                                     {
-                                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, 0);
+                                        SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, IconType.ERROR);
                                         return;
                                     }
                                 }
@@ -385,7 +385,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 if (this.m_ExpOptViewObj.ExpType == Common.ExportType.ExpFolders && !this.m_ExpOptViewObj.CheckIfMailsSelectedForExport())
                 {
                     this.m_ExpOptViewObj.DestPath = null;
-                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_FOLDERS_TO_EXPORT, Choice.OK, 0);
+                    SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.SELECT_FOLDERS_TO_EXPORT, Choice.OK, IconType.ERROR);
                 }
                 else
                 {
