@@ -660,9 +660,9 @@ namespace RalneLio.Tools.OutlookComponent
         {
             try
             {
-                // The completion object's folder ID is cast through object to FolderID. An ID of
+                // The completion object's folder ID is cast to FolderID. An ID of
                 // another type throws InvalidCastException, which is caught and logged.
-                FolderID l_FolderID = (FolderID)(object)p_ClsFolderCompletion.m_objFolderID;
+                FolderID l_FolderID = (FolderID)p_ClsFolderCompletion.m_objFolderID;
 
                 // Item counts are shown in the tree only when no export is running. During export,
                 // completion events change nothing here.

@@ -1711,7 +1711,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 objFolder.m_FilePath = p_filePath;
                 System.Threading.Thread objWebThread = new System.Threading.Thread(
                     new System.Threading.ParameterizedThreadStart(DequeueGenrericItemForIndexing));
-                objWebThread.Start((object)objFolder);
+                objWebThread.Start(objFolder);
             }
             catch (Exception ex)
             {

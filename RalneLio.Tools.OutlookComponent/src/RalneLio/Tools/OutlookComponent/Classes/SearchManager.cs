@@ -49,7 +49,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                     // If the type name is not in the assembly, GetType returns null and
                     // Activator.CreateInstance throws ArgumentNullException, which ends up in the
                     // catch below.
-                    type = (Type)asm.GetType("PrinoVex.ISearch.HybridIndex");
+                    type = asm.GetType("PrinoVex.ISearch.HybridIndex");
                     obj = Activator.CreateInstance(type);
                     m_Search = (ISearch)obj;
                 }
@@ -393,7 +393,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                         pObjSearchReturnTypeParams = m_Search.ClassicSearch(p_Filter, p_ItemType, objSearchMode);
                         break;
                     case ISearch.MessagingItemType.ContactItem:
-                        pObjSearchReturnTypeParams = m_Search.ContactSearch(p_Filter, p_ItemType, objSearchMode, (uint)1);
+                        pObjSearchReturnTypeParams = m_Search.ContactSearch(p_Filter, p_ItemType, objSearchMode, 1);
                         break;
                 }
             }
