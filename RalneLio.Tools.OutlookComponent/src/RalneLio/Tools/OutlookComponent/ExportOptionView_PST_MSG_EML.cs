@@ -720,9 +720,9 @@ namespace RalneLio.Tools.OutlookComponent
                         if(!string.IsNullOrEmpty(readerID) && !string.IsNullOrEmpty(mailBoxID)
                             && !m_mailboxName_ReaderID_MapHash.ContainsKey(readerID+"_"+mailBoxID))
                         {
-                            Common.MailBoxReaderMap temp = new Common.MailBoxReaderMap(nodeTag.FilePath,currFldr.m_strMailboxName);
+                            Common.MailBoxReaderMap mailBoxReaderMap = new Common.MailBoxReaderMap(nodeTag.FilePath,currFldr.m_strMailboxName);
 
-                            m_mailboxName_ReaderID_MapHash.Add(readerID + "_" + mailBoxID, temp);
+                            m_mailboxName_ReaderID_MapHash.Add(readerID + "_" + mailBoxID, mailBoxReaderMap);
                         }
                     }
                 }

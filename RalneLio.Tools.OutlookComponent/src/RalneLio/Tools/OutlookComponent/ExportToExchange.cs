@@ -71,21 +71,21 @@ namespace RalneLio.Tools.OutlookComponent
        
         private void sysBtnBrowse_Click(object sender, EventArgs e)
         {
-            bool flag = false;
-            OpenFileDialog FileName = new OpenFileDialog();
-            FileName.Filter = "Comma seperated values|*.csv";
+            bool fileExists = false;
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Comma seperated values|*.csv";
 
-            if (DialogResult.OK == FileName.ShowDialog())
+            if (DialogResult.OK == openFileDialog.ShowDialog())
             {
                 // CheckFileExists is a dialog setting, true by default, under which the dialog
                 // refuses a nonexistent path before OK is returned.
-                flag = FileName.CheckFileExists;
-                if (FileName.FileName != String.Empty)
+                fileExists = openFileDialog.CheckFileExists;
+                if (openFileDialog.FileName != String.Empty)
                 {
-                    flag = FileName.CheckFileExists;
-                    if (flag)
+                    fileExists = openFileDialog.CheckFileExists;
+                    if (fileExists)
                     {
-                        sysTxtBxCsvPath.Text = FileName.FileName;
+                        sysTxtBxCsvPath.Text = openFileDialog.FileName;
                     }
 
 
@@ -93,7 +93,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             // The dialog holds native resources, so it is released whether or not a file was
             // chosen.
-            FileName.Dispose();
+            openFileDialog.Dispose();
         }
 
         private void sysRdBtnForCsv_CheckedChanged(object sender, EventArgs e)

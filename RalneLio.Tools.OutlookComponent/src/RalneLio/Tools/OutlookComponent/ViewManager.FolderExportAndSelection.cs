@@ -210,19 +210,19 @@ namespace RalneLio.Tools.OutlookComponent
                                     // and the credentials stay blank.
                                     if (p_ExpInfoObj.DTExchangeMboxReaderIDMap != null && p_ExpInfoObj.DTExchangeMboxReaderIDMap.Rows.Count > 0)
                                     {
-                                        DataRow[] dataRow = null;
+                                        DataRow[] l_MatchingRows = null;
                                         lock (lockDtaTable)
                                         {
                                             // Single quotes are doubled so that a key containing '
                                             // stays a valid DataTable.Select literal. The lock
                                             // serialises this Select with other code holding
                                             // lockDtaTable. Only the first matching row is used.
-                                            dataRow = p_ExpInfoObj.DTExchangeMboxReaderIDMap.Select("READERID = '" + _Kvp_Folders.Key.Replace("'", "''") + "'");
+                                            l_MatchingRows = p_ExpInfoObj.DTExchangeMboxReaderIDMap.Select("READERID = '" + _Kvp_Folders.Key.Replace("'", "''") + "'");
                                         }
 
-                                        if (dataRow != null && dataRow.Length > 0)
+                                        if (l_MatchingRows != null && l_MatchingRows.Length > 0)
                                         {
-                                            DataRow drExchangeMboxReaderId = dataRow[0];
+                                            DataRow drExchangeMboxReaderId = l_MatchingRows[0];
 
                                             l_ExchangeUserCredentialsObj.SamAccountName = drExchangeMboxReaderId[ClassObjects.ResourceStrManager.GetString("MAILMAPPINGVIEW_DATAGRID_COLUMN_2", Common.Strings.AppLanguage)] as string;
                                             bool m_bIsSelectedForExport = false;
@@ -386,12 +386,12 @@ namespace RalneLio.Tools.OutlookComponent
                                     l_strFoldPath = string.Empty;
                                     for (int i = 0; i < folders.Length; i++)
                                     {
-                                        string s = folders[i];
+                                        string l_strSegment = folders[i];
                                         foreach (char c in Path.GetInvalidFileNameChars())
                                         {
-                                            s = s.Replace(c, '_');
+                                            l_strSegment = l_strSegment.Replace(c, '_');
                                         }
-                                        l_strFoldPath += s + "\\";
+                                        l_strFoldPath += l_strSegment + "\\";
                                     }
 
                                     l_strFoldPath = l_strFoldPath.TrimEnd('\\');

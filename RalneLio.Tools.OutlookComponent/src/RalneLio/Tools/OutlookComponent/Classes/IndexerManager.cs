@@ -2066,7 +2066,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         private string getMailIDStr(sysmsg.MailID objMailID)
         {
             string strMsgMethod = "getMailIDStr";
-            string str = "";
+            string strMailIDKey = "";
             TORTEZA.SysMessagingItems.FolderID objFolderId = null;
             TORTEZA.SysMessagingItems.MailboxID objMailboxId = null;
             object objMailIDValue = null;
@@ -2083,7 +2083,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 objMailboxID = GetFieldValue(objMailboxId, "m_strMailboxID");
                 objFolderID = GetFieldValue(objFolderId, "m_strFolderID");
 
-                str = objReaderID + "_" + objMailboxID + "_" + objFolderID + "_" + objMailIDValue;
+                strMailIDKey = objReaderID + "_" + objMailboxID + "_" + objFolderID + "_" + objMailIDValue;
             }
             catch (Exception ex)
             {
@@ -2099,7 +2099,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 objReaderID = null;
                 objMailboxId = null;
             }
-            return str;
+            return strMailIDKey;
         }
 
         /// <summary>

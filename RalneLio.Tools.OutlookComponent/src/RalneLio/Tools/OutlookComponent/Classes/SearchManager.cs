@@ -36,7 +36,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 Assembly asm = Assembly.LoadFile(IndexerDllPath);
                 Type type = default(Type);
-                object obj = default(object);
+                object objSearch = default(object);
                 // The stop flag is read after the assembly is loaded, so a stop request still
                 // loads it but never creates or initialises the index object.
                 if (ViewManager.m_IndexStop)
@@ -50,8 +50,8 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                     // Activator.CreateInstance throws ArgumentNullException, which ends up in the
                     // catch below.
                     type = asm.GetType("PrinoVex.ISearch.HybridIndex");
-                    obj = Activator.CreateInstance(type);
-                    m_Search = (ISearch)obj;
+                    objSearch = Activator.CreateInstance(type);
+                    m_Search = (ISearch)objSearch;
                 }
 
                 if ((m_Search != null))
@@ -348,7 +348,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         /// </summary>
         public Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> getFilters(string keyword, ArrayList readerId, ISearch.MessagingItemType p_oItemType)
         {
-            Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> obj = null;
+            Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> filters = null;
             string[] readerIdArray = null;
             if ((readerId != null))
             {
@@ -357,18 +357,15 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
             if (p_oItemType == ISearch.MessagingItemType.EmailItem || p_oItemType == ISearch.MessagingItemType.CAlendarItem)
             {
-                obj = m_Search.GetClassicSearchFilters(keyword, readerIdArray, p_oItemType);
+                filters = m_Search.GetClassicSearchFilters(keyword, readerIdArray, p_oItemType);
             }
                        
-            return obj;
+            return filters;
         }
 
         public Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> getContactFilters(string keyword)
         {
-            Dictionary<ISearch.SearchFilterItem, ISearch.Filter[]> obj = null;
-            
-            obj = m_Search.GetContactSearchFilters(keyword);
-            return obj;
+            return m_Search.GetContactSearchFilters(keyword);
         }
 
         public ISearch.Filter[] getClassicSearchFilter(string p_strKeyWord, ArrayList p_readerId, Hashtable p_oFilters)

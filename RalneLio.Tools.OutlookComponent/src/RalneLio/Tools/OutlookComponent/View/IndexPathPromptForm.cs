@@ -157,10 +157,10 @@ namespace RalneLio.Tools.OutlookComponent.View
                 testFile = Path.Combine(testFolder, "access.tmp");
                 File.WriteAllText(testFile, "rw_test");
 
-                var text = File.ReadAllText(testFile);
+                var testContent = File.ReadAllText(testFile);
                 // A file that writes without error but reads back different text still counts as
                 // no access.
-                if (!string.Equals("rw_test", text, StringComparison.Ordinal))
+                if (!string.Equals("rw_test", testContent, StringComparison.Ordinal))
                     return false;
 
                 return true;

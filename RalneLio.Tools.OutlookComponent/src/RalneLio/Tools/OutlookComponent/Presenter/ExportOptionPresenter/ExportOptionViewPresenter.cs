@@ -351,18 +351,18 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                                 }
                                 else
                                 {
-                                    bool flag = false;
+                                    bool driveFound = false;
                                     // The drive root must match a drive that is present on this
                                     // machine. Text case is ignored, so "e:\" matches "E:\".
                                     foreach (DriveInfo driveInfo in DriveInfo.GetDrives())
                                     {
                                         if (driveInfo.RootDirectory.ToString().ToLower().Equals(this.m_ExpOptViewObj.DestPath.ToLower()))
                                         {
-                                            flag = true;
+                                            driveFound = true;
                                             break;
                                         }
                                     }
-                                    if (!flag)
+                                    if (!driveFound)
                                     {
                                         SysUtil.ShowAlert(Common.Strings.Company + " " + Common.Strings.Product, Common.Message.DEST_DIR_DOES_NOT_EXITS, Choice.OK, IconType.ERROR);
                                         return;
