@@ -1724,14 +1724,12 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
         public System.Collections.ArrayList GetAllSupportedDestinationTypes()
         {
-            System.Collections.ArrayList objDestinationTypes = null;
-            return objDestinationTypes;
+            return null;
         }
 
         public System.Collections.ArrayList GetNamingConventions()
         {
-            System.Collections.ArrayList objNamingConventions = null;
-            return objNamingConventions;
+            return null;
         }
 
         public void CreateSearchInstance(string DllPath, string IndexFolderPath)

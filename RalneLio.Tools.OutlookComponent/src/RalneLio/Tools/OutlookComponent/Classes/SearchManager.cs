@@ -180,11 +180,11 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 if (p_FilePath != null && P_FolderID == MessageClass.FolderIdAdvanceScan)
                 {
-                    blnStarted = m_Search.CreatePSTIndex(p_FilePath, out objWorkerCount, (ulong)10);
+                    blnStarted = m_Search.CreatePSTIndex(p_FilePath, out objWorkerCount, 10);
                 }
                 else
                 {
-                    blnStarted = m_Search.CreateIndex(out objWorkerCount, (ulong)10);
+                    blnStarted = m_Search.CreateIndex(out objWorkerCount, 10);
                 }
             }
 
@@ -198,7 +198,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             m_Search.WorkerCount = 10;
             bool blnStarted = default(bool);
             m_Search.IndexFolder = IndexFolderPath;
-            blnStarted = m_Search.CreateIndex(out objWorkerCount, (ulong)10);
+            blnStarted = m_Search.CreateIndex(out objWorkerCount, 10);
             
             return blnStarted;
         }

@@ -133,8 +133,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter
                     // logged, and the method returns false.
                     for (int i = 0; i < p_reportData.Count; i++)
                     {
-                        string temp = (string)p_reportData[i];
-                        l_outputFile.WriteLine(temp);
+                        l_outputFile.WriteLine((string)p_reportData[i]);
                     }
 
                     if (l_outputFile != null)
