@@ -36,7 +36,6 @@ namespace EMLViewer
 
 		private void t_Tick(object sender, EventArgs e)
 		{
-			string text = "t_Tick";
 			try
 			{
 				if (this.fadeIn)

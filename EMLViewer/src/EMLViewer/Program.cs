@@ -26,8 +26,7 @@ namespace EMLViewer
 				}
 				string text = args[0];
 				string f_UniqueCode = args[1];
-				bool flag = Program.CheckIfAppRunning();
-				if (flag)
+				if (Program.CheckIfAppRunning())
 				{
 					SysUtil.ShowAlert("PrinoVex EML Viewer Pro+", Program.GetMessage("application is already running"), Choice.OK, IconType.Information);
 				}
@@ -90,57 +89,56 @@ namespace EMLViewer
 
 		private static string GetMessage(string Message)
 		{
-			string text = "en-US";
+			string language = "en-US";
 			try
 			{
-				text = ConfigurationManager.AppSettings.Get("Language");
-				string a = text;
+				language = ConfigurationManager.AppSettings.Get("Language");
 				{
-					if (!(a == "english"))
+					if (!(language == "english"))
 					{
-						if (!(a == "hungarian"))
+						if (!(language == "hungarian"))
 						{
-							if (!(a == "norwegian"))
+							if (!(language == "norwegian"))
 							{
-								if (!(a == "danish"))
+								if (!(language == "danish"))
 								{
-									if (!(a == "polish"))
+									if (!(language == "polish"))
 									{
-										if (!(a == "portuguese"))
+										if (!(language == "portuguese"))
 										{
-											if (!(a == "french"))
+											if (!(language == "french"))
 											{
-												if (!(a == "italian"))
+												if (!(language == "italian"))
 												{
-													if (!(a == "japanese"))
+													if (!(language == "japanese"))
 													{
-														if (!(a == "russian"))
+														if (!(language == "russian"))
 														{
-															if (!(a == "Czech"))
+															if (!(language == "Czech"))
 															{
-																if (!(a == "German"))
+																if (!(language == "German"))
 																{
-																	if (!(a == "Spanish"))
+																	if (!(language == "Spanish"))
 																	{
-																		if (!(a == "Turkish"))
+																		if (!(language == "Turkish"))
 																		{
-																			if (!(a == "Nederlands"))
+																			if (!(language == "Nederlands"))
 																			{
-																				if (!(a == "chinese"))
+																				if (!(language == "chinese"))
 																				{
-																					if (!(a == "Deutsch"))
+																					if (!(language == "Deutsch"))
 																					{
-																						if (!(a == "Italiano"))
+																						if (!(language == "Italiano"))
 																						{
-																							if (!(a == "Indonesia"))
+																							if (!(language == "Indonesia"))
 																							{
-																								if (!(a == "dansk"))
+																								if (!(language == "dansk"))
 																								{
-																									if (!(a == "svenska"))
+																									if (!(language == "svenska"))
 																									{
-																										if (!(a == "Vietnamese"))
+																										if (!(language == "Vietnamese"))
 																										{
-																											if (!(a == "Thai"))
+																											if (!(language == "Thai"))
 																											{
 																												ClassResourceManager.setLanguage = "en-US";
 																												if (Message == "application is already running")
@@ -455,7 +453,7 @@ namespace EMLViewer
 			catch (Exception)
 			{
 			}
-			return text;
+			return language;
 		}
 
 		public static string GetSettingValue(string keyName)
