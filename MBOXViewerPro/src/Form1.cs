@@ -178,9 +178,9 @@ namespace MBOXViewerPro
             {
                 string processName = Process.GetCurrentProcess().ProcessName;
 
-                Process[] isAppRunning = Process.GetProcessesByName(processName);
+                Process[] processes = Process.GetProcessesByName(processName);
 
-                if (isAppRunning.Length > 1)
+                if (processes.Length > 1)
                 {
                     isRunning = true;
                 }
@@ -194,12 +194,12 @@ namespace MBOXViewerPro
         }
         private static string GetMessage(string Message)
         {
-            string strMessage = "en-US";
+            string strLanguage = "en-US";
 
             try
             {
-                strMessage = ConfigurationManager.AppSettings.Get("Language");
-                switch (strMessage)
+                strLanguage = ConfigurationManager.AppSettings.Get("Language");
+                switch (strLanguage)
                 {
                     case "english":
                         SYSLocalLibrary.ClassResourceManager.setLanguage = "en-US";
@@ -376,7 +376,7 @@ namespace MBOXViewerPro
 
             }
 
-            return strMessage;
+            return strLanguage;
         }
         public static string GetSettingValue(string keyName)
         {

@@ -34,7 +34,7 @@ namespace VcardViwer
 
 		static bool CheckIfAppRunning()
 		{
-			bool btemp = false;
+			bool isRunning = false;
 			// On any failure the check reports false and start-up continues.
 			try
 			{
@@ -45,13 +45,13 @@ namespace VcardViwer
 				
 				// The count includes this process, so more than one means another copy with the
 				// same process name exists.
-				if (processInfo.Length > 1) btemp = true;
+				if (processInfo.Length > 1) isRunning = true;
 			}
 			catch (Exception)
 			{
 				
 			}
-			return btemp;
+			return isRunning;
 		}
 
     }
