@@ -427,14 +427,14 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                         byte[] data = (byte[])subKey.GetValue(pstrPstSubKey);
                                         if (data != null)
                                         {
-                                            string st = "";
+                                            string strPath = "";
                                             try
                                             {
                                                 // The bytes are decoded as UTF-16LE. Embedded NUL
                                                 // characters, including the terminator, are then
                                                 // stripped so File.Exists receives a bare path.
-                                                st = new System.Text.UnicodeEncoding().GetString(data);
-                                                st = st.Replace("\0", "");
+                                                strPath = new System.Text.UnicodeEncoding().GetString(data);
+                                                strPath = strPath.Replace("\0", "");
                                             }
                                             catch (Exception ex)
                                             {
@@ -442,19 +442,19 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                             }
                                             // Only paths naming an existing file are kept, so
                                             // stale profile entries are dropped.
-                                            if (st != "" && System.IO.File.Exists(st))
+                                            if (strPath != "" && System.IO.File.Exists(strPath))
                                             {
                                                 // This strips the file name to get its folder. For
                                                 // "C:\Mail\a.pst" the file name part is "\a.pst" and
-                                                // st becomes "C:\Mail".
-                                                string strFolderName = st.Substring(st.LastIndexOf(@"\"));
-                                                st = st.Replace(strFolderName, "");
+                                                // strPath becomes "C:\Mail".
+                                                string strFolderName = strPath.Substring(strPath.LastIndexOf(@"\"));
+                                                strPath = strPath.Replace(strFolderName, "");
                                                 // The comparison is case-sensitive string equality,
                                                 // so several PSTs in one folder produce a single
                                                 // entry.
-                                                if (!objPstFileList.Contains(st))
+                                                if (!objPstFileList.Contains(strPath))
                                                 {
-                                                    objPstFileList.Add(st);
+                                                    objPstFileList.Add(strPath);
                                                 }
                                             }
                                         }
