@@ -1709,9 +1709,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 FolderClickDequeueThread objFolder = new FolderClickDequeueThread();
                 objFolder.m_FolderID = f_strFolderID;
                 objFolder.m_FilePath = p_filePath;
-                System.Threading.Thread objWebThread = new System.Threading.Thread(
+                System.Threading.Thread objDequeueThread = new System.Threading.Thread(
                     new System.Threading.ParameterizedThreadStart(DequeueGenrericItemForIndexing));
-                objWebThread.Start(objFolder);
+                objDequeueThread.Start(objFolder);
             }
             catch (Exception ex)
             {
