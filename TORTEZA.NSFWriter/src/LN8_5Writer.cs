@@ -1939,7 +1939,7 @@ namespace TORTEZA.NSFWriter
         /// <returns>True on success; otherwise false</returns>
         private bool writeMailToNsf(Mail p_objMail, string p_FolderPath)
         {
-            bool flag = true;
+            bool IsSuccess = true;
             string toTrim = null;
             string replace = null;
             string folder = null;
@@ -1968,20 +1968,20 @@ namespace TORTEZA.NSFWriter
                             else
                             {
                                 m_objLogFile.LogInformation("writeMailToNsf() ->PATH IS EMPTY");
-                                flag = false;
-                                return flag;
+                                IsSuccess = false;
+                                return IsSuccess;
                             }
 
                             NotesDocument mailDoc = m_MailNotesDatabase.CreateDocument();
 
                             if (mailDoc != null)
-                                flag = assigningPropertiesToMailDoc(mailDoc, p_objMail, replace, p_FolderPath);
+                                IsSuccess = assigningPropertiesToMailDoc(mailDoc, p_objMail, replace, p_FolderPath);
                             else
                                 m_objLogFile.LogError("LN8_5Writer", "writeMailToNsf", "Document Null");
                         }
                         else
                         {
-                            flag = false;
+                            IsSuccess = false;
                             throw new NSFWriterException(NSFErrorCode.DatabaseNull);
                         }                    
             }
@@ -1994,7 +1994,7 @@ namespace TORTEZA.NSFWriter
                 m_objLogFile.LogError("LN8_5Writer", "writeMailToNsf", objException);
             }
 
-            return flag;
+            return IsSuccess;
         }
 
         /// <summary>
