@@ -2465,19 +2465,19 @@ namespace TORTEZA.NSFWriter
                             // confidential. 0 and any other value add nothing.
                             switch (p_objMail.Sensitivity)
                             {
-                                case (1):
+                                case ((int)TORTEZA.SysMessagingItems.Sensitivity.Personal):
                                     {
                                         MailDoc.AppendItemValue(CommonMailLiterals.KeepPrivate, "1");
                                         MailDoc.AppendItemValue(CommonMailLiterals.OrgConfidential, "1");
                                         break;
                                     }
-                                case ((int)2):
+                                case ((int)TORTEZA.SysMessagingItems.Sensitivity.Private):
                                     {
                                         MailDoc.AppendItemValue(CommonMailLiterals.KeepPrivate, "1");
                                         MailDoc.AppendItemValue(CommonMailLiterals.OrgConfidential, "1");
                                         break;
                                     }
-                                case ((int)3):
+                                case ((int)TORTEZA.SysMessagingItems.Sensitivity.Confidential):
                                     {
                                         MailDoc.AppendItemValue(CommonMailLiterals.KeepPrivate, "1");
                                         MailDoc.AppendItemValue(CommonMailLiterals.OrgConfidential, "1");
