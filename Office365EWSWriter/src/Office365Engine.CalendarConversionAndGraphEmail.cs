@@ -298,13 +298,13 @@ namespace Office365EWSWriter
                     {
                         switch (p_sysAppointmentItem.Importance)
                         {
-                            case 2:
+                            case (int)TORTEZA.SysMessagingItems.Importance.High:
                                 p_Appointment.Importance = Microsoft.Exchange.WebServices.Data.Importance.High;
                                 break;
-                            case 1:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                                 p_Appointment.Importance = Microsoft.Exchange.WebServices.Data.Importance.Normal;
                                 break;
-                            case 0:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Low:
                                 p_Appointment.Importance = Microsoft.Exchange.WebServices.Data.Importance.Low;
                                 break;
                             default:
@@ -344,16 +344,16 @@ namespace Office365EWSWriter
                     // become Normal.
                     switch (p_sysAppointmentItem.Sensitivity)
                     {
-                        case 0:
+                        case (int)TORTEZA.SysMessagingItems.Sensitivity.Normal:
                             p_Appointment.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Normal;
                             break;
-                        case 1:
+                        case (int)TORTEZA.SysMessagingItems.Sensitivity.Personal:
                             p_Appointment.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Personal;
                             break;
-                        case 2:
+                        case (int)TORTEZA.SysMessagingItems.Sensitivity.Private:
                             p_Appointment.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Private;
                             break;
-                        case 3:
+                        case (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential:
                             p_Appointment.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Confidential;
                             break;
                         default:
@@ -601,13 +601,13 @@ namespace Office365EWSWriter
                 // Only 0, 1 and 2 are mapped. Other values leave importance unset on the message.
                 switch (SourceEmailItem.Importance)
                 {
-                    case 0:
+                    case (int)TORTEZA.SysMessagingItems.Importance.Low:
                         message.Importance = Microsoft.Graph.Importance.Low;
                         break;
-                    case 1:
+                    case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                         message.Importance = Microsoft.Graph.Importance.Normal;
                         break;
-                    case 2:
+                    case (int)TORTEZA.SysMessagingItems.Importance.High:
                         message.Importance = Microsoft.Graph.Importance.High;
                         break;
                 }

@@ -146,13 +146,13 @@ namespace Office365EWSWriter
                     // falls back to Normal.
                     switch (f_sysContactItem.Importance)
                     {
-                        case 2:
+                        case (int)TORTEZA.SysMessagingItems.Importance.High:
                             contact.Importance = Importance.High;
                             break;
-                        case 0:
+                        case (int)TORTEZA.SysMessagingItems.Importance.Low:
                             contact.Importance = Importance.Low;
                             break;
-                        case 1:
+                        case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                             ((Item)contact).Importance = Importance.Normal;
                             break;
                         default:

@@ -596,13 +596,13 @@ namespace Office365EWSWriter
                     {
                         switch (p_tempMail.Importance)
                         {
-                            case 2:
+                            case (int)TORTEZA.SysMessagingItems.Importance.High:
                                 objEWSEmailMessage.Importance = Importance.High;
                                 break;
-                            case 1:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                                 objEWSEmailMessage.Importance = Importance.Normal;
                                 break;
-                            case 0:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Low:
                                 objEWSEmailMessage.Importance = Importance.Low;
                                 break;
                             default:
@@ -619,16 +619,16 @@ namespace Office365EWSWriter
                     {
                         switch (p_tempMail.Sensitivity)
                         {
-                            case 0:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Normal:
                                 objEWSEmailMessage.Sensitivity = Sensitivity.Normal;
                                 break;
-                            case 1:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Personal:
                                 objEWSEmailMessage.Sensitivity = Sensitivity.Personal;
                                 break;
-                            case 2:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Private:
                                 objEWSEmailMessage.Sensitivity = Sensitivity.Private;
                                 break;
-                            case 3:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential:
                                 objEWSEmailMessage.Sensitivity = Sensitivity.Confidential;
                                 break;
                         }

@@ -302,13 +302,13 @@ namespace Office365EWSWriter
                 // applies.
                 switch (CalendarEvent.Sensitivity)
                 {
-                    case 2:
+                    case (int)TORTEZA.SysMessagingItems.Sensitivity.Private:
                         DestinationEvent.Sensitivity = Microsoft.Graph.Sensitivity.Private;
                         break;
-                    case 0:
+                    case (int)TORTEZA.SysMessagingItems.Sensitivity.Normal:
                         DestinationEvent.Sensitivity = Microsoft.Graph.Sensitivity.Normal;
                         break;
-                    case 1:
+                    case (int)TORTEZA.SysMessagingItems.Sensitivity.Personal:
                         DestinationEvent.Sensitivity = Microsoft.Graph.Sensitivity.Personal;
                         break;
                    

@@ -165,13 +165,13 @@ namespace Office365EWSWriter
                     {
                         switch (p_sysTaskItem.Importance) 
                         {
-                            case 0:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Low:
                                 tskItem.Importance = Microsoft.Exchange.WebServices.Data.Importance.Low;
                                 break;
-                            case 1:
+                            case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                                 tskItem.Importance = Microsoft.Exchange.WebServices.Data.Importance.Normal;
                                 break;
-                            case 2:
+                            case (int)TORTEZA.SysMessagingItems.Importance.High:
                                 tskItem.Importance = Microsoft.Exchange.WebServices.Data.Importance.High;
                                 break;
 
@@ -208,16 +208,16 @@ namespace Office365EWSWriter
                     {
                         switch (p_sysTaskItem.Sensitivity)
                         {
-                            case 0:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Normal:
                                 tskItem.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Normal;
                                 break;
-                            case 1:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Personal:
                                 tskItem.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Personal;
                                 break;
-                            case 2:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Private:
                                 tskItem.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Private;
                                 break;
-                            case 3:
+                            case (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential:
                                 tskItem.Sensitivity = Microsoft.Exchange.WebServices.Data.Sensitivity.Confidential;
                                 break;
 
@@ -500,13 +500,13 @@ namespace Office365EWSWriter
                     // Only 0, 1 and 2 are mapped. Any other value leaves Importance unset.
                     switch (p_sysTaskItem.Importance)
                     {
-                        case 0:
+                        case (int)TORTEZA.SysMessagingItems.Importance.Low:
                             todoTask.Importance = Microsoft.Graph.Importance.Low;
                             break;
-                        case 1:
+                        case (int)TORTEZA.SysMessagingItems.Importance.Normal:
                             todoTask.Importance = Microsoft.Graph.Importance.Normal;
                             break;
-                        case 2:
+                        case (int)TORTEZA.SysMessagingItems.Importance.High:
                             todoTask.Importance = Microsoft.Graph.Importance.High;
                             break;
                     }
