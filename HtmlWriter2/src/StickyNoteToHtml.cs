@@ -489,7 +489,7 @@ namespace HtmlWriter2
 
                                 MyFullPath = RemoveInvalidCharsFromFilePath(MyFullPath);
                                 FileExceedsLP = GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref MyFullPath);
-                                if (attachment.IsEmbeded && ((object)attachment.EmbeddedMessage).GetType().ToString() == "TORTEZA.SysMessagingItems.Mail")
+                                if (attachment.IsEmbeded && attachment.EmbeddedMessage.GetType().ToString() == "TORTEZA.SysMessagingItems.Mail")
                                 {
                                     TORTEZA.MessagingHelper.MailManipulator OBJ_mailmanipulator = new TORTEZA.MessagingHelper.MailManipulator();
                                     if (String.IsNullOrEmpty(attachment.Extension) || attachment.Extension.ToLower() == ".eml")

@@ -912,14 +912,14 @@ namespace Office365EWSWriter
                             {
                                 m_objArrParams[0].f_Folder = p_objFolder;
                                 m_objArrParams[0].f_objCreateParams = objCreateParams;
-                                ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), (object)m_objArrParams[0]);
+                                ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[0]);
                                 m_intFlag = 1;
                             }
                             else
                             {
                                 m_objArrParams[1].f_Folder = p_objFolder;
                                 m_objArrParams[1].f_objCreateParams = objCreateParams;
-                                ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), (object)m_objArrParams[1]);
+                                ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[1]);
                                 m_intFlag = 0;
                             }
                         }

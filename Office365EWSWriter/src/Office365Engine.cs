@@ -655,8 +655,7 @@ namespace Office365EWSWriter
                 var messageCollectionRequest = UserService.MailFolders[p_objFoderID.ToString()].Messages.Request();
                 var temp = System.Threading.Tasks.Task.Run(() =>
                 {
-                    var h = messageCollectionRequest.AddAsync(p_objGraphMailItem).Result;
-                    return h;
+                    return messageCollectionRequest.AddAsync(p_objGraphMailItem).Result;
                 }).Result;
 
 
