@@ -530,7 +530,7 @@ namespace HtmlWriter2
                                 Dest_Attch_Path = null;
 
                                 string extension = Path.GetExtension(objAtt.FileName);
-                                #region bugId:43756
+                                #region Extension of an embedded item
                                 try
                                 {
                                     if (objAtt.EmbeddedMessage != null)

@@ -147,7 +147,7 @@ namespace Office365EWSWriter
                                     // A positive code page selects that encoding. Zero or a
                                     // negative value falls back to Encoding.Default, which is the
                                     // system ANSI code page on .NET Framework.
-                                    if (p_tempMail.InternetCodepage > 0) //Item 27 - Added to get the EmailBody as per the internet coding for foreign language
+                                    if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                         strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
                                     else
                                         strBody = System.Text.Encoding.Default.GetString(ar);
@@ -192,7 +192,7 @@ namespace Office365EWSWriter
                                     if (p_tempMail.ByteArrHtmlBody != null)
                                     {
                                         var ar = p_tempMail.ByteArrHtmlBody as byte[];
-                                        if (p_tempMail.InternetCodepage > 0) //Item 27 - Added to get the EmailBody as per the internet coding for foreign language
+                                        if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                             strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
                                         else
                                             strBody = System.Text.Encoding.Default.GetString(ar);
@@ -387,7 +387,7 @@ namespace Office365EWSWriter
                             if (p_tempMail.ByteArrHtmlBody != null)
                             {
                                 var ar = p_tempMail.ByteArrHtmlBody as byte[];
-                                if (p_tempMail.InternetCodepage > 0) //Item 27 - Added to get the EmailBody as per the internet coding for foreign language
+                                if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                     strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
                                 else
                                     strBody = System.Text.Encoding.Default.GetString(ar);
@@ -422,7 +422,7 @@ namespace Office365EWSWriter
                                 if (p_tempMail.ByteArrHtmlBody != null)
                                 {
                                     var ar = p_tempMail.ByteArrHtmlBody as byte[];
-                                    if (p_tempMail.InternetCodepage > 0) //Item 27 - Added to get the EmailBody as per the internet coding for foreign language
+                                    if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                         strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
                                     else
                                         strBody = System.Text.Encoding.Default.GetString(ar);

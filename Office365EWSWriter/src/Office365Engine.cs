@@ -68,7 +68,7 @@ namespace Office365EWSWriter
             m_regEx = new Regex(m_strInvalidCharacters);
         }
 
-        #region Change-1
+        #region Authenticate
         /// <summary>
         /// Authenticate against exchange using a user id and password
         /// </summary>
@@ -163,7 +163,7 @@ namespace Office365EWSWriter
         }
         #endregion
 
-        #region Change-1
+        #region Authenticate as an impersonated user
         /// <summary>
         /// Authenticate against exchange using the impersonated user id and password
         /// </summary>
