@@ -143,39 +143,39 @@ namespace Office365EWSWriter
                             {
                                 if (p_tempMail.ByteArrHtmlBody != null)
                                 {
-                                    var ar = p_tempMail.ByteArrHtmlBody as byte[];
+                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
                                     // A positive code page selects that encoding. Zero or a
                                     // negative value falls back to Encoding.Default, which is the
                                     // system ANSI code page on .NET Framework.
                                     if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
-                                        strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
+                                        strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                     else
-                                        strBody = System.Text.Encoding.Default.GetString(ar);
+                                        strBody = System.Text.Encoding.Default.GetString(arrHtmlBody);
 
                                     // If the HTML declares a charset, the same bytes are decoded
                                     // again with that charset. It takes priority over the item's
                                     // code page.
                                     if (strBody.Contains("charset="))
                                     {
-                                        var i24 = strBody.IndexOf("charset=");
-                                        var result = strBody.Substring(i24, strBody.Length - i24);
+                                        var iCharsetStart = strBody.IndexOf("charset=");
+                                        var strFromCharset = strBody.Substring(iCharsetStart, strBody.Length - iCharsetStart);
                                         // Skips the 8 characters of "charset=". The length is the
                                         // distance to the next '>' minus those 8 characters. For
                                         // example, with charset=utf-8"> the '>' is at offset 14 of
-                                        // result, so the length is 6 and final is utf-8" before
+                                        // strFromCharset, so the length is 6 and strCharset is utf-8" before
                                         // its quote is removed.
-                                        i24 += 8;
-                                        var idq = result.IndexOf(">");
-                                        idq -= 8;
-                                        var final = strBody.Substring(i24, idq);
-                                        if (final.Contains("\""))
+                                        iCharsetStart += 8;
+                                        var iCharsetLength = strFromCharset.IndexOf(">");
+                                        iCharsetLength -= 8;
+                                        var strCharset = strBody.Substring(iCharsetStart, iCharsetLength);
+                                        if (strCharset.Contains("\""))
                                         {
-                                            final = final.Replace("\"", "");
+                                            strCharset = strCharset.Replace("\"", "");
                                         }
                                         // Any exception thrown here, such as an unknown charset
                                         // name, is caught below. The conversion then stops with
                                         // the body unset.
-                                        strBody = System.Text.Encoding.GetEncoding(final).GetString(ar);
+                                        strBody = System.Text.Encoding.GetEncoding(strCharset).GetString(arrHtmlBody);
                                     }
                                     strBody = m_regEx.Replace(strBody, m_replacementString);
                                     objEWSEmailMessage.Body = strBody;
@@ -191,11 +191,11 @@ namespace Office365EWSWriter
                                 {
                                     if (p_tempMail.ByteArrHtmlBody != null)
                                     {
-                                        var ar = p_tempMail.ByteArrHtmlBody as byte[];
+                                        var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
                                         if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
-                                            strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
+                                            strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                         else
-                                            strBody = System.Text.Encoding.Default.GetString(ar);
+                                            strBody = System.Text.Encoding.Default.GetString(arrHtmlBody);
 
                                         objEWSEmailMessage.Body = m_regEx.Replace(strBody, m_replacementString);
                                     }
@@ -261,15 +261,15 @@ namespace Office365EWSWriter
                                 objEWSEmailMessage.Categories.Clear();
                                 foreach (var item in tempCat)
                                 {
-                                    var tt = item.Trim();
+                                    var strCategory = item.Trim();
                                     // Validity is checked on the trimmed text before the
                                     // replacement. The replaced text must also be non-empty to be
                                     // added.
-                                    bool blnvalid = tt.All(char.IsLetterOrDigit);
-                                    tt = m_regEx.Replace(tt, m_replacementString);
-                                    if (blnvalid && !string.IsNullOrEmpty(tt))
+                                    bool blnvalid = strCategory.All(char.IsLetterOrDigit);
+                                    strCategory = m_regEx.Replace(strCategory, m_replacementString);
+                                    if (blnvalid && !string.IsNullOrEmpty(strCategory))
                                     {                                       
-                                        objEWSEmailMessage.Categories.Add(tt);
+                                        objEWSEmailMessage.Categories.Add(strCategory);
                                     }
                                 }
                             }
@@ -370,12 +370,12 @@ namespace Office365EWSWriter
 
                             foreach (var item in tempCat)
                             {
-                                var tt = item.Trim();
-                                bool blnvalid = tt.All(char.IsLetterOrDigit);
-                                tt = m_regEx.Replace(tt, m_replacementString);
-                                if (blnvalid && !string.IsNullOrEmpty(tt))
+                                var strCategory = item.Trim();
+                                bool blnvalid = strCategory.All(char.IsLetterOrDigit);
+                                strCategory = m_regEx.Replace(strCategory, m_replacementString);
+                                if (blnvalid && !string.IsNullOrEmpty(strCategory))
                                 {
-                                    objEWSEmailMessage.Categories.Add(tt);
+                                    objEWSEmailMessage.Categories.Add(strCategory);
                                 }
                             }
                         }
@@ -386,28 +386,28 @@ namespace Office365EWSWriter
                         {
                             if (p_tempMail.ByteArrHtmlBody != null)
                             {
-                                var ar = p_tempMail.ByteArrHtmlBody as byte[];
+                                var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
                                 if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
-                                    strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
+                                    strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                 else
-                                    strBody = System.Text.Encoding.Default.GetString(ar);
+                                    strBody = System.Text.Encoding.Default.GetString(arrHtmlBody);
 
                                 if (strBody.Contains("charset="))
                                 {
-                                    var i24 = strBody.IndexOf("charset=");
-                                    var result = strBody.Substring(i24, strBody.Length - i24);
-                                    i24 += 8;
-                                    var idq = result.IndexOf(">");
-                                    if (idq < 0)
-                                        idq = result.Length;
-                                    idq -= 8;
-                                    var final = strBody.Substring(i24, idq);
-                                    if (final.Contains("\""))
+                                    var iCharsetStart = strBody.IndexOf("charset=");
+                                    var strFromCharset = strBody.Substring(iCharsetStart, strBody.Length - iCharsetStart);
+                                    iCharsetStart += 8;
+                                    var iCharsetLength = strFromCharset.IndexOf(">");
+                                    if (iCharsetLength < 0)
+                                        iCharsetLength = strFromCharset.Length;
+                                    iCharsetLength -= 8;
+                                    var strCharset = strBody.Substring(iCharsetStart, iCharsetLength);
+                                    if (strCharset.Contains("\""))
                                     {
-                                        final = final.Replace("\"", "");
+                                        strCharset = strCharset.Replace("\"", "");
                                     }
-                                    final = final.Trim().TrimEnd('/').Trim();
-                                    strBody = System.Text.Encoding.GetEncoding(final).GetString(ar);
+                                    strCharset = strCharset.Trim().TrimEnd('/').Trim();
+                                    strBody = System.Text.Encoding.GetEncoding(strCharset).GetString(arrHtmlBody);
                                 }
                                 strBody = m_regEx.Replace(strBody, m_replacementString);
                                 objEWSEmailMessage.Body = strBody;
@@ -421,11 +421,11 @@ namespace Office365EWSWriter
                             {
                                 if (p_tempMail.ByteArrHtmlBody != null)
                                 {
-                                    var ar = p_tempMail.ByteArrHtmlBody as byte[];
+                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
                                     if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
-                                        strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(ar);
+                                        strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                     else
-                                        strBody = System.Text.Encoding.Default.GetString(ar);
+                                        strBody = System.Text.Encoding.Default.GetString(arrHtmlBody);
 
                                     objEWSEmailMessage.Body = m_regEx.Replace(strBody, m_replacementString);
                                 }
