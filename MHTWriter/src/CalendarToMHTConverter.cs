@@ -56,16 +56,16 @@ namespace MHTWriter
         internal bool SaveCalendar(CreateParams ObjParams, out string SavedFilePath)
         {
             List<string> recieverMail;
-            bool flag =false ;
+            bool isSaved =false ;
             SavedFilePath = null;
             recieverMail = new List<string>();
             try
             {
-                flag = convertCalToMHT(ObjParams, out SavedFilePath);
-                if (flag && ObjParams != null)
+                isSaved = convertCalToMHT(ObjParams, out SavedFilePath);
+                if (isSaved && ObjParams != null)
                 {
                     if (ObjParams.objGenericMsgItem.Attachments != null && ObjParams.objGenericMsgItem.Attachments.Count>0)
-                    flag = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail, SavedFilePath);
+                    isSaved = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail, SavedFilePath);
 
                 }
             }
@@ -78,12 +78,12 @@ namespace MHTWriter
             {
                 ObjParams = null;
             }
-            return flag;
+            return isSaved;
         }
 
         private bool convertCalToMHT(CreateParams ObjParams, out string SavedFilePath)
         {
-            bool flag = false;
+            bool isConverted = false;
             string strMhtFileContent = null;
             string shortFilePath = null;
             SavedFilePath = null;
@@ -96,10 +96,10 @@ namespace MHTWriter
             try
             {
                 objEmail = new Chilkat.Email();
-                bool result = objMethods.ValidateParameters(ObjParams.DestinationFolderPath, ObjParams.DestinationFileNameWithoutExtension, ObjParams.TempStorageFolderPath, ObjParams.objGenericMsgItem);
-                if (!result)
+                bool isValidParams = objMethods.ValidateParameters(ObjParams.DestinationFolderPath, ObjParams.DestinationFileNameWithoutExtension, ObjParams.TempStorageFolderPath, ObjParams.objGenericMsgItem);
+                if (!isValidParams)
                 {
-                    return flag;
+                    return isConverted;
                 }
                 ObjParams.DestinationFileNameWithoutExtension = objMethods.RemoveInvalidCharsFromFileName(ObjParams.DestinationFileNameWithoutExtension);
                 shortFilePath = objMethods.GetShortFilePathIfExceedsLongPath(ObjParams.ShortFolderPath, ObjParams.DestinationFolderPath.TrimEnd('\\') + "\\" + ObjParams.DestinationFileNameWithoutExtension + MessageClass.FileExtension);
@@ -108,25 +108,25 @@ namespace MHTWriter
                 if (string.IsNullOrEmpty(strMhtFileContent))
                 {
                     MessageClass.ObjLogger.Error("CalendarToMHTConverter->convertCalToMHT :: " + MessageClass.ErrMsg_HtmlFormat_Is_Null);
-                    return flag;
+                    return isConverted;
                 }
 
                 tempStorageFolderpath = objMethods.CreateFolderForTempStoringEmlFiles(ObjParams.TempStorageFolderPath, out bEmlFolderCreated);
                 if (!bEmlFolderCreated)
                 {
                     MessageClass.ObjLogger.Error("CalendarToMHTConverter->convertCalToMHT :: " + MessageClass.ErrMsg_UnableToCreateEmlFolder + "Eml Folder Path: '" + ObjParams.TempStorageFolderPath.TrimEnd('\\') + "\\" + MessageClass.TempEmlFolderName + "'");
-                    return flag;
+                    return isConverted;
                 }
 
                 tempEmlContent = objMethods.CreateTemporaryEmlFileWithHtmlBody(ref objEmail, strMhtFileContent, ObjParams.TempStorageFolderPath, tempStorageFolderpath, ObjParams.DestinationFileNameWithoutExtension, out bTempEmlFileCreated);
                 if (!bTempEmlFileCreated)
                 {
                     MessageClass.ObjLogger.Error("CalendarToMHTConverter->convertCalToMHT :: " + MessageClass.ErrMsg_UnableToCreateEmlFile + "Eml File Path: " + ObjParams.TempStorageFolderPath.TrimEnd('\\') + "\\" + MessageClass.TempEmlFolderName + "\\" +ObjParams.DestinationFileNameWithoutExtension+".eml");
-                    return flag;
+                    return isConverted;
                 }
 
                 //save as a mht file to the desired folder path
-                flag = objMethods.SaveToMHT(tempEmlContent, shortFilePath, out SavedFilePath);
+                isConverted = objMethods.SaveToMHT(tempEmlContent, shortFilePath, out SavedFilePath);
                 objMethods.DeleteFile(tempEmlContent);
 
             }
@@ -144,7 +144,7 @@ namespace MHTWriter
                 tempEmlContent = null;
                 objEmail = null;
             }
-            return flag;
+            return isConverted;
         }
 
         private string GetPropertiesInHtmlFormat(AppointmentItem objAppointItem, string DestinationMHTFilePath ,string CSSFilePath, string TempStoragePath, ref Chilkat.Email objEmail)

@@ -56,16 +56,16 @@ namespace MHTWriter
         internal bool SaveContact(CreateParams ObjParams, out string SavedFilePath)
         {
             List<string> recieverMail;
-            bool flag = false;
+            bool isSaved = false;
             SavedFilePath = null;
             recieverMail = new List<string>();
             try
             {
-                flag = convertContactToMHT(ObjParams, out SavedFilePath);
+                isSaved = convertContactToMHT(ObjParams, out SavedFilePath);
                 if (ObjParams != null)
                 {
-                    if (flag && ObjParams.objGenericMsgItem.Attachments!=null && ObjParams.objGenericMsgItem.Attachments.Count>0)
-                        flag = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail,SavedFilePath);
+                    if (isSaved && ObjParams.objGenericMsgItem.Attachments!=null && ObjParams.objGenericMsgItem.Attachments.Count>0)
+                        isSaved = objMethods.SaveAllAttachmentsToDestFolder(ObjParams, recieverMail,SavedFilePath);
                 }
             }
             catch (Exception ex)
@@ -77,12 +77,12 @@ namespace MHTWriter
             {
                 ObjParams = null;
             }
-            return flag;
+            return isSaved;
         }
 
         private bool convertContactToMHT(CreateParams ObjParams, out string SavedFilePath)
         {
-            bool flag = false;
+            bool isConverted = false;
             string shortFilePath = null;
             string mhtFileContent = null;
             SavedFilePath = null;
@@ -95,10 +95,10 @@ namespace MHTWriter
             try
             {
                 objEmail = new Chilkat.Email();
-                bool result = objMethods.ValidateParameters(ObjParams.DestinationFolderPath, ObjParams.DestinationFileNameWithoutExtension, ObjParams.TempStorageFolderPath, ObjParams.objGenericMsgItem);
-                if (!result)
+                bool isValidParams = objMethods.ValidateParameters(ObjParams.DestinationFolderPath, ObjParams.DestinationFileNameWithoutExtension, ObjParams.TempStorageFolderPath, ObjParams.objGenericMsgItem);
+                if (!isValidParams)
                 {
-                    return flag;
+                    return isConverted;
                 }
                 ObjParams.DestinationFileNameWithoutExtension = objMethods.RemoveInvalidCharsFromFileName(ObjParams.DestinationFileNameWithoutExtension);
                 shortFilePath = objMethods.GetShortFilePathIfExceedsLongPath(ObjParams.ShortFolderPath, ObjParams.DestinationFolderPath.TrimEnd('\\') + "\\" + ObjParams.DestinationFileNameWithoutExtension + MessageClass.FileExtension);
@@ -107,25 +107,25 @@ namespace MHTWriter
                 if (string.IsNullOrEmpty(mhtFileContent))
                 {
                     MessageClass.ObjLogger.Error("ContactToMHTConverter->convertContactToMHT :: " + MessageClass.ErrMsg_HtmlFormat_Is_Null);
-                    return flag;
+                    return isConverted;
                 }
 
                 tempStorageFolderpath = objMethods.CreateFolderForTempStoringEmlFiles(ObjParams.TempStorageFolderPath, out blTempEmlFolderCreated);
                 if (!blTempEmlFolderCreated)
                 {
                     MessageClass.ObjLogger.Error("ContactToMHTConverter->convertContactToMHT :: " + MessageClass.ErrMsg_UnableToCreateEmlFolder + "Eml Folder Path: '" + ObjParams.TempStorageFolderPath.TrimEnd('\\') + "\\" + MessageClass.TempEmlFolderName + "'");
-                    return flag;
+                    return isConverted;
                 }
 
                 tempEmlContent = objMethods.CreateTemporaryEmlFileWithHtmlBody(ref objEmail, mhtFileContent, ObjParams.TempStorageFolderPath, tempStorageFolderpath, ObjParams.DestinationFileNameWithoutExtension, out blTempEmlFileCreated);
                 if (!blTempEmlFileCreated)
                 {
                     MessageClass.ObjLogger.Error("ContactToMHTConverter->convertContactToMHT :: " + MessageClass.ErrMsg_UnableToCreateEmlFile + "Eml File Path: " + ObjParams.TempStorageFolderPath.TrimEnd('\\') + "\\" + MessageClass.TempEmlFolderName + "\\" + ObjParams.DestinationFileNameWithoutExtension + ".eml");
-                    return flag;
+                    return isConverted;
                 }
 
                 //save as a mht file to the desired folder path
-                flag = objMethods.SaveToMHT(tempEmlContent, shortFilePath, out SavedFilePath);
+                isConverted = objMethods.SaveToMHT(tempEmlContent, shortFilePath, out SavedFilePath);
                 objMethods.DeleteFile(tempEmlContent);
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace MHTWriter
                 tempEmlContent = null;
                 objEmail = null;
             }
-            return flag;
+            return isConverted;
         }
 
         private string GetPropertiesInHtmlFormat(ContactItem objContactItem, string DestinationMHTFilePath, string CSSFilePath, string TempStoragePath, ref Chilkat.Email objEmail)

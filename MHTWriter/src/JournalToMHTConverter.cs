@@ -210,8 +210,8 @@ namespace MHTWriter
                 objStringWriter = new StringWriter();
                 while (objStringReader.Peek() > -1)
                 {
-                    String str = objStringReader.ReadLine();
-                    objStringWriter.Write(str + @"<br>");
+                    String strLine = objStringReader.ReadLine();
+                    objStringWriter.Write(strLine + @"<br>");
                 }
                 return objStringWriter.GetStringBuilder().ToString();
                 #endregion

@@ -211,8 +211,8 @@ namespace MHTWriter
                 // becomes text followed by "<br>". For example, "a\nb" becomes "a<br>b<br>".
                 while (sr.Peek() > -1)
                 {
-                    string s = sr.ReadLine();
-                    sw.Write(s + "<br>");
+                    string strLine = sr.ReadLine();
+                    sw.Write(strLine + "<br>");
                 }
 
                 return sw.GetStringBuilder().ToString();

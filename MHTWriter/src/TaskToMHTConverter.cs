@@ -216,8 +216,8 @@ namespace MHTWriter
                 // their line breaks when shown; "x\ny" becomes "x<br>y<br>".
                 while (sr.Peek() > -1)
                 {
-                    string s = sr.ReadLine();
-                    sw.Write(s + "<br>");
+                    string strLine = sr.ReadLine();
+                    sw.Write(strLine + "<br>");
                 }
 
                 return sw.GetStringBuilder().ToString();
