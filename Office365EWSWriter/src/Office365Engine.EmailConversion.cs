@@ -143,7 +143,7 @@ namespace Office365EWSWriter
                             {
                                 if (p_tempMail.ByteArrHtmlBody != null)
                                 {
-                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
+                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody;
                                     // A positive code page selects that encoding. Zero or a
                                     // negative value falls back to Encoding.Default, which is the
                                     // system ANSI code page on .NET Framework.
@@ -191,7 +191,7 @@ namespace Office365EWSWriter
                                 {
                                     if (p_tempMail.ByteArrHtmlBody != null)
                                     {
-                                        var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
+                                        var arrHtmlBody = p_tempMail.ByteArrHtmlBody;
                                         if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                             strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                         else
@@ -225,9 +225,7 @@ namespace Office365EWSWriter
                                         objTextBox.Rtf = m_regEx.Replace(p_tempMail.RTFBody, m_replacementString);
                                         if (!string.IsNullOrEmpty(objTextBox.Rtf))
                                         {
-                                          var tt = System.Text.Encoding.UTF8.GetBytes(objTextBox.Rtf);
                                           objEWSEmailMessage.Body = objTextBox.Rtf;
-                                          tt = null;
                                         }
                                         objTextBox.Dispose();
                                     }
@@ -386,7 +384,7 @@ namespace Office365EWSWriter
                         {
                             if (p_tempMail.ByteArrHtmlBody != null)
                             {
-                                var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
+                                var arrHtmlBody = p_tempMail.ByteArrHtmlBody;
                                 if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                     strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                 else
@@ -421,7 +419,7 @@ namespace Office365EWSWriter
                             {
                                 if (p_tempMail.ByteArrHtmlBody != null)
                                 {
-                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody as byte[];
+                                    var arrHtmlBody = p_tempMail.ByteArrHtmlBody;
                                     if (p_tempMail.InternetCodepage > 0) //Added to get the EmailBody as per the internet coding for foreign language
                                         strBody = System.Text.Encoding.GetEncoding(p_tempMail.InternetCodepage).GetString(arrHtmlBody);
                                     else
@@ -451,9 +449,7 @@ namespace Office365EWSWriter
                                     objTextBox.Rtf = m_regEx.Replace(p_tempMail.RTFBody, m_replacementString);
                                     if (!string.IsNullOrEmpty(objTextBox.Rtf))
                                     {
-                                        var tt = System.Text.Encoding.UTF8.GetBytes(objTextBox.Rtf);
                                         objEWSEmailMessage.Body = objTextBox.Rtf;
-                                        tt = null;
                                     }
                                     objTextBox.Dispose();
                                 }
