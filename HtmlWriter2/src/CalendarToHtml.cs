@@ -122,7 +122,7 @@ namespace HtmlWriter2
         internal bool SaveCalendar(CreateParams p_Params, out string SavedFilePath, out bool FileNameChanged
             , bool f_diskFullInfo)
         {
-            var flag = false;
+            var isSaved = false;
             SavedFilePath = null;
             FileNameChanged = false;
             StringBuilder sb = null;
@@ -242,7 +242,7 @@ namespace HtmlWriter2
                             //print issue do not need .html file to be generated.
                             File.Copy(tmpFolderPath, SavedFilePath, true);
                         }
-                        flag = attachmentsSaved;
+                        isSaved = attachmentsSaved;
                         break;
                     }
                     catch (Exception ex)
@@ -257,11 +257,11 @@ namespace HtmlWriter2
 
                             raiseEvent();
 
-                            flag = false;
+                            isSaved = false;
                             break;
                         }
 
-                        flag = false;
+                        isSaved = false;
 
                         break;
                     }
@@ -285,7 +285,7 @@ namespace HtmlWriter2
                 rnd = null;
 
             }
-            return flag;
+            return isSaved;
         }
 
         private StringBuilder HtmlProperties(CreateParams p_Params, StringBuilder objSb)
@@ -360,7 +360,7 @@ namespace HtmlWriter2
             string SavedFilePath
             , bool p_diskFullInfo)
         {
-            var flag = true;
+            var areAttachmentsSaved = true;
             string SaveAttachmentToPath = null;
             FileStream objFilestream = null;
             bool isShortPath = false;
@@ -413,7 +413,7 @@ namespace HtmlWriter2
                                 m_isRaiseLongFilePath = false;
                                 if (string.IsNullOrEmpty(objAttachment.FileName))
                                     objAttachment.FileName = "Untitled.eml";
-                                string s = Path.GetExtension(objAttachment.FileName);
+                                string strExtension = Path.GetExtension(objAttachment.FileName);
                                 var olType = objAttachment.GetType().ToString().ToLower();
                                 if (olType.Equals("torteza.sysmessagingitems.contactitem"))
                                     objAttachment.Extension = ".Vcf";
@@ -426,7 +426,7 @@ namespace HtmlWriter2
                                 else if (olType.Equals("torteza.sysmessagingitems.noteitem"))
                                     objAttachment.Extension = ".eml";
                                 string attachmentFileName = RemoveInvalidCharsFromFileName(objAttachment.FileName);
-                                if (!string.IsNullOrEmpty(s))
+                                if (!string.IsNullOrEmpty(strExtension))
                                     SaveAttachmentToFile = SaveAttachmentToPath + "\\" + attachmentFileName + "";
                                 else
                                     SaveAttachmentToFile = SaveAttachmentToPath + "\\" + attachmentFileName +
@@ -464,7 +464,7 @@ namespace HtmlWriter2
                             }
                         }
 
-                        flag = true;
+                        areAttachmentsSaved = true;
                         break;
                     }
                     catch (Exception ex)
@@ -478,11 +478,11 @@ namespace HtmlWriter2
 
                             raiseEvent();
 
-                            flag = false;
+                            areAttachmentsSaved = false;
                             break;
                         }
 
-                        flag = false;
+                        areAttachmentsSaved = false;
 
                         break;
                     }
@@ -490,7 +490,7 @@ namespace HtmlWriter2
             }
             catch (Exception ex)
             {
-                flag = false;
+                areAttachmentsSaved = false;
                 Message.ObjLogger.Error("CalendarToHtml->SaveAllAttachmentsToDestFolder :: ", ex);
                 Message.ObjLogger.Error(" StackTrace:: " + ex.StackTrace);
             }
@@ -503,7 +503,7 @@ namespace HtmlWriter2
                 }
             }
 
-            return flag;
+            return areAttachmentsSaved;
         }
 
         public bool GetShortFilePathIfExceedsLongPath(string ShortFolderPath,
@@ -653,7 +653,7 @@ namespace HtmlWriter2
             var strFilePath = string.Empty;
             var strFileName = string.Empty;
             var strFileExt = string.Empty;
-            var k = 1;
+            var iCopyNumber = 1;
             try
             {
                 strFileName = Path.GetFileNameWithoutExtension(p_strFilePath);
@@ -661,7 +661,7 @@ namespace HtmlWriter2
                 strFileExt = Path.GetExtension(p_strFilePath);
                 while (File.Exists(p_strFilePath))
                 {
-                    p_strFilePath = strFilePath + "\\" + strFileName + "(" + k++ + ")" + strFileExt;
+                    p_strFilePath = strFilePath + "\\" + strFileName + "(" + iCopyNumber++ + ")" + strFileExt;
                 }
             }
             catch (Exception)

@@ -1891,20 +1891,20 @@ namespace HtmlWriter2
                         strHeader.Append("</tr>");
                     }
                 }
-                string s = _FormatHtmlTag(objMM.Subject);
+                string strSubject = _FormatHtmlTag(objMM.Subject);
                 //Regular Expression to find Meta tag in the body
                 Regex ReMeta = new Regex("(<meta[^>]*charset[ \t]*=[ \t\"]*)([^<> \r\n\"]*)",
                     RegexOptions.IgnoreCase | RegexOptions.Multiline);
-                s = ReMeta.Replace(s, "$1utf-8");
+                strSubject = ReMeta.Replace(strSubject, "$1utf-8");
 
                 //Insert Charset only if Meta tag is not present in the body
-                if (!ReMeta.IsMatch(s))
+                if (!ReMeta.IsMatch(strSubject))
                 {
                     strHeader.Insert(0, "<meta HTTP-EQUIV=\"Content-Type\" Content=\"text-html; charset=utf-8\">");
                 }
 
-                s = ProcessTags(s);
-                strHeader.Append(string.Format("<tr> <td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Subject:</b>{0}\r\n" + derftont + "</td>", "<td><dt>" + pdffontstyle + _FormatHtmlTag(s) + "</font></dt></td>"));
+                strSubject = ProcessTags(strSubject);
+                strHeader.Append(string.Format("<tr> <td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Subject:</b>{0}\r\n" + derftont + "</td>", "<td><dt>" + pdffontstyle + _FormatHtmlTag(strSubject) + "</font></dt></td>"));
                 strHeader.Append("</tr>");
                 //get attachments from the mail item
                 ArrayList objAttachmentPath = new ArrayList();

@@ -535,16 +535,16 @@ namespace HtmlWriter2
                                 {
                                     if (objAtt.EmbeddedMessage != null)
                                     {
-                                        string strratt = objAtt.EmbeddedMessage.GetType().ToString().ToLower();
-                                        if (strratt.Equals("torteza.sysmessagingitems.contactitem"))
+                                        string strEmbeddedType = objAtt.EmbeddedMessage.GetType().ToString().ToLower();
+                                        if (strEmbeddedType.Equals("torteza.sysmessagingitems.contactitem"))
                                             objAtt.Extension = ".Vcf";
-                                        else if (strratt.Equals("torteza.sysmessagingitems.appointmentitem"))
+                                        else if (strEmbeddedType.Equals("torteza.sysmessagingitems.appointmentitem"))
                                             objAtt.Extension = ".ics";
-                                        else if (strratt.Equals("torteza.sysmessagingitems.journalitem"))
+                                        else if (strEmbeddedType.Equals("torteza.sysmessagingitems.journalitem"))
                                             objAtt.Extension = ".eml";
-                                        else if (strratt.Equals("torteza.sysmessagingitems.taskitem"))
+                                        else if (strEmbeddedType.Equals("torteza.sysmessagingitems.taskitem"))
                                             objAtt.Extension = ".eml";
-                                        else if (strratt.Equals("torteza.sysmessagingitems.noteitem"))
+                                        else if (strEmbeddedType.Equals("torteza.sysmessagingitems.noteitem"))
                                             objAtt.Extension = ".eml";
                                     }
                                 }
