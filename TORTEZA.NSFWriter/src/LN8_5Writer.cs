@@ -1117,27 +1117,27 @@ namespace TORTEZA.NSFWriter
                 {
                     if (p_IsLarger)
                     {
-                        string tempVar = null;
+                        string candidatePath = null;
                         string tempPath = null;
-                        int n = 0;
+                        int overflowNumber = 0;
 
                         // The open database reference is dropped before a new name is chosen, so
                         // later writes go only to the new file.
                         m_MailNotesDatabase = null;
 
-                        tempVar = m_DestionationPath;
+                        candidatePath = m_DestionationPath;
                         tempPath = Path.GetDirectoryName(m_DestionationPath);
 
                         // Finds the first free overflow name. With m_NSFFile "Box" and an existing
                         // "C:\Out\Box.nsf", this tries "C:\Out\Box(1)", then "C:\Out\Box(2)", and
                         // so on. The ".nsf" extension is added only for the existence check, so
                         // m_DestionationPath itself is stored without it.
-                        while (File.Exists(tempVar + ".nsf"))
+                        while (File.Exists(candidatePath + ".nsf"))
                         {
-                            tempVar = tempPath + @"\" + m_NSFFile + "(" + (++n) + ")";
+                            candidatePath = tempPath + @"\" + m_NSFFile + "(" + (++overflowNumber) + ")";
                         }
 
-                        m_DestionationPath = tempVar;
+                        m_DestionationPath = candidatePath;
                     }
 
                     if (m_IsDominoServer)
@@ -1172,21 +1172,21 @@ namespace TORTEZA.NSFWriter
                             // chosen rather than reusing the existing file.
                             if (m_MailNotesDatabase == null)
                             {
-                                    string tempVar = null;
+                                    string candidatePath = null;
                                     string tempPath = null;
-                                    int n = 0;
+                                    int overflowNumber = 0;
 
                                     m_MailNotesDatabase = null;
 
-                                    tempVar = m_DestionationPath;
+                                    candidatePath = m_DestionationPath;
                                     tempPath = Path.GetDirectoryName(m_DestionationPath);
 
-                                    while (File.Exists(tempVar + ".nsf"))
+                                    while (File.Exists(candidatePath + ".nsf"))
                                     {
-                                        tempVar = tempPath + @"\" + m_NSFFile + "(" + (++n) + ")";
+                                        candidatePath = tempPath + @"\" + m_NSFFile + "(" + (++overflowNumber) + ")";
                                     }
 
-                                    m_DestionationPath = tempVar;
+                                    m_DestionationPath = candidatePath;
 
                                     nsfTemplate = CommonMessageLiterals.MailTemplate;
                                     var templateRoute = m_LotusNotesSession.GetEnvironmentString(nsfTemplate, true);
@@ -1249,46 +1249,46 @@ namespace TORTEZA.NSFWriter
                 {
                     if (p_IsLarger)
                     {
-                        string tempVar = null;
+                        string candidatePath = null;
                         string tempPath = null;
-                        int n = 0;
+                        int overflowNumber = 0;
 
                         m_MailNotesDatabase = null;
 
-                        tempVar = m_DestionationPath;
+                        candidatePath = m_DestionationPath;
                         tempPath = Path.GetDirectoryName(m_DestionationPath);
 
                         // Same free-name search as the single-argument createNSF. The loop stops
                         // at the first "(n)" suffix with no ".nsf" file, so earlier overflow files
                         // are never reused or overwritten.
-                        while (File.Exists(tempVar + ".nsf"))
+                        while (File.Exists(candidatePath + ".nsf"))
                         {
-                            tempVar = tempPath + @"\" + m_NSFFile + "(" + (++n) + ")";
+                            candidatePath = tempPath + @"\" + m_NSFFile + "(" + (++overflowNumber) + ")";
                         }
 
-                        m_DestionationPath = tempVar;
+                        m_DestionationPath = candidatePath;
                     }
 
                     if (p_NSFFileMode == Mode.SingleNSF)
                     {
-                        string tempVar = null;
+                        string candidatePath = null;
                         string tempPath = null;
-                        int n = 0;
+                        int overflowNumber = 0;
 
                         m_MailNotesDatabase = null;
 
-                        tempVar = m_DestionationPath;
+                        candidatePath = m_DestionationPath;
                         tempPath = Path.GetDirectoryName(m_DestionationPath);
 
                         // In SingleNSF mode this always picks a name with no existing ".nsf" file,
                         // even when the size limit is not reached. A second writer on the same
                         // destination therefore gets "Box(1)" and does not share "Box".
-                        while (File.Exists(tempVar + ".nsf"))
+                        while (File.Exists(candidatePath + ".nsf"))
                         {
-                            tempVar = tempPath + @"\" + m_NSFFile + "(" + (++n) + ")";
+                            candidatePath = tempPath + @"\" + m_NSFFile + "(" + (++overflowNumber) + ")";
                         }
 
-                        m_DestionationPath = tempVar;
+                        m_DestionationPath = candidatePath;
 
 
                         nsfTemplate = CommonMessageLiterals.MailTemplate;
@@ -1380,12 +1380,12 @@ namespace TORTEZA.NSFWriter
                 {
                     if (p_IsLarger)
                     {
-                        int n = 0;
+                        int overflowNumber = 0;
                         m_NamesNotesDatabase = null;
 
                         while (File.Exists(destPath))
                         {
-                            destPath = tempPath + @"\" + m_NSFFile + "_Names(" + (++n) + ").nsf";
+                            destPath = tempPath + @"\" + m_NSFFile + "_Names(" + (++overflowNumber) + ").nsf";
                         }
                     }
 
@@ -1448,7 +1448,7 @@ namespace TORTEZA.NSFWriter
                 {
                     if (p_IsLarger)
                     {
-                        int n = 0;
+                        int overflowNumber = 0;
                         // On overflow the search starts from the mail destination path, and the
                         // chosen journal name replaces m_DestionationPath.
                         destPath = m_DestionationPath;
@@ -1456,7 +1456,7 @@ namespace TORTEZA.NSFWriter
 
                         while (File.Exists(destPath))
                         {
-                            destPath = tempPath + @"\" + m_NSFFile + "_Journal(" + (++n) + ").nsf";
+                            destPath = tempPath + @"\" + m_NSFFile + "_Journal(" + (++overflowNumber) + ").nsf";
                         }
                         m_DestionationPath = destPath;
                     }
@@ -3211,26 +3211,26 @@ namespace TORTEZA.NSFWriter
         /// <returns>Filtered text</returns>
         private string replaceCharacters(string p_TrimText)
         {
-            string temp = "";
+            string replacedText = "";
 
             try
             {
                 // Encoded backslash, percent and slash sequences become "_". For example, "A%2FB"
                 // becomes "A_B". A null input is logged and returns "".
-                temp = p_TrimText.Replace("%5C", "_");
+                replacedText = p_TrimText.Replace("%5C", "_");
 
-                if (temp.Contains("%25"))
-                    temp = temp.Replace("%25", "_");
+                if (replacedText.Contains("%25"))
+                    replacedText = replacedText.Replace("%25", "_");
 
-                if (temp.Contains("%2F"))
-                    temp = temp.Replace("%2F", "_");
+                if (replacedText.Contains("%2F"))
+                    replacedText = replacedText.Replace("%2F", "_");
             }
             catch(Exception objException)
             {
                 m_objLogFile.LogError("LN8_5Writer", "replaceCharacters", objException);
             }
 
-            return temp;
+            return replacedText;
         }
 
         /// <summary>
@@ -3533,7 +3533,7 @@ namespace TORTEZA.NSFWriter
         /// <returns></returns>
         private string CalculateMday(int[] arr)
         {
-            string temp = "";            
+            string lastSetSlot = "";            
 
             try
             {
@@ -3545,36 +3545,36 @@ namespace TORTEZA.NSFWriter
                     {
                         case 0:
                             if (arr[i] == 1)
-                                temp = "0";
+                                lastSetSlot = "0";
                             break;
                         case 1:
                             if (arr[i] == 1)
-                                temp = "1";
+                                lastSetSlot = "1";
                             break;
                         case 2:
                             if (arr[i] == 1)
-                                temp = "2";
+                                lastSetSlot = "2";
                             break;
                         case 3:
                             if (arr[i] == 1)
-                                temp = "3";
+                                lastSetSlot = "3";
                             break;
                         case 4:
                             if (arr[i] == 1)
-                                temp = "4";
+                                lastSetSlot = "4";
                             break;
                         case 5:
                             if (arr[i] == 1)
-                                temp = "5";
+                                lastSetSlot = "5";
                             break;
                         case 6:
                             if (arr[i] == 1)
-                                temp = "6";
+                                lastSetSlot = "6";
                             break;
                     }
                 }
 
-                return temp;
+                return lastSetSlot;
             }
             catch (Exception objException)
             {
@@ -3586,10 +3586,10 @@ namespace TORTEZA.NSFWriter
         /// <summary>
         /// To recognise a Weekday_value from integer value
         /// </summary>
-        /// <param name="num">Integer</param>
+        /// <param name="dayMask">Integer</param>
         /// <param name="count"></param>
         /// <returns>Count</returns>
-        private int[] getWeekDay(int num, out int count)
+        private int[] getWeekDay(int dayMask, out int count)
         {
             count = 0;
 
@@ -3600,44 +3600,44 @@ namespace TORTEZA.NSFWriter
             try
             {
                 // Each bit maps to one weekday slot: 1 to index 0, 2 to 1, 4 to 2, and so on up to
-                // 64 to 6. For example, num 5 gives slots 0 and 2, with count 2.
-                if ((1 & num) == 1)
+                // 64 to 6. For example, dayMask 5 gives slots 0 and 2, with count 2.
+                if ((1 & dayMask) == 1)
                 {
                     arr[0] = 1;
                     count = count + 1;
                 }
 
-                if ((2 & num) == 2)
+                if ((2 & dayMask) == 2)
                 {
                     arr[1] = 1;
                     count = count + 1;
                 }
 
-                if ((4 & num) == 4)
+                if ((4 & dayMask) == 4)
                 {
                     arr[2] = 1;
                     count = count + 1;
                 }
 
-                if ((8 & num) == 8)
+                if ((8 & dayMask) == 8)
                 {
                     arr[3] = 1;
                     count = count + 1;
                 }
 
-                if ((16 & num) == 16)
+                if ((16 & dayMask) == 16)
                 {
                     arr[4] = 1;
                     count = count + 1;
                 }
 
-                if ((32 & num) == 32)
+                if ((32 & dayMask) == 32)
                 {
                     arr[5] = 1;
                     count = count + 1;
                 }
 
-                if ((64 & num) == 64)
+                if ((64 & dayMask) == 64)
                 {
                     arr[6] = 1;
                     count = count + 1;
@@ -3654,15 +3654,15 @@ namespace TORTEZA.NSFWriter
         /// <summary>
         /// To determine the recurrence 
         /// </summary>
-        /// <param name="num">Recurring integer (1/2/3/4)</param>
+        /// <param name="dayMask">Recurring integer (1/2/3/4)</param>
         /// <param name="CalDoc">NotesDocument object</param>
-        private void determineRecurrence(int num, ref NotesDocument CalDoc)
+        private void determineRecurrence(int dayMask, ref NotesDocument CalDoc)
         {
             try
             {
                 int count = 0;
 
-                int[] arr = getWeekDay(num, out count);
+                int[] arr = getWeekDay(dayMask, out count);
 
                 // count sizes the output array in CalculateWday, so it must equal the number of
                 // set slots.
