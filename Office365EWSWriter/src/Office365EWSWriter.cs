@@ -62,7 +62,7 @@ namespace Office365EWSWriter
         /// Switch (0 or 1) that picks which of the two ThreadParams slots the next queued item
         /// uses. It is only read and written under lock(this).
         /// </summary>
-        private int m_intFlag = 0;
+        private int m_intNextSlot = 0;
         /// <summary>
         /// Exactly two slots are shared by every pool callback. AddItem refills a slot before
         /// queuing it again, so a later item can overwrite a slot that an earlier callback is still
@@ -908,19 +908,19 @@ namespace Office365EWSWriter
                         // running.
                         lock (this)
                         {
-                            if (m_intFlag == 0)
+                            if (m_intNextSlot == 0)
                             {
                                 m_objArrParams[0].f_Folder = p_objFolder;
                                 m_objArrParams[0].f_objCreateParams = objCreateParams;
                                 ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[0]);
-                                m_intFlag = 1;
+                                m_intNextSlot = 1;
                             }
                             else
                             {
                                 m_objArrParams[1].f_Folder = p_objFolder;
                                 m_objArrParams[1].f_objCreateParams = objCreateParams;
                                 ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[1]);
-                                m_intFlag = 0;
+                                m_intNextSlot = 0;
                             }
                         }
                     }

@@ -653,7 +653,7 @@ namespace Office365EWSWriter
             try
             {
                 var messageCollectionRequest = UserService.MailFolders[p_objFoderID.ToString()].Messages.Request();
-                var temp = System.Threading.Tasks.Task.Run(() =>
+                var objSavedMessage = System.Threading.Tasks.Task.Run(() =>
                 {
                     return messageCollectionRequest.AddAsync(p_objGraphMailItem).Result;
                 }).Result;
