@@ -45,15 +45,15 @@ namespace ICSWriter
             {
                 case ICSErrorCode.PathNull:
                     f_Message = "Path is Null";
-                    f_ErrorCode = 1;
+                    f_ErrorCode = (int)ICSErrorCode.PathNull;
                     break;
                 case ICSErrorCode.ObjectNull:
                     f_Message = "Object is Null";
-                    f_ErrorCode = 2;
+                    f_ErrorCode = (int)ICSErrorCode.ObjectNull;
                     break;
                 case ICSErrorCode.FileNotSaved:
                     f_Message = "File Not Saved";
-                    f_ErrorCode = 3;
+                    f_ErrorCode = (int)ICSErrorCode.FileNotSaved;
                     break;
                 default:
                     break;
