@@ -930,8 +930,8 @@ namespace TORTEZA.ICSWriter
                                     // part is the day number, from 0 for Sunday to 6 for Saturday.
                                     // For example, "a.1;a.3" gives "MO,WE". An entry without a '.'
                                     // throws, and the whole rule is lost to the catch below.
-                                    string[] wd3 = l_objMonthly.Week_Day.Split(';');
-                                    foreach (string strwd in wd3)
+                                    string[] weekDayEntries = l_objMonthly.Week_Day.Split(';');
+                                    foreach (string strwd in weekDayEntries)
                                     {
                                         // The comma is added before the day is matched, so an
                                         // unknown number leaves a doubled comma.
@@ -995,8 +995,8 @@ namespace TORTEZA.ICSWriter
                                     m_strRecurData = m_strRecurData + GetUNTILDateRange(m_objAppoitment.RecurrenceObject.RecurrenceEndDate) + ";";
 
                                 // The month enum is converted to its number for BYMONTH.
-                                int intvar = System.Convert.ToInt16(l_objYearly.MonthOfYearEnum);
-                                m_strRecurData = m_strRecurData + "BYMONTH=" + intvar.ToString() + ";";
+                                int monthNumber = System.Convert.ToInt16(l_objYearly.MonthOfYearEnum);
+                                m_strRecurData = m_strRecurData + "BYMONTH=" + monthNumber.ToString() + ";";
 
                                 if (l_objYearly.RecSubType == RecSubType.YearRecurrencePattern_Monthly)
                                 {
@@ -1272,12 +1272,12 @@ namespace TORTEZA.ICSWriter
             if (!string.IsNullOrEmpty(m_objAppoitment.CC))
             {
                 l_mailid = string.Empty;
-                string l_strdata1 = null;
+                string l_strAttendeeLines = null;
                 try
                 {
                     string outlookAccEmailID = null;
                     l_mailid = m_objAppoitment.CC;
-                    l_strdata1 = null;
+                    l_strAttendeeLines = null;
                     string[] semiCol = l_mailid.Split(new char[] { ';' });
                     foreach (string part in semiCol)
                     {
@@ -1286,15 +1286,15 @@ namespace TORTEZA.ICSWriter
                             outlookAccEmailID = part.Remove(0, 3);
                             outlookAccEmailID = outlookAccEmailID.Replace("/O=", "/");
                             // CC entries are marked as optional participants.
-                            l_strdata1 = l_strdata1 + "ATTENDEE;CN=" + (outlookAccEmailID) + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + outlookAccEmailID + "\r\n";
+                            l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + (outlookAccEmailID) + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + outlookAccEmailID + "\r\n";
                         }
                         else
                         {
-                            l_strdata1 = l_strdata1 + "ATTENDEE;CN=" + part + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
+                            l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
                         }
                     }
-                    l_data = l_data + l_strdata1 + "\r\n";
-                    l_strdata1 = null;
+                    l_data = l_data + l_strAttendeeLines + "\r\n";
+                    l_strAttendeeLines = null;
                     semiCol = null;
                 }
                 catch (System.Exception ade1)
@@ -1307,18 +1307,18 @@ namespace TORTEZA.ICSWriter
             else if (!string.IsNullOrEmpty(m_objAppoitment.OptionalAttendees))
             {
                 l_mailid = string.Empty;
-                string l_strdata1 = null;
+                string l_strAttendeeLines = null;
                 try
                 {
                     l_mailid = m_objAppoitment.OptionalAttendees;
-                    l_strdata1 = null;
+                    l_strAttendeeLines = null;
                     string[] semi = l_mailid.Split(new char[] { ';' });
                     foreach (string part in semi)
                     {
-                        l_strdata1 = l_strdata1 + "ATTENDEE;CN=" + part + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
+                        l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
                     }
-                    l_data = l_data + l_strdata1 + "\r\n";
-                    l_strdata1 = null;
+                    l_data = l_data + l_strAttendeeLines + "\r\n";
+                    l_strAttendeeLines = null;
                     semi = null;
                 }
                 catch (System.Exception ade1)
@@ -1335,7 +1335,7 @@ namespace TORTEZA.ICSWriter
                 {
                     string outlookAccEmailID = null;
                     l_mailid = m_objAppoitment.BCC;
-                    string l_repldata2 = null;
+                    string l_strAttendeeLines = null;
                     string[] semi = l_mailid.Split(new char[] { ';' });
                     foreach (string part in semi)
                     {
@@ -1343,15 +1343,15 @@ namespace TORTEZA.ICSWriter
                         {
                             outlookAccEmailID = part.Remove(0, 3);
                             outlookAccEmailID = outlookAccEmailID.Replace("/O=", "/");
-                            l_repldata2 = l_repldata2 + "ATTENDEE;CN=" + outlookAccEmailID + ";RSVP=TRUE:mailto:" + outlookAccEmailID + "\r\n";
+                            l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + outlookAccEmailID + ";RSVP=TRUE:mailto:" + outlookAccEmailID + "\r\n";
                         }
                         else
                         {
-                            l_repldata2 = l_repldata2 + "ATTENDEE;CN=" + part + ";RSVP=TRUE:mailto:" + part + "\r\n";
+                            l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";RSVP=TRUE:mailto:" + part + "\r\n";
                         }
                     }
-                    l_data = l_data + l_repldata2;
-                    l_repldata2 = null;
+                    l_data = l_data + l_strAttendeeLines;
+                    l_strAttendeeLines = null;
                     semi = null;
                 }
                 catch (System.Exception ade1)
@@ -1365,15 +1365,15 @@ namespace TORTEZA.ICSWriter
                 try
                 {
                     l_mailid = m_objAppoitment.Resources;
-                    string l_repldata2 = null;
+                    string l_strAttendeeLines = null;
                     string[] semi = l_mailid.Split(new char[] { ';' });
                     foreach (string part in semi)
                     {
                         // Resources are written with CUTYPE=RESOURCE and ROLE=NON-PARTICIPANT.
-                        l_repldata2 = l_repldata2 + "ATTENDEE;CN=" + part + ";CUTYPE=RESOURCE;ROLE=NON-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
+                        l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";CUTYPE=RESOURCE;ROLE=NON-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
                     }
-                    l_data = l_data + l_repldata2;
-                    l_repldata2 = null;
+                    l_data = l_data + l_strAttendeeLines;
+                    l_strAttendeeLines = null;
                     semi = null;
                 }
                 catch (System.Exception ade1)
