@@ -485,18 +485,18 @@ namespace Office365EWSWriter
                                                 // InnerException without a null check.
                                                 if (ex.InnerException.ToString().Contains("Code: ErrorFolderExists"))
                                                 {
-                                                    Microsoft.Graph.IUserMailFoldersCollectionPage mailFolder1 = null;
+                                                    Microsoft.Graph.IUserMailFoldersCollectionPage rootMailFolders = null;
                                                     // Ignore Case here because in the Graph Api its searching Search folder and send slash for search Folder
                                                     if (f_objfolderID == null)
                                                     {
-                                                        mailFolder1 = Task.Run(() => UserService.MailFolders.Request().Top(100).GetAsync()).Result;
-                                                        destMailFolder = mailFolder1.FirstOrDefault(f => f.DisplayName.Equals(sourceMailFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
+                                                        rootMailFolders = Task.Run(() => UserService.MailFolders.Request().Top(100).GetAsync()).Result;
+                                                        destMailFolder = rootMailFolders.FirstOrDefault(f => f.DisplayName.Equals(sourceMailFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
                                                     }
                                                     else
                                                     {
-                                                        var mailFolder2 = Task.Run(() => UserService.MailFolders[((ServiceId)f_objfolderID).UniqueId].ChildFolders.Request().Top(100).GetAsync()).Result;
+                                                        var childMailFolders = Task.Run(() => UserService.MailFolders[((ServiceId)f_objfolderID).UniqueId].ChildFolders.Request().Top(100).GetAsync()).Result;
 
-                                                        destMailFolder = mailFolder2.FirstOrDefault(f => f.DisplayName.Equals(sourceMailFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
+                                                        destMailFolder = childMailFolders.FirstOrDefault(f => f.DisplayName.Equals(sourceMailFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
                                                     }
                                                 }
                                             }
