@@ -773,20 +773,20 @@ namespace TORTEZA.NSFWriter
                     {
                         // The note is created through the native handle from NSFDbOpen, which
                         // createNSF sets. A zero handle leaves this step without a note.
-                        ushort lResult = NSFNoteCreate(m_dbHandle1, ref m_NoteHandle);
+                        ushort noteCreateResult = NSFNoteCreate(m_dbHandle1, ref m_NoteHandle);
 
                         // The MIME item is opened on the native note, and the EML text is streamed
                         // in as UTF-8 bytes.
-                        ushort resul = MIMEStreamOpen(m_NoteHandle, ifcontentsize, 0, DWITEM_TYPE_MIME_PART, ref m_MimeStream);
+                        ushort streamOpenResult = MIMEStreamOpen(m_NoteHandle, ifcontentsize, 0, DWITEM_TYPE_MIME_PART, ref m_MimeStream);
                         Chilkat.Email em = new Chilkat.Email();
                         em.LoadEml(emlPath);
                         string mht = em.GetMime();
                         byte[] pcbData = System.Text.Encoding.UTF8.GetBytes(mht);
-                        UInt32 value = (UInt32)pcbData.Length;
-                        ushort lResult1 = MIMEStreamWrite(pcbData, value, m_MimeStream);
+                        UInt32 mimeLength = (UInt32)pcbData.Length;
+                        ushort streamWriteResult = MIMEStreamWrite(pcbData, mimeLength, m_MimeStream);
                         // Itemize with save-modified and keep-unconverted flags stores the stream,
                         // keeping unconverted body data as MIME.
-                        ushort lResult2 = MIMEStreamItemize(m_NoteHandle, ifcontentsize, 0, dwBASICMIME_FLAGS_SAVE_MODIFIED_DOC | dwBASICMIME_FLAGS_SAVE_UNCONVERTED_NATIVE_DATA, m_MimeStream);
+                        ushort itemizeResult = MIMEStreamItemize(m_NoteHandle, ifcontentsize, 0, dwBASICMIME_FLAGS_SAVE_MODIFIED_DOC | dwBASICMIME_FLAGS_SAVE_UNCONVERTED_NATIVE_DATA, m_MimeStream);
 
                     }
 
@@ -2249,8 +2249,8 @@ namespace TORTEZA.NSFWriter
                     {
                         TaskDoc = assigningPropertiesToMail(TaskDoc, CommonItemLiterals.Subject, obj_Task.Subject);
 
-                        NotesRichTextItem tempRT1 = TaskDoc.CreateRichTextItem(CommonItemLiterals.Body);
-                        tempRT1.AppendText(obj_Task.Body);
+                        NotesRichTextItem bodyItem = TaskDoc.CreateRichTextItem(CommonItemLiterals.Body);
+                        bodyItem.AppendText(obj_Task.Body);
 
                         TaskDoc = assigningPropertiesToMail(TaskDoc, CommonItemLiterals.Form, "Task");
 
@@ -2406,8 +2406,8 @@ namespace TORTEZA.NSFWriter
                         // is empty, and it is stored as a MIME part with a UTF-8 charset.
                         if (!string.IsNullOrEmpty(p_objMail.Body))
                         {
-                            NotesRichTextItem tempRT1 = MailDoc.CreateRichTextItem(CommonItemLiterals.Body);
-                            tempRT1.AppendText(p_objMail.Body);
+                            NotesRichTextItem bodyItem = MailDoc.CreateRichTextItem(CommonItemLiterals.Body);
+                            bodyItem.AppendText(p_objMail.Body);
                         }
                         else if (string.IsNullOrEmpty(p_objMail.Body) && !string.IsNullOrEmpty(p_objMail.HTMLBody))
                         {
@@ -2655,8 +2655,8 @@ namespace TORTEZA.NSFWriter
                     {
                         CalDoc = assigningPropertiesToMail(CalDoc, CommonItemLiterals.Subject, p_objCal.Subject);
 
-                        NotesRichTextItem tempRT1 = CalDoc.CreateRichTextItem(CommonItemLiterals.Body);
-                        tempRT1.AppendText(p_objCal.Body);
+                        NotesRichTextItem bodyItem = CalDoc.CreateRichTextItem(CommonItemLiterals.Body);
+                        bodyItem.AppendText(p_objCal.Body);
 
                         CalDoc = assigningPropertiesToMail(CalDoc, CommonItemLiterals.From, p_objCal.SenderEmailAddress);
                         CalDoc = assigningPropertiesToMail(CalDoc, CommonCalLiterals.AltChair, p_objCal.SenderEmailAddress);
@@ -3009,44 +3009,44 @@ namespace TORTEZA.NSFWriter
                 //It returns path where lotus notes is installed
                 object notesLocation = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Lotus\Notes\", "Path", null);
 
-                string dll1 = Path.Combine(notesLocation.ToString(), "PrinoVexLNWriter.dll");
+                string targetPath = Path.Combine(notesLocation.ToString(), "PrinoVexLNWriter.dll");
 
                 if (File.Exists(sourceLocation))
-                    File.Copy(sourceLocation, dll1, true);
+                    File.Copy(sourceLocation, targetPath, true);
 
                 sourceLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "lcppn.dll");
 
-                dll1 = Path.Combine(notesLocation.ToString(), "lcppn.dll");
+                targetPath = Path.Combine(notesLocation.ToString(), "lcppn.dll");
 
                 if (File.Exists(sourceLocation))
-                    File.Copy(sourceLocation, dll1, true);
+                    File.Copy(sourceLocation, targetPath, true);
 
                 sourceLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "ChilkatRelDll.lib");
 
-                dll1 = Path.Combine(notesLocation.ToString(), "ChilkatRelDll.lib");
+                targetPath = Path.Combine(notesLocation.ToString(), "ChilkatRelDll.lib");
 
                 if (File.Exists(sourceLocation))
-                    File.Copy(sourceLocation, dll1, true);
+                    File.Copy(sourceLocation, targetPath, true);
 
                 sourceLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "CkBaseRelDll.lib");
 
-                dll1 = Path.Combine(notesLocation.ToString(), "CkBaseRelDll.lib");
+                targetPath = Path.Combine(notesLocation.ToString(), "CkBaseRelDll.lib");
 
                 if (File.Exists(sourceLocation))
-                    File.Copy(sourceLocation, dll1, true);
+                    File.Copy(sourceLocation, targetPath, true);
 
                 sourceLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "lcppn80.dll");
 
-                dll1 = Path.Combine(notesLocation.ToString(), "lcppn80.dll");
+                targetPath = Path.Combine(notesLocation.ToString(), "lcppn80.dll");
 
                 if (File.Exists(sourceLocation))
-                    File.Copy(sourceLocation, dll1, true);
+                    File.Copy(sourceLocation, targetPath, true);
 
-                dll1 = Path.Combine(notesLocation.ToString(), @"PrinoVexLNWriter.dll");
+                targetPath = Path.Combine(notesLocation.ToString(), @"PrinoVexLNWriter.dll");
 
                 // regsvr32 runs silently, and each call waits for the process to exit before going
                 // on.
-                string arguments = "/s \"" + dll1 + "\"";
+                string arguments = "/s \"" + targetPath + "\"";
                 System.Diagnostics.Process regsvcs = new System.Diagnostics.Process();
                 regsvcs.StartInfo.FileName = "regsvr32.exe";
                 regsvcs.StartInfo.Arguments = arguments;
@@ -3080,12 +3080,12 @@ namespace TORTEZA.NSFWriter
             {
                 // nlsxbe.dll is copied into the given Notes folder and registered before the
                 // second library, each with a silent regsvr32 call.
-                string dll2 = Path.Combine(strLotusNotesPath, @"nlsxbe.dll");
+                string nlsxbePath = Path.Combine(strLotusNotesPath, @"nlsxbe.dll");
                 string sourceLocation = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);            
                 if (File.Exists(Path.Combine(sourceLocation, @"nlsxbe.dll")))
-                    File.Copy(Path.Combine(sourceLocation, @"nlsxbe.dll"), dll2, true);              
+                    File.Copy(Path.Combine(sourceLocation, @"nlsxbe.dll"), nlsxbePath, true);              
 
-                string arguments = "/s \"" + dll2 + "\"";
+                string arguments = "/s \"" + nlsxbePath + "\"";
                 System.Diagnostics.Process regsvcs = new System.Diagnostics.Process();
                 regsvcs.StartInfo.FileName = "regsvr32.exe";
                 regsvcs.StartInfo.Arguments = arguments;
@@ -3098,23 +3098,23 @@ namespace TORTEZA.NSFWriter
 
                 regsvcs.Close();
 
-                string dll1 = Path.Combine(strLotusNotesPath, @"PrinoVexLNWriter.dll");
+                string writerDllPath = Path.Combine(strLotusNotesPath, @"PrinoVexLNWriter.dll");
                 sourceLocation = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 if (File.Exists(Path.Combine(sourceLocation, @"PrinoVexLNWriter.dll")))
-                    File.Copy(Path.Combine(sourceLocation, @"PrinoVexLNWriter.dll"), dll1, true);
+                    File.Copy(Path.Combine(sourceLocation, @"PrinoVexLNWriter.dll"), writerDllPath, true);
 
-                arguments = "/s \"" + dll1 + "\"";
-                System.Diagnostics.Process regsvcs1 = new System.Diagnostics.Process();
-                regsvcs1.StartInfo.FileName = "regsvr32.exe";
-                regsvcs1.StartInfo.Arguments = arguments;
-                regsvcs1.StartInfo.UseShellExecute = false;
-                regsvcs1.StartInfo.CreateNoWindow = true;
-                regsvcs1.StartInfo.RedirectStandardOutput = true;
-                regsvcs1.Start();
+                arguments = "/s \"" + writerDllPath + "\"";
+                System.Diagnostics.Process writerRegsvcs = new System.Diagnostics.Process();
+                writerRegsvcs.StartInfo.FileName = "regsvr32.exe";
+                writerRegsvcs.StartInfo.Arguments = arguments;
+                writerRegsvcs.StartInfo.UseShellExecute = false;
+                writerRegsvcs.StartInfo.CreateNoWindow = true;
+                writerRegsvcs.StartInfo.RedirectStandardOutput = true;
+                writerRegsvcs.Start();
 
-                regsvcs1.WaitForExit();
+                writerRegsvcs.WaitForExit();
 
-                regsvcs1.Close();
+                writerRegsvcs.Close();
 
 
                 isConversionSuccess = true;
@@ -3181,7 +3181,7 @@ namespace TORTEZA.NSFWriter
                                 var templateRoute = m_LotusNotesSession.GetEnvironmentString(nsfTemplate, true);
                                 // Opening the mail template here makes a missing template show up
                                 // in the log at startup.
-                                NotesDatabase tes3 = m_LotusNotesSession.GetDatabase("", templateRoute.Trim(), false);
+                                NotesDatabase mailTemplateDb = m_LotusNotesSession.GetDatabase("", templateRoute.Trim(), false);
                         }
                         catch (Exception objException)
                         {
