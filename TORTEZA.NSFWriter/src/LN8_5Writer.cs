@@ -1106,7 +1106,7 @@ namespace TORTEZA.NSFWriter
         private NotesDatabase createNSF(bool p_IsLarger)
         {
             NotesDatabase nsfLocBox = null;
-            NotesDatabase nsfLocBox1 = null;
+            NotesDatabase nsfCopy = null;
             UInt32 DBCLASS_NOTEFILE = 0xFF01;
 
             string nsfTemplate = null;
@@ -1155,9 +1155,9 @@ namespace TORTEZA.NSFWriter
                             nsfTemplate = CommonMessageLiterals.MailTemplate;
                             var templateRoute = m_LotusNotesSession.GetEnvironmentString(nsfTemplate, true);
                             nsfLocBox = m_LotusNotesSession.GetDatabase("", templateRoute.Trim(), false);
-                            nsfLocBox1 = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
-                            nsfLocBox1.Title = CommonMessageLiterals.NSFTittle;
-                            nsfLocBox = nsfLocBox1;
+                            nsfCopy = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
+                            nsfCopy.Title = CommonMessageLiterals.NSFTittle;
+                            nsfLocBox = nsfCopy;
                             m_MailNotesDatabase = nsfLocBox;
 
                             // Besides the COM copy, the C API creates the file with ForceCreation
@@ -1194,9 +1194,9 @@ namespace TORTEZA.NSFWriter
 
                                     if (!File.Exists(m_DestionationPath + ".nsf"))
                                     {
-                                        nsfLocBox1 = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
-                                        nsfLocBox1.Title = CommonMessageLiterals.NSFTittle;
-                                        nsfLocBox = nsfLocBox1;
+                                        nsfCopy = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
+                                        nsfCopy.Title = CommonMessageLiterals.NSFTittle;
+                                        nsfLocBox = nsfCopy;
                                     }
 
                                     m_MailNotesDatabase = nsfLocBox;
@@ -1239,7 +1239,7 @@ namespace TORTEZA.NSFWriter
             string exceptionHeader = "createNSF";
 
             NotesDatabase nsfLocBox = null;
-            NotesDatabase nsfLocBox1 = null;
+            NotesDatabase nsfCopy = null;
             string nsfTemplate = null;
             uint DBCLASS_NOTEFILE = 0xFF01;
 
@@ -1294,9 +1294,9 @@ namespace TORTEZA.NSFWriter
                         nsfTemplate = CommonMessageLiterals.MailTemplate;
                         var templateRoute = m_LotusNotesSession.GetEnvironmentString(nsfTemplate, true);
                         nsfLocBox = m_LotusNotesSession.GetDatabase("", templateRoute.Trim(), false);
-                        nsfLocBox1 = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
-                        nsfLocBox1.Title = CommonMessageLiterals.NSFTittle;
-                        nsfLocBox = nsfLocBox1;
+                        nsfCopy = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
+                        nsfCopy.Title = CommonMessageLiterals.NSFTittle;
+                        nsfLocBox = nsfCopy;
 
                         ushort result = NSFDbCreate(m_DestionationPath, DBCLASS_NOTEFILE, true);
                         ushort retVal = NSFDbOpen(m_DestionationPath, ref m_dbHandle1);
@@ -1316,9 +1316,9 @@ namespace TORTEZA.NSFWriter
                             nsfTemplate = CommonMessageLiterals.MailTemplate;
                             var templateRoute = m_LotusNotesSession.GetEnvironmentString(nsfTemplate, true);
                             nsfLocBox = m_LotusNotesSession.GetDatabase("", templateRoute.Trim(), false);
-                            nsfLocBox1 = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
-                            nsfLocBox1.Title = CommonMessageLiterals.NSFTittle;
-                            nsfLocBox = nsfLocBox1;
+                            nsfCopy = nsfLocBox.CreateCopy("", m_DestionationPath, CommonMessageLiterals.Size);
+                            nsfCopy.Title = CommonMessageLiterals.NSFTittle;
+                            nsfLocBox = nsfCopy;
 
                             ushort result = NSFDbCreate(m_DestionationPath, DBCLASS_NOTEFILE, true);
                             ushort retVal = NSFDbOpen(m_DestionationPath, ref m_dbHandle1);
@@ -1362,7 +1362,7 @@ namespace TORTEZA.NSFWriter
         private NotesDatabase createNameNSF(bool p_IsLarger)
         {
             NotesDatabase nsfLocBox = null;
-            NotesDatabase nsfLocBox1 = null;
+            NotesDatabase nsfCopy = null;
             string nsfTemplate = null;
             string nsfNamesTemplate = null;
             string destPath = null;
@@ -1397,9 +1397,9 @@ namespace TORTEZA.NSFWriter
                         // The names database is copied from the personal address book template,
                         // not the mail template.
                         nsfLocBox = m_LotusNotesSession.GetDatabase("", nsfNamesTemplate, false);
-                        nsfLocBox1 = nsfLocBox.CreateCopy("", destPath, CommonMessageLiterals.Size);
-                        nsfLocBox1.Title = CommonMessageLiterals.NSFNamesTittle;
-                        nsfLocBox = nsfLocBox1;
+                        nsfCopy = nsfLocBox.CreateCopy("", destPath, CommonMessageLiterals.Size);
+                        nsfCopy.Title = CommonMessageLiterals.NSFNamesTittle;
+                        nsfLocBox = nsfCopy;
                     }
                     else
                     {
@@ -1432,7 +1432,7 @@ namespace TORTEZA.NSFWriter
         private NotesDatabase createJournalNSF(bool p_IsLarger)
         {
             NotesDatabase nsfLocBox = null;
-            NotesDatabase nsfLocBox1 = null;
+            NotesDatabase nsfCopy = null;
             string nsfTemplate = "";
 
             try
@@ -1474,9 +1474,9 @@ namespace TORTEZA.NSFWriter
                         {                                                                                                              
                             // A failed copy is swallowed. The method then returns the template
                             // database itself, and entries would be written there.
-                            nsfLocBox1 = nsfLocBox.CreateCopy("", destPath, CommonMessageLiterals.Size);
-                            nsfLocBox1.Title = CommonMessageLiterals.NSFJournalTittle;
-                            nsfLocBox = nsfLocBox1;
+                            nsfCopy = nsfLocBox.CreateCopy("", destPath, CommonMessageLiterals.Size);
+                            nsfCopy.Title = CommonMessageLiterals.NSFJournalTittle;
+                            nsfLocBox = nsfCopy;
                             string filepath = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
                         }
                         catch (Exception exObj)
