@@ -624,18 +624,18 @@ namespace Office365EWSWriter
                                             {
                                                 if (ex.InnerException.ToString().Contains("Code: ErrorFolderExists"))
                                                 {
-                                                    Microsoft.Graph.IUserContactFoldersCollectionPage childFolders = null;
+                                                    Microsoft.Graph.IUserContactFoldersCollectionPage rootContactFolders = null;
                                                     // Ignore Case here because in the Graph Api its searching Search folder and send slash for search Folder
                                                     if (f_objfolderID == null)
                                                     {
-                                                        childFolders = Task.Run(() => UserService.ContactFolders.Request().Top(100).GetAsync()).Result;
-                                                        destContactFolder = childFolders.FirstOrDefault(f => f.DisplayName.Equals(sourceContactFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
+                                                        rootContactFolders = Task.Run(() => UserService.ContactFolders.Request().Top(100).GetAsync()).Result;
+                                                        destContactFolder = rootContactFolders.FirstOrDefault(f => f.DisplayName.Equals(sourceContactFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
                                                     }
                                                     else
                                                     {
-                                                        var childFolders1 = Task.Run(() => UserService.ContactFolders[((ServiceId)f_objfolderID).UniqueId].ChildFolders.Request().Top(100).GetAsync()).Result;
+                                                        var childContactFolders = Task.Run(() => UserService.ContactFolders[((ServiceId)f_objfolderID).UniqueId].ChildFolders.Request().Top(100).GetAsync()).Result;
 
-                                                        destContactFolder = childFolders1.FirstOrDefault(f => f.DisplayName.Equals(sourceContactFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
+                                                        destContactFolder = childContactFolders.FirstOrDefault(f => f.DisplayName.Equals(sourceContactFolder.DisplayName, StringComparison.OrdinalIgnoreCase));
                                                     }
                                                     // On a name clash, the found contact folder is also
                                                     // stored under the key "\"+DisplayName, replacing

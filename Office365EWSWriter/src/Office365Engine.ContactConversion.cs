@@ -178,8 +178,8 @@ namespace Office365EWSWriter
                     if (!string.IsNullOrEmpty(f_sysContactItem.Suffix))
                     {
                         //OL Desktop Suffix
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(0x3A05, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.Suffix, m_replacementString));
+                        ExtendedPropertyDefinition suffixProperty = new ExtendedPropertyDefinition(0x3A05, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(suffixProperty, m_regEx.Replace(f_sysContactItem.Suffix, m_replacementString));
                     }
 
 
@@ -257,24 +257,24 @@ namespace Office365EWSWriter
                     {
                         //OL IPM.Contact
                         //PidTagHobbies
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(0x3A43, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.Hobby, m_replacementString));
+                        ExtendedPropertyDefinition hobbyProperty = new ExtendedPropertyDefinition(0x3A43, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(hobbyProperty, m_regEx.Replace(f_sysContactItem.Hobby, m_replacementString));
                     }
 
                     if (!string.IsNullOrEmpty(f_sysContactItem.Location))
                     {
                         //OL IPM.Contact
                         //PidLidLocation
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Appointment, 0x8208, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.Location, m_replacementString));
+                        ExtendedPropertyDefinition locationProperty = new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Appointment, 0x8208, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(locationProperty, m_regEx.Replace(f_sysContactItem.Location, m_replacementString));
 
                     }
 
                     if (!string.IsNullOrEmpty(f_sysContactItem.School))
                     {
                         //OL IPM.Contact
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Address, 0x80E9, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.School, m_replacementString));
+                        ExtendedPropertyDefinition schoolProperty = new ExtendedPropertyDefinition(DefaultExtendedPropertySet.Address, 0x80E9, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(schoolProperty, m_regEx.Replace(f_sysContactItem.School, m_replacementString));
                     }
 
 
@@ -282,16 +282,16 @@ namespace Office365EWSWriter
                     {
                         //OL IPM.Contact
                         //PidTagPersonalHomePage
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(0x3A50, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.PersonalHomePage, m_replacementString));
+                        ExtendedPropertyDefinition homePageProperty = new ExtendedPropertyDefinition(0x3A50, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(homePageProperty, m_regEx.Replace(f_sysContactItem.PersonalHomePage, m_replacementString));
                     }
 
                     if (!string.IsNullOrEmpty(f_sysContactItem.Title))
                     {
                         //OL IPM.Contact
                         //PidTagDisplayNamePrefix
-                        ExtendedPropertyDefinition extendedPropertyDefinition2 = new ExtendedPropertyDefinition(0x3A45, MapiPropertyType.String);
-                        ((Item)contact).SetExtendedProperty(extendedPropertyDefinition2, m_regEx.Replace(f_sysContactItem.Title, m_replacementString));
+                        ExtendedPropertyDefinition titleProperty = new ExtendedPropertyDefinition(0x3A45, MapiPropertyType.String);
+                        ((Item)contact).SetExtendedProperty(titleProperty, m_regEx.Replace(f_sysContactItem.Title, m_replacementString));
                     }
 
                     if (!string.IsNullOrEmpty(f_sysContactItem.Profession))
@@ -311,8 +311,8 @@ namespace Office365EWSWriter
                         // unset and the conversion goes on.
                         try
                         {
-                            DateTime dateTime3 = f_sysContactItem.Birthday.ToUniversalTime();
-                            TimeSpan timeSpan = f_sysContactItem.Birthday.Subtract(dateTime3);
+                            DateTime birthdayUtc = f_sysContactItem.Birthday.ToUniversalTime();
+                            TimeSpan timeSpan = f_sysContactItem.Birthday.Subtract(birthdayUtc);
                             contact.Birthday = (f_sysContactItem.Birthday).Add(timeSpan);
                         }
                         catch
@@ -326,8 +326,8 @@ namespace Office365EWSWriter
                     {
                         try
                         {
-                            DateTime dateTime3 = f_sysContactItem.Anniversary.ToUniversalTime();
-                            TimeSpan timeSpan = f_sysContactItem.Anniversary.Subtract(dateTime3);
+                            DateTime anniversaryUtc = f_sysContactItem.Anniversary.ToUniversalTime();
+                            TimeSpan timeSpan = f_sysContactItem.Anniversary.Subtract(anniversaryUtc);
                             contact.WeddingAnniversary = (f_sysContactItem.Anniversary).Add(timeSpan);
                         }
                         catch
