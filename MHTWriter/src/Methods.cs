@@ -1453,11 +1453,11 @@ namespace MHTWriter
 
                     if (!strlongpath.Equals(MessageClass.IssueFilePath))
                     {
-                        string unique1 = strlongpath;
+                        string strBasePath = strlongpath;
                         while (Directory.Exists(strlongpath))
                         {
                             incrementer++;
-                            strlongpath = unique1 + "(" + incrementer.ToString() + ")";
+                            strlongpath = strBasePath + "(" + incrementer.ToString() + ")";
                         }
                         Directory.CreateDirectory(strlongpath);
                         PathToCreateFolder = strlongpath + "\\" + PureFileName;
