@@ -3075,7 +3075,7 @@ namespace TORTEZA.NSFWriter
         /// <returns>True on success; otherwise false</returns>
         private static bool RegisterLNCOM(string strLotusNotesPath)
         {
-            bool isConversionSuccess = false;
+            bool isRegistered = false;
             try
             {
                 // nlsxbe.dll is copied into the given Notes folder and registered before the
@@ -3117,13 +3117,13 @@ namespace TORTEZA.NSFWriter
                 writerRegsvcs.Close();
 
 
-                isConversionSuccess = true;
+                isRegistered = true;
             }
             catch (Exception objException)
             {
                 m_objLogFile.LogError("LN8_5Writer", "RegisterLNCOM", objException);
             }
-            return isConversionSuccess;
+            return isRegistered;
         }
 
         /// <summary>
