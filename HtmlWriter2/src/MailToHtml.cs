@@ -1632,13 +1632,13 @@ namespace HtmlWriter2
             StringBuilder objEmailHeader = null;
             TORTEZA.SysMessagingItems.Attachment attach;
             string pdffontstyle;
-            string derftont = "";
+            string pdffontstyleend = "";
             try
             {
                 if (objWriterParam.pdfPageDetails != null)
                 {
                     pdffontstyle = "<p style='font-size:" + objWriterParam.pdfPageDetails.Font_Size + ".0pt;color:" + objWriterParam.pdfPageDetails.Font_Color + ";font-family:" + objWriterParam.pdfPageDetails.Font_Family + ";'>";
-                    derftont = "</p>";
+                    pdffontstyleend = "</p>";
 
                 }
                 else
@@ -1744,8 +1744,8 @@ namespace HtmlWriter2
 
                 strHeader.Append("<p class='test'>");
                 strHeader.Append("<table>");
-                strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Sent:</b> " + derftont + "</td>");
-                strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + dtSentTime.ToString() + derftont + "</dt></span></td>");
+                strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Sent:</b> " + pdffontstyleend + "</td>");
+                strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + dtSentTime.ToString() + pdffontstyleend + "</dt></span></td>");
                 strHeader.Append("</tr>");
 
                 if (true)
@@ -1762,15 +1762,15 @@ namespace HtmlWriter2
                         sFrommail = emailItem.SenderName;
                     }
 
-                    strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>From:</b> " + derftont);
+                    strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>From:</b> " + pdffontstyleend);
 
 
                     if (!(sFrommail == null && !sFrommail.Contains("<")) || sFrommail.Contains(">"))
                     {
-                        strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(sFrommail) + derftont + "</dt></td>");
+                        strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(sFrommail) + pdffontstyleend + "</dt></td>");
                     }
                     else
-                        strHeader.Append("<td>" + pdffontstyle + "<dt>" + sFrom + "</dt>" + derftont + "</td>");
+                        strHeader.Append("<td>" + pdffontstyle + "<dt>" + sFrom + "</dt>" + pdffontstyleend + "</td>");
                     strHeader.Append("</tr>");
                     String sTo = null;
                     MailBee.Mime.EmailAddressCollection toList = objMM.To;
@@ -1782,29 +1782,29 @@ namespace HtmlWriter2
                         string[] TempTo = emailItem.To.Split(chrSplitter, StringSplitOptions.RemoveEmptyEntries);
                         if (TempTo.Length > 1)
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>To:</b> " + derftont + "</td>");
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>To:</b> " + pdffontstyleend + "</td>");
 
                             if (!(receipient == null && !receipient.Contains("<")) || receipient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(receipient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(receipient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + receipient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + receipient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
                         else
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>To:</b> " + derftont);
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>To:</b> " + pdffontstyleend);
 
                             if (!(receipient == null && !receipient.Contains("<")) || receipient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(receipient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(receipient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + receipient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + receipient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
@@ -1821,29 +1821,29 @@ namespace HtmlWriter2
                         string[] TempCC = emailItem.CC.Split(chrSplitter, StringSplitOptions.RemoveEmptyEntries);
                         if (TempCC.Length > 1)
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Cc:</b> " + derftont);
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Cc:</b> " + pdffontstyleend);
 
                             if (!(copyRecepient == null && !copyRecepient.Contains("<")) || copyRecepient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(copyRecepient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(copyRecepient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + copyRecepient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + copyRecepient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
                         else
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Cc:</b> " + derftont + "</td>");
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Cc:</b> " + pdffontstyleend + "</td>");
 
                             if (!(copyRecepient == null && !copyRecepient.Contains("<")) || copyRecepient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(copyRecepient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(copyRecepient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + copyRecepient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + copyRecepient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
@@ -1857,37 +1857,37 @@ namespace HtmlWriter2
                         string[] TempBCC = emailItem.BCC.Split(chrSplitter, StringSplitOptions.RemoveEmptyEntries);
                         if (TempBCC.Length > 1)
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Bcc:</b> " + derftont + "</td>");
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Bcc:</b> " + pdffontstyleend + "</td>");
 
                             if (!(blindRecepient == null && !blindRecepient.Contains("<")) || blindRecepient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(blindRecepient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(blindRecepient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + blindRecepient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + blindRecepient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
                         else
                         {
-                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Bcc:</b> " + derftont);
+                            strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Bcc:</b> " + pdffontstyleend);
 
                             if (!(blindRecepient == null && !blindRecepient.Contains("<")) || blindRecepient.Contains(">"))
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(blindRecepient) + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + _FormatHtmlTag(blindRecepient) + pdffontstyleend + "</dt></td>");
                             }
                             else
                             {
-                                strHeader.Append("<td><dt>" + pdffontstyle + blindRecepient + derftont + "</dt></td>");
+                                strHeader.Append("<td><dt>" + pdffontstyle + blindRecepient + pdffontstyleend + "</dt></td>");
                             }
                             strHeader.Append("</tr>");
                         }
                     }
                     if (!string.IsNullOrEmpty(mailImportance))
                     {
-                        strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Importance:</b> " + derftont + "</td>");
-                        strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + _FormatHtmlTag(mailImportance) + derftont + "</dt> </span></td>");
+                        strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Importance:</b> " + pdffontstyleend + "</td>");
+                        strHeader.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + pdffontstyle + _FormatHtmlTag(mailImportance) + pdffontstyleend + "</dt> </span></td>");
                         strHeader.Append("</tr>");
                     }
                 }
@@ -1904,7 +1904,7 @@ namespace HtmlWriter2
                 }
 
                 strSubject = ProcessTags(strSubject);
-                strHeader.Append(string.Format("<tr> <td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Subject:</b>{0}\r\n" + derftont + "</td>", "<td><dt>" + pdffontstyle + _FormatHtmlTag(strSubject) + "</font></dt></td>"));
+                strHeader.Append(string.Format("<tr> <td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Subject:</b>{0}\r\n" + pdffontstyleend + "</td>", "<td><dt>" + pdffontstyle + _FormatHtmlTag(strSubject) + "</font></dt></td>"));
                 strHeader.Append("</tr>");
                 //get attachments from the mail item
                 ArrayList objAttachmentPath = new ArrayList();
@@ -1931,7 +1931,7 @@ namespace HtmlWriter2
                         if (!System.IO.Directory.Exists(tempFolder))
                             System.IO.Directory.CreateDirectory(tempFolder);
 
-                        strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Attachments:</b>" + derftont + "</td>");
+                        strHeader.Append("<tr><td style = 'vertical-align:top;'>" + pdffontstyle + "<b>Attachments:</b>" + pdffontstyleend + "</td>");
 
                         for (int j = 0; j < attachmentCount; j++)
                         {
