@@ -2565,7 +2565,7 @@ namespace TORTEZA.NSFWriter
                                     }
                                     catch (Exception objException)
                                     {
-                                        string inKai = p_objMail.Attachments[index].ToString();
+                                        string failedAttachment = p_objMail.Attachments[index].ToString();
                                         m_objLogFile.LogError("LN8_5Writer", "assigningPropertiesToMailDoc", objException);
                                     }
                                 }
