@@ -25,7 +25,7 @@ namespace RalneLio.Tools.OutlookComponent
         #region Const
 
         /// <summary>
-        /// 1. Holds the Class Name.
+        /// Holds the Class Name.
         /// </summary>
         private const string CLASS_NAME = "ExportOptionView";
 
@@ -33,7 +33,7 @@ namespace RalneLio.Tools.OutlookComponent
         private Point PanelMouseDownLocation;
         #region Member Variables
         /// <summary>
-        /// 179. Holds the reference of ExportOptionPresenter interface object.
+        /// Holds the reference of ExportOptionPresenter interface object.
         /// </summary>
         private Presenter.ExportOptionPresenter.ExportOptionViewPDFPresenter m_ExpOptPresenterObj;
         internal RalneLio.Tools.OutlookComponent.View.MailboxMappingView m_mailboxMapView;
@@ -42,22 +42,22 @@ namespace RalneLio.Tools.OutlookComponent
         short m_SplitCount;
         internal object ExportItemId;
         /// <summary>
-        /// 225. Holds the reference of ReaderID, MailboxName Mapping hashtable.
+        /// Holds the reference of ReaderID, MailboxName Mapping hashtable.
         /// </summary>
         private System.Collections.Hashtable m_mailboxName_ReaderID_MapHash;
 
         /// <summary>
-        /// 95. Holds the Destination path.
+        /// Holds the Destination path.
         /// </summary>
         private string destPath;
 
         /// <summary>
-        /// 97. Holds the name of the ExportConvention.
+        /// Holds the name of the ExportConvention.
         /// </summary>
         private Common.NamingConvention nameConv;
 
         /// <summary>
-        /// 98. Holds the Export Cancel Status.
+        /// Holds the Export Cancel Status.
         /// </summary>
         private bool expCanceled;
 
@@ -88,7 +88,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
         }
         /// <summary>
-        /// 99. Gets or sets the common Destination Path.
+        /// Gets or sets the common Destination Path.
         /// </summary>
         internal string DestPath
         {
@@ -97,7 +97,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 100. Gets or sets the Export Cancel State.
+        /// Gets or sets the Export Cancel State.
         /// </summary>
         internal bool ExportCanceled
         {
@@ -108,7 +108,7 @@ namespace RalneLio.Tools.OutlookComponent
 
 
         /// <summary>
-        /// 101. Gets or sets the Naming Convention.
+        /// Gets or sets the Naming Convention.
         /// </summary>
         internal Common.NamingConvention NameConv
         {
@@ -117,7 +117,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 217. Sets the text of the UI element, sysTextBox_DestPath.
+        /// Sets the text of the UI element, sysTextBox_DestPath.
         /// </summary>
         internal string sysTextBoxText
         {
@@ -125,7 +125,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 218. Sets the text of the UI element, sysLabel_Title.
+        /// Sets the text of the UI element, sysLabel_Title.
         /// </summary>
         internal string sysLabel_TitleText
         {
@@ -135,7 +135,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 219. Sets the text of the UI element, sysgroupBox_ExportAs.
+        /// Sets the text of the UI element, sysgroupBox_ExportAs.
         /// </summary>
         internal string sysgroupBox_ExportAsText
         {
@@ -143,7 +143,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 220. Sets the text of the UI element, sysRadioBtn_PST.
+        /// Sets the text of the UI element, sysRadioBtn_PST.
         /// </summary>
         internal string sysRadioBtn_PSTText
         {
@@ -151,7 +151,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 221. Sets the text of the UI element, sysRadioBtn_MSG.
+        /// Sets the text of the UI element, sysRadioBtn_MSG.
         /// </summary>
         internal string sysRadioBtn_MSGText
         {
@@ -159,7 +159,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 222. Sets the text of the UI element, sysRadioBtn_EML.
+        /// Sets the text of the UI element, sysRadioBtn_EML.
         /// </summary>
         internal string sysRadioBtn_EMLText
         {
@@ -168,7 +168,7 @@ namespace RalneLio.Tools.OutlookComponent
 
 
         /// <summary>
-        /// 223. Sets the text of the UI element, sysRadioBtnExchange.
+        /// Sets the text of the UI element, sysRadioBtnExchange.
         /// </summary>
         internal string sysRadioBtn_PDFText
         {
@@ -177,7 +177,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 224. Sets the text of the UI element, sysLabel_PSTDescpn.
+        /// Sets the text of the UI element, sysLabel_PSTDescpn.
         /// </summary>
         internal string sysLabel_PSTDescpnText
         {
@@ -185,7 +185,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 225. Sets the text of the UI element, sysLabel_MSGDescpn.
+        /// Sets the text of the UI element, sysLabel_MSGDescpn.
         /// </summary>
         internal string sysLabel_MSGDescpnText
         {
@@ -193,7 +193,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 226. Sets the text of the UI element, sysLabelEMLDescpn.
+        /// Sets the text of the UI element, sysLabelEMLDescpn.
         /// </summary>
         internal string sysLabelEMLDescpnText
         {
@@ -201,7 +201,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 227. Sets the text of the UI element, sysLabelExchangeDecpn.
+        /// Sets the text of the UI element, sysLabelExchangeDecpn.
         /// </summary>
         internal string sysLabelExchangeDecpnText
         {
@@ -209,14 +209,14 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 228. Sets the text of the UI element, sysGrpBox_NamConv.
+        /// Sets the text of the UI element, sysGrpBox_NamConv.
         /// </summary>
         internal string sysGrpBox_NamConvText
         {
             set { sysGrpBox_NamConv.Text = value; }
         }
         /// <summary>
-        /// 232. Sets the text of the UI element, sysGroupBox_Dest.
+        /// Sets the text of the UI element, sysGroupBox_Dest.
         /// </summary>
         internal string sysGroupBox_DestText
         {
@@ -224,7 +224,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 233. Sets the text of the UI element, sysButton_Browse.
+        /// Sets the text of the UI element, sysButton_Browse.
         /// </summary>
         internal string sysButton_BrowseText
         {
@@ -232,7 +232,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 238. Gets or sets the text of the UI element, sysButton_Export.
+        /// Gets or sets the text of the UI element, sysButton_Export.
         /// </summary>
         internal string sysButton_ExportText
         {
@@ -246,7 +246,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 239. Sets the text of the UI element, sysButton_Cancel.
+        /// Sets the text of the UI element, sysButton_Cancel.
         /// </summary>
         internal string sysButton_CancelText
         {
@@ -295,7 +295,7 @@ namespace RalneLio.Tools.OutlookComponent
         #endregion
         #region Constructor
         /// <summary>
-        /// 108. Initializes a new instance of the ExportOptionViewPDF class.
+        /// Initializes a new instance of the ExportOptionViewPDF class.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExportOptionViewPDF()
@@ -318,7 +318,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 109. Begins the initialization of the UI form.
+        /// Begins the initialization of the UI form.
         /// </summary>
         private void Init()
         {
@@ -340,7 +340,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 110. Calls the Export Click method to export in the selected format.
+        /// Calls the Export Click method to export in the selected format.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -475,7 +475,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 111. The defined method will be called whenever the Browse folder button is clicked.
+        /// The defined method will be called whenever the Browse folder button is clicked.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -492,7 +492,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 112. Sets the export type as PST.
+        /// Sets the export type as PST.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -538,7 +538,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 113. Sets the export type as MSG.
+        /// Sets the export type as MSG.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -563,7 +563,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 114. Sets the export type as EML.
+        /// Sets the export type as EML.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -594,7 +594,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 115. Cancels the export process to continue with analysis.
+        /// Cancels the export process to continue with analysis.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -611,7 +611,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 116. Returns whether mails are selected in folders in treeview( to be exported).
+        /// Returns whether mails are selected in folders in treeview( to be exported).
         /// </summary>
         /// <returns>bool</returns>
         internal bool CheckIfMailsSelectedForExport()
@@ -638,7 +638,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 117. Intializes the combo box values with naming convention.
+        /// Intializes the combo box values with naming convention.
         /// </summary>
         /// <param name="p_NameConvLst">List of naming conventions.</param>
         internal void AddNamingConvToComboBox(List<string> p_NameConvLst)
@@ -662,7 +662,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 118. Sets the passed treeview control(explorer view of folders) in the UI form 
+        /// Sets the passed treeview control(explorer view of folders) in the UI form 
         /// wherein the folders to be exported can be selected and assigns the ImageList to treeview control.
         /// </summary>
         /// <param name="p_FolderTree">treeview control contains folders.</param>
@@ -704,7 +704,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 119. Collects the checked folders under the passed node
+        /// Collects the checked folders under the passed node
         /// and returns whether any folder is selected.
         /// </summary>
         /// <param name="p_TreeNode">Node for which to check the status.</param>
@@ -782,7 +782,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
         }
         /// <summary>
-        /// 120. The defined method sets the naming convention based on user selection.
+        /// The defined method sets the naming convention based on user selection.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -829,7 +829,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 121. Sets the export type as Microsoft Exchange.
+        /// Sets the export type as Microsoft Exchange.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
@@ -975,7 +975,7 @@ namespace RalneLio.Tools.OutlookComponent
         }
 
         /// <summary>
-        /// 122. Sets the export type as PDF.
+        /// Sets the export type as PDF.
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs e</param>
