@@ -65,7 +65,7 @@ namespace RalneLio.Tools.OutlookComponent
                 string l_strOutputPath = null;
                 string l_FolderName = null;
 
-                // ExpItmCnt is reset again for every folder at 301.
+                // ExpItmCnt is reset again for every folder in the folder loop below.
                 ExpItmCnt = 0;
                 m_ExportType = p_ExpInfoObj.ExpAs;
                 m_DestFileName = p_ExpInfoObj.DestFileNameWithOutExt;
@@ -225,12 +225,12 @@ namespace RalneLio.Tools.OutlookComponent
                                             DataRow drExchangeMboxReaderId = l_MatchingRows[0];
 
                                             l_ExchangeUserCredentialsObj.SamAccountName = drExchangeMboxReaderId[ClassObjects.ResourceStrManager.GetString("MAILMAPPINGVIEW_DATAGRID_COLUMN_2", Common.Strings.AppLanguage)] as string;
-                                            bool m_bIsSelectedForExport = false;
-                                            m_bIsSelectedForExport = System.Convert.ToBoolean(drExchangeMboxReaderId["ELIGIBLEFOREXPORT"]);
+                                            bool l_bIsSelectedForExport = false;
+                                            l_bIsSelectedForExport = System.Convert.ToBoolean(drExchangeMboxReaderId["ELIGIBLEFOREXPORT"]);
                                             // A mailbox not marked eligible skips the whole key.
                                             // No writer is created, and the finally block still
                                             // runs.
-                                            if (!(m_bIsSelectedForExport))
+                                            if (!(l_bIsSelectedForExport))
                                             {
                                                 continue;
                                             }
@@ -242,11 +242,11 @@ namespace RalneLio.Tools.OutlookComponent
                                             }
 
                                             string l_strKey = ClassObjects.ResourceStrManager.GetString("MAILMAPPINGVIEW_DATAGRID_COLUMN_1", Common.Strings.AppLanguage);
-                                            string L_strVal = ClassObjects.ResourceStrManager.GetString("MAILMAPPINGVIEW_DATAGRID_COLUMN_2", Common.Strings.AppLanguage);
+                                            string l_strVal = ClassObjects.ResourceStrManager.GetString("MAILMAPPINGVIEW_DATAGRID_COLUMN_2", Common.Strings.AppLanguage);
                                             // The map pair uses the mapping row's column 1 value
                                             // as the name and its account column as the
                                             // destination.
-                                            AddFiles(drExchangeMboxReaderId[l_strKey] as string, drExchangeMboxReaderId[L_strVal] as string);
+                                            AddFiles(drExchangeMboxReaderId[l_strKey] as string, drExchangeMboxReaderId[l_strVal] as string);
 
                                             OutlookStyleUIObj.UpdateDestInExpPrg(l_ExchangeUserCredentialsObj.SamAccountName);
                                         }
@@ -271,7 +271,7 @@ namespace RalneLio.Tools.OutlookComponent
                                 // For MSG and EML, one directory per mailbox is made under the
                                 // destination. When it already exists, "(1)", "(2)" and so on are
                                 // appended. l_strExportFolderName keeps the chosen leaf name for
-                                // the folder paths built at 339. An empty mailbox name gives the
+                                // the folder paths built below. An empty mailbox name gives the
                                 // destination itself, which exists, so the first name used is
                                 // "(1)".
                                 int folderCount = 1;
@@ -322,11 +322,11 @@ namespace RalneLio.Tools.OutlookComponent
                         l_writerManager = new TORTEZA.WriterManager.WriterManager();
 
                         // EML gets no writer. m_IWriterObj is left null, because the finally block
-                        // clears it after every key, so folders are created on disk at 349
+                        // clears it after every key, so folders are created on disk below
                         // instead.
                         if (p_ExpInfoObj.ExpAs != ExportAs.EML)
                         {
-                            // Loaded by class name from the assembly path built at 83. A failure
+                            // Loaded by class name from the assembly path built above. A failure
                             // here throws into the per-key catch, and that key is skipped.
                             m_IWriterObj = l_writerManager.GetWriter(l_strUIAssmName, l_strUIClassName, args) as IWriter;
                             //Added below line to get info if one of the destined drive is full.
@@ -348,7 +348,7 @@ namespace RalneLio.Tools.OutlookComponent
                                 return;
                             }
 
-                            // Both counters restart for every folder, so the demo limit at 367 is
+                            // Both counters restart for every folder, so the demo limit below is
                             // counted per folder, not per run.
                             ExpItmCnt = 0;
                             m_AutoIncreamentName = 1;
@@ -416,8 +416,8 @@ namespace RalneLio.Tools.OutlookComponent
                                 OutlookStyleUIObj.UpdateFolderNmInExpPrg(l_PresenterFolderObj.m_strFolderName);
 
                                 // Items come from this folder's cached table when there is one.
-                                // Otherwise the reader enumerates the folder itself at 425. Keys
-                                // of l_FolderIdDict use the shortened unique id from 304.
+                                // Otherwise the reader enumerates the folder itself below. Keys
+                                // of l_FolderIdDict use the shortened unique id made above.
                                 if (l_FolderIdDict != null && l_FolderIdDict.ContainsKey(l_strUniqueFolderPath))
                                 {
                                     if (l_FolderIdDict != null && l_FolderIdDict[l_strUniqueFolderPath] != null)
@@ -533,7 +533,7 @@ namespace RalneLio.Tools.OutlookComponent
             }
             catch (Exception e)
             {
-                // ExportFailed is also set by the per-key catch and at 235.
+                // ExportFailed is also set by the per-key catch and the Exchange one.
                 ExportFailed = true;
                 LogObj.LogError(CLASS_NAME, "ExportFolders", e);
             }
@@ -542,9 +542,6 @@ namespace RalneLio.Tools.OutlookComponent
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void AddFiles(string p_strKey, string p_strVal)
         {
-            string KEY = p_strKey;
-            string VAL = p_strVal;
-
             try
             {
                 // Created here as well, so a call made before ExportFolders runs still has a list.
@@ -555,9 +552,9 @@ namespace RalneLio.Tools.OutlookComponent
 
                 // Pairs are stored as "key,value" strings, such as "Box,D:\Out\Box.pst". The same
                 // pair added twice is kept once.
-                if (!m_lstExportMap.Contains((KEY + "," + VAL)))
+                if (!m_lstExportMap.Contains((p_strKey + "," + p_strVal)))
                 {
-                    m_lstExportMap.Add((KEY + "," + VAL));
+                    m_lstExportMap.Add((p_strKey + "," + p_strVal));
                 }
             }
             catch (Exception e)
@@ -859,11 +856,11 @@ namespace RalneLio.Tools.OutlookComponent
 
                     if (m_ReaderId_Dict.ContainsKey(l_strReaderId))
                     {
-                        Dictionary<string, DataTable> l_tempDict = m_ReaderId_Dict[l_strReaderId];
+                        Dictionary<string, DataTable> l_FolderIdDict = m_ReaderId_Dict[l_strReaderId];
 
-                        if (l_tempDict != null && l_tempDict.ContainsKey(l_strUniqueFolderID))
+                        if (l_FolderIdDict != null && l_FolderIdDict.ContainsKey(l_strUniqueFolderID))
                         {
-                            p_dataTable = l_tempDict[l_strUniqueFolderID];
+                            p_dataTable = l_FolderIdDict[l_strUniqueFolderID];
 
                             // True when at least one row has [Select All] set. p_dataTable is
                             // handed back whenever the folder has a table, even when nothing in it
@@ -974,20 +971,20 @@ namespace RalneLio.Tools.OutlookComponent
                     //To Get a Journal id.
                     else if (p_item is JournalID)
                     {
-                        JournalID l_taskIdObj = p_item as JournalID;
-                        if (l_taskIdObj != null)
+                        JournalID l_journalIdObj = p_item as JournalID;
+                        if (l_journalIdObj != null)
                         {
-                            l_folderIdObj = l_taskIdObj.m_objFolderID;
+                            l_folderIdObj = l_journalIdObj.m_objFolderID;
                         }
                     }
 
                     //To Get a Distribution list id.
                     else if (p_item is DistributionListID)
                     {
-                        DistributionListID l_distributionListIDIDObj = p_item as DistributionListID;
-                        if (l_distributionListIDIDObj != null)
+                        DistributionListID l_distributionListIdObj = p_item as DistributionListID;
+                        if (l_distributionListIdObj != null)
                         {
-                            l_folderIdObj = l_distributionListIDIDObj.m_objFolderID;
+                            l_folderIdObj = l_distributionListIdObj.m_objFolderID;
                         }
                     }
 
