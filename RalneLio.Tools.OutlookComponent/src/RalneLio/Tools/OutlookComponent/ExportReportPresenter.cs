@@ -104,12 +104,12 @@ namespace RalneLio.Tools.OutlookComponent
         /// </summary>
         internal bool buttonSaveExport_Click(Dictionary<String, String> p_reportData)
         {
-            bool OK = false;
+            bool l_bSaved = false;
             bool l_writeFailed = false;
-            StreamWriter m_Writer = null;
+            StreamWriter l_Writer = null;
             FolderBrowserDialog l_FolderBrowserDialogObj = new FolderBrowserDialog();
-            string m_exeCutionFile = null;
-            string m_fileName = null;
+            string l_reportFile = null;
+            string l_fileStamp = null;
             try
             {
                 if (l_FolderBrowserDialogObj.ShowDialog() == DialogResult.OK)
@@ -117,7 +117,7 @@ namespace RalneLio.Tools.OutlookComponent
 
                     int l_fileIndx = 0;
                     string l_key = null;
-                    string m_value = null;
+                    string l_value = null;
                     string l_seperator = Common.Strings.Underscore;
 
                     DateTime l_Dt = DateTime.Now;
@@ -125,54 +125,54 @@ namespace RalneLio.Tools.OutlookComponent
                     // "5_3_2024_9_7__3"; a doubled separator sits before the seconds. Files from
                     // the same second produce the same name, so the existence loop below must
                     // stay.
-                    m_fileName = l_Dt.Day.ToString() + l_seperator + l_Dt.Month.ToString() + l_seperator + l_Dt.Year.ToString() + l_seperator + l_Dt.Hour.ToString() + l_seperator + l_Dt.Minute.ToString() + l_seperator + l_seperator + l_Dt.Second.ToString();
+                    l_fileStamp = l_Dt.Day.ToString() + l_seperator + l_Dt.Month.ToString() + l_seperator + l_Dt.Year.ToString() + l_seperator + l_Dt.Hour.ToString() + l_seperator + l_Dt.Minute.ToString() + l_seperator + l_seperator + l_Dt.Second.ToString();
                     string l_Dtstr = l_Dt.ToString();
                     // Appends the last two characters of the culture-formatted DateTime string, so
                     // this suffix depends on the current culture's format (e.g. "AM"/"PM" under
                     // en-US, the seconds digits under a 24-hour format).
-                    m_fileName += l_seperator + l_Dtstr.Substring(l_Dtstr.Length - 2);
+                    l_fileStamp += l_seperator + l_Dtstr.Substring(l_Dtstr.Length - 2);
 
                     try
                     {
-                        m_exeCutionFile = l_FolderBrowserDialogObj.SelectedPath.TrimEnd('\\') + @"\PrinoVex_ExportedPath_" + m_fileName + Common.Strings.Dot + Common.Strings.csv;
+                        l_reportFile = l_FolderBrowserDialogObj.SelectedPath.TrimEnd('\\') + @"\PrinoVex_ExportedPath_" + l_fileStamp + Common.Strings.Dot + Common.Strings.csv;
                         // Keeps a file that already exists: appends the counter before ".csv"
                         // until the name is free. Each pass appends to the previous name instead
                         // of replacing it, so names grow like "...0.csv", "...01.csv",
                         // "...012.csv".
-                        while (File.Exists(m_exeCutionFile))
+                        while (File.Exists(l_reportFile))
                         {
                             // Strips the extension so the counter lands in front of ".csv", not
                             // after it.
-                            m_exeCutionFile = Path.Combine(Path.GetDirectoryName(m_exeCutionFile), Path.GetFileNameWithoutExtension(m_exeCutionFile));
-                            m_exeCutionFile = m_exeCutionFile + l_fileIndx++ + Common.Strings.Dot + Common.Strings.csv;
+                            l_reportFile = Path.Combine(Path.GetDirectoryName(l_reportFile), Path.GetFileNameWithoutExtension(l_reportFile));
+                            l_reportFile = l_reportFile + l_fileIndx++ + Common.Strings.Dot + Common.Strings.csv;
                         }
 
                         // The second argument false overwrites rather than appends; the loop above
                         // has already picked a name that is not in use. Output is UTF-8 so
                         // non-ASCII mailbox and path names keep their characters.
-                        m_Writer = new StreamWriter(m_exeCutionFile, false, Encoding.UTF8);
+                        l_Writer = new StreamWriter(l_reportFile, false, Encoding.UTF8);
 
                         // The header row takes the grid's localized column titles, so the CSV
                         // header follows the UI language. It needs at least two columns in the
                         // grid, which ExportReport_Load adds.
-                        m_Writer.WriteLine(m_ExpRepViewObj.ExportedPathReport.Columns[0].HeaderText + Common.Strings.Comma + m_ExpRepViewObj.ExportedPathReport.Columns[1].HeaderText);
+                        l_Writer.WriteLine(m_ExpRepViewObj.ExportedPathReport.Columns[0].HeaderText + Common.Strings.Comma + m_ExpRepViewObj.ExportedPathReport.Columns[1].HeaderText);
                         
                         foreach (KeyValuePair<string, string> pair in p_reportData)
                         {
                             // Both fields are quoted so that commas, quotes or line breaks in
                             // mailbox names or paths cannot split a CSV field.
                             l_key = UpdateValueForCSV(pair.Key);
-                            m_value = UpdateValueForCSV(pair.Value);
-                            m_Writer.WriteLine(l_key + Common.Strings.Comma + m_value);
+                            l_value = UpdateValueForCSV(pair.Value);
+                            l_Writer.WriteLine(l_key + Common.Strings.Comma + l_value);
                         }
 
                         // The writer is closed here only when every row has been written. If an
                         // exception occurs first, the finally block below only clears the
                         // reference and does not close the stream.
-                        if (m_Writer != null)
+                        if (l_Writer != null)
                         {
-                            m_Writer.Close();
-                            m_Writer = null;
+                            l_Writer.Close();
+                            l_Writer = null;
                         }
 
                     }
@@ -183,7 +183,7 @@ namespace RalneLio.Tools.OutlookComponent
                     }
                     finally
                     {
-                        m_Writer = null;
+                        l_Writer = null;
                     }
                     #region ChangedFIleNamesInfo
                     // The second CSV is written only when renamed-file rows exist, so an export
@@ -195,34 +195,34 @@ namespace RalneLio.Tools.OutlookComponent
                             // Reuses the same timestamp so the two reports from one save share a
                             // name stem. l_fileIndx is not reset, so a clash here continues the
                             // counter from the first file.
-                            m_exeCutionFile = l_FolderBrowserDialogObj.SelectedPath.TrimEnd('\\') + @"\PrinoVex_LongPath_" + m_fileName + Common.Strings.Dot + Common.Strings.csv;
-                            while (File.Exists(m_exeCutionFile))
+                            l_reportFile = l_FolderBrowserDialogObj.SelectedPath.TrimEnd('\\') + @"\PrinoVex_LongPath_" + l_fileStamp + Common.Strings.Dot + Common.Strings.csv;
+                            while (File.Exists(l_reportFile))
                             {
-                                m_exeCutionFile = Path.Combine(Path.GetDirectoryName(m_exeCutionFile), Path.GetFileNameWithoutExtension(m_exeCutionFile));
-                                m_exeCutionFile = m_exeCutionFile + l_fileIndx++ + Common.Strings.Dot + Common.Strings.csv;
+                                l_reportFile = Path.Combine(Path.GetDirectoryName(l_reportFile), Path.GetFileNameWithoutExtension(l_reportFile));
+                                l_reportFile = l_reportFile + l_fileIndx++ + Common.Strings.Dot + Common.Strings.csv;
                             }
 
-                            m_Writer = new StreamWriter(m_exeCutionFile, false, Encoding.UTF8);
+                            l_Writer = new StreamWriter(l_reportFile, false, Encoding.UTF8);
                             l_key = null;
-                            m_value = null;
+                            l_value = null;
                             // The header comes from LongPathReport while the rows come from
                             // ChangedFileNamesReport; both grids must keep their columns in the
                             // same order.
-                            m_Writer.WriteLine(m_ExpRepViewObj.LongPathReport.Columns[0].HeaderText + Common.Strings.Comma + m_ExpRepViewObj.LongPathReport.Columns[1].HeaderText);
+                            l_Writer.WriteLine(m_ExpRepViewObj.LongPathReport.Columns[0].HeaderText + Common.Strings.Comma + m_ExpRepViewObj.LongPathReport.Columns[1].HeaderText);
 
                             foreach (DataRow row in m_ExpRepViewObj.ChangedFileNamesReport.Rows)
                             {
                                 // row[0] is the original name and row[1] the changed name, the
                                 // same order SetExptRptFileNameChange shows.
                                 l_key = UpdateValueForCSV(row[0].ToString());
-                                m_value = UpdateValueForCSV(row[1].ToString());
-                                m_Writer.WriteLine(l_key + Common.Strings.Comma + m_value);
+                                l_value = UpdateValueForCSV(row[1].ToString());
+                                l_Writer.WriteLine(l_key + Common.Strings.Comma + l_value);
                             }
 
-                            if (m_Writer != null)
+                            if (l_Writer != null)
                             {
-                                m_Writer.Close();
-                                m_Writer = null;
+                                l_Writer.Close();
+                                l_Writer = null;
                             }
 
                         }
@@ -233,17 +233,17 @@ namespace RalneLio.Tools.OutlookComponent
                         }
                         finally
                         {
-                            m_Writer = null;
+                            l_Writer = null;
                         }
 
                     }
                     #endregion ChangedFIleNamesInfo
-                    // The success alert and OK = true are reached only when every write
+                    // The success alert and l_bSaved = true are reached only when every write
                     // succeeded.
                     if (!l_writeFailed)
                     {
                         SysUtil.ShowAlert(Common.Strings.Company + Common.Strings.space + Common.Strings.Product, Common.Message.REPORT_SAVED_SUCCESS + Common.Strings.space + l_FolderBrowserDialogObj.SelectedPath, Choice.OK, IconType.Success);
-                        OK = true;
+                        l_bSaved = true;
                     }
                 }
             }
@@ -259,12 +259,12 @@ namespace RalneLio.Tools.OutlookComponent
                     l_FolderBrowserDialogObj.Dispose();
                 }
                 l_FolderBrowserDialogObj = null;
-                m_Writer = null;
+                l_Writer = null;
             }
 
             // Returns false when the user cancels the folder dialog and true after the alert has
             // been shown.
-            return OK;
+            return l_bSaved;
         }
 
         /// <summary>
