@@ -331,20 +331,20 @@ namespace RalneLio.Tools.OutlookComponent
         private void CreateFilePath(String p_strSelectedPath, ref String p_strFilePath, ref String p_strCurrentTime)
         {
             int intfilecount = 0;
-            string strtime = "_";
+            string strSeparator = "_";
             DateTime objtime = DateTime.Now;
-            string strMiliSec = null;
+            string strDateTimeText = null;
             try
             {
                 // Builds a name stamp as day_month_year_hour_minute__second with no zero padding
                 // and a double underscore before the seconds; for example 5 March 2024 at 09:07:03
                 // gives "5_3_2024_9_7__3".
-                p_strCurrentTime = objtime.Day.ToString() + strtime + objtime.Month.ToString() + strtime + objtime.Year.ToString() + strtime + objtime.Hour.ToString() + strtime + objtime.Minute.ToString() + strtime + strtime + objtime.Second.ToString();
-                strMiliSec = objtime.ToString();
+                p_strCurrentTime = objtime.Day.ToString() + strSeparator + objtime.Month.ToString() + strSeparator + objtime.Year.ToString() + strSeparator + objtime.Hour.ToString() + strSeparator + objtime.Minute.ToString() + strSeparator + strSeparator + objtime.Second.ToString();
+                strDateTimeText = objtime.ToString();
                 // The last two characters of the default DateTime.ToString() text are appended as
                 // a suffix; with the default culture and format these are not milliseconds, so the
                 // suffix only adds characters to the name.
-                p_strCurrentTime = p_strCurrentTime + strtime + strMiliSec.Substring(strMiliSec.Length - 2);
+                p_strCurrentTime = p_strCurrentTime + strSeparator + strDateTimeText.Substring(strDateTimeText.Length - 2);
                 // Trailing backslashes are trimmed so a drive root such as "C:\" gives a single
                 // separator.
                 p_strFilePath = p_strSelectedPath.TrimEnd('\\') + System.IO.Path.DirectorySeparatorChar + Common.Strings.ScanReportFileName + p_strCurrentTime + ".csv";
