@@ -52,35 +52,35 @@ namespace RalneLio.Tools.OutlookComponent.SysControls
 
         internal void SetFuilds(string p_strCapion, string p_strMessage, Choice p_objChoise,IconType p_IconType)
         {
-            string tempMsg = null;
+            string shownMsg = null;
             try
             {
                 sysLabel_Caption.Text = p_strCapion;
-                tempMsg = p_strMessage;
+                shownMsg = p_strMessage;
 
                 // Messages longer than 80 characters are split once at the last space within the
                 // first 79 characters. For example, a 100-character message with its last such
                 // space at index 70 becomes characters 0–69, a newline, then characters 71–99.
-                if (tempMsg.Length > 80)
+                if (shownMsg.Length > 80)
                 {
-                    tempMsg = p_strMessage.Substring(0, 79);
-                    int spaceChar = tempMsg.LastIndexOf(' ');
-                    if (spaceChar >= 0)
+                    shownMsg = p_strMessage.Substring(0, 79);
+                    int spaceIndex = shownMsg.LastIndexOf(' ');
+                    if (spaceIndex >= 0)
                     {
                         // The space itself is dropped; the remainder goes on the second line
                         // unwrapped, however long it is.
-                        tempMsg = p_strMessage.Substring(0, spaceChar);
-                        tempMsg = tempMsg + Environment.NewLine + p_strMessage.Substring(spaceChar + 1, p_strMessage.Length - (spaceChar + 1));
+                        shownMsg = p_strMessage.Substring(0, spaceIndex);
+                        shownMsg = shownMsg + Environment.NewLine + p_strMessage.Substring(spaceIndex + 1, p_strMessage.Length - (spaceIndex + 1));
                     }
                     else
                     {
                         // With no space in the first 79 characters, the message is shown whole on
                         // one line.
-                        tempMsg = p_strMessage;
+                        shownMsg = p_strMessage;
                     }
                 }
 
-                sysLabelMessage.Text = tempMsg;    
+                sysLabelMessage.Text = shownMsg;    
 
                 switch (p_objChoise)
                 {
