@@ -130,34 +130,34 @@ namespace RalneLio.Tools.OutlookComponent.View.AddFile
         private void sysButtonBrowseFilePath_Click(object sender, EventArgs e)
         {
             string methodName = "sysButtonBrowseFilePath_Click";
-            OpenFileDialog p_objOpenFileDialog = null;
+            OpenFileDialog l_objOpenFileDialog = null;
             try
             {
-              p_objOpenFileDialog = new OpenFileDialog();
+              l_objOpenFileDialog = new OpenFileDialog();
 
               // This compares references, not text: it matches only because the combo items are
               // the same "SMIME" string literal, which is interned. An item built at run time with
               // equal text would fall through to the other branch.
               if (this.comboBoxEncryptionType.SelectedItem == (object)"SMIME")
               {
-                p_objOpenFileDialog.Filter= "PFX Files(*.pfx)|*.pfx";
+                l_objOpenFileDialog.Filter= "PFX Files(*.pfx)|*.pfx";
               }
               else
               {
                 // An empty filter lets the dialog show every file, so OpenPGP key files are not
                 // limited to one extension.
-                p_objOpenFileDialog.Filter = "";
+                l_objOpenFileDialog.Filter = "";
               }
 
-              if(DialogResult.OK == p_objOpenFileDialog.ShowDialog())
+              if(DialogResult.OK == l_objOpenFileDialog.ShowDialog())
                 {
-                    this.sysTextBoxEncryptionFilePath.Text = p_objOpenFileDialog.FileName;
+                    this.sysTextBoxEncryptionFilePath.Text = l_objOpenFileDialog.FileName;
                 }
                 else
                 {
                 // The dialog is disposed only on cancel; after OK it is left for the garbage
                 // collector.
-                p_objOpenFileDialog.Dispose();
+                l_objOpenFileDialog.Dispose();
                 }
             }
             catch (Exception exception)
@@ -271,21 +271,21 @@ namespace RalneLio.Tools.OutlookComponent.View.AddFile
         private void sysButtonBrowseCSV_Click(object sender, EventArgs e)
         {
             string methodName = "sysButtonBrowseCSV_Click";
-            OpenFileDialog p_objOpenFileDialog = null;
+            OpenFileDialog l_objOpenFileDialog = null;
             try
             {
-                p_objOpenFileDialog = new OpenFileDialog();
-                p_objOpenFileDialog.Filter = "CSV Files(*.csv)|*.csv";
+                l_objOpenFileDialog = new OpenFileDialog();
+                l_objOpenFileDialog.Filter = "CSV Files(*.csv)|*.csv";
 
-                if (DialogResult.OK == p_objOpenFileDialog.ShowDialog())
+                if (DialogResult.OK == l_objOpenFileDialog.ShowDialog())
                 {
-                    this.sysTextBoxCSVpath.Text = p_objOpenFileDialog.FileName;
+                    this.sysTextBoxCSVpath.Text = l_objOpenFileDialog.FileName;
                 }
                 else
                 {
                   // The same rule as the key-file browse applies: disposed only when the dialog is
                   // cancelled.
-                  p_objOpenFileDialog.Dispose();
+                  l_objOpenFileDialog.Dispose();
                 }
             }
             catch (Exception exception)
