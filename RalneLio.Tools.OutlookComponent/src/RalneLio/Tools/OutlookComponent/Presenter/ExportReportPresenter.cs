@@ -169,46 +169,46 @@ namespace RalneLio.Tools.OutlookComponent.Presenter
         {
             // Builds the source column, then either a plain text column for Exchange exports or a
             // link column for all other types.
-            DataGridViewColumn dgvc = null;
-            DataGridViewColumn dgvColumnExch = null;
-            DataGridViewLinkColumn dgvlc = null;
+            DataGridViewColumn dgvSourceColumn = null;
+            DataGridViewColumn dgvExchangeColumn = null;
+            DataGridViewLinkColumn dgvLinkColumn = null;
             DataGridViewRow l_dgvRow = null;
             try
             {
-                dgvc = new DataGridViewTextBoxColumn();
-                dgvc.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_SOURCE_HEADERTEXT", Strings.AppLanguage);
-                dgvlc = new DataGridViewLinkColumn();
+                dgvSourceColumn = new DataGridViewTextBoxColumn();
+                dgvSourceColumn.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_SOURCE_HEADERTEXT", Strings.AppLanguage);
+                dgvLinkColumn = new DataGridViewLinkColumn();
                 // The link column is still created for Exchange, but it is not added to the grid.
                 if (ViewManager.m_ExportType == ExportAs.EXCHANGE)
                 {
-                    dgvColumnExch = new DataGridViewTextBoxColumn();
-                    dgvColumnExch.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_EXCHANGE_HEADERTEXT", Strings.AppLanguage);
+                    dgvExchangeColumn = new DataGridViewTextBoxColumn();
+                    dgvExchangeColumn.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_EXCHANGE_HEADERTEXT", Strings.AppLanguage);
                 }
                 else if (ExportAs.PST == ViewManager.m_ExportType)
                 {
-                    dgvlc.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_PST_HEADERTEXT", Strings.AppLanguage);
+                    dgvLinkColumn.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_PST_HEADERTEXT", Strings.AppLanguage);
                 }
                 else
                 {
-                    dgvlc.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_OTHERS_HEADERTEXT", Strings.AppLanguage);
+                    dgvLinkColumn.HeaderText = ClassObjects.ResourceStrManager.GetString("EXPORTREPORT_OTHERS_HEADERTEXT", Strings.AppLanguage);
                 }
 
-                dgvlc.Text = dgvlc.HeaderText;
-                dgvlc.UseColumnTextForLinkValue = true;
-                dgvlc.ActiveLinkColor = Color.White;
-                dgvlc.LinkBehavior = LinkBehavior.SystemDefault;
-                dgvlc.LinkColor = Color.Blue;
-                dgvlc.TrackVisitedState = true;
-                dgvlc.VisitedLinkColor = Color.YellowGreen;
+                dgvLinkColumn.Text = dgvLinkColumn.HeaderText;
+                dgvLinkColumn.UseColumnTextForLinkValue = true;
+                dgvLinkColumn.ActiveLinkColor = Color.White;
+                dgvLinkColumn.LinkBehavior = LinkBehavior.SystemDefault;
+                dgvLinkColumn.LinkColor = Color.Blue;
+                dgvLinkColumn.TrackVisitedState = true;
+                dgvLinkColumn.VisitedLinkColor = Color.YellowGreen;
 
-                p_dgView.Columns.Add(dgvc);
+                p_dgView.Columns.Add(dgvSourceColumn);
                 if (ViewManager.m_ExportType == ExportAs.EXCHANGE)
                 {
-                    p_dgView.Columns.Add(dgvColumnExch);
+                    p_dgView.Columns.Add(dgvExchangeColumn);
                 }
                 else
                 {
-                    p_dgView.Columns.Add(dgvlc);
+                    p_dgView.Columns.Add(dgvLinkColumn);
                 }
                 
                 
@@ -221,26 +221,26 @@ namespace RalneLio.Tools.OutlookComponent.Presenter
 
                     l_dgvRow = new DataGridViewRow();
 
-                    DataGridViewCell cell = new DataGridViewTextBoxCell();
+                    DataGridViewCell sourceCell = new DataGridViewTextBoxCell();
                     // With no comma, IndexOf returns -1 and Remove throws. Loading then stops with
                     // the error logged, and rows added before it stay in the grid.
-                    cell.Value = rowdata.Remove(rowdata.IndexOf(","));
-                    l_dgvRow.Cells.Add(cell);
+                    sourceCell.Value = rowdata.Remove(rowdata.IndexOf(","));
+                    l_dgvRow.Cells.Add(sourceCell);
                     if (ViewManager.m_ExportType == ExportAs.EXCHANGE)
                     {
-                        DataGridViewCell cellt = new DataGridViewTextBoxCell();
-                        cellt.Value = rowdata.Substring(rowdata.IndexOf(",") + 1);
-                        l_dgvRow.Cells.Add(cellt);
+                        DataGridViewCell targetCell = new DataGridViewTextBoxCell();
+                        targetCell.Value = rowdata.Substring(rowdata.IndexOf(",") + 1);
+                        l_dgvRow.Cells.Add(targetCell);
                        
                     }
                     else
                     {
-                        DataGridViewLinkCell cell1 = new DataGridViewLinkCell();
+                        DataGridViewLinkCell targetLinkCell = new DataGridViewLinkCell();
                         // Uses the same split as the Exchange branch, but shows the target as a
                         // link.
-                        cell1.Value = rowdata.Substring(rowdata.IndexOf(",") + 1);
-                        cell1.ActiveLinkColor = Color.Blue;
-                        l_dgvRow.Cells.Add(cell1);
+                        targetLinkCell.Value = rowdata.Substring(rowdata.IndexOf(",") + 1);
+                        targetLinkCell.ActiveLinkColor = Color.Blue;
+                        l_dgvRow.Cells.Add(targetLinkCell);
                     }
                     p_dgView.Rows.Add(l_dgvRow);
                 }
