@@ -221,14 +221,14 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 }
                 else
                 {
-                    FolderBrowserDialog openFileDialog1 = new FolderBrowserDialog();
-                    if (System.Windows.Forms.DialogResult.OK == openFileDialog1.ShowDialog())
+                    FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+                    if (System.Windows.Forms.DialogResult.OK == folderBrowserDialog.ShowDialog())
                     {                       
-                        m_ExpOptViewObj.sysTextBoxText = openFileDialog1.SelectedPath;
-                        m_ExpOptViewObj.DestPath = openFileDialog1.SelectedPath;
+                        m_ExpOptViewObj.sysTextBoxText = folderBrowserDialog.SelectedPath;
+                        m_ExpOptViewObj.DestPath = folderBrowserDialog.SelectedPath;
                     }
-                    openFileDialog1.Dispose();
-                    openFileDialog1 = null;
+                    folderBrowserDialog.Dispose();
+                    folderBrowserDialog = null;
                 }
             }
             catch (Exception ex)

@@ -182,8 +182,8 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                     {
                         // The path is split only on backslashes, so forward-slash paths are
                         // counted as a single part.
-                        string[] driveVar = m_ExpOptViewObj.DestPath.Split(@"\".ToCharArray());
-                        if (driveVar.Length != 2)
+                        string[] destPathParts = m_ExpOptViewObj.DestPath.Split(@"\".ToCharArray());
+                        if (destPathParts.Length != 2)
                         {
                             Util.ShowAlert(Common.Strings.Company,
                             Common.Strings.Company + " " + Common.Strings.Product,
