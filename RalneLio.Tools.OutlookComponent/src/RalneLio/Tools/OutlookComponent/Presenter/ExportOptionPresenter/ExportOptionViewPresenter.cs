@@ -311,10 +311,6 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 }
                 else if (this.m_ExpOptViewObj.ExpAs != Common.ExportAs.Office365)
                 {
-                    if (this.m_ExpOptViewObj.ExpAs == Common.ExportAs.MSG || this.m_ExpOptViewObj.ExpAs == Common.ExportAs.EML || this.m_ExpOptViewObj.ExpAs == Common.ExportAs.PDF)
-                    {
-                        bool nameConv = this.m_ExpOptViewObj.NameConv;
-                    }
                     // File targets (PST, MSG, EML, PDF) need a destination folder. Exchange and
                     // Office 365 do not go through these path checks.
                     if (string.IsNullOrEmpty(this.m_ExpOptViewObj.DestPath))
