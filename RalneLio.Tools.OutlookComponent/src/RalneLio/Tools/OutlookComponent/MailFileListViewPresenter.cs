@@ -633,7 +633,7 @@ namespace RalneLio.Tools.OutlookComponent
             try
             {
                 // Data is copied in chunks of 65,535 bytes.
-                intReadAtOnce = (int)(UInt16.MaxValue);
+                intReadAtOnce = UInt16.MaxValue;
                 strDestPath = GetFinalDestPath(p_strDestPath, p_objFile.Name);
 
                 // Used for saving the file to the destination
@@ -811,7 +811,7 @@ namespace RalneLio.Tools.OutlookComponent
 
                             long lngReadBytes = btChunk.Length;
 
-                            long lngRemBytes = p_intSize - (long)lngReadBytes;
+                            long lngRemBytes = p_intSize - lngReadBytes;
 
                             int iLoop = 1;
                             while (lngRemBytes > 0)
