@@ -61,12 +61,11 @@ namespace RalneLio.Tools.OutlookComponent
         internal static int GetAllFolderItemCount(FolderID p_FoldId, string p_ItemType)
         {
             int itemCount = 0;
-            FolderID foldId = p_FoldId;
             try
             {
                 // The reader id is read here but not used below.
-                string l_ReaderId = foldId.m_objMailboxId.m_strReaderID;
-                string l_FoldId = foldId.GetUniqueFolderID();
+                string l_ReaderId = p_FoldId.m_objMailboxId.m_strReaderID;
+                string l_FoldId = p_FoldId.GetUniqueFolderID();
                 // Drops the text from the last underscore onward, so the type suffix appended
                 // below replaces it. For example, "abc_12_Mail" becomes "abc_12" and then
                 // "abc_12_Calendar". An id with no underscore makes LastIndexOf return -1, Remove
@@ -153,13 +152,11 @@ namespace RalneLio.Tools.OutlookComponent
         {
             try
             {
-                string strView = p_strView;
-
                 // The view name must be one of the six listed names, and any other name is
                 // silently ignored. The key must also exist in ViewDict and map to a control of
                 // the matching type. Otherwise the lookup or the cast throws, and the catch logs
                 // it.
-                switch (strView)
+                switch (p_strView)
                 {
                     case "MailsViewUserControl":
                         MailsViewUserControl mailsViewContrl =
