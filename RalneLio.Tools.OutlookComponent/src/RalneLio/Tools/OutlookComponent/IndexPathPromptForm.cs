@@ -54,7 +54,7 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            string selectedPath = Convert.ToString(this.sysTextBoxPath.Text).Trim();
+            string selectedPath = this.sysTextBoxPath.Text.Trim();
             if (string.IsNullOrWhiteSpace(selectedPath))
             {
                 SysUtil.ShowAlert(Strings.Company + " " + Strings.Product, Common.Message.PLEASE_SELECT_FILE_PATH,
@@ -85,7 +85,7 @@ namespace RalneLio.Tools.OutlookComponent
                 fbd.Description = ClassObjects.ResourceStrManager.GetString("ADDFILEFORM_SELECT_FOLDER_DESCRIPTION", Strings.AppLanguage);
                 fbd.ShowNewFolderButton = true;
 
-                string currentPath = Convert.ToString(this.sysTextBoxPath.Text).Trim();
+                string currentPath = this.sysTextBoxPath.Text.Trim();
                 // The browser is preselected only with an existing folder, so a typed but missing
                 // path is ignored.
                 if (!string.IsNullOrWhiteSpace(currentPath) && Directory.Exists(currentPath))
@@ -103,7 +103,7 @@ namespace RalneLio.Tools.OutlookComponent
 
         private void sysButton_OK_Click(object sender, EventArgs e)
         {
-            string selectedPath = Convert.ToString(this.sysTextBoxPath.Text).Trim();
+            string selectedPath = this.sysTextBoxPath.Text.Trim();
             if (string.IsNullOrWhiteSpace(selectedPath))
             {
                 SysUtil.ShowAlert(Strings.Company + " " + Strings.Product, Common.Message.PLEASE_SELECT_FILE_PATH,

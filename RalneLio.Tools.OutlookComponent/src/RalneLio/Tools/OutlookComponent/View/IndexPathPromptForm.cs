@@ -53,9 +53,7 @@ namespace RalneLio.Tools.OutlookComponent.View
                 dlg.Description = ClassObjects.ResourceStrManager.GetString("ADDFILEFORM_SELECT_FOLDER_DESCRIPTION", Strings.AppLanguage);
                 dlg.ShowNewFolderButton = true;
 
-                // Convert.ToString turns a null Text into an empty string, so Trim cannot throw
-                // here.
-                var basePath = Convert.ToString(sysTextBoxPath.Text).Trim();
+                var basePath = sysTextBoxPath.Text.Trim();
                 // The browser opens at the typed folder only when it already exists; otherwise the
                 // dialog's default start folder is used.
                 if (!string.IsNullOrWhiteSpace(basePath) && Directory.Exists(basePath))
@@ -75,7 +73,7 @@ namespace RalneLio.Tools.OutlookComponent.View
         {
             // The typed text wins over any earlier browse result, and surrounding spaces are
             // removed before validation.
-            var textBoxPath = Convert.ToString(sysTextBoxPath.Text).Trim();
+            var textBoxPath = sysTextBoxPath.Text.Trim();
 
             if (string.IsNullOrWhiteSpace(textBoxPath))
             {
