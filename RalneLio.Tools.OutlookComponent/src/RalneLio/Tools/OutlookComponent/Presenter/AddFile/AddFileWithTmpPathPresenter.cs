@@ -126,7 +126,6 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.AddFile
         internal bool updateAppStoragePathFromXML(string p_UpatedPath)
         {
 
-            string strNewTempPath = p_UpatedPath;
             bool returnValue = false;
             XmlNodeList nodeList = null;
             XmlDocument xmldoc = null;
@@ -154,7 +153,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.AddFile
                             {
                                 if (node != null && node.Name.ToLower() == UserInput.AppStoragePath.ToLower() && node.Attributes[UserInput.RdrWriXMlAttributes.Path] != null)
                                 {
-                                    node.Attributes[UserInput.RdrWriXMlAttributes.Path].Value = strNewTempPath;
+                                    node.Attributes[UserInput.RdrWriXMlAttributes.Path].Value = p_UpatedPath;
                                     // The document is saved once per matching node. When several
                                     // nodes match, each one triggers a rewrite of the file.
                                     xmldoc.Save(UserInput.StorageReaderXmlFilePath);
