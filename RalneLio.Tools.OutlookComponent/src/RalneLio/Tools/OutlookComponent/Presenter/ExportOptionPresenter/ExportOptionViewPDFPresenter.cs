@@ -103,13 +103,13 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                         // method returns false.
                         return false;
                     }
-                    string textContent = m_ExpOptViewObj.sysTextBoxSamActNameText;
-                    if (!string.IsNullOrEmpty(textContent))
+                    string samAccountName = m_ExpOptViewObj.sysTextBoxSamActNameText;
+                    if (!string.IsNullOrEmpty(samAccountName))
                     {
                         TORTEZA.ADExchangeManager.ADOperations objADopr = new TORTEZA.ADExchangeManager.ADOperations();
                         // The underline or strikeout style below shows the user whether the
                         // account was found.
-                        status = objADopr.SearchUser(textContent);
+                        status = objADopr.SearchUser(samAccountName);
                         if (status)
                         {
                             m_ExpOptViewObj.setFontForSamAcctTextBox(FontStyle.Underline);
