@@ -136,7 +136,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
             string strDisplayName = "DisplayName";
             string strKey = string.Empty;
             string strValue = string.Empty;           
-            Dictionary<string, string> lstLocation = null;
+            Dictionary<string, string> dictTemplateNames = null;
 
             try
             {                
@@ -154,7 +154,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
 
                     if (nodeList != null && nodeList.Count > 0)
                     {
-                        lstLocation = new Dictionary<string, string>();
+                        dictTemplateNames = new Dictionary<string, string>();
 
                         foreach (XmlNode node in nodeList)
                         {
@@ -170,9 +170,9 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                                 // When a Name repeats, the first DisplayName wins and later
                                 // duplicates are ignored, because Add would throw on a duplicate
                                 // key.
-                                if (!lstLocation.ContainsKey(strKey))
+                                if (!dictTemplateNames.ContainsKey(strKey))
                                 {                                   
-                                    lstLocation.Add(strKey, strValue);
+                                    dictTemplateNames.Add(strKey, strValue);
                                 }
                             }
                         }
@@ -206,7 +206,7 @@ namespace RalneLio.Tools.OutlookComponent.Presenter.ExportOptionPresenter
                 strValue = null;             
             }
 
-            return lstLocation;
+            return dictTemplateNames;
         }
         #endregion
     }
