@@ -1688,23 +1688,23 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint latitude = BitConverter.ToUInt32(bytes, 0);
-				uint latitudeLocation = BitConverter.ToUInt32(bytes, 4);
+				uint latitudeDenominator = BitConverter.ToUInt32(bytes, 4);
 
-				uint destSecondsMin = BitConverter.ToUInt32(bytes, 8);
-				uint destSecondMinLoc = BitConverter.ToUInt32(bytes, 12);
+				uint destMinutes = BitConverter.ToUInt32(bytes, 8);
+				uint destMinutesDenominator = BitConverter.ToUInt32(bytes, 12);
 
-				uint destMinute = BitConverter.ToUInt32(bytes, 16);
-				uint destMinuteLoc = BitConverter.ToUInt32(bytes, 20);
+				uint destSeconds = BitConverter.ToUInt32(bytes, 16);
+				uint destSecondsDenominator = BitConverter.ToUInt32(bytes, 20);
 
-				gpsDestLatitude = ((Double)latitude / (Double)latitudeLocation).ToString();
+				gpsDestLatitude = ((Double)latitude / (Double)latitudeDenominator).ToString();
 				gpsDestLatitude = string.Format("{0}°", gpsDestLatitude);
 
-				gpsDestLatitude += " " + ((Double)destSecondsMin / (Double)destSecondMinLoc).ToString()
-														+ "' " + ((Double)destMinute / (Double)destMinuteLoc).ToString();
+				gpsDestLatitude += " " + ((Double)destMinutes / (Double)destMinutesDenominator).ToString()
+														+ "' " + ((Double)destSeconds / (Double)destSecondsDenominator).ToString();
 
 				// The text is compared after the "°" suffix is added, so it is tested as a whole
 				// string.
-				if (gpsDestLatitude.ToString() == "NaN") gpsDestLatitude = "0";
+				if (gpsDestLatitude == "NaN") gpsDestLatitude = "0";
 			}
 			catch (Exception ex)
 			{
@@ -1725,10 +1725,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint subjectDis = BitConverter.ToUInt32(subjectDistBytes, 0);
-				uint subDisLoc = BitConverter.ToUInt32(subjectDistBytes, 4);
+				uint subjectDisDenominator = BitConverter.ToUInt32(subjectDistBytes, 4);
 
 				// For example, 350/100 gives "3.5". A zero denominator gives NaN or infinity text.
-				subJectDis = ((Double)subjectDis / (Double)subDisLoc).ToString();
+				subJectDis = ((Double)subjectDis / (Double)subjectDisDenominator).ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1753,11 +1753,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint shutterValue = BitConverter.ToUInt32(ShutterBytes, 0);
-				uint shutterValLoc = BitConverter.ToUInt32(ShutterBytes, 4);
+				uint shutterDenominator = BitConverter.ToUInt32(ShutterBytes, 4);
 
 				// The value is divided out to a decimal APEX number. For example, 7/1 gives "AV =
 				// 7 APEX".
-				shutterSpeed = ((Double)shutterValue / (Double)shutterValLoc).ToString();
+				shutterSpeed = ((Double)shutterValue / (Double)shutterDenominator).ToString();
 				shutterSpeed = "AV = " + shutterSpeed + " APEX";
 			}
 			catch (Exception ex)
@@ -1865,10 +1865,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint destDistance = BitConverter.ToUInt32(bytes, 0);
-				uint destDistanceLoc = BitConverter.ToUInt32(bytes, 4);
+				uint destDistanceDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The distance is shown as a raw fraction. Its unit comes from tag 25.
-				gpsDestDist = destDistance.ToString() + " / " + destDistanceLoc.ToString();
+				gpsDestDist = destDistance.ToString() + " / " + destDistanceDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1892,10 +1892,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint destBearing = BitConverter.ToUInt32(bytes, 0);
-				uint destBearingLoc = BitConverter.ToUInt32(bytes, 4);
+				uint destBearingDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The bearing is shown as a raw fraction. Its reference comes from tag 23.
-				gpsDestBearing = destBearing.ToString() + " / " + destBearingLoc.ToString();
+				gpsDestBearing = destBearing.ToString() + " / " + destBearingDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1919,10 +1919,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint imgDir = BitConverter.ToUInt32(bytes, 0);
-				uint imgDirCalcType = BitConverter.ToUInt32(bytes, 4);
+				uint imgDirDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The direction is shown as a raw fraction. Its reference comes from tag 16.
-				gpsImgDir = imgDir.ToString() + " / " + imgDirCalcType.ToString();
+				gpsImgDir = imgDir.ToString() + " / " + imgDirDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1946,11 +1946,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint track = BitConverter.ToUInt32(bytes, 0);
-				uint button = BitConverter.ToUInt32(bytes, 4);
+				uint trackDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The track is shown as a raw fraction in degrees. Whether it is true or magnetic
 				// comes from tag 14.
-				gpsTrack = track.ToString() + " / " + button.ToString();
+				gpsTrack = track.ToString() + " / " + trackDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1974,11 +1974,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint speed = BitConverter.ToUInt32(bytes, 0);
-				uint speedValue = BitConverter.ToUInt32(bytes, 4);
+				uint speedDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The speed is shown as a raw fraction. Its unit is given by the separate speed
 				// reference tag.
-				gpsSpeed = speed.ToString() + " / " + speedValue.ToString();
+				gpsSpeed = speed.ToString() + " / " + speedDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -1999,10 +1999,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint dop = BitConverter.ToUInt32(bytes, 0);
-				uint dopLocation = BitConverter.ToUInt32(bytes, 4);
+				uint dopDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The dilution of precision is kept as a raw fraction, such as "25 / 10".
-				gpsDop = dop.ToString() + " / " + dopLocation.ToString();
+				gpsDop = dop.ToString() + " / " + dopDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2048,11 +2048,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint altitude = BitConverter.ToUInt32(bytes, 0);
-				uint altLocation = BitConverter.ToUInt32(bytes, 4);
+				uint altitudeDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// The altitude is kept as a raw fraction, for example "1234 / 10" for 123.4.
 				// Whether it is above or below sea level comes from the separate tag 5.
-				gpsAltitude = altitude.ToString() + " / " + altLocation.ToString();
+				gpsAltitude = altitude.ToString() + " / " + altitudeDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2078,23 +2078,23 @@ namespace TORTEZA.SysMessagingItems
 				// The layout is the same as for latitude: three numerator and denominator pairs of
 				// 4 bytes each. Fewer than 24 bytes ends in a logged error and a null result.
 				uint longitude = BitConverter.ToUInt32(bytes, 0);
-				uint longitudeLocation = BitConverter.ToUInt32(bytes, 4);
+				uint longitudeDenominator = BitConverter.ToUInt32(bytes, 4);
 
-				uint lonSeconds = BitConverter.ToUInt32(bytes, 8);
-				uint lonSecondsLoc = BitConverter.ToUInt32(bytes, 12);
+				uint lonMinutes = BitConverter.ToUInt32(bytes, 8);
+				uint lonMinutesDenominator = BitConverter.ToUInt32(bytes, 12);
 
-				uint lonMinute = BitConverter.ToUInt32(bytes, 16);
-				uint lonMinLoc = BitConverter.ToUInt32(bytes, 20);
+				uint lonSeconds = BitConverter.ToUInt32(bytes, 16);
+				uint lonSecondsDenominator = BitConverter.ToUInt32(bytes, 20);
 
-				gpsLongitude = ((Double)longitude / (Double)longitudeLocation).ToString();
+				gpsLongitude = ((Double)longitude / (Double)longitudeDenominator).ToString();
 				gpsLongitude = string.Format("{0}°", gpsLongitude);
 
-					gpsLongitude += " " + ((Double)lonSeconds / (Double)lonSecondsLoc).ToString()
-														+ "' " + ((Double)lonMinute / (Double)lonMinLoc).ToString();
+					gpsLongitude += " " + ((Double)lonMinutes / (Double)lonMinutesDenominator).ToString()
+														+ "' " + ((Double)lonSeconds / (Double)lonSecondsDenominator).ToString();
 
 				// The comparison is against the whole composed text, which already contains "°" at
 				// this point.
-				if (gpsLongitude.ToString() == "NaN") gpsLongitude = "0";
+				if (gpsLongitude == "NaN") gpsLongitude = "0";
 			}
 			catch (Exception ex)
 			{
@@ -2120,26 +2120,26 @@ namespace TORTEZA.SysMessagingItems
 				// The value must hold three 8-byte rationals, 24 bytes in all. A shorter array
 				// makes BitConverter throw, the error is logged, and null is returned.
 				uint latitude = BitConverter.ToUInt32(bytes, 0);
-				uint latitudeLocation = BitConverter.ToUInt32(bytes, 4);
+				uint latitudeDenominator = BitConverter.ToUInt32(bytes, 4);
 
-				uint secondsMin = BitConverter.ToUInt32(bytes, 8);
-				uint secondsMinLoc = BitConverter.ToUInt32(bytes, 12);
+				uint minutes = BitConverter.ToUInt32(bytes, 8);
+				uint minutesDenominator = BitConverter.ToUInt32(bytes, 12);
 
-				uint minute = BitConverter.ToUInt32(bytes, 16);
-				uint minuteLoc = BitConverter.ToUInt32(bytes, 20);
+				uint seconds = BitConverter.ToUInt32(bytes, 16);
+				uint secondsDenominator = BitConverter.ToUInt32(bytes, 20);
 
 				// A zero denominator does not throw, because double division yields NaN or
 				// infinity. The resulting text then carries that culture-formatted symbol.
-				gpsLatitude = ((Double)latitude / (Double)latitudeLocation).ToString();
+				gpsLatitude = ((Double)latitude / (Double)latitudeDenominator).ToString();
 				gpsLatitude = string.Format("{0}°", gpsLatitude);
 
 				// The text is built as degrees, then the value at bytes 8 to 11 divided by its
 				// own denominator, then seconds. For example, 40/1, 26/1 and 4614/100 give "40°
 				// 26' 46.14".
-				gpsLatitude += " " + ((Double)secondsMin / (Double)secondsMinLoc).ToString()
-													+ "' " + ((Double)minute / (Double)minuteLoc).ToString();
+				gpsLatitude += " " + ((Double)minutes / (Double)minutesDenominator).ToString()
+													+ "' " + ((Double)seconds / (Double)secondsDenominator).ToString();
 
-				if (gpsLatitude.ToString() == "NaN") gpsLatitude = "0";
+				if (gpsLatitude == "NaN") gpsLatitude = "0";
 			}
 			catch (Exception ex)
 			{
@@ -2166,13 +2166,13 @@ namespace TORTEZA.SysMessagingItems
 				// With the rational 50/1 the result reads "50 mm (50 / 1)". The decimal separator
 				// follows the current culture.
 				uint focalLength = BitConverter.ToUInt32(bytes, 0);
-				uint focalLengthLoc = BitConverter.ToUInt32(bytes, 4);
+				uint focalLengthDenominator = BitConverter.ToUInt32(bytes, 4);
 
-				fLength = ((Double)focalLength / (Double)focalLengthLoc).ToString();
+				fLength = ((Double)focalLength / (Double)focalLengthDenominator).ToString();
 
 				// The decimal value comes first and the original fraction is kept in brackets, so
 				// the exact stored value is still visible.
-				fLength = fLength + " mm (" + focalLength.ToString() + " / " + focalLengthLoc.ToString() + ")";
+				fLength = fLength + " mm (" + focalLength.ToString() + " / " + focalLengthDenominator.ToString() + ")";
 			}
 			catch (Exception ex)
 			{
@@ -2196,11 +2196,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint maxVal = BitConverter.ToUInt32(bytes, 0);
-				uint maxValLoc = BitConverter.ToUInt32(bytes, 4);
+				uint maxValDenominator = BitConverter.ToUInt32(bytes, 4);
 
 				// For example, 35/10 gives "AV = 3.5 APEX". A zero denominator gives NaN or
 				// infinity text instead of throwing.
-				maxApperVal = ((Double)maxVal / (Double)maxValLoc).ToString();
+				maxApperVal = ((Double)maxVal / (Double)maxValDenominator).ToString();
 				maxApperVal = "AV = " + maxApperVal + " APEX";
 			}
 			catch (Exception ex)
@@ -2226,11 +2226,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				int exBias = BitConverter.ToInt32(exposureBias, 0);
-				int exBiasLocation = BitConverter.ToInt32(exposureBias, 4);
+				int exBiasDenominator = BitConverter.ToInt32(exposureBias, 4);
 
 				// The numerator and denominator are shown as read, signed, with no division. A
 				// zero denominator is kept as "/ 0".
-				exBiasValue = exBias.ToString() + " / " + exBiasLocation.ToString();
+				exBiasValue = exBias.ToString() + " / " + exBiasDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2251,10 +2251,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint brightVal = BitConverter.ToUInt32(brightnessBytes, 0);
-				uint brightness = BitConverter.ToUInt32(brightnessBytes, 4);
+				uint brightnessDenominator = BitConverter.ToUInt32(brightnessBytes, 4);
 
 				// The raw fraction is kept as text, such as "512 / 100", with no division.
-				brightnessValue = brightVal.ToString() + " / " + brightness.ToString();
+				brightnessValue = brightVal.ToString() + " / " + brightnessDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2279,10 +2279,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint aperture = BitConverter.ToUInt32(apertureBytes, 0);
-				uint apertureLoc = BitConverter.ToUInt32(apertureBytes, 4);
+				uint apertureDenominator = BitConverter.ToUInt32(apertureBytes, 4);
 
 				// For example, 297/100 gives "AV = 2.97 APEX".
-				apertureVal = ((Double)aperture / (Double)apertureLoc).ToString();
+				apertureVal = ((Double)aperture / (Double)apertureDenominator).ToString();
 
 				apertureVal = "AV = " + apertureVal + " APEX";
 			}
@@ -2309,10 +2309,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint compressValue = BitConverter.ToUInt32(compressedBits, 0);
-				uint compLocationValue = BitConverter.ToUInt32(compressedBits, 4);
+				uint compressDenominator = BitConverter.ToUInt32(compressedBits, 4);
 
 				// The raw fraction is kept as text, for example "4 / 1".
-				compressVal = compressValue.ToString() + " / " + compLocationValue.ToString();
+				compressVal = compressValue.ToString() + " / " + compressDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -2336,11 +2336,11 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint FNumber = BitConverter.ToUInt32(exposureBytes, 0);
-				uint FNumberLocation = BitConverter.ToUInt32(exposureBytes, 4);
+				uint FNumberDenominator = BitConverter.ToUInt32(exposureBytes, 4);
 
 				// With the rational 28/10 the result reads "f / 2.8 (28 / 10)".
-				FValue = ((Double)FNumber / (Double)FNumberLocation).ToString();
-				FValue = "f / " + FValue + " (" + FNumber.ToString() + " / " + FNumberLocation.ToString() + ")";
+				FValue = ((Double)FNumber / (Double)FNumberDenominator).ToString();
+				FValue = "f / " + FValue + " (" + FNumber.ToString() + " / " + FNumberDenominator.ToString() + ")";
 			}
 			catch (Exception ex)
 			{
@@ -2365,10 +2365,10 @@ namespace TORTEZA.SysMessagingItems
 			try
 			{
 				uint exposure = BitConverter.ToUInt32(exposureBytes, 0);
-				uint exposureLocation = BitConverter.ToUInt32(exposureBytes, 4);
+				uint exposureDenominator = BitConverter.ToUInt32(exposureBytes, 4);
 				// The fraction is kept unreduced. For example, 1/250 s reads "1 / 250", and
 				// 10/2500 stays "10 / 2500".
-				exposureTime = exposure.ToString() + " / " + exposureLocation.ToString();
+				exposureTime = exposure.ToString() + " / " + exposureDenominator.ToString();
 			}
 			catch (Exception ex)
 			{
@@ -4444,25 +4444,25 @@ namespace TORTEZA.SysMessagingItems
 		/// <returns>GPS version string</returns>
 		private string GetGPSVersion(Byte[] propValue)
 		{
-			int propValue2;
+			int versionPart;
 			string hexVersion = null;
 			try
 			{
 				// The four version bytes are read in order and each is shown in hex. For example,
 				// 2,2,0,0 gives "(2, 2, 0, 0)".
-				int.TryParse(propValue[0].ToString(), out propValue2);
-				hexVersion = hexVersion + "(" + ConvertDecimalToHex(propValue2);
+				int.TryParse(propValue[0].ToString(), out versionPart);
+				hexVersion = hexVersion + "(" + ConvertDecimalToHex(versionPart);
 
-				int.TryParse(propValue[1].ToString(), out propValue2);
-				hexVersion = hexVersion + ", " + ConvertDecimalToHex(propValue2);
+				int.TryParse(propValue[1].ToString(), out versionPart);
+				hexVersion = hexVersion + ", " + ConvertDecimalToHex(versionPart);
 
-				int.TryParse(propValue[2].ToString(), out propValue2);
-				hexVersion = hexVersion + ", " + ConvertDecimalToHex(propValue2);
+				int.TryParse(propValue[2].ToString(), out versionPart);
+				hexVersion = hexVersion + ", " + ConvertDecimalToHex(versionPart);
 
 				// If the array has fewer than four bytes, the exception stops the build. The
 				// partly built text, such as "(2, 2", is what gets returned.
-				int.TryParse(propValue[3].ToString(), out propValue2);
-				hexVersion = hexVersion + ", " + ConvertDecimalToHex(propValue2) + ")";
+				int.TryParse(propValue[3].ToString(), out versionPart);
+				hexVersion = hexVersion + ", " + ConvertDecimalToHex(versionPart) + ")";
 			}
 			catch (Exception ex)
 			{
@@ -4548,15 +4548,15 @@ namespace TORTEZA.SysMessagingItems
 			string flashMode = null;
 			try
 			{
-				string val = ConvertDecimalToHex(FlashStatus);
+				string hexFlashStatus = ConvertDecimalToHex(FlashStatus);
 
-				if (!string.IsNullOrEmpty(val))
+				if (!string.IsNullOrEmpty(hexFlashStatus))
 				{
-					val = val.PadLeft(4, '0');
+					hexFlashStatus = hexFlashStatus.PadLeft(4, '0');
 				}
 
 				//To find out what the Flash is doing
-				switch (val)
+				switch (hexFlashStatus)
 				{
 					case "0000":
 					flashMode = "Flash did not fire";
