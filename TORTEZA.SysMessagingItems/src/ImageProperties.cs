@@ -31,30 +31,30 @@ namespace TORTEZA.SysMessagingItems
                 // of another type.
                 if (p_MetaDataProperties is ImageProperties)
                 {
-                    ImageProperties s = p_MetaDataProperties as ImageProperties;
-                    Extension = s.Extension;
-                    FileName = s.FileName;
-                    IsHidden = s.IsHidden;
-                    IsReadOnly = s.IsReadOnly;
-                    LastAccessTimeDate = s.LastAccessTimeDate;
-                    LastModifiedDate = s.LastModifiedDate;
+                    ImageProperties objImageProperties = p_MetaDataProperties as ImageProperties;
+                    Extension = objImageProperties.Extension;
+                    FileName = objImageProperties.FileName;
+                    IsHidden = objImageProperties.IsHidden;
+                    IsReadOnly = objImageProperties.IsReadOnly;
+                    LastAccessTimeDate = objImageProperties.LastAccessTimeDate;
+                    LastModifiedDate = objImageProperties.LastModifiedDate;
                     // A new dictionary is built from the source's entries, so adding or removing
                     // extra properties on either record later does not affect the other.
-                    m_ExtraProperty = new System.Collections.Generic.Dictionary<string, string>(s.m_ExtraProperty);
-                    Size = s.Size;
-                    Attributes = s.Attributes;
-                    AttchmentType = s.AttchmentType;
-                    CreationDate = s.CreationDate;
-                    Width = s.Width;
-                    Height = s.Height;
-                    BitDepth = s.BitDepth;
-                    DateTaken = s.DateTaken;
-                    HorizontalResolution = s.HorizontalResolution;
-                    VerticalResolution = s.VerticalResolution;
-                    Resolution = s.Resolution;
-                    FileAttributes = s.FileAttributes;
-                    Type = s.Type;
-                    IsArchive = s.IsArchive;
+                    m_ExtraProperty = new System.Collections.Generic.Dictionary<string, string>(objImageProperties.m_ExtraProperty);
+                    Size = objImageProperties.Size;
+                    Attributes = objImageProperties.Attributes;
+                    AttchmentType = objImageProperties.AttchmentType;
+                    CreationDate = objImageProperties.CreationDate;
+                    Width = objImageProperties.Width;
+                    Height = objImageProperties.Height;
+                    BitDepth = objImageProperties.BitDepth;
+                    DateTaken = objImageProperties.DateTaken;
+                    HorizontalResolution = objImageProperties.HorizontalResolution;
+                    VerticalResolution = objImageProperties.VerticalResolution;
+                    Resolution = objImageProperties.Resolution;
+                    FileAttributes = objImageProperties.FileAttributes;
+                    Type = objImageProperties.Type;
+                    IsArchive = objImageProperties.IsArchive;
                 }
                 else
                 {

@@ -84,7 +84,7 @@ namespace TORTEZA.SysMessagingItems
         {
             MailID objMailID = null;
             Char c = '_';
-            string str = string.Empty;
+            string strFolderUniqueID = string.Empty;
             if (p_strUniqueID.Contains(c.ToString()) == true)
             {
                 string[] strArrID = p_strUniqueID.Split(c);
@@ -93,8 +93,8 @@ namespace TORTEZA.SysMessagingItems
                     objMailID = new MailID();
                     // Cutting at the last '_' keeps the folder's own separators intact for
                     // FolderID.GetFolderObject.
-                    str = p_strUniqueID.Substring(0, p_strUniqueID.LastIndexOf(c));
-                    objMailID.m_objFolderID = FolderID.GetFolderObject(str);
+                    strFolderUniqueID = p_strUniqueID.Substring(0, p_strUniqueID.LastIndexOf(c));
+                    objMailID.m_objFolderID = FolderID.GetFolderObject(strFolderUniqueID);
                     objMailID.m_strGenericID = strArrID[strArrID.Length - 1];
                     objMailID.m_strMailID = strArrID[strArrID.Length - 1];
                 }

@@ -42,8 +42,8 @@ namespace TORTEZA.SysMessagingItems
             }
             else
             {
-                MailboxID temp = (MailboxID)obj;
-                if (string.Equals(temp.m_strMailboxID, m_strMailboxID) && string.Equals(temp.m_strReaderID, m_strReaderID))
+                MailboxID objOther = (MailboxID)obj;
+                if (string.Equals(objOther.m_strMailboxID, m_strMailboxID) && string.Equals(objOther.m_strReaderID, m_strReaderID))
                     return true;
                 else
                     return false;
@@ -68,14 +68,14 @@ namespace TORTEZA.SysMessagingItems
         public static MailboxID GetMailboxObject(string p_str)
         {
             MailboxID objMailboxID = null;
-            string[] str = null;
+            string[] strArrID = null;
             Char c = '_';
             if (string.IsNullOrEmpty(p_str))
                 return null;
-            str = p_str.Split(c);
-            if (str.Length == 2)
+            strArrID = p_str.Split(c);
+            if (strArrID.Length == 2)
             {
-                objMailboxID = new MailboxID(str[0], str[1]);
+                objMailboxID = new MailboxID(strArrID[0], strArrID[1]);
             }
             return objMailboxID;
         }

@@ -574,104 +574,104 @@ namespace TORTEZA.SysMessagingItems
 			{
 				// A null source casts to a null reference without throwing, which is why the null
 				// check comes after the cast rather than before it.
-				NoteItem o = (NoteItem)source;
-				if (o == null)
+				NoteItem objNote = (NoteItem)source;
+				if (objNote == null)
 					return false;
 				// This field belongs to the base class. It is copied here so the copy keeps the
 				// source's message class type along with its note fields.
-				m_objIPMClassType = o.m_objIPMClassType;
-				m_Note_ID = o.Note_ID;
-				m__Reserved4 = o.m__Reserved4;
-				m__Reserved5 = o.m__Reserved5;
-				m_AlternateRecipientAllowed = o.AlternateRecipientAllowed;
+				m_objIPMClassType = objNote.m_objIPMClassType;
+				m_Note_ID = objNote.Note_ID;
+				m__Reserved4 = objNote.m__Reserved4;
+				m__Reserved5 = objNote.m__Reserved5;
+				m_AlternateRecipientAllowed = objNote.AlternateRecipientAllowed;
 				// ArrayList.Clone gives this item its own list, so adding to or removing from one
 				// item's attachments does not change the other's. The attachment objects inside
 				// are still shared between both lists. When the source has no list, this item
 				// keeps whatever list it already had.
-				if (o.m_Attachments != null)
-					m_Attachments = (ArrayList)o.m_Attachments.Clone();
-				m_AutoForwarded = o.AutoForwarded;
-				m_BCC = o.BCC;
+				if (objNote.m_Attachments != null)
+					m_Attachments = (ArrayList)objNote.m_Attachments.Clone();
+				m_AutoForwarded = objNote.AutoForwarded;
+				m_BCC = objNote.BCC;
 				// This field is read directly rather than through sourceFileName. The property
 				// only wraps the field, so the result is the same either way.
-				this.m_sourceFileName = o.m_sourceFileName;
-				m_BillingInformation = o.BillingInformation;
-				m_Body = o.Body;
-				m_BodyFormat = o.BodyFormat;
-				m_Categories = o.Categories;
-				m_CC = o.CC;
-				m_Color = o.Color;
-				m_Companies = o.Companies;
-				m_Contacts = o.Contacts;
-				m_ConversationIndex = o.ConversationIndex;
-				m_ConversationTopic = o.ConversationTopic;
-				m_CreationTime = o.CreationTime;
-				m_DeferredDeliveryTime = o.DeferredDeliveryTime;
-				m_DeleteAfterSubmit = o.DeleteAfterSubmit;
-				m_DownloadPictures = o.DownloadPictures;
-				m_EntryID = o.EntryID;
-				m_ExpiryTime = o.ExpiryTime;
-				m_Flags = o.Flags;
-				m_FlagDueBy = o.FlagDueBy;
-				m_FlagIcon = o.FlagIcon;
-				m_FlagRequest = o.FlagRequest;
-				m_FlagStatus = o.FlagStatus;
-				m_FolderPath = o.FolderPath;
-				m_Height = o.Height;
-				m_HidePaperClip = o.HidePaperClip;
-				m_HTMLBody = o.HTMLBody;
-				m_Importance = o.Importance;
-				m_InternetCodepage = o.InternetCodepage;
-				m_LastModificationTime = o.LastModificationTime;
-				m_Left = o.Left;
-				m_Mileage = o.Mileage;
-				m_Modified = o.Modified;
-				m_NoAging = o.NoAging;
-				m_OriginatorDeliveryReportRequested = o.OriginatorDeliveryReportRequested;
-				m_OutlookInternalVersion = o.OutlookInternalVersion;
-				m_OutlookVersion = o.OutlookVersion;
-				m_ReadReceiptRequested = o.ReadReceiptRequested;
-				m_ReceivedByEntryID = o.ReceivedByEntryID;
-				m_ReceivedByName = o.ReceivedByName;
-				m_ReceivedOnBehalfOfEntryID = o.ReceivedOnBehalfOfEntryID;
-				m_ReceivedOnBehalfOfName = o.ReceivedOnBehalfOfName;
+				this.m_sourceFileName = objNote.m_sourceFileName;
+				m_BillingInformation = objNote.BillingInformation;
+				m_Body = objNote.Body;
+				m_BodyFormat = objNote.BodyFormat;
+				m_Categories = objNote.Categories;
+				m_CC = objNote.CC;
+				m_Color = objNote.Color;
+				m_Companies = objNote.Companies;
+				m_Contacts = objNote.Contacts;
+				m_ConversationIndex = objNote.ConversationIndex;
+				m_ConversationTopic = objNote.ConversationTopic;
+				m_CreationTime = objNote.CreationTime;
+				m_DeferredDeliveryTime = objNote.DeferredDeliveryTime;
+				m_DeleteAfterSubmit = objNote.DeleteAfterSubmit;
+				m_DownloadPictures = objNote.DownloadPictures;
+				m_EntryID = objNote.EntryID;
+				m_ExpiryTime = objNote.ExpiryTime;
+				m_Flags = objNote.Flags;
+				m_FlagDueBy = objNote.FlagDueBy;
+				m_FlagIcon = objNote.FlagIcon;
+				m_FlagRequest = objNote.FlagRequest;
+				m_FlagStatus = objNote.FlagStatus;
+				m_FolderPath = objNote.FolderPath;
+				m_Height = objNote.Height;
+				m_HidePaperClip = objNote.HidePaperClip;
+				m_HTMLBody = objNote.HTMLBody;
+				m_Importance = objNote.Importance;
+				m_InternetCodepage = objNote.InternetCodepage;
+				m_LastModificationTime = objNote.LastModificationTime;
+				m_Left = objNote.Left;
+				m_Mileage = objNote.Mileage;
+				m_Modified = objNote.Modified;
+				m_NoAging = objNote.NoAging;
+				m_OriginatorDeliveryReportRequested = objNote.OriginatorDeliveryReportRequested;
+				m_OutlookInternalVersion = objNote.OutlookInternalVersion;
+				m_OutlookVersion = objNote.OutlookVersion;
+				m_ReadReceiptRequested = objNote.ReadReceiptRequested;
+				m_ReceivedByEntryID = objNote.ReceivedByEntryID;
+				m_ReceivedByName = objNote.ReceivedByName;
+				m_ReceivedOnBehalfOfEntryID = objNote.ReceivedOnBehalfOfEntryID;
+				m_ReceivedOnBehalfOfName = objNote.ReceivedOnBehalfOfName;
 				// The property is named ReceivedTime, but its backing field is m_ReceivedDateTime,
 				// so the names do not line up here.
-				m_ReceivedDateTime = o.ReceivedTime;
-				m_RecipientReassignmentProhibited = o.RecipientReassignmentProhibited;
-				m_ReminderOverrideDefault = o.ReminderOverrideDefault;
-				m_ReminderPlaySound = o.ReminderPlaySound;
-				m_ReminderSet = o.ReminderSet;
-				m_ReminderSoundFile = o.ReminderSoundFile;
-				m_ReminderTime = o.ReminderTime;
-				m_ReplyRecipientNames = o.ReplyRecipientNames;
-				m_RTFBody = o.RTFBody;
-				m_SenderEmailAddress = o.SenderEmailAddress;
-				m_SenderEmailType = o.SenderEmailType;
-				m_SenderEntryID = o.SenderEntryID;
-				m_SenderName = o.SenderName;
-				m_Sensitivity = o.Sensitivity;
-				m_Sent = o.Sent;
-				m_SentOn = o.SentOn;
-				m_SentOnBehalfOfEmailAddress = o.SentOnBehalfOfEmailAddress;
-				m_SentOnBehalfOfEmailType = o.SentOnBehalfOfEmailType;
-				m_SentOnBehalfOfEntryID = o.SentOnBehalfOfEntryID;
-				m_SentOnBehalfOfName = o.SentOnBehalfOfName;
-				m_Size = o.Size;
-				m_Subject = o.Subject;
-				m_Submitted = o.Submitted;
-				m_To = o.To;
-				m_Top = o.Top;
-				m_UnRead = o.UnRead;
-				m_VotingOptions = o.VotingOptions;
-				m_VotingResponse = o.VotingResponse;
-				m_Width = o.Width;
-				m_TaskMode = o.TaskMode;
-				m_Priority = o.Priority;
-				m_HasAttachment = o.HasAttachment;
-				this.md5 = o.md5;
-				this.sha1 = o.sha1;
-				this.sha256 = o.sha256;
+				m_ReceivedDateTime = objNote.ReceivedTime;
+				m_RecipientReassignmentProhibited = objNote.RecipientReassignmentProhibited;
+				m_ReminderOverrideDefault = objNote.ReminderOverrideDefault;
+				m_ReminderPlaySound = objNote.ReminderPlaySound;
+				m_ReminderSet = objNote.ReminderSet;
+				m_ReminderSoundFile = objNote.ReminderSoundFile;
+				m_ReminderTime = objNote.ReminderTime;
+				m_ReplyRecipientNames = objNote.ReplyRecipientNames;
+				m_RTFBody = objNote.RTFBody;
+				m_SenderEmailAddress = objNote.SenderEmailAddress;
+				m_SenderEmailType = objNote.SenderEmailType;
+				m_SenderEntryID = objNote.SenderEntryID;
+				m_SenderName = objNote.SenderName;
+				m_Sensitivity = objNote.Sensitivity;
+				m_Sent = objNote.Sent;
+				m_SentOn = objNote.SentOn;
+				m_SentOnBehalfOfEmailAddress = objNote.SentOnBehalfOfEmailAddress;
+				m_SentOnBehalfOfEmailType = objNote.SentOnBehalfOfEmailType;
+				m_SentOnBehalfOfEntryID = objNote.SentOnBehalfOfEntryID;
+				m_SentOnBehalfOfName = objNote.SentOnBehalfOfName;
+				m_Size = objNote.Size;
+				m_Subject = objNote.Subject;
+				m_Submitted = objNote.Submitted;
+				m_To = objNote.To;
+				m_Top = objNote.Top;
+				m_UnRead = objNote.UnRead;
+				m_VotingOptions = objNote.VotingOptions;
+				m_VotingResponse = objNote.VotingResponse;
+				m_Width = objNote.Width;
+				m_TaskMode = objNote.TaskMode;
+				m_Priority = objNote.Priority;
+				m_HasAttachment = objNote.HasAttachment;
+				this.md5 = objNote.md5;
+				this.sha1 = objNote.sha1;
+				this.sha256 = objNote.sha256;
 				// Reaching this line means every assignment above succeeded. The method never
 				// returns false for a non-null source.
 				return true;
