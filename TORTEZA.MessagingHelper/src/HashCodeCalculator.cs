@@ -2237,7 +2237,7 @@ namespace TORTEZA.MessagingHelper
             int iTempSecond = 0;
             string strRecDay = "";
             string strRecMonth = "";
-            string strTempSecond = "";
+            string strRecSecond = "";
             string strRecMinute = "";
             string strReceHour = "";
             string strRecYear = "";
@@ -2257,11 +2257,11 @@ namespace TORTEZA.MessagingHelper
                     iTempSecond = iRecSecond;
                     if (iTempSecond < 10)
                     {
-                        strTempSecond = "0" + iTempSecond.ToString();
+                        strRecSecond = "0" + iTempSecond.ToString();
                     }
                     else
                     {
-                        strTempSecond = iTempSecond.ToString();
+                        strRecSecond = iTempSecond.ToString();
                     }
                 }
                 else
@@ -2271,7 +2271,7 @@ namespace TORTEZA.MessagingHelper
                     // 14:00:00 becomes "14:00:00" and not "13:59:00".
                     if (iRecMinute > 0)
                         iRecMinute--;
-                    strTempSecond = "0" + iTempSecond.ToString();
+                    strRecSecond = "0" + iTempSecond.ToString();
                 }
 
                 if (iRecMinute < 10)
@@ -2308,7 +2308,7 @@ namespace TORTEZA.MessagingHelper
                 }
                 StringBuilder sb = new StringBuilder(100);
                 sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                     strRecYear, strRecMonth, strRecDay, strReceHour, strRecMinute, strTempSecond);
+                     strRecYear, strRecMonth, strRecDay, strReceHour, strRecMinute, strRecSecond);
                 strDateTime = sb.ToString();
 
             }
@@ -2425,7 +2425,7 @@ namespace TORTEZA.MessagingHelper
             int iRecHour = 0;
             string strRecDay = "";
             string strRecMonth = "";
-            string strTempSecond = "";
+            string strRecSecond = "";
             string strRecMinute = "";
             string strReceHour = "";
             string strRecYear = "";
@@ -2472,11 +2472,11 @@ namespace TORTEZA.MessagingHelper
                 }
                 if (iRecSecond < 10)
                 {
-                    strTempSecond = "0" + iRecSecond.ToString();
+                    strRecSecond = "0" + iRecSecond.ToString();
                 }
                 else
                 {
-                    strTempSecond = iRecSecond.ToString();
+                    strRecSecond = iRecSecond.ToString();
                 }
                 StringBuilder sb = new StringBuilder(100);
                 if (OnlyDate)
@@ -2487,7 +2487,7 @@ namespace TORTEZA.MessagingHelper
                 else
                 {
                     sb.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}",
-                      strRecYear, strRecMonth, strRecDay, strReceHour, strRecMinute, strTempSecond);
+                      strRecYear, strRecMonth, strRecDay, strReceHour, strRecMinute, strRecSecond);
                 }
                     strANSIDateTime = sb.ToString();
                 

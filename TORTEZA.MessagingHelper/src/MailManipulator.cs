@@ -634,18 +634,18 @@ namespace TORTEZA.MessagingHelper
         /// <returns></returns>
         public string RemoveInvalidCharsFromFileName(string filename)
         {
-            string s = filename;
+            string strValidFileName = filename;
 
             foreach (char c in Path.GetInvalidFileNameChars())
             {
-                s = s.Replace(c, '_');
+                strValidFileName = strValidFileName.Replace(c, '_');
             }
             //Only 250 chars can be written in a file name
-            if (s.Length > 250)
+            if (strValidFileName.Length > 250)
             {
-                s = s.Substring(0, 250);
+                strValidFileName = strValidFileName.Substring(0, 250);
             }
-            return s;
+            return strValidFileName;
         }
 
         #region GetDataForEmbeded
