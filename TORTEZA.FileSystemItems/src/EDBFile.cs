@@ -94,13 +94,13 @@ namespace TORTEZA.FileSystemItems
 
             // The first path entry ending in "stm" wins; if none matches, STMPath keeps its
             // earlier value.
-            foreach (string s in p_objFile.FilePath)
+            foreach (string strPath in p_objFile.FilePath)
             {
-                if (string.IsNullOrEmpty(s))
+                if (string.IsNullOrEmpty(strPath))
                     continue;
-                if (s.ToLower().EndsWith("stm"))
+                if (strPath.ToLower().EndsWith("stm"))
                 {
-                    STMPath = s;
+                    STMPath = strPath;
                     break;
                 }
             }

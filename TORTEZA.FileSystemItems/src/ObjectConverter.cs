@@ -122,13 +122,13 @@ namespace TORTEZA.FileSystemItems
 
             try
             {
-                int x = 0, i = 0;
+                int byteIndex = 0, i = 0;
                 for (i = 0; (i < Hex.Length); i += 2)
                 {
                     // Upper-casing lets lower-case hex digits decode too, e.g. "a" gives 0x0A.
-                    bytes[x] = (byte)((hexValue[Char.ToUpper(Hex[i + 0]) - '0'] << 4) |
+                    bytes[byteIndex] = (byte)((hexValue[Char.ToUpper(Hex[i + 0]) - '0'] << 4) |
                                             hexValue[Char.ToUpper(Hex[i + 1]) - '0']);
-                    x++;
+                    byteIndex++;
                 }
             }
             catch { }
