@@ -128,9 +128,9 @@ namespace TORTEZA.SysReader2Helper
                 switch (p_objMailItemType)
                 {
                     case MailItemType.Note:
-                        Mail tempMail = (Mail)p_obj;
-                        fileDate = tempMail.ReceivedDateTime;
-                        fileDate = tempMail.SentOn;
+                        Mail objMail = (Mail)p_obj;
+                        fileDate = objMail.ReceivedDateTime;
+                        fileDate = objMail.SentOn;
                         // The mail range is inclusive. Only the sent time is compared, because it
                         // overwrites the received time on the line above.
                         if (p_objGetParams.ObjectFilter.ObjDateMailFrom <= fileDate && fileDate <= p_objGetParams.ObjectFilter.ObjDateMailTo)
@@ -143,7 +143,7 @@ namespace TORTEZA.SysReader2Helper
                         }
                        break;
                     case MailItemType.Appointment:
-                        AppointmentItem tempCal = (AppointmentItem)p_obj;
+                        AppointmentItem objAppointment = (AppointmentItem)p_obj;
 			            // A From or To bound equal to MinValue means no calendar filter, so every
 			            // appointment passes.
 			            if((p_objGetParams.ObjectFilter.ObjDateCalFrom == DateTime.MinValue) || (p_objGetParams.ObjectFilter.ObjDateCalTo == DateTime.MinValue))
@@ -154,9 +154,9 @@ namespace TORTEZA.SysReader2Helper
                         
                         // fileDate keeps MinValue when Start is unset or 4500-01-01. Such an item
                         // then passes only if From is MinValue, which is already handled above.
-                        if (tempCal.Start != DateTime.MinValue && tempCal.Start != DateTime.Parse("1/1/4500 12:00:00 AM"))
+                        if (objAppointment.Start != DateTime.MinValue && objAppointment.Start != DateTime.Parse("1/1/4500 12:00:00 AM"))
 				        {
-					       fileDate = tempCal.Start;
+					       fileDate = objAppointment.Start;
 				        }
 			            // Both bounds are inclusive.
 			            if (p_objGetParams.ObjectFilter.ObjDateCalFrom <= fileDate && fileDate <= p_objGetParams.ObjectFilter.ObjDateCalTo)
@@ -169,15 +169,15 @@ namespace TORTEZA.SysReader2Helper
 					    }
                         break;
                     case MailItemType.Task:
-                        TaskItem tempTask = (TaskItem)p_obj;					
+                        TaskItem objTask = (TaskItem)p_obj;					
                         if((p_objGetParams.ObjectFilter.ObjDateTaskFrom == DateTime.MinValue) || (p_objGetParams.ObjectFilter.ObjDateTaskTo == DateTime.MinValue))
 				        {
 					        p_bRetVal = true;
 					        break;
 				        }
-                        if (tempTask.StartDate != DateTime.MinValue && tempTask.StartDate != DateTime.Parse("1/1/4500 12:00:00 AM"))
+                        if (objTask.StartDate != DateTime.MinValue && objTask.StartDate != DateTime.Parse("1/1/4500 12:00:00 AM"))
 				        {
-					       fileDate = tempTask.StartDate;
+					       fileDate = objTask.StartDate;
 				        }
 				        if(p_objGetParams.ObjectFilter.ObjDateTaskFrom <= fileDate && fileDate <= p_objGetParams.ObjectFilter.ObjDateTaskTo)						
 				        {
@@ -189,7 +189,7 @@ namespace TORTEZA.SysReader2Helper
 				        }
                         break;
                     case MailItemType.Journal:
-                        JournalItem tempJournal = (JournalItem)p_obj;
+                        JournalItem objJournal = (JournalItem)p_obj;
 					    if((p_objGetParams.ObjectFilter.ObjJournalFrom == DateTime.MinValue) || (p_objGetParams.ObjectFilter.ObjJournalTo == DateTime.MinValue))
 					    {
 						    p_bRetVal = true;
@@ -197,12 +197,12 @@ namespace TORTEZA.SysReader2Helper
 					    }
                         // Start is used when set. Otherwise End is used. If both are unset,
                         // MinValue is compared.
-                        if (tempJournal.Start != DateTime.MinValue && tempJournal.Start != DateTime.Parse("1/1/4500 12:00:00 AM"))
-					        fileDate = tempJournal.Start;
+                        if (objJournal.Start != DateTime.MinValue && objJournal.Start != DateTime.Parse("1/1/4500 12:00:00 AM"))
+					        fileDate = objJournal.Start;
 				        else
 				        {
-					        if (tempJournal.End != DateTime.MinValue && tempJournal.End != DateTime.Parse("1/1/4500 12:00:00 AM"))
-						        fileDate = tempJournal.End;
+					        if (objJournal.End != DateTime.MinValue && objJournal.End != DateTime.Parse("1/1/4500 12:00:00 AM"))
+						        fileDate = objJournal.End;
 				        }
 					    if (p_objGetParams.ObjectFilter.ObjJournalFrom <= fileDate && fileDate <= p_objGetParams.ObjectFilter.ObjJournalTo)						
 					    {
@@ -328,35 +328,35 @@ namespace TORTEZA.SysReader2Helper
         {
             Recurrence wkRecurrence = null;
             byte[] p_btData = null;
-            SysMessagingItems.TaskItem tempTask = null;
+            SysMessagingItems.TaskItem objTask = null;
             try
             {
                 wkRecurrence = new Recurrence();
-                tempTask = (SysMessagingItems.TaskItem)p_oGeneric;
+                objTask = (SysMessagingItems.TaskItem)p_oGeneric;
                 // Explicit bytes take priority over the hex-encoded RecurrenceState. If both are
                 // missing, the data stays null and setTaskRecType leaves the type unchanged.
                 if (pRecurrenceBytes != null)
                     p_btData = pRecurrenceBytes;
-                else if (string.IsNullOrEmpty(tempTask.RecurrenceState) == false)
-                    p_btData = (SoapHexBinary.Parse(tempTask.RecurrenceState)).Value;
+                else if (string.IsNullOrEmpty(objTask.RecurrenceState) == false)
+                    p_btData = (SoapHexBinary.Parse(objTask.RecurrenceState)).Value;
 
-                setTaskRecType(p_btData, ref tempTask);
+                setTaskRecType(p_btData, ref objTask);
                 /// Setting recurrence start date and end date
-                DateTime stDate = tempTask.StartDate;
+                DateTime stDate = objTask.StartDate;
                 // An unset start date (MinValue) is detected directly. When it is unset, the due
                 // date becomes the start.
                 if (stDate != DateTime.MinValue)
-                    wkRecurrence.RecurrenceStartDate = tempTask.StartDate;
+                    wkRecurrence.RecurrenceStartDate = objTask.StartDate;
                 else
-                    wkRecurrence.RecurrenceStartDate = tempTask.DueDate;
+                    wkRecurrence.RecurrenceStartDate = objTask.DueDate;
 
 
                 /// Setting Recurrence Type Eg: Daily or Weekly or Monthly
-                wkRecurrence.RecurreneType = tempTask.RecurrenceType.ToString();
+                wkRecurrence.RecurreneType = objTask.RecurrenceType.ToString();
 
 
                 // Task types run 0–3 (daily to yearly), while appointment types run 1–4.
-                switch (tempTask.RecurrenceType)
+                switch (objTask.RecurrenceType)
                 {
                     case 0:
                         wkRecurrence.RecurrencePattern = RecType.Daily;
@@ -367,7 +367,7 @@ namespace TORTEZA.SysReader2Helper
                         // run after setDailyRec fills them and after DailyRecurrence is assigned.
                         setDailyRecurrenceEndDate(ref wkRecurrence, p_btData);
                         p_btData = null;
-                        tempTask.ObjectRecurrence = wkRecurrence;
+                        objTask.ObjectRecurrence = wkRecurrence;
                         break;
                     case 1:
                         wkRecurrence.RecurrencePattern = RecType.Weekly;
@@ -376,7 +376,7 @@ namespace TORTEZA.SysReader2Helper
                         setWeeklyRec(p_btData, ref weekly);
                         wkRecurrence.WeeklyRecurrence = weekly;
                         setRecurrenceStartAndEndDate(ref wkRecurrence, p_btData);
-                        tempTask.ObjectRecurrence = wkRecurrence;
+                        objTask.ObjectRecurrence = wkRecurrence;
                         break;
                     case 2:
                         wkRecurrence.RecurrencePattern = RecType.Monthly;
@@ -386,15 +386,15 @@ namespace TORTEZA.SysReader2Helper
                         // date offset is not fixed for this pattern.
                         setRecurrenceStartAndEndDateForMonthlyRecurrence(ref wkRecurrence, p_btData);
                         wkRecurrence.MonthlyRecurrence = monthly;
-                        tempTask.ObjectRecurrence = wkRecurrence;
+                        objTask.ObjectRecurrence = wkRecurrence;
                         break;
                     case 3:
                         wkRecurrence.RecurrencePattern = RecType.Yearly;
                         Yearly yearly = new Yearly();
-                        setYearlyRec(p_btData, ref yearly, tempTask.DueDate, tempTask.EndDate);
+                        setYearlyRec(p_btData, ref yearly, objTask.DueDate, objTask.EndDate);
                         setRecurrenceStartAndEndDate(ref wkRecurrence, p_btData);
                         wkRecurrence.YearlyRecurrence = yearly;
-                        tempTask.ObjectRecurrence = wkRecurrence;
+                        objTask.ObjectRecurrence = wkRecurrence;
                         break;
                 }
 
@@ -403,10 +403,10 @@ namespace TORTEZA.SysReader2Helper
             {
                 m_objLogFile.LogError(CLASS_NAME, "recTask", p_exc);
             }
-            p_oGeneric = tempTask;
+            p_oGeneric = objTask;
             wkRecurrence = null;
             p_btData = null;
-            tempTask = null;
+            objTask = null;
         }
 
         /// <summary>
