@@ -156,10 +156,8 @@ namespace ExportModule
         /// </summary>
         private void sysDataGridViewExportOptionHolder_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            string mailName = "";
             bool chkValue = false;
             string strHdrFirst = null;
-            string strHdrSecond = null;
             bool ignore = false;
             try
             {
@@ -176,7 +174,6 @@ namespace ExportModule
                 GeneralSettings.ToDateRange = new List<DateTime>();
                 DataGridViewRow dg_row = sysDataGridViewExportOptionHolder.Rows[e.RowIndex];
                 strHdrFirst = "Export AS";
-                strHdrSecond = "Export Type Name";
                 // Cell 0 is read before the cell is changed, so chkValue holds the state as it was
                 // before this click.
                 chkValue = Convert.ToBoolean(sysDataGridViewExportOptionHolder.Rows[e.RowIndex].Cells[0].Value);
@@ -227,10 +224,8 @@ namespace ExportModule
         /// </summary>
         private void sysDataGridViewExportOptionHolder_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            string mailName = "";
             bool chkValue = false;
             string strHdrFirst = null;
-            string strHdrSecond = null;
             lbl_wab.Visible = false;
             bool ignore = false;
 
@@ -240,7 +235,6 @@ namespace ExportModule
                 GeneralSettings.ToDateRange = new List<DateTime>();
                 cb_singlepdf.Visible = false;
                 strHdrFirst = "Export AS";
-                strHdrSecond = "Export Type Name";
                 chkValue = Convert.ToBoolean(sysDataGridViewExportOptionHolder.Rows[e.RowIndex].Cells[0].Value);
                 if (chkValue == true)
                 {

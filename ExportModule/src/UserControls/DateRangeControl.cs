@@ -74,20 +74,20 @@ namespace ExportModule.UserControls
 									for(int i=0;i<fromDate.Length - 1;i++)
 									{
 										DateTime dtFromDate =new DateTime();
-										string[] day=fromDate[i].ToString().Split('-');
-										if(day !=null)
+										string[] dateParts=fromDate[i].Split('-');
+										if(dateParts !=null)
 										{
-											if(day.Length==6)
+											if(dateParts.Length==6)
 											{
 												// Parts are day-month-year, optionally followed by
 												// hour-minute-second. For example,
 												// "05-03-2021-10-30-00" gives 5 March 2021 10:30:00
 												// and "05-03-2021" gives midnight.
-												dtFromDate = new DateTime(int.Parse(day[2]), int.Parse(day[1]), int.Parse(day[0]),int.Parse(day[3]),int.Parse(day[4]),int.Parse(day[5]));
+												dtFromDate = new DateTime(int.Parse(dateParts[2]), int.Parse(dateParts[1]), int.Parse(dateParts[0]),int.Parse(dateParts[3]),int.Parse(dateParts[4]),int.Parse(dateParts[5]));
 											}
 											else
 											{
-												dtFromDate = new DateTime(int.Parse(day[2]), int.Parse(day[1]), int.Parse(day[0]));
+												dtFromDate = new DateTime(int.Parse(dateParts[2]), int.Parse(dateParts[1]), int.Parse(dateParts[0]));
 											}
 											
 										}
@@ -104,16 +104,16 @@ namespace ExportModule.UserControls
 									for(int i=0; i < toDate.Length - 1;i++)
 									{
 										DateTime dtToDate =new DateTime();
-										string[] day=toDate[i].ToString().Split('-');
-										if(day!=null )
+										string[] dateParts=toDate[i].Split('-');
+										if(dateParts!=null )
 										{
-											if(day.Length==6)
+											if(dateParts.Length==6)
 											{
-												 dtToDate = new DateTime(int.Parse(day[2]), int.Parse(day[1]), int.Parse(day[0]),int.Parse(day[3]),int.Parse(day[4]),int.Parse(day[5]));
+												 dtToDate = new DateTime(int.Parse(dateParts[2]), int.Parse(dateParts[1]), int.Parse(dateParts[0]),int.Parse(dateParts[3]),int.Parse(dateParts[4]),int.Parse(dateParts[5]));
 											}
 											else
 											{
-												 dtToDate = new DateTime(int.Parse(day[2]), int.Parse(day[1]), int.Parse(day[0]));
+												 dtToDate = new DateTime(int.Parse(dateParts[2]), int.Parse(dateParts[1]), int.Parse(dateParts[0]));
 											}
 											
 											
@@ -328,9 +328,7 @@ namespace ExportModule.UserControls
 
         public static void ReadDataFromDatFile(string FilePath)
         {
-            string path = FilePath;
-
-            byte[] bytes = File.ReadAllBytes(path);
+            byte[] bytes = File.ReadAllBytes(FilePath);
             StringBuilder myBuilder = new StringBuilder();
             int i = 0;
             // Bytes are walked from the end of the file. Positions 13 to 20 in that reversed
@@ -344,9 +342,9 @@ namespace ExportModule.UserControls
             }
             // Eight bytes give at most 16 hex digits, which fits Int64. A value above
             // DateTime.MaxValue.Ticks throws in the DateTime constructor.
-            Int64 st = Convert.ToInt64(myBuilder.ToString(), 16);
+            Int64 lngTicks = Convert.ToInt64(myBuilder.ToString(), 16);
 
-            DateTime dt2 = new DateTime(st);
+            DateTime dtFromTicks = new DateTime(lngTicks);
         }
         public static void UpdateXMLFile()
         {
