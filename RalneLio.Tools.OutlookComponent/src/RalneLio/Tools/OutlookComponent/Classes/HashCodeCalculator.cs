@@ -292,8 +292,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
           strOwner = p_objTask.Owner;
 
         DateTime objDate = p_objTask.StartDate;
-        DateTime date1 = objDate.AddSeconds(0);
-        string strStartDate = ANSIDateFormat(date1.Year, date1.Month, date1.Day, date1.Hour, date1.Minute, date1.Second, false);
+        string strStartDate = ANSIDateFormat(objDate.Year, objDate.Month, objDate.Day, objDate.Hour, objDate.Minute, objDate.Second, false);
 
         hashCode = strSubject.Trim() + ","
                 + strCategory.Trim() + ","
@@ -316,7 +315,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
       int day = 0;
       int month = 0;
       int min = 0;
-      int sec1 = 0;
+      int origSec = 0;
       int sec = 0;
       int newsec = 0;
       int hr = 0;
@@ -344,7 +343,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         day = p_objNote.ReceivedTime.Day;
         month = p_objNote.ReceivedTime.Month;
         min = p_objNote.ReceivedTime.Minute;
-        sec1 = p_objNote.ReceivedTime.Second;
+        origSec = p_objNote.ReceivedTime.Second;
         hr = p_objNote.ReceivedTime.Hour;
 
         if (hr < 10)
@@ -360,9 +359,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         // The seconds one below and one above the received time are built, but only the upper one
         // reaches the fingerprint. At 59 seconds newsec is still zero, so 12:30:59 gives
         // "12:30:00" in the same minute.
-        if (sec1 > 0)
+        if (origSec > 0)
         {
-          sec = sec1 - 1;
+          sec = origSec - 1;
           if (sec < 10)
             secstr = "0" + sec.ToString();
           else
@@ -370,13 +369,13 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         }
         else
         {
-          sec = sec1;
+          sec = origSec;
           secstr = "0" + sec.ToString();
         }
 
-        if (sec1 < 59)
+        if (origSec < 59)
         {
-          newsec = sec1 + 1;
+          newsec = origSec + 1;
           if (newsec < 10)
             newsecstr = "0" + newsec.ToString();
           else
@@ -384,7 +383,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         }
         else
         {
-          sec = sec1;
+          sec = origSec;
           newsecstr = "0" + newsec.ToString();
         }
 
@@ -428,7 +427,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
       int day = 0;
       int month = 0;
       int min = 0;
-      int sec1 = 0;
+      int origSec = 0;
       int sec = 0;
       int hr = 0;
       string strSec = "";
@@ -443,16 +442,16 @@ namespace RalneLio.Tools.OutlookComponent.Classes
       {
         day = p_iDay;
         month = p_iMonth;
-        sec1 = p_iSec;
+        origSec = p_iSec;
         min = p_iMin;
         hr = p_iHr;
         strYear = p_iYear.ToString();
 
         // Seconds of zero take the else branch, which lowers the minute unless it is already zero.
         // Minute 0 stays 0 and the hour is never adjusted.
-        if (sec1 > 0)
+        if (origSec > 0)
         {
-          sec = sec1;
+          sec = origSec;
           if (sec < 10)
             strSec = "0" + sec.ToString();
           else
@@ -460,7 +459,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         }
         else
         {
-          sec = sec1;
+          sec = origSec;
           if (min > 0)
           {
             min = min - 1;
@@ -484,9 +483,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         else
           strMonth = month.ToString();
 
-        StringBuilder stringBuilder1 = new StringBuilder(100);
-        stringBuilder1.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHour, strMinute, strSec);
-        strDateTime = stringBuilder1.ToString();
+        StringBuilder sbDateTime = new StringBuilder(100);
+        sbDateTime.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHour, strMinute, strSec);
+        strDateTime = sbDateTime.ToString();
       }
       catch (Exception exc)
       {
@@ -577,14 +576,14 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         else
           strSec = sec.ToString();
 
-        StringBuilder stringBuilder1 = new StringBuilder(100);
+        StringBuilder sbDateTime = new StringBuilder(100);
         // When onlyDate is true the result is "yyyy-MM-dd". Otherwise it is "yyyy-MM-dd HH:mm:ss"
         // with 24-hour values passed in.
         if (onlyDate)
-          stringBuilder1.AppendFormat("{0}-{1}-{2}", strYear, strMonth, strDay);
+          sbDateTime.AppendFormat("{0}-{1}-{2}", strYear, strMonth, strDay);
         else
-          stringBuilder1.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHour, strMin, strSec);
-        strDateTime = stringBuilder1.ToString();
+          sbDateTime.AppendFormat("{0}-{1}-{2} {3}:{4}:{5}", strYear, strMonth, strDay, strHour, strMin, strSec);
+        strDateTime = sbDateTime.ToString();
           
       }
       catch (Exception exc)
