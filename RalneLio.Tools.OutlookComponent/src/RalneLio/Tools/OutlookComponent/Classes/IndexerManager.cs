@@ -190,7 +190,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
                 if (!CreateAppDirectory())
                 {
-                    m_objLogFile.LogInformation("IndexerManager".ToString() + "MailExaminerManager".ToString() + "Directory Not Created");
+                    m_objLogFile.LogInformation("IndexerManager" + "MailExaminerManager" + "Directory Not Created");
                 }
                 CreateAppStoragePathAccordingToCase();
 
@@ -934,8 +934,8 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             string strMessageID = "DequeueItem";
             try
             {
-                sysmsg.IPMClassType p_objtype = ((sysmsg.GenericMessageItem)p_obj).m_objIPMClassType;
-                switch (p_objtype)
+                sysmsg.IPMClassType objClassType = ((sysmsg.GenericMessageItem)p_obj).m_objIPMClassType;
+                switch (objClassType)
                 {
                     case sysmsg.IPMClassType.Appointment:
                         DequeueCalendar(p_obj, objWorkerCount, f_FolderID);
@@ -958,25 +958,25 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         internal void DequeueCalendar(object p_obj, WorkerCounter objWorkerCount, string f_FolderID)
         {
             string strMessageID = "DequeueCalendar";
-            TORTEZA.SysMessagingItems.AppointmentItem m_obj = null;
+            TORTEZA.SysMessagingItems.AppointmentItem objAppointment = null;
             Hashtable objListOfFieldsForIndexing = null;
             Hashtable objListOfDateTimeFieldsForIndexing = null;
             List<string> objSearchableFields = null;
             try
             {
-                m_obj = (TORTEZA.SysMessagingItems.AppointmentItem)p_obj;
-                if ((m_obj != null))
+                objAppointment = (TORTEZA.SysMessagingItems.AppointmentItem)p_obj;
+                if ((objAppointment != null))
                 {
                     objListOfFieldsForIndexing = m_objSearchManager.GetListOfFieldsForIndexing(m_IndexingFieldsXmlFilePath, "CalendarField", out objListOfDateTimeFieldsForIndexing, out objSearchableFields);
-                    FillHashTableWithIndexingFieldsValues(ref objListOfFieldsForIndexing, ref objListOfDateTimeFieldsForIndexing, m_obj);
+                    FillHashTableWithIndexingFieldsValues(ref objListOfFieldsForIndexing, ref objListOfDateTimeFieldsForIndexing, objAppointment);
                     IndexParams objIndexParams = new IndexParams();
-                    objIndexParams.FilePath = m_obj.ICSPath;
-                    objIndexParams.Id = m_obj.Appointment_ID;
+                    objIndexParams.FilePath = objAppointment.ICSPath;
+                    objIndexParams.Id = objAppointment.Appointment_ID;
                     objIndexParams.Fields = objListOfFieldsForIndexing;
                     objIndexParams.DateFields = objListOfDateTimeFieldsForIndexing;
                     // getAttachIndexObj writes each attachment to disk and empties its in-memory
                     // data, so nothing after this point can read AsArray or EmbeddedMessage.
-                    objIndexParams.AttachmentObj = getAttachIndexObj(((TORTEZA.SysMessagingItems.GenericMessageItem)m_obj).Attachments);
+                    objIndexParams.AttachmentObj = getAttachIndexObj(((TORTEZA.SysMessagingItems.GenericMessageItem)objAppointment).Attachments);
                     objIndexParams.objWorkerCount = objWorkerCount;
                     objIndexParams.FolderID = f_FolderID;
                     objIndexParams.SearchableFieldNames = objSearchableFields;
@@ -990,12 +990,12 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             {
                 m_objLogFile.LogError("IndexerManager", strMessageID, ex);
             }
-            if (((sysmsg.GenericMessageItem)m_obj).Attachments != null)
+            if (((sysmsg.GenericMessageItem)objAppointment).Attachments != null)
             {
-                ((sysmsg.GenericMessageItem)m_obj).Attachments = null;
+                ((sysmsg.GenericMessageItem)objAppointment).Attachments = null;
             }
 
-            m_obj = null;
+            objAppointment = null;
             p_obj = null;
             objWorkerCount = null;
             objSearchableFields = null;
@@ -1010,7 +1010,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             // Indexes the mail's EML file using the "Index" field names. Attachments get
             // P_FolderPath, which is the Media\1 folder or empty.
             string strMessageID = "DequeueMail";
-            TORTEZA.SysMessagingItems.Mail m_obj = null;
+            TORTEZA.SysMessagingItems.Mail objMail = null;
             Hashtable objListOfFieldsForIndexing = null;
             Hashtable objListOfDateTimeFieldsForIndexing = null;
 
@@ -1018,18 +1018,18 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
             try
             {
-                m_obj = (TORTEZA.SysMessagingItems.Mail)p_obj;
-                if ((m_obj != null))
+                objMail = (TORTEZA.SysMessagingItems.Mail)p_obj;
+                if ((objMail != null))
                 {
                     objListOfFieldsForIndexing = m_objSearchManager.GetListOfFieldsForIndexing(m_IndexingFieldsXmlFilePath, "Index", out objListOfDateTimeFieldsForIndexing, out objSearchableFields);
-                    FillHashTableWithIndexingFieldsValues(ref objListOfFieldsForIndexing, ref objListOfDateTimeFieldsForIndexing, m_obj);
+                    FillHashTableWithIndexingFieldsValues(ref objListOfFieldsForIndexing, ref objListOfDateTimeFieldsForIndexing, objMail);
 
                     IndexParams objIndexParams = new IndexParams();
-                    objIndexParams.FilePath = m_obj.m_strEMLFilePath;
-                    objIndexParams.Id = m_obj.m_objMailID;
+                    objIndexParams.FilePath = objMail.m_strEMLFilePath;
+                    objIndexParams.Id = objMail.m_objMailID;
                     objIndexParams.Fields = objListOfFieldsForIndexing;
                     objIndexParams.DateFields = objListOfDateTimeFieldsForIndexing;
-                    objIndexParams.AttachmentObj = getAttachIndexObj(((TORTEZA.SysMessagingItems.GenericMessageItem)m_obj).Attachments);
+                    objIndexParams.AttachmentObj = getAttachIndexObj(((TORTEZA.SysMessagingItems.GenericMessageItem)objMail).Attachments);
                     objIndexParams.objWorkerCount = objWorkerCount;
                     objIndexParams.FolderID = f_FolderID;
                     objIndexParams.SearchableFieldNames = objSearchableFields;
@@ -1040,11 +1040,11 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                     m_objSearchManager.Index(objIndexParams);
                     
                     //Once indexed, delete the eml file.
-                    if (File.Exists(m_obj.m_strEMLFilePath))
+                    if (File.Exists(objMail.m_strEMLFilePath))
                     {
                         // Index must not need the EML file once it returns, because the file is
                         // removed here.
-                        File.Delete(m_obj.m_strEMLFilePath);
+                        File.Delete(objMail.m_strEMLFilePath);
                     }
                 }
             }
@@ -1054,12 +1054,12 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             }
             finally
             {
-                if (((sysmsg.GenericMessageItem)m_obj).Attachments != null)
+                if (((sysmsg.GenericMessageItem)objMail).Attachments != null)
                 {
-                    ((sysmsg.GenericMessageItem)m_obj).Attachments = null;
+                    ((sysmsg.GenericMessageItem)objMail).Attachments = null;
                 }
 
-                m_obj = null;
+                objMail = null;
                 p_obj = null;
                 objWorkerCount = null;
                 objListOfFieldsForIndexing = null;
