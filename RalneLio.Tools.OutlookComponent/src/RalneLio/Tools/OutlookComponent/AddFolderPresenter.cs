@@ -132,17 +132,17 @@ namespace RalneLio.Tools.OutlookComponent
         {
             try
             {
-                System.Windows.Forms.FolderBrowserDialog f = new System.Windows.Forms.FolderBrowserDialog();
+                System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
                 // Prevents the user from creating a folder from the dialog, so only existing
                 // folders can be picked as the scan source.
-                f.ShowNewFolderButton = false;    //Setting the property to False, so user can't create a new folder.
-                if (System.Windows.Forms.DialogResult.OK == f.ShowDialog())
+                folderBrowserDialog.ShowNewFolderButton = false;    //Setting the property to False, so user can't create a new folder.
+                if (System.Windows.Forms.DialogResult.OK == folderBrowserDialog.ShowDialog())
                 {
                     // The path is applied only after OK, and only when non-empty. Cancel leaves
                     // every view path unchanged.
-                    if (f.SelectedPath != string.Empty)
+                    if (folderBrowserDialog.SelectedPath != string.Empty)
                     {
-                        m_AddFileObj.SelectedFilePath = f.SelectedPath;
+                        m_AddFileObj.SelectedFilePath = folderBrowserDialog.SelectedPath;
 
                         RalneLio.Tools.OutlookComponent.Classes.PathReaderFactory winLivePath = new RalneLio.Tools.OutlookComponent.Classes.PathReaderFactory();
                         RalneLio.Tools.OutlookComponent.Classes.IPathReader objLivePath = winLivePath.CreateInstance(RalneLio.Tools.OutlookComponent.Classes.availablePathReader.WindowsLiveMailReader);
@@ -151,21 +151,21 @@ namespace RalneLio.Tools.OutlookComponent
                         {
                             // Here the calendar path comes from the folder the user picked, not
                             // from the registry path used in SetWinLiveStorageLocation.
-                            string livecalobj = ((objLivePath as RalneLio.Tools.OutlookComponent.Classes.WinLivePathReader).getCalenderPath(f.SelectedPath));
+                            string strCalendarPath = ((objLivePath as RalneLio.Tools.OutlookComponent.Classes.WinLivePathReader).getCalenderPath(folderBrowserDialog.SelectedPath));
                             // A null calendar result leaves the view's CalendarPath as it was.
                             // Assigning the empty string to the local variable has no further
                             // effect.
-                            if (livecalobj == null)
-                                livecalobj = "";
+                            if (strCalendarPath == null)
+                                strCalendarPath = "";
                             else
-                                m_AddFileObj.CalendarPath = livecalobj;
+                                m_AddFileObj.CalendarPath = strCalendarPath;
                              m_AddFileObj.ContactPath = (objLivePath as RalneLio.Tools.OutlookComponent.Classes.WinLivePathReader).GetContactPath();
                         }
-                    }//end -if (f.SelectedPath != string.Empty)
-                }//end - if (System.Windows.Forms.DialogResult.OK == f.ShowDialog())
+                    }//end -if (folderBrowserDialog.SelectedPath != string.Empty)
+                }//end - if (System.Windows.Forms.DialogResult.OK == folderBrowserDialog.ShowDialog())
                 // Dispose is not reached if an exception is thrown above, because the catch only
                 // logs the error.
-                f.Dispose();
+                folderBrowserDialog.Dispose();
             }
             catch (Exception ex) { m_LogObj.LogError("AddFilePresenter", "Browse", ex); }
         }
