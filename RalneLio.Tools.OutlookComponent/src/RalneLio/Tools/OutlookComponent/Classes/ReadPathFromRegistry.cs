@@ -134,10 +134,10 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
             try
             {
-                RegistryKey obj_key = default(RegistryKey);
+                RegistryKey objIdentitiesKey = default(RegistryKey);
                 string[] strIDKeys;
-                obj_key = Registry.CurrentUser.OpenSubKey("Identities");
-                strIDKeys = obj_key.GetSubKeyNames();
+                objIdentitiesKey = Registry.CurrentUser.OpenSubKey("Identities");
+                strIDKeys = objIdentitiesKey.GetSubKeyNames();
 
                 try
                 {
@@ -160,19 +160,19 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                 {
                                     foreach (string strVal in strIDValues)
                                     {
-                                        string pstr = null;
+                                        string strUserName = null;
                                         // The value-name match ignores case. The loop stops at the
                                         // first "username", and an empty name leaves m_strUserName
                                         // null.
                                         if (strVal.ToLower().Equals("username"))
                                         {
-                                            pstr = (string)objRegKeyID.GetValue(strVal);
-                                            LogObj.LogInformation("dbxPathReader, GetEmlPathFromRegistry, User Name : " + pstr);
-                                            if (String.IsNullOrEmpty(pstr))
+                                            strUserName = (string)objRegKeyID.GetValue(strVal);
+                                            LogObj.LogInformation("dbxPathReader, GetEmlPathFromRegistry, User Name : " + strUserName);
+                                            if (String.IsNullOrEmpty(strUserName))
                                             {
                                                 break;
                                             }
-                                            objID.m_strUserName = pstr;
+                                            objID.m_strUserName = strUserName;
                                             break;
                                         }
                                     }
@@ -198,7 +198,6 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                     foreach (string strSubKey in strIDSubKeys)
                                     {
                                         string[] strSubKeyValues;
-                                        string pstr = null;
                                         // The previous key is closed on each pass before the
                                         // variable is reopened on the next subkey.
                                         objRegKeyID.Close();
@@ -213,8 +212,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                                 // wins.
                                                 if (strVal.ToLower().Equals("store root"))
                                                 {
-                                                    pstr = (string)objRegKeyID.GetValue(strVal);
-                                                    objID.m_strStoredRootPath = pstr;
+                                                    objID.m_strStoredRootPath = (string)objRegKeyID.GetValue(strVal);
                                                     break;
                                                 }
                                             }
