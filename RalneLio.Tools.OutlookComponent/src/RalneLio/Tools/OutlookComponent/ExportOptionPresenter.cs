@@ -213,7 +213,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// Variant of the browse handler that always asks for a folder, whatever ExpAs and the
         /// merge setting are.
         /// </summary>
-        internal void BrowseClicked1()
+        internal void BrowseForFolderClicked()
         {
             try
             {
