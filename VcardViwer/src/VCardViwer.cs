@@ -31,14 +31,14 @@ namespace VcardViwer
             // Any failure creating or showing the splash is swallowed so start-up still proceeds.
             try
             {
-                Splash sp = new Splash();
-                sp.Show();
-                sp.Opacity = 100;
-                sp.Update();
+                Splash splash = new Splash();
+                splash.Show();
+                splash.Opacity = 100;
+                splash.Update();
                 // Blocks the UI thread for four seconds; the splash only paints because Update is
                 // called first, and no input is handled meanwhile.
                 Thread.Sleep(4000);
-                sp.Close();
+                splash.Close();
             }
             catch (Exception)
             {
