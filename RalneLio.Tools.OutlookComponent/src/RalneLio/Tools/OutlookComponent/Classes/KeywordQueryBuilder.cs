@@ -293,7 +293,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         /// <summary>
         /// Logs under "isBoolFilter", so errors from this method appear under that name.
         /// </summary>
-        internal bool qisBooleanFilter(string p_name, MessagingItemType p_itemType)
+        internal bool isBooleanFilter(string p_name, MessagingItemType p_itemType)
         {
             try
             {
