@@ -241,7 +241,6 @@ namespace RalneLio.Tools.OutlookComponent
                         while (!SR.EndOfStream)
                         {
                             f_intCnt++;
-                            decryptionParams f_objDecryptParam = new decryptionParams();
                             string f_strReadVal = SR.ReadLine();
                             if (f_intCnt != 1)
                             {
