@@ -126,7 +126,7 @@ namespace RalneLio.Tools.OutlookComponent
         /// <summary>
         /// gets the selected Exchange Version
         /// </summary>
-        internal int m_strExchangeVersion
+        internal int m_iExchangeVersion
         {
             get
             {

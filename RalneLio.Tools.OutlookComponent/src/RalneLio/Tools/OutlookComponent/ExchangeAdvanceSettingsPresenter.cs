@@ -105,7 +105,7 @@ namespace RalneLio.Tools.OutlookComponent
                 f_objExchUserCred.ExchangeServerIP = objExchangeAdvanceSettings.m_strExchangeServerIP;
                 f_objExchUserCred.ExchangeActDirIP = objExchangeAdvanceSettings.m_strActiveDirectoryIP;
                 //convert in accroding the exchange version
-                switch(objExchangeAdvanceSettings.m_strExchangeVersion)
+                switch(objExchangeAdvanceSettings.m_iExchangeVersion)
                 {
                     case(1):
                     f_objExchUserCred.ExchangeVersion = ExchangeVersion.Exchange2010;
@@ -144,10 +144,10 @@ namespace RalneLio.Tools.OutlookComponent
             // Reads Template elements. Name becomes the dictionary key and DisplayName the value.
             string r_strTagName = "Template";      // Template data
             string r_strTagAttribute = "Name";      // Template Name
-            string r_strTagAttribute_len = "DisplayName";
+            string r_strTagAttributeDisplayName = "DisplayName";
                         
-            string f_strTempreaderDataContent = string.Empty;
-            string f_strTempreaderFileType = string.Empty;
+            string f_strTemplateName = string.Empty;
+            string f_strTemplateDisplayName = string.Empty;
 
 
             Dictionary<string, string> r_colNameDScrpt = null;
@@ -177,15 +177,15 @@ namespace RalneLio.Tools.OutlookComponent
                             if (node.Name.ToLower() == r_strTagName.ToLower())
                             {
                                 // Templates lacking either attribute are skipped.
-                                if (node.Attributes[r_strTagAttribute] != null && node.Attributes[r_strTagAttribute_len] != null)
+                                if (node.Attributes[r_strTagAttribute] != null && node.Attributes[r_strTagAttributeDisplayName] != null)
                                 {
-                                    f_strTempreaderDataContent = node.Attributes[r_strTagAttribute].Value;
-                                    f_strTempreaderFileType = node.Attributes[r_strTagAttribute_len].Value;
+                                    f_strTemplateName = node.Attributes[r_strTagAttribute].Value;
+                                    f_strTemplateDisplayName = node.Attributes[r_strTagAttributeDisplayName].Value;
                                     // When names repeat, the first one wins and later duplicates
                                     // are ignored.
-                                    if (!r_colNameDScrpt.ContainsKey(f_strTempreaderDataContent))
+                                    if (!r_colNameDScrpt.ContainsKey(f_strTemplateName))
                                     {
-                                        r_colNameDScrpt.Add(f_strTempreaderDataContent, f_strTempreaderFileType);
+                                        r_colNameDScrpt.Add(f_strTemplateName, f_strTemplateDisplayName);
                                     }
                                 }
                             }
@@ -211,9 +211,9 @@ namespace RalneLio.Tools.OutlookComponent
                 f_strDecryptedXML = null;
                 r_strTagName = null;
                 r_strTagAttribute = null;
-                r_strTagAttribute_len = null;
-                f_strTempreaderDataContent = null;
-                f_strTempreaderFileType = null;
+                r_strTagAttributeDisplayName = null;
+                f_strTemplateName = null;
+                f_strTemplateDisplayName = null;
             }
 
             return r_colNameDScrpt;
