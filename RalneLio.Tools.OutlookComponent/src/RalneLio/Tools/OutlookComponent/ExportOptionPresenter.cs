@@ -92,8 +92,8 @@ namespace RalneLio.Tools.OutlookComponent
                             // The split turns a drive root into two parts: "D:\" gives "D:" and
                             // "", so a bare drive passes even though GetDirectoryName returned
                             // null for it.
-                            string[] words = m_ExpOptViewObj.DestPath.Split('\\');
-                            if (words.Length != 2)
+                            string[] strPathParts = m_ExpOptViewObj.DestPath.Split('\\');
+                            if (strPathParts.Length != 2)
                             {
                                 PrinoVex.Gadgets.Util.ShowAlert(Common.Strings.Company, Common.Strings.Company + " " + Common.Strings.Product
                                 , Common.Message.DEST_DIR_DOES_NOT_EXITS, PrinoVex.Gadgets.Choice.OK, IconType.Information);

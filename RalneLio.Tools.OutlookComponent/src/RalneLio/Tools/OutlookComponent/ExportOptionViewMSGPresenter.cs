@@ -134,8 +134,8 @@ namespace RalneLio.Tools.OutlookComponent
                         // A path that splits into exactly two parts, such as D:\Out, is accepted
                         // even when its parent is not found. This lets a folder directly under a
                         // drive root through.
-                        string[] Arr = m_ExpOptViewObj.DestPath.Split('\\');
-                        if (Arr.Length != 2)
+                        string[] strPathParts = m_ExpOptViewObj.DestPath.Split('\\');
+                        if (strPathParts.Length != 2)
                         {
                             PrinoVex.Gadgets.Util.ShowAlert(RalneLio.Tools.OutlookComponent.Common.Strings.Company,
                                                         RalneLio.Tools.OutlookComponent.Common.Strings.Company + " " + RalneLio.Tools.OutlookComponent.Common.Strings.Product,
