@@ -26,17 +26,17 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
                 // The key's default value holds the full path to OUTLOOK.EXE. A missing key or
                 // value yields null or an empty string, not an exception.
-                string _OutlookDir = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_OutlookRegPath)?.GetValue("", "")?.ToString();
+                string _OutlookExePath = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_OutlookRegPath)?.GetValue("", "")?.ToString();
 
-                if (string.IsNullOrEmpty(_OutlookDir))
+                if (string.IsNullOrEmpty(_OutlookExePath))
                 {
                     // Fall back to the 32-bit registry view when the native view has no entry.
-                    _OutlookDir = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_OutlookRegPathin64b)?.GetValue("", "")?.ToString();
+                    _OutlookExePath = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(_OutlookRegPathin64b)?.GetValue("", "")?.ToString();
                 }
                 // An empty string comes back when neither registry view names an existing file.
-                if (!string.IsNullOrEmpty(_OutlookDir) && File.Exists(_OutlookDir))
+                if (!string.IsNullOrEmpty(_OutlookExePath) && File.Exists(_OutlookExePath))
                 {
-                    FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(_OutlookDir);
+                    FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(_OutlookExePath);
                     // This is a prefix match on the file version. For example, "12.0.6" uses the
                     // Roaming folder, while "16.0.5" falls to the RoamCache branch.
                     if (fileVersionInfo.FileVersion.StartsWith("7") || fileVersionInfo.FileVersion.StartsWith("8") ||
