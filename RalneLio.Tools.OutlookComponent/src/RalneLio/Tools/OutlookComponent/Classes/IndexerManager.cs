@@ -636,7 +636,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
         /// </summary>
         internal void DequeueGenrericItemForIndexing(object f_DequeueThObj)
         {
-            bool f_BoolValue = true;
+            bool f_blnFolderActive = true;
             Object ItemObj = null;
             string f_strFolderID = "";
             TORTEZA.SysMessagingItems.FolderID objFolderId = null;
@@ -709,17 +709,17 @@ namespace RalneLio.Tools.OutlookComponent.Classes
 
                 if (m_FolderHT.Contains(f_strFolderID))
                 {
-                    f_BoolValue =(bool) m_FolderHT[f_strFolderID];
+                    f_blnFolderActive =(bool) m_FolderHT[f_strFolderID];
                 }
                 // The outer loop keeps running while the folder's flag is true, even with nothing
                 // queued. The inner loop takes items while any are queued and the flag stays true.
-                while (f_BoolValue)
+                while (f_blnFolderActive)
                 {
                     try
                     {
                         if (m_FolderHT.Contains(f_strFolderID))
                         {
-                            f_BoolValue = (bool)m_FolderHT[f_strFolderID];
+                            f_blnFolderActive = (bool)m_FolderHT[f_strFolderID];
                         }
                         do
                         {
@@ -747,7 +747,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                                     }
                                     // Take blocks on an empty collection. The Count check above
                                     // avoids that wait as long as only this thread takes items.
-                                    ItemObj = (Object)m_IndexingQueue.Take();
+                                    ItemObj = m_IndexingQueue.Take();
 
                                     if (ItemObj != null)
                                     {
@@ -762,12 +762,12 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                             }
                             if (m_FolderHT.Contains(f_strFolderID))
                             {
-                                f_BoolValue = (bool)m_FolderHT[f_strFolderID];
+                                f_blnFolderActive = (bool)m_FolderHT[f_strFolderID];
                             }
-                        } while (m_IndexingQueue.Count > 0 && f_BoolValue);
+                        } while (m_IndexingQueue.Count > 0 && f_blnFolderActive);
 
 
-                        if (!f_BoolValue)
+                        if (!f_blnFolderActive)
                         {
                             break;
                         }
@@ -787,7 +787,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                     {
                         Common.IndexingRunning = true;
 
-                        ItemObj = (Object)m_IndexingQueue.Take();
+                        ItemObj = m_IndexingQueue.Take();
                         DequeueItem(ItemObj, objWorkerCount, objFolderThd.m_FolderID, AttachmentFilePath);
                         ItemObj = null;
                     }
@@ -1389,7 +1389,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             TORTEZA.SysMessagingItems.Mail m_objMail = null;
             TORTEZA.SysMessagingItems.MailID objMessageID = null;
             TORTEZA.SysMessagingItems.FolderID objFolderID = null;
-            TORTEZA.SysMessagingItems.MailboxID objMailID = null;
+            TORTEZA.SysMessagingItems.MailboxID objMailboxId = null;
             try
             {
                 m_objMail = (TORTEZA.SysMessagingItems.Mail)objectToCheck;
@@ -1402,14 +1402,14 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 }
                 else if (propertyName.ToLower() == "m_strMailboxID".ToLower())
                 {
-                    objMailID = m_objMail.m_objMailID.m_objFolderID.m_objMailboxId;
-                    //instead of m_objMail,this objMailID is used.because the Name of member is same.
-                    objValue = GetFieldValue(objMailID, propertyName);
+                    objMailboxId = m_objMail.m_objMailID.m_objFolderID.m_objMailboxId;
+                    //instead of m_objMail,this objMailboxId is used.because the Name of member is same.
+                    objValue = GetFieldValue(objMailboxId, propertyName);
                 }
                 else if (propertyName.ToLower() == "m_strReaderID".ToLower())
                 {
-                    objMailID = m_objMail.m_objMailID.m_objFolderID.m_objMailboxId;
-                    objValue = GetFieldValue(objMailID, propertyName);
+                    objMailboxId = m_objMail.m_objMailID.m_objFolderID.m_objMailboxId;
+                    objValue = GetFieldValue(objMailboxId, propertyName);
                 }
                 else if (propertyName.ToLower() == "m_strMailID".ToLower())
                 {
@@ -1487,9 +1487,9 @@ namespace RalneLio.Tools.OutlookComponent.Classes
                 {
                     objMessageID = null;
                 }
-                if ((objMailID != null))
+                if ((objMailboxId != null))
                 {
-                    objMailID = null;
+                    objMailboxId = null;
                 }
                 if ((objFolderID != null))
                 {
