@@ -839,8 +839,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 //If this is the first item in the list
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs objEvent = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewCalendar_CellClick(sender, objEvent);
+                    sysDataGridViewCalendar_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
                 }
 
                 //Paint the deleted rows with red font color

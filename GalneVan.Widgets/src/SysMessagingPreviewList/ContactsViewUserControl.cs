@@ -793,8 +793,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // reported at once.
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs e1 = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewContacts_CellClick(sender, e1);
+                    sysDataGridViewContacts_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
                 }
 
                 // The cached source must have a boolean "m_IsDeleted" column. Rows flagged there

@@ -816,8 +816,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // message opens without user action.
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs data = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewMails_CellClick(sender, data);
+                    sysDataGridViewMails_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
                 }
                 // Every cached row must carry an m_IsDeleted bool. Rows flagged as deleted are
                 // drawn in red.

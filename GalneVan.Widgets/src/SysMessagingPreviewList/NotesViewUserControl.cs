@@ -629,8 +629,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs ei = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewNotes_CellClick(sender, ei);
+                    sysDataGridViewNotes_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
 
                 }
 

@@ -828,8 +828,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // host gets a task as soon as data appears.
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs l_DGVCE = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewTasks_CellClick(sender, l_DGVCE);
+                    sysDataGridViewTasks_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
                 }
 
                 // Rows whose cache has m_IsDeleted set are drawn in red. The cast fails if that

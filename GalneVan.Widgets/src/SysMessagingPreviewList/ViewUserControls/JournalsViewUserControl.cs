@@ -866,8 +866,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                 // preview as soon as the grid fills.
                 if (e.RowIndex == 0)
                 {
-                    DataGridViewCellEventArgs dgvcea = new DataGridViewCellEventArgs(1, e.RowIndex);
-                    sysDataGridViewJournals_CellClick(sender, dgvcea);
+                    sysDataGridViewJournals_CellClick(sender, new DataGridViewCellEventArgs(1, e.RowIndex));
                 }
 
 
