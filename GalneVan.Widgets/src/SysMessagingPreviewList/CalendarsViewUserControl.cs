@@ -951,9 +951,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             {
                 // Any header click sends row 0's item. It throws, and the exception is logged,
                 // when the grid is empty.
-                object emailIDObj = this.sysDataGridViewCalendar.Rows[0].Cells["Tag"].Value;
-                if (emailIDObj != null && this.eGetCalendarObject != null)
-                    this.eGetCalendarObject(emailIDObj);
+                object objFirstCalendarID = this.sysDataGridViewCalendar.Rows[0].Cells["Tag"].Value;
+                if (objFirstCalendarID != null && this.eGetCalendarObject != null)
+                    this.eGetCalendarObject(objFirstCalendarID);
             }
             catch (Exception ex)
             {

@@ -879,12 +879,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // a later click on the message shown before the sort sends it again; the first row
                 // becomes the selected one, which Export Selected and the arrow keys go on from.
                 // With no rows, the index fails and the error is only logged.
-                Object AttObj = f_MailObj = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
+                Object objFirstMailID = f_MailObj = this.sysDataGridViewMails.Rows[0].Cells["Tag"].Value;
                 RowIndex = 0;
                 this.sysDataGridViewMails.CurrentCell = this.sysDataGridViewMails.Rows[0].Cells[e.ColumnIndex];
-                if (AttObj != null && eGetMailObject != null)
+                if (objFirstMailID != null && eGetMailObject != null)
                 {
-                    eGetMailObject(AttObj);
+                    eGetMailObject(objFirstMailID);
                 }
             }
             catch (Exception ex)

@@ -860,9 +860,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         {
             try
             {
-                object z = sysDataGridViewNotes.Rows[0].Cells["Tag"].Value;
-                if (z != null && eGetNoteObject != null)
-                    eGetNoteObject(z);
+                object objFirstNoteID = sysDataGridViewNotes.Rows[0].Cells["Tag"].Value;
+                if (objFirstNoteID != null && eGetNoteObject != null)
+                    eGetNoteObject(objFirstNoteID);
 
             }
             catch (Exception ex)

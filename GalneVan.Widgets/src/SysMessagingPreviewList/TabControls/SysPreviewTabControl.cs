@@ -1149,22 +1149,22 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
 
         protected TORTEZA.SysMessagingItems.Mail testingMethod_createMailObject()
         {
-            TORTEZA.SysMessagingItems.Mail l_mm = new TORTEZA.SysMessagingItems.Mail();
+            TORTEZA.SysMessagingItems.Mail l_mail = new TORTEZA.SysMessagingItems.Mail();
             Chilkat.Email email = null;
 
             email = new Chilkat.Email();
 
             email.LoadEml(@"C:\Temp\09810a2b-f95d-425e-a362-4764d075b680_2685.eml");
 
-            l_mm.Subject = email.Subject;
-            l_mm.Body = email.Body;
-            l_mm.ReceivedDateTime = email.EmailDate;
-            l_mm.m_strEMLFilePath = "tempFile.eml";//IO file containing Email
+            l_mail.Subject = email.Subject;
+            l_mail.Body = email.Body;
+            l_mail.ReceivedDateTime = email.EmailDate;
+            l_mail.m_strEMLFilePath = "tempFile.eml";//IO file containing Email
 
             TORTEZA.SysMessagingItems.Attachment l_att = new TORTEZA.SysMessagingItems.Attachment();
             if (email.NumAttachments > 0)
             {
-                l_mm.Attachments = new ArrayList();
+                l_mail.Attachments = new ArrayList();
 
                 l_att.FileName = email.GetAttachmentFilename(0);
                 l_att.DisplayName = email.GetAttachmentFilename(0);
@@ -1172,10 +1172,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
                 l_att.FileSize = email.GetAttachmentSize(0);
                 l_att.Extension = System.IO.Path.GetExtension(email.GetAttachmentFilename(0));//Only for attachments view
 
-                l_mm.Attachments.Add(l_att);
+                l_mail.Attachments.Add(l_att);
             }
 
-            return l_mm;
+            return l_mail;
         }
 
         protected object testingMethod_createAttachmentObject()

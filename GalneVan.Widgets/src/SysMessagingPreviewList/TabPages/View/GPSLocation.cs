@@ -176,8 +176,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
                     throw new Exception("Unable to find MAP Setting xml file at location:'" + MessageClass.MAP.XML_MAP_File_PATH + "'");
                 }
 
-                FileProtection obj = new FileProtection();
-                string xmlfilestring = obj.DecryptXMLFile(MessageClass.MAP.XML_MAP_File_PATH);
+                FileProtection fileProtection = new FileProtection();
+                string xmlfilestring = fileProtection.DecryptXMLFile(MessageClass.MAP.XML_MAP_File_PATH);
 
                 if (!String.IsNullOrEmpty(xmlfilestring))
                 {
