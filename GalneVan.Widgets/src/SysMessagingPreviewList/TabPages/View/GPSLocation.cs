@@ -436,8 +436,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.View
             double seconds = Double.Parse(match.Groups["sec"].Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             // The degree part is added without regard to its sign, so "-51 30 0" gives -51 + 0.5 =
             // -50.5, not -51.5.
-            double final = degrees + (minutes / 60) + (seconds / 3600);
-            return final;
+            return degrees + (minutes / 60) + (seconds / 3600);
         }
         #endregion
 
