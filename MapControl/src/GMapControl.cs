@@ -591,9 +591,9 @@ namespace MapControl
                 }
                 else
                 {
-                    List<string> temp = new List<string>();
-                    if (!temp.Contains(pMarker.Tag.ToString())) temp.Add(pMarker.Tag.ToString());
-                    IPList.Add(hashValue, temp);
+                    List<string> markerTags = new List<string>();
+                    if (!markerTags.Contains(pMarker.Tag.ToString())) markerTags.Add(pMarker.Tag.ToString());
+                    IPList.Add(hashValue, markerTags);
                 }
             }
             catch (Exception ex)
@@ -777,12 +777,12 @@ namespace MapControl
                 // fixed, while the body font and colours come from m_Params.markerTooltip.
                 Brush TooltipBackColor = new SolidBrush(m_Params.markerTooltip.ToolTipBackColor);
                 Brush TooltipForeColor = new SolidBrush(m_Params.markerTooltip.ToolTipForeColor);
-                GMapCustomToolTip xx = new GMapCustomToolTip(item);
+                GMapCustomToolTip customToolTip = new GMapCustomToolTip(item);
                 TooltipParams pTooltipParams = new TooltipParams();
                 pTooltipParams.Header = HeaderText;
                 pTooltipParams.Header_Font = new Font("Tahoma", 10, FontStyle.Bold);
-                xx.m_tooltipParams = pTooltipParams;
-                item.ToolTip = xx;
+                customToolTip.m_tooltipParams = pTooltipParams;
+                item.ToolTip = customToolTip;
 
                 item.ToolTip.Fill = TooltipBackColor;
                 item.ToolTip.Foreground = TooltipForeColor;
@@ -1023,7 +1023,7 @@ namespace MapControl
         private void SysGMapControl_Paint(object sender, PaintEventArgs e)
         {
             int x, y;
-            bool Flag = true;
+            bool isFirstStatistic = true;
             try
             {
                 if (m_Params != null && m_Params.StatesticsList != null)
@@ -1034,11 +1034,11 @@ namespace MapControl
                     y = (SysGMapControl.Height - (SysGMapControl.Height - 30));
                     foreach (Statestics stat in m_Params.StatesticsList)
                     {
-                        if (Flag == false)
+                        if (isFirstStatistic == false)
                         {
                             x = x - 100;
                         }
-                        else Flag = false;
+                        else isFirstStatistic = false;
                         DrawStatestics(e, x, y, stat);
                     }
                 }
@@ -1058,14 +1058,14 @@ namespace MapControl
                     // The image cell is the image width plus 10, and the name cell fills the rest
                     // of 100 px. A 16 px image gives cells of 26 and 74, with a third cell of 100
                     // sitting under both.
-                    Rectangle r = new Rectangle(x, y, stat.PropertyImage.Width + 10, 25);
-                    Rectangle rt = new Rectangle(x + r.Width, y, 100 - r.Width, 25);
-                    Rectangle rlt = new Rectangle(x, y + r.Height, 100, 25);
-                    DrawRect(r, e);
-                    DrawRect(rt, e);
-                    DrawRect(rlt, e);
-                    e.Graphics.DrawString(stat.PropertyName, Header_font, ForeColor, rt, DefaultFormat);
-                    e.Graphics.DrawImage(stat.PropertyImage, r.X, r.Y, r.Width, r.Height);
+                    Rectangle imageRect = new Rectangle(x, y, stat.PropertyImage.Width + 10, 25);
+                    Rectangle nameRect = new Rectangle(x + imageRect.Width, y, 100 - imageRect.Width, 25);
+                    Rectangle bottomRect = new Rectangle(x, y + imageRect.Height, 100, 25);
+                    DrawRect(imageRect, e);
+                    DrawRect(nameRect, e);
+                    DrawRect(bottomRect, e);
+                    e.Graphics.DrawString(stat.PropertyName, Header_font, ForeColor, nameRect, DefaultFormat);
+                    e.Graphics.DrawImage(stat.PropertyImage, imageRect.X, imageRect.Y, imageRect.Width, imageRect.Height);
                 }
             }
             catch (Exception ex)
