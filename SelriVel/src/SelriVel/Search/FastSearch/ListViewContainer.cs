@@ -833,7 +833,7 @@ namespace SelriVel.Search.FastSearch
                     if (item.GetType().Equals(typeof(TORTEZA.SysMessagingItems.Mail)))
                     {
                         //for attachment listing                   
-                        Int32 intFileSor = 0;
+                        Int32 intFileSizeKB = 0;
                         //for attachemtn id
                         AttachmentID attID;
 
@@ -848,7 +848,7 @@ namespace SelriVel.Search.FastSearch
                         {
                             // The size is reset before the loop and then overwritten for each
                             // attachment.
-                            intFileSor = default(int);
+                            intFileSizeKB = default(int);
 
                             //loop through items and add to attachment list view
                             foreach (TORTEZA.SysMessagingItems.Attachment objAttachment in item.Attachments)
@@ -857,10 +857,10 @@ namespace SelriVel.Search.FastSearch
                                 attID = objAttachment.Attachment_ID;
 
                                 //get file size in KB
-                                intFileSor = (objAttachment.FileSize / 1024);
+                                intFileSizeKB = (objAttachment.FileSize / 1024);
 
                                 //populate values
-                                lstItem = new ListViewItem(new[] { objAttachment.FileName, intFileSor.ToString(), objAttachment.Attachment_ID.m_strAttachmentID, ((MailID)objAttachment.Attachment_ID.m_objItemID).m_strMailID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_strFolderID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_objMailboxId.m_strMailboxID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_objMailboxId.m_strReaderID });
+                                lstItem = new ListViewItem(new[] { objAttachment.FileName, intFileSizeKB.ToString(), objAttachment.Attachment_ID.m_strAttachmentID, ((MailID)objAttachment.Attachment_ID.m_objItemID).m_strMailID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_strFolderID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_objMailboxId.m_strMailboxID, objAttachment.Attachment_ID.m_objItemID.m_objFolderID.m_objMailboxId.m_strReaderID });
 
                                 //add item to listview
                                 AddAttachmentListItemToListControl(lstItem);

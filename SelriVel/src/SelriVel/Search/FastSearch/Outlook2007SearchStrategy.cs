@@ -288,19 +288,19 @@ namespace SelriVel.Search.FastSearch
                 {
                     try
                     {
-                        string p_objTemp = null;
+                        string p_strReaderId = null;
                         // The table query runs only when the store was registered with a reader ID
                         // while its folders were being walked. Without that ID no folder ID can be
                         // built for the items found.
                         bool p_bHasReader;
                         lock (m_objDictionarySearchID_StoreId)
-                            p_bHasReader = m_objDictionaryStoreId_ReaderID.TryGetValue(p_SearchInputInformationParams.m_objMapiSearchFolder.StoreID, out p_objTemp);
+                            p_bHasReader = m_objDictionaryStoreId_ReaderID.TryGetValue(p_SearchInputInformationParams.m_objMapiSearchFolder.StoreID, out p_strReaderId);
                         if (p_bHasReader)
                         {
                             Outlook2007SearchStrategy.ThradInfoHolder p_JetThreadInfo = new ThradInfoHolder();
                             p_JetThreadInfo.f_stringJetQuerry = strJetQuerry;
                             p_JetThreadInfo.f_SearchInputInformation = p_SearchInputInformationParams;
-                            p_JetThreadInfo.f_ReaderId = p_objTemp;
+                            p_JetThreadInfo.f_ReaderId = p_strReaderId;
                             p_JetThreadInfo.f_GetParams = p_SearchInputInformationParams.m_objGetParams;
                             p_bJetPass = true;
                             // When an advanced search follows, the table pass holds its own count
