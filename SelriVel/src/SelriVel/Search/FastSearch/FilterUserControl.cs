@@ -888,21 +888,21 @@ namespace SelriVel.Search.FastSearch
             this.Width = 0;
             try
             {
-                ButtonX button1 = new ButtonX();
-                button1.Image = global::SelriVel.Search.FastSearch.Properties.Resources.DELETE;
-                button1.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
-                button1.Anchor = AnchorStyles.Right;
-                button1.Size = m_crossButtonSize;
-                button1.Width = 21;
-                button1.Height = 21;
+                ButtonX crossButton = new ButtonX();
+                crossButton.Image = global::SelriVel.Search.FastSearch.Properties.Resources.DELETE;
+                crossButton.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
+                crossButton.Anchor = AnchorStyles.Right;
+                crossButton.Size = m_crossButtonSize;
+                crossButton.Width = 21;
+                crossButton.Height = 21;
 
-                button1.Name = ControlNames.CrossBtn.ToString() + p_name;
+                crossButton.Name = ControlNames.CrossBtn.ToString() + p_name;
 
-                m_objToolTip.SetToolTip(button1, Common.m_objResorceReader.GetString("TOOL_TIP_DELETEFILTER", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                m_objToolTip.SetToolTip(crossButton, Common.m_objResorceReader.GetString("TOOL_TIP_DELETEFILTER", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
 
-                button1.Click += new EventHandler(crossBtn_Click);
+                crossButton.Click += new EventHandler(crossBtn_Click);
                 this.Width = m_crossButtonSize.Width;
-                p_dynamicPanel.Controls.Add(button1);
+                p_dynamicPanel.Controls.Add(crossButton);
             }
             catch (Exception ex)
             {
@@ -1122,7 +1122,6 @@ namespace SelriVel.Search.FastSearch
         private ComboBox CreateComboBox(string p_ComboBoxName, Dictionary<string, string> p_DictItemNameAndDisplayName, int SelectedIndex, Size p_size)
         {
             ComboBox comboBox = null;
-            int p_selected_index = -1;
             try
             {
                 comboBox = new ComboBox();
@@ -1227,17 +1226,15 @@ namespace SelriVel.Search.FastSearch
 
         private void addDateFilterControls(ref System.Windows.Forms.FlowLayoutPanel p_dynamicPanel, string p_startDate, string p_endDate)
         {
-            bool bl;
-
             try
             {
-                DateTimePicker dateTimePicker1 = new DateTimePicker();
-                dateTimePicker1.Width = 97;
-                dateTimePicker1.Height = 21;
-                dateTimePicker1.CustomFormat = "";
-                dateTimePicker1.Format = DateTimePickerFormat.Custom;
-                dateTimePicker1.Name = ControlNames.StartDate.ToString();
-                m_objToolTip.SetToolTip(dateTimePicker1, Common.m_objResorceReader.GetString("TOOL_TIP_START_DATE", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                DateTimePicker startDatePicker = new DateTimePicker();
+                startDatePicker.Width = 97;
+                startDatePicker.Height = 21;
+                startDatePicker.CustomFormat = "";
+                startDatePicker.Format = DateTimePickerFormat.Custom;
+                startDatePicker.Name = ControlNames.StartDate.ToString();
+                m_objToolTip.SetToolTip(startDatePicker, Common.m_objResorceReader.GetString("TOOL_TIP_START_DATE", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
 
                 if (!string.IsNullOrEmpty(p_startDate))
                 {
@@ -1245,33 +1242,33 @@ namespace SelriVel.Search.FastSearch
                     // culture reads. A parse failure skips the remaining pickers and is only
                     // logged.
                     DateTime startDate = Convert.ToDateTime(p_startDate);
-                    dateTimePicker1.Text = Convert.ToString(startDate);
+                    startDatePicker.Text = Convert.ToString(startDate);
                 }
                 else
                 {
-                    dateTimePicker1.Text = p_startDate;
+                    startDatePicker.Text = p_startDate;
                 }
 
-                p_dynamicPanel.Controls.Add(dateTimePicker1);
+                p_dynamicPanel.Controls.Add(startDatePicker);
 
-                DateTimePicker dateTimePicker2 = new DateTimePicker();
-                dateTimePicker2.Size = new System.Drawing.Size(97, 21);
-                dateTimePicker2.Format = DateTimePickerFormat.Custom;
-                dateTimePicker2.CustomFormat = "";
-                dateTimePicker2.Name = ControlNames.EndDate.ToString();
-                m_objToolTip.SetToolTip(dateTimePicker2, Common.m_objResorceReader.GetString("TOOL_TIP_END_DATE", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
+                DateTimePicker endDatePicker = new DateTimePicker();
+                endDatePicker.Size = new System.Drawing.Size(97, 21);
+                endDatePicker.Format = DateTimePickerFormat.Custom;
+                endDatePicker.CustomFormat = "";
+                endDatePicker.Name = ControlNames.EndDate.ToString();
+                m_objToolTip.SetToolTip(endDatePicker, Common.m_objResorceReader.GetString("TOOL_TIP_END_DATE", Common.m_objFastSearchInputParams.m_strSelectedResourceLang));
 
                 if (!string.IsNullOrEmpty(p_endDate))
                 {
                     DateTime endDate = Convert.ToDateTime(p_endDate);
-                    dateTimePicker2.Text = Convert.ToString(endDate);
+                    endDatePicker.Text = Convert.ToString(endDate);
                 }
                 else
                 {
-                    dateTimePicker2.Text = p_endDate;
+                    endDatePicker.Text = p_endDate;
                 }
 
-                p_dynamicPanel.Controls.Add(dateTimePicker2);
+                p_dynamicPanel.Controls.Add(endDatePicker);
 
             }
             catch (Exception ex)
@@ -1284,29 +1281,29 @@ namespace SelriVel.Search.FastSearch
         {
             try
             {
-                System.Windows.Forms.PictureBox pictureBox1 = new System.Windows.Forms.PictureBox();
+                System.Windows.Forms.PictureBox itemTypePictureBox = new System.Windows.Forms.PictureBox();
 
                 switch (p_itemType)
                 {
                     case MessagingItemType.MAIL:
-                        pictureBox1.Image = global::SelriVel.Search.FastSearch.Properties.Resources.Mail_Open;
+                        itemTypePictureBox.Image = global::SelriVel.Search.FastSearch.Properties.Resources.Mail_Open;
                         break;
                     case MessagingItemType.CONTACTITEM:
-                        pictureBox1.Image = global::SelriVel.Search.FastSearch.Properties.Resources.Mail_Open;
+                        itemTypePictureBox.Image = global::SelriVel.Search.FastSearch.Properties.Resources.Mail_Open;
                         break;
                 }
 
-                pictureBox1.Width = 21;
-                pictureBox1.Height = 21;
+                itemTypePictureBox.Width = 21;
+                itemTypePictureBox.Height = 21;
                 // Every row uses the same child name, so lookups by ControlNames.ItemTypeImage
                 // work per row.
-                pictureBox1.Name = ControlNames.ItemTypeImage.ToString();
+                itemTypePictureBox.Name = ControlNames.ItemTypeImage.ToString();
                 // The item type is stored in the tag, and row handlers read it back to find which
                 // criteria dictionary the row belongs to. Rows without this picture box are
                 // treated as MAIL.
-                pictureBox1.Tag = p_itemType;
+                itemTypePictureBox.Tag = p_itemType;
 
-                p_dynamicPanel.Controls.Add(pictureBox1);
+                p_dynamicPanel.Controls.Add(itemTypePictureBox);
             }
             catch (Exception ex)
             {
