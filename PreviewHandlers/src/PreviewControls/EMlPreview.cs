@@ -321,12 +321,12 @@ namespace PreviewHandlers.PreviewControls
                     try
                     {
                         mailHeaderMapping = new MailManipulator();
-                        string strTemp = mailHeaderMapping.convertRTF_To_HTML(pMail.RTFBody);
-                        mailHeaderMapping.m_objMail.HTMLBody = strTemp;
+                        string strHtmlBody = mailHeaderMapping.convertRTF_To_HTML(pMail.RTFBody);
+                        mailHeaderMapping.m_objMail.HTMLBody = strHtmlBody;
                         // The return value is ignored. The .mht copy is attempted whenever the RTF
                         // conversion produced text.
                         ConvertEmailItemToEml(mailHeaderMapping.m_objMail);
-                        if (strTemp != null)
+                        if (strHtmlBody != null)
                             pMail.m_strEMLFilePath = SaveHtmlBodyAsMht(mailHeaderMapping.m_objMail);
                         if (pMail.m_strEMLFilePath != null && Path.GetExtension(pMail.m_strEMLFilePath).ToLower().Equals(".mht"))
                             this.AddBody(pMail.m_strEMLFilePath);
