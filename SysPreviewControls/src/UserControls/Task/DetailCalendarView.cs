@@ -170,8 +170,8 @@ namespace SysPreviewControls.UserControls.Task
 
             // Right padding equal to the scroll bar width leaves room for the vertical scroll bar,
             // so the last attachment on a row is not covered when the panel scrolls.
-            int sbw = SystemInformation.VerticalScrollBarWidth;
-            flowLayoutPanel_Attachments.Padding = new System.Windows.Forms.Padding(0, 0, sbw, 0);
+            int scrollbarWidth = SystemInformation.VerticalScrollBarWidth;
+            flowLayoutPanel_Attachments.Padding = new System.Windows.Forms.Padding(0, 0, scrollbarWidth, 0);
 
             //Fill time comboboxes.
             FillTimeComboBox(comboBox_StartTime);
@@ -485,8 +485,8 @@ namespace SysPreviewControls.UserControls.Task
                             richTextBox_msg.Visible = true;
                             webBrowser_Body.Visible = false;
                             richTextBox_msg.Rtf = objAppointmentItem.RTFBody;
-                            HighlightTokens[] Tokens1 = m_commonMethods.GetToken(p_HighlightTokens, "Body");
-                            AddValue(CalendarAttributeName.BODY, richTextBox_msg.Text, Tokens1);
+                            HighlightTokens[] RtfBodyTokens = m_commonMethods.GetToken(p_HighlightTokens, "Body");
+                            AddValue(CalendarAttributeName.BODY, richTextBox_msg.Text, RtfBodyTokens);
                             break;
                         case 3:
                             richTextBox_msg.Visible = false;
