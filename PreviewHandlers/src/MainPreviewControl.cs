@@ -104,8 +104,8 @@ namespace PreviewHandlers
 
                 // Only FileTypeGroup elements nested under Category under FileTypes are read.
                 // Group elements placed elsewhere in the file are ignored.
-                var first = xmlDoc.Descendants("FileTypes").Descendants("Category").Descendants("FileTypeGroup").Select<XElement, XElement>(el => el);
-                foreach (XElement ele in first)
+                var fileTypeGroups = xmlDoc.Descendants("FileTypes").Descendants("Category").Descendants("FileTypeGroup").Select<XElement, XElement>(el => el);
+                foreach (XElement ele in fileTypeGroups)
                 {
                     if (ele.Attribute("GroupName").Value != null)
                     {
@@ -710,28 +710,28 @@ namespace PreviewHandlers
                 // "*.pdf". A file without an extension gives "*". SearchCriteria values in the
                 // settings file must therefore be lowercase and in the "*.ext" form to match.
                 string Criteria = "*" + fi.Extension.ToLower();
-                var ft = from a in fileTypes
+                var matchingFileTypes = from a in fileTypes
                             where a.SearchCriteria == Criteria
                             select a;
 
                 // A file type is chosen only when exactly one entry matches. No match or duplicate
                 // entries leave it null, and the action still receives that null.
-                if (ft.Count() == 1)
+                if (matchingFileTypes.Count() == 1)
                 {
-                    _objFileType = ft.First();
+                    _objFileType = matchingFileTypes.First();
                 }
 
-                var ac = from a in actionTypes
+                var defaultActions = from a in actionTypes
                             where a.IsDefaultAction
                             select a;
 
                 // The item is handed over only when exactly one action is marked as the default.
                 // With none or several, nothing is shown.
-                if (ac.Count() == 1)
+                if (defaultActions.Count() == 1)
                 {
                     // A new action instance is created for every preview call.
-                    Type at = ac.First().Action;
-                    ((PreviewHandlers.AbstractClasses.Action)Activator.CreateInstance(at)).DoAction(File_Path, _objFileType, this);
+                    Type actionType = defaultActions.First().Action;
+                    ((PreviewHandlers.AbstractClasses.Action)Activator.CreateInstance(actionType)).DoAction(File_Path, _objFileType, this);
                 }
                 // True is returned even when no default action ran. False means only that an
                 // exception was thrown and logged.
@@ -759,22 +759,22 @@ namespace PreviewHandlers
                 // m_preview_extension is expected to include the leading dot. For example, ".Txt"
                 // gives "*.txt". A null extension throws, and the method returns false.
                 string Criteria = "*" + p_object.m_preview_extension.ToLower();
-                var ft = from a in fileTypes
+                var matchingFileTypes = from a in fileTypes
                          where a.SearchCriteria == Criteria
                          select a;
 
                 // The same single-match rule as in Preview_File applies. The file type may be null
                 // when it reaches the action.
-                if (ft.Count() == 1)
+                if (matchingFileTypes.Count() == 1)
                 {
-                    _objFileType = ft.First();
+                    _objFileType = matchingFileTypes.First();
                 }
 
-                var ac = from a in actionTypes
+                var defaultActions = from a in actionTypes
                          where a.IsDefaultAction
                          select a;
 
-                if (ac.Count() == 1)
+                if (defaultActions.Count() == 1)
                 {
                     // The action receives the caller's parameters, the matched file type and this
                     // control as the container for the preview.
@@ -783,8 +783,8 @@ namespace PreviewHandlers
                     _objActionPar._parFileType = _objFileType;
                     _objActionPar._Preview_Container = this;
 
-                    Type at = ac.First().Action;
-                    ((PreviewHandlers.AbstractClasses.Action)Activator.CreateInstance(at)).DoActionParam(_objActionPar);
+                    Type actionType = defaultActions.First().Action;
+                    ((PreviewHandlers.AbstractClasses.Action)Activator.CreateInstance(actionType)).DoActionParam(_objActionPar);
                 }
 
                 // As in Preview_File, true does not prove that an action ran.
