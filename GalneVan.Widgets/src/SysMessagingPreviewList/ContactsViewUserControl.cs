@@ -567,7 +567,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     // The "Tag" column must hold a GenericItemID, or the cast throws and the click
                     // is only logged.
-                    GenericItemID ContactObjItem = (GenericItemID)sysDataGridViewContacts.Rows[e.RowIndex].Cells["Tag"].Value;
                     if (((GenericItemID)f_ContactObj).m_strGenericID != ((GenericItemID)sysDataGridViewContacts.Rows[e.RowIndex].Cells["Tag"].Value).m_strGenericID)
                     {
                         f_ContactObj = sysDataGridViewContacts.Rows[e.RowIndex].Cells["Tag"].Value;

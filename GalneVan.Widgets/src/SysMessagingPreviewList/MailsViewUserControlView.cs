@@ -602,7 +602,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         // f_MailObj holds the message last sent to the host. It is only sent again
                         // when the clicked row's GenericItemID differs, so repeated clicks on one
                         // row do not reload the body view.
-                        TORTEZA.SysMessagingItems.GenericItemID ltag = (TORTEZA.SysMessagingItems.GenericItemID)this.sysDataGridViewMails.Rows[e.RowIndex].Cells["Tag"].Value;
                         if (((TORTEZA.SysMessagingItems.GenericItemID)f_MailObj).m_strGenericID != ((TORTEZA.SysMessagingItems.GenericItemID)this.sysDataGridViewMails.Rows[e.RowIndex].Cells["Tag"].Value).m_strGenericID)
                         {
                             f_MailObj = this.sysDataGridViewMails.Rows[e.RowIndex].Cells["Tag"].Value;

@@ -619,8 +619,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                     {
                         // The "Tag" cell must hold a GenericItemID; any other value makes the cast
                         // throw, and the exception is logged.
-                        TORTEZA.SysMessagingItems.GenericItemID Objectcell = (TORTEZA.SysMessagingItems.GenericItemID)(sysDataGridViewJournals.Rows[e.RowIndex].Cells["Tag"].Value);
-
                         if (((TORTEZA.SysMessagingItems.GenericItemID)f_JournalObject).m_strGenericID != ((TORTEZA.SysMessagingItems.GenericItemID)sysDataGridViewJournals.Rows[e.RowIndex].Cells["Tag"].Value).m_strGenericID)
                         {                            
                             f_JournalObject = sysDataGridViewJournals.Rows[e.RowIndex].Cells["Tag"].Value;
