@@ -268,9 +268,6 @@ namespace SelriVel.Search.FastSearch
         internal QueryBuilderClass StartQueryBuilding()
         {
 
-            String startTime = "12:00:00 AM";
-            String endTime = "11:59:59 PM";
-
             try
             {
                 if (sysBaseTblLaoutPnl.InvokeRequired)
@@ -287,13 +284,10 @@ namespace SelriVel.Search.FastSearch
 
                 try
                 {
-                    bool isControlPresent = false;
-
                     foreach (Control lflpPanels in this.PnlDynamicControlFlowLayout.Controls)
                     {
                         try
                         {
-                            isControlPresent = false;
                             MessagingItemType p_itemType = MessagingItemType.MAIL;
                             if (lflpPanels.Controls.ContainsKey(ControlNames.ItemTypeImage.ToString()))
                             {
@@ -308,7 +302,6 @@ namespace SelriVel.Search.FastSearch
 
                                 if (lflpPanels.Controls.ContainsKey(ControlNames.StartDate.ToString()))
                                 {
-                                    isControlPresent = true;
                                     DateTime pStartDateTime = ((DateTimePicker)lflpPanels.Controls[ControlNames.StartDate.ToString()]).Value;
                                     // "g" is the culture's short date and short time, so seconds
                                     // are dropped from the range.
@@ -316,7 +309,6 @@ namespace SelriVel.Search.FastSearch
                                 }
                                 if (lflpPanels.Controls.ContainsKey(ControlNames.EndDate.ToString()))
                                 {
-                                    isControlPresent = true;
                                     DateTime pEndDateTime = ((DateTimePicker)lflpPanels.Controls[ControlNames.EndDate.ToString()]).Value;
                                     lEndDate = pEndDateTime.ToString("g");
                                 }

@@ -1284,8 +1284,6 @@ namespace SelriVel.Search.FastSearch
         private void btnRemoveDuplicate_Click(object sender, EventArgs e)
         {
             MailManipulator objMMHelper = null;
-            ListViewEx lstViewControl = null;
-            AttachmentID objAttachmentID = null;
             ListView.ListViewItemCollection checkedItems = null;
             MailID objMailID = null;
             try

@@ -160,7 +160,6 @@ namespace SelriVel.Search.FastSearch
         public TORTEZA_SysMessaginItems.Attachment GetAttachment(AttachmentID p_objAttachmentID)
         {
             Microsoft.Office.Interop.Outlook.MailItem p_objMailItem = null;
-            Microsoft.Office.Interop.Outlook.NoteItem p_objNoteItem = null;
             Microsoft.Office.Interop.Outlook.AppointmentItem p_objAppointmentItem = null;
             Microsoft.Office.Interop.Outlook.ContactItem p_objContactItem = null;
             Microsoft.Office.Interop.Outlook.JournalItem p_objJournalItem = null;
