@@ -698,7 +698,6 @@ namespace MapControl
         private GMapOverlay AddRoute__(List<PointLatLng> routePoints, Route pRoute, out Status status)
         {
             m_objLogFile.LogInformation(" ---IN GMapControl:AddRoute ");
-            bool objSuccess = false;
             GMapRoute objGMapRoute = null;
             status = new Status();
             GMapOverlay RouteMapOverlay = null;

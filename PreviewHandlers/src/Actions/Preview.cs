@@ -25,7 +25,6 @@ namespace PreviewHandlers.Actions
         public override void DoAction(string path, FileType parFileType, System.Windows.Forms.Control Preview_Container)
         {
             Interfaces.IPreview IPrevewObj = null;
-            bool ControlVisblity = true;
             try
             {
                 // A missing file changes nothing, so the current preview stays.
@@ -48,7 +47,6 @@ namespace PreviewHandlers.Actions
                     // and Preview is never called on it.
                     if (parFileType == null || parFileType.PreviewType == null)
                     {
-                        ControlVisblity = false;
                         IPrevewObj = (Interfaces.IPreview)Activator.CreateInstance(typeof(PreviewControls.ImagePreview));
                         pnlPreview.Controls.Add((Control)IPrevewObj);
                         ((Control)IPrevewObj).Dock = DockStyle.Fill;

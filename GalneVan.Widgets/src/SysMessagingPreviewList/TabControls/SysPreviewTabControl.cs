@@ -1385,7 +1385,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         private void ChangeTabIndex(string p_tabName, int p_index)
         {
             string methodName = "ChangeTabIndex";
-            TabPageInfo tabPageInfo = null;
             try
             {
             }
@@ -1395,7 +1394,6 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             }
             finally
             {
-                tabPageInfo = null;
                 methodName = null;
             }
         }

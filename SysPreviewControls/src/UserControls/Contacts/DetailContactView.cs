@@ -428,7 +428,6 @@ namespace SysPreviewControls.UserControls.Contacts
             string _strMethod = "assignValues";
 
             bool _bResult = false;
-            Byte[] _arrByteValues = null;
             try
             {
                 // Clearing happens before the null check, so a null contact leaves a blank panel

@@ -1215,7 +1215,6 @@ namespace SysPreviewControls.UserControls.Task
         {
             string methodName = "GetSelectionIndexes";
             string strPattern = null;
-            string regxNonWord = @"[^\w]";// or "[^a-z	A-Z	0-9	_]";
             selectionIndexes = new List<Tarro.Windows.Forms.SelectionIndex>();
             try
             {
