@@ -25,7 +25,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
         {
             try
             {
-                CLASS_NAME = Convert.ToString(base.GetType().Name);
+                CLASS_NAME = base.GetType().Name;
                 ObjTabControlPresenter = new SysContactPreviewTabControlPresenter();
                 initTabPages();
                 ClearAllTabs();

@@ -44,7 +44,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabControls
             {
                 // Replaced with the runtime type name, so a derived control logs under its own
                 // name.
-                CLASS_NAME = Convert.ToString(base.GetType().Name);
+                CLASS_NAME = base.GetType().Name;
                 ObjTabControlPresenter = new SysTaskPreviewTabControl();
 
               

@@ -252,8 +252,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 											// executing assembly.
 											this.m_dtCategoryAndIcon.Rows.Add(new object[]
                                                 {
-                                                    Convert.ToString(childNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
-                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(childNode.Attributes["Icon"].Value),
+                                                    childNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
+                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + childNode.Attributes["Icon"].Value,
                                                     null
                                                 });
 										}
@@ -261,8 +261,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.TabPages.Presenter
 										{
 											this.m_dtCategoryAndIcon.Rows.Add(new object[]
                                                 {
-                                                    Convert.ToString(xmlNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
-                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(xmlNode.Attributes["Icon"].Value),
+                                                    xmlNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
+                                                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" + xmlNode.Attributes["Icon"].Value,
                                                     null
                                                 });
 										}
