@@ -349,17 +349,17 @@ namespace TxtWriter
         public bool GetShortFilePathIfExceedsLongPath(string ShortFolderPath, ref string DestinationFilePath)
         {
             bool blChangeFilePath = false;
-            string temp = DestinationFilePath;
+            string filePath = DestinationFilePath;
             string fileName = null;
             string fileType = null;
             try
             {
-                if (!string.IsNullOrEmpty(temp))
+                if (!string.IsNullOrEmpty(filePath))
                 {
-                    if (File.Exists(temp))
+                    if (File.Exists(filePath))
                     {
-                        DestinationFilePath = m_objHelper.CreateNewFileIfFileExistAlready(temp);
-                        temp = DestinationFilePath;
+                        DestinationFilePath = m_objHelper.CreateNewFileIfFileExistAlready(filePath);
+                        filePath = DestinationFilePath;
                     }
 
                     fileName = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('\\') + 1);
@@ -391,7 +391,7 @@ namespace TxtWriter
                                 Directory.CreateDirectory(ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName);
                                 ShortFolderPath = ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName;
                                 ExportFileInfo objFileInfo = new ExportFileInfo();
-                                objFileInfo.OriginalFileName = temp;
+                                objFileInfo.OriginalFileName = filePath;
                                 objFileInfo.ChangedFileName = ShortFolderPath;
 
                                 if (this.eExportFileNameChanged != null)
@@ -401,7 +401,7 @@ namespace TxtWriter
                             {
                                 ShortFolderPath = ShortFolderPath.TrimEnd('\\') + "\\" + Message.IssueFileFolderName;
                                 ExportFileInfo objFileInfo = new ExportFileInfo();
-                                objFileInfo.OriginalFileName = temp;
+                                objFileInfo.OriginalFileName = filePath;
                                 objFileInfo.ChangedFileName = ShortFolderPath;
 
                                 //InexChanges for File Retention
@@ -412,48 +412,48 @@ namespace TxtWriter
 
                         // The extension is left off while trimming. The limit applies to folder
                         // plus name, and the extension is appended afterwards.
-                        temp = ShortFolderPath.TrimEnd('\\') + "\\" + fileName;
+                        filePath = ShortFolderPath.TrimEnd('\\') + "\\" + fileName;
 
                         int tempNumberOfCharsInFileName = fileName.Length;
 
-                        //Set temp length to 242 so taht we can add File type 
-                        if (temp.Length > 242)
+                        //Set filePath length to 242 so taht we can add File type 
+                        if (filePath.Length > 242)
                         {
                             // Drops one character per pass but never below one. For a fallback
                             // folder alone longer than 242 characters, the result can still exceed
                             // the limit.
-                            while (temp.Length > 242)
+                            while (filePath.Length > 242)
                             {
                                 if (tempNumberOfCharsInFileName == 1)
                                 {
                                     break;
                                 }
-                                temp = ShortFolderPath.TrimEnd('\\') + "\\" +
+                                filePath = ShortFolderPath.TrimEnd('\\') + "\\" +
                                     fileName.Substring(0, (tempNumberOfCharsInFileName - 1));
                                 tempNumberOfCharsInFileName--;
                             }
                         }
                         else
-                            DestinationFilePath = temp + fileType;
+                            DestinationFilePath = filePath + fileType;
 
-                        string newPath = temp + fileType;
+                        string newPath = filePath + fileType;
                         // A collision at the shortened path gets a new name from the helper rather
                         // than overwriting the existing file.
                         if (File.Exists(newPath))
                         {
                             newPath = m_objHelper.CreateNewFileIfFileExistAlready(newPath);
-                            temp = newPath;
+                            filePath = newPath;
                         }
                         else
-                            temp = temp + fileType;
+                            filePath = filePath + fileType;
                     }
                     else
                     {
-                        temp = DestinationFilePath;
+                        filePath = DestinationFilePath;
                     }
                 }
 
-                DestinationFilePath = temp;
+                DestinationFilePath = filePath;
             }
             catch (Exception exc)
             {
