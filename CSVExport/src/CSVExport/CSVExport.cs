@@ -155,9 +155,9 @@ namespace CSVExport
                     // last, is followed by a comma.
                     foreach (string line in p_listCSVHeaderObject.Values)
                     {
-                        string temp = line;
-                        temp = validate(temp);
-                        m_StrBuildr_header_data.Append(temp + ",");
+                        string headerCell = line;
+                        headerCell = validate(headerCell);
+                        m_StrBuildr_header_data.Append(headerCell + ",");
                     }
                     
                 }
@@ -262,32 +262,32 @@ namespace CSVExport
         /// Flattens whitespace to single spaces and applies CSV quoting. For example, a"b becomes
         /// a""b, and a,b becomes "a,b".
         /// </summary>
-        private string validate(string p_temp)
+        private string validate(string p_value)
         {
-            string temp = p_temp.ToString();
-            temp = Regex.Replace(temp, @"\s+", " ");
-            temp = Regex.Replace(temp, @"\n+", " ");
+            string value = p_value.ToString();
+            value = Regex.Replace(value, @"\s+", " ");
+            value = Regex.Replace(value, @"\n+", " ");
 
-            if (temp.Contains("\"") && temp.Contains(","))
+            if (value.Contains("\"") && value.Contains(","))
             {
-                temp = temp.Replace("\"", "\"\"");
+                value = value.Replace("\"", "\"\"");
                 // With both a quote and a comma, the doubled quotes are wrapped in quotes.
                 // For example, x",y becomes "x"",y".
-                temp = "\"" + temp + "\"";
+                value = "\"" + value + "\"";
             }
             else
             {
-                if (temp.Contains("\""))
-                    temp = temp.Replace("\"", "\"\"");
-                if (temp.Contains(","))
-                    temp = "\"" + temp + "\"";
+                if (value.Contains("\""))
+                    value = value.Replace("\"", "\"\"");
+                if (value.Contains(","))
+                    value = "\"" + value + "\"";
             }
             // Percent escapes are decoded only after quoting, so a decoded character never causes
             // quoting.
-            temp = temp.Replace("%2F", "/");
-            temp = temp.Replace("%25", "%");
-            temp = temp.Replace("%5C", "\\");
-            return temp;
+            value = value.Replace("%2F", "/");
+            value = value.Replace("%25", "%");
+            value = value.Replace("%5C", "\\");
+            return value;
         }
 
         /// <summary>
@@ -322,19 +322,19 @@ namespace CSVExport
                     DirectoryInfo dir = file.Directory;
                     String path = dir.FullName;
 
-                    string temp = getFileNameWithoutExtension(m_csvFilePath);
+                    string baseFileName = getFileNameWithoutExtension(m_csvFilePath);
 
 
                     // The follow-up file name is always given a .csv extension, whatever the
                     // original extension was.
-                    while (File.Exists(Path.Combine(path, temp + "(" + m_splitcsvtCount.ToString() + ").csv")))
+                    while (File.Exists(Path.Combine(path, baseFileName + "(" + m_splitcsvtCount.ToString() + ").csv")))
                     {
 
                         m_splitcsvtCount++;
 
                     }
 
-                    m_csvFilePath = Path.Combine(path, temp + "(" + m_splitcsvtCount.ToString() + ").csv");
+                    m_csvFilePath = Path.Combine(path, baseFileName + "(" + m_splitcsvtCount.ToString() + ").csv");
 
 
                     // Moves past the number just used so the next split begins its search at the
@@ -365,7 +365,7 @@ namespace CSVExport
         private string getFileNameWithoutExtension(string m_csvFilePath)
         {
             string noExtensionPath = string.Empty;
-            string temp = string.Empty;
+            string baseFileName = string.Empty;
             try
             {
 
@@ -392,7 +392,7 @@ namespace CSVExport
                                     int firstBraces = DirectoryList[count].IndexOf('(');
                                     string filenamecount = DirectoryList[count].Substring(0, firstBraces);
 
-                                    temp = filenamecount;
+                                    baseFileName = filenamecount;
 
                                 }
 
@@ -401,14 +401,14 @@ namespace CSVExport
                     }
 
                     else
-                        temp = Path.GetFileNameWithoutExtension(m_csvFilePath);
+                        baseFileName = Path.GetFileNameWithoutExtension(m_csvFilePath);
                 }
             }
             catch(Exception exp)
             {
                 m_objLogFile.LogError("CSVExport", "getFileNameWithoutExtension", "Exception : " + exp);
             }
-              return temp;
+              return baseFileName;
 
         }
 
