@@ -716,18 +716,18 @@ hr {
             message = new MailBee.Mime.MailMessage();
             message.LoadMessage(p_SourceFilePath);
 
-            ArrayList a5 = new ArrayList();
-            a5.Add(objMail.Attachments);
+            ArrayList attachmentLists = new ArrayList();
+            attachmentLists.Add(objMail.Attachments);
             // adds attachment info in the arraylist
-            ArrayList a2 = (ArrayList)a5[0];
+            ArrayList mailAttachments = (ArrayList)attachmentLists[0];
             length = 0;
 
             MailBee.Mime.AttachmentCollection coll = message.Attachments;
 
             // When MailBee finds attachments, its count takes priority. The loop always reads from
             // coll, so the count from objMail only matters when coll is empty.
-            if (a2 != null && a2.Count > 0)
-                length = a2.Count;
+            if (mailAttachments != null && mailAttachments.Count > 0)
+                length = mailAttachments.Count;
             if (coll != null && coll.Count > 0)
                 length = coll.Count;
 
@@ -769,8 +769,6 @@ hr {
                     // Only the exact, case-sensitive name "winmail.dat" is skipped.
                     if (String.Compare(p_AttachName, "winmail.dat") == 0)
                         continue;
-
-                    string s = Path.GetExtension(a.Filename);
 
                     if (p_AttachName.Length - 4 > 100)
                     {
