@@ -975,12 +975,12 @@ namespace TORTEZA.MboxWriter
             return true;
         }
 
-        private byte[] Combine(byte[] a1, byte[] a2, byte[] a3)
+        private byte[] Combine(byte[] first, byte[] second, byte[] third)
         {
-            byte[] ret = new byte[a1.Length + a2.Length + a3.Length];
-            Array.Copy(a1, 0, ret, 0, a1.Length);
-            Array.Copy(a2, 0, ret, a1.Length, a2.Length);
-            Array.Copy(a3, 0, ret, a1.Length + a2.Length, a3.Length);
+            byte[] ret = new byte[first.Length + second.Length + third.Length];
+            Array.Copy(first, 0, ret, 0, first.Length);
+            Array.Copy(second, 0, ret, first.Length, second.Length);
+            Array.Copy(third, 0, ret, first.Length + second.Length, third.Length);
             return ret;
         }
 
