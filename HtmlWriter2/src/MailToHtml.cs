@@ -38,9 +38,9 @@ namespace HtmlWriter2
             FileNameChanged = false;
             string FileNameWithoutExtension = null;
             string EMLFilePath = null;
-            TORTEZA.SysMessagingItems.Mail om = null;
+            TORTEZA.SysMessagingItems.Mail objMail = null;
             bool isLongFilePath = false;
-            Random dateTime = null;
+            Random objRandom = null;
             string TempPath = string.Empty;
 
             try
@@ -49,13 +49,13 @@ namespace HtmlWriter2
 
                 #region Replacing if path has multiple \\ at the end to avoid length error
 
-                string snewFileFolderWithTime = "";
+                string sCleanFolderPath = "";
                 string[] foldernames = p_Params.DestinationFolderPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < foldernames.Length; i++)
                 {
                     if (i == 0)
                     {
-                        snewFileFolderWithTime = foldernames[i];
+                        sCleanFolderPath = foldernames[i];
                     }
                     else
                     {
@@ -64,10 +64,10 @@ namespace HtmlWriter2
                         {
                             foldernames[i] = foldernames[i].Replace(c, '_');
                         }
-                        snewFileFolderWithTime = snewFileFolderWithTime + "\\" + foldernames[i];
+                        sCleanFolderPath = sCleanFolderPath + "\\" + foldernames[i];
                     }
                 }
-                p_Params.DestinationFolderPath = snewFileFolderWithTime;
+                p_Params.DestinationFolderPath = sCleanFolderPath;
 
                 #endregion
 
@@ -75,22 +75,22 @@ namespace HtmlWriter2
 
                 if (p_Params != null)
                 {
-                    om = (TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem;
+                    objMail = (TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem;
                     EMLFilePath = ((TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem).m_strEMLFilePath;
                 }
                 // Set on every call: a writer converting through this one gives a temporary folder and is no HTML export.
                 ExportType = String.IsNullOrEmpty(p_Params.TempStorageFolderPath) ? "HTML" : string.Empty;
                 if (ExportType == "HTML")
                 {
-                    dateTime = new Random();
-                    TempPath = p_Params.TempStorageFolderPath + "(" + dateTime.Next().ToString() + ")";
+                    objRandom = new Random();
+                    TempPath = p_Params.TempStorageFolderPath + "(" + objRandom.Next().ToString() + ")";
                     p_Params.TempStorageFolderPath = null;
                     p_Params.TempStorageFolderPath = TempPath;
                 }
 
                 if (!string.IsNullOrEmpty(EMLFilePath) && System.IO.File.Exists(EMLFilePath))
                     GenerateHtmlFromEml(out HtmlCreated, EMLFilePath, p_Params, p_Params.TempStorageFolderPath, true);
-                else if (om != null)
+                else if (objMail != null)
                 {
                     SaveAttachToTempFolder((TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem, p_Params.TempStorageFolderPath, ref AttchList, p_Params);
                     GenerateHtmlFromMailObject(p_Params, out HtmlCreated);
@@ -126,7 +126,7 @@ namespace HtmlWriter2
             finally
             {
                 p_Params = null;
-                om = null;
+                objMail = null;
             }
             return retVal;
 
@@ -1815,9 +1815,9 @@ namespace HtmlWriter2
                     if (objToList != null)
                     {
                         ccList = null;
-                        string sTemp = null;
-                        sTemp = emailItem.CC = objMM.Cc.ToString();
-                        ccList = sTemp;
+                        string strCcText = null;
+                        strCcText = emailItem.CC = objMM.Cc.ToString();
+                        ccList = strCcText;
                         string[] TempCC = emailItem.CC.Split(chrSplitter, StringSplitOptions.RemoveEmptyEntries);
                         if (TempCC.Length > 1)
                         {
@@ -1851,9 +1851,9 @@ namespace HtmlWriter2
                     MailBee.Mime.EmailAddressCollection objBccList = objMM.Bcc;
                     if (objBccList != null)
                     {
-                        string sTemp = null;
-                        emailItem.BCC = sTemp = objMM.Bcc.ToString();
-                        string BCC = sTemp;
+                        string strBccText = null;
+                        emailItem.BCC = strBccText = objMM.Bcc.ToString();
+                        string BCC = strBccText;
                         string[] TempBCC = emailItem.BCC.Split(chrSplitter, StringSplitOptions.RemoveEmptyEntries);
                         if (TempBCC.Length > 1)
                         {
