@@ -30,7 +30,7 @@ namespace CSVWriter
         Dictionary<string, CSVExport.CSVExport> exportInstance = new Dictionary<string, CSVExport.CSVExport>();
         CSVExport.CSVExport m_add_item_csv_export = null;
         Dictionary<string, string> f_DicMailProperties = new Dictionary<string, string>();
-        bool m_item_bool = false;
+        bool m_item_added = false;
         long m_CSV_Size = 0;
         string DestinationFolderPath = string.Empty;
         string AttachmentFolder = string.Empty;
@@ -57,7 +57,7 @@ namespace CSVWriter
             // Reset for each item so that values from the previous journal never carry over.
             f_DicMailProperties = new Dictionary<string, string>();
             object o_property_value;
-            Type mtype1 = p_objParams.objGenericMsgItem.GetType();
+            Type objItemType = p_objParams.objGenericMsgItem.GetType();
             DestinationFolderPath = p_objParams.DestinationFolderPath;
             //In Outlook PST Destination Folder Path Is Gettng Comming As 2 Back Slash So Resolved.
             if (p_objParams.DestinationFolderPath.Contains(@"\\"))
@@ -134,9 +134,9 @@ namespace CSVWriter
                     {
                         // The RTF body is read and converted to plain text only when the plain
                         // Body is null.
-                        if (Body == null && mtype1.GetProperty("RTFBody").GetValue(p_objParams.objGenericMsgItem, null) != null)
+                        if (Body == null && objItemType.GetProperty("RTFBody").GetValue(p_objParams.objGenericMsgItem, null) != null)
                         {
-                            o_property_value = get_rtf_content_to_plaint_text(mtype1.GetProperty("RTFBody").GetValue(p_objParams.objGenericMsgItem, null));
+                            o_property_value = get_rtf_content_to_plaint_text(objItemType.GetProperty("RTFBody").GetValue(p_objParams.objGenericMsgItem, null));
                         }
                         else if (Body.ToString().Contains(@"=0D=0A=") || Body.ToString().Contains(@"=3D") || Body.ToString().Contains("=0D=0A=\n"))		//Added for WF message issue
                         {
@@ -149,7 +149,7 @@ namespace CSVWriter
                             Body = Body.ToString().Replace("=3D", "=");
                             o_property_value = Body;
                         }
-                        else o_property_value = mtype1.GetProperty(str_prop).GetValue(p_objParams.objGenericMsgItem, null);
+                        else o_property_value = objItemType.GetProperty(str_prop).GetValue(p_objParams.objGenericMsgItem, null);
                     }
                     else
                     {
@@ -158,7 +158,7 @@ namespace CSVWriter
                             // A header name with no matching property makes GetProperty return
                             // null. The exception from GetValue is swallowed and the column is
                             // written blank.
-                            o_property_value = mtype1.GetProperty(str_prop).GetValue(p_objParams.objGenericMsgItem, null);
+                            o_property_value = objItemType.GetProperty(str_prop).GetValue(p_objParams.objGenericMsgItem, null);
                         }
                         catch (Exception)
                         {
@@ -204,7 +204,7 @@ namespace CSVWriter
                 {
                     CurrentcsvFileName = Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                 }
-                m_item_bool = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                m_item_added = m_add_item_csv_export.AddEntry(f_DicMailProperties);
                 // Both paths point to the CSV that now holds this journal's row.
                 f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                 f_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;

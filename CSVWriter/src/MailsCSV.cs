@@ -108,9 +108,9 @@ namespace CSVWriter
 
             // Chilkat is used for the recipient lists because it returns them one by one by index,
             // which lets the loops below join them with commas.
-            Chilkat.Email email1 = new Chilkat.Email();
-            email1.LoadEml(UnicodefilePath);
-            ReturnReceipt = email1.ReturnReceipt;
+            Chilkat.Email chilkatEmail = new Chilkat.Email();
+            chilkatEmail.LoadEml(UnicodefilePath);
+            ReturnReceipt = chilkatEmail.ReturnReceipt;
 
             int k = 0;
             string toList = string.Empty;
@@ -125,12 +125,12 @@ namespace CSVWriter
             
             // Recipients are read until GetTo returns null, and every entry except the one at
             // NumTo - 1 gets a trailing comma. For two recipients a and b this gives " a, b".
-            while (email1.GetTo(k) != null)
+            while (chilkatEmail.GetTo(k) != null)
             {
-                if (k < email1.NumTo - 1)
-                    toList = toList + " " + email1.GetTo(k) + ",";
+                if (k < chilkatEmail.NumTo - 1)
+                    toList = toList + " " + chilkatEmail.GetTo(k) + ",";
                 else
-                    toList = toList + " " + email1.GetTo(k);
+                    toList = toList + " " + chilkatEmail.GetTo(k);
                 k = k + 1;
             }
             // Semicolons inside an entry become ", " so the column uses a single separator style.
@@ -139,24 +139,24 @@ namespace CSVWriter
             k = 0;
 
             string cc = string.Empty;
-            while (email1.GetCC(k) != null)
+            while (chilkatEmail.GetCC(k) != null)
             {
-                if (k < email1.NumCC - 1)
-                    cc = cc + " " + email1.GetCC(k) + ",";
+                if (k < chilkatEmail.NumCC - 1)
+                    cc = cc + " " + chilkatEmail.GetCC(k) + ",";
                 else
-                    cc = cc + " " + email1.GetCC(k);
+                    cc = cc + " " + chilkatEmail.GetCC(k);
                 k = k + 1;
             }
             cc = cc.Replace(";", ", ");
 
             k = 0;
             string bcc = string.Empty;
-            while (email1.GetBcc(k) != null)
+            while (chilkatEmail.GetBcc(k) != null)
             {
-                if (k < email1.NumBcc - 1)
-                    bcc = bcc + " " + email1.GetBcc(k) + ",";
+                if (k < chilkatEmail.NumBcc - 1)
+                    bcc = bcc + " " + chilkatEmail.GetBcc(k) + ",";
                 else
-                    bcc = bcc + " " + email1.GetBcc(k);
+                    bcc = bcc + " " + chilkatEmail.GetBcc(k);
                 k = k + 1;
             }
             bcc = bcc.Replace(";", ", ");
@@ -409,7 +409,7 @@ namespace CSVWriter
                         case "Messsage Header":
                             if (!string.IsNullOrEmpty(message.Headers.ToString()))
                             {
-                                properties_output = GetReadableHeader(email1);
+                                properties_output = GetReadableHeader(chilkatEmail);
                             }
                             break;
                         // Bodies are split into 30000-character chunks across three columns. A
