@@ -585,7 +585,7 @@ namespace CSVWriter
         /// <summary>
         /// To convert rtf to plain text
         /// </summary>
-        public object get_rtf_content_to_plaint_text(object p_temp_data)
+        public object get_rtf_content_to_plaint_text(object p_content)
         {
             TORTEZA.MessagingHelper.MailManipulator convert_txt_to_another = null;
             object function_return;
@@ -594,12 +594,12 @@ namespace CSVWriter
                 convert_txt_to_another = new TORTEZA.MessagingHelper.MailManipulator();
                 // RTF is converted to HTML with Aspose and then stripped of tags. On any failure
                 // the input object is returned unchanged.
-                function_return = convert_txt_to_another.StripHTML(convert_txt_to_another.Convert_RTF_to_HTML_UsingAspose(p_temp_data.ToString()));
+                function_return = convert_txt_to_another.StripHTML(convert_txt_to_another.Convert_RTF_to_HTML_UsingAspose(p_content.ToString()));
             }
             catch (Exception Ex)
             {
                 m_objLogFile.LogError(CLASS_NAME + "->", "get_rtf_content_to_plaint_text", "StackTrace :: " + Ex.StackTrace);
-                function_return = p_temp_data;
+                function_return = p_content;
             }
             return function_return;
 

@@ -38,7 +38,7 @@ namespace CSVWriter
         string m_destination_text_file_for_html = null;
         string m_destination_text_file_for_rtf = null;
         string m_source_rtf_file = null;
-        bool m_item_bool = false;
+        bool m_item_added = false;
         /// <summary>
         /// Maps a header key to its open CSV export. Mail uses "NOTE", appointments use
         /// "APPOINTMENT", contacts use the contact type name, and generic records use their full
@@ -129,7 +129,7 @@ namespace CSVWriter
         /// </summary>
         public bool AddItem(Folder p_objFolder, CreateParams p_objParams)
         {
-            Dictionary<string, string> temp_value = new Dictionary<string, string>();
+            Dictionary<string, string> row_values = new Dictionary<string, string>();
             ItemInfo objInfo = new ItemInfo();
 
             // The subfolder is appended to the path held by the caller's params object. The caller
@@ -143,14 +143,14 @@ namespace CSVWriter
             m_destination_text_file_for_html = temp_storage + "\\" + Guid.NewGuid().ToString() + ".txt";
             m_destination_text_file_for_rtf = temp_storage + "\\" + Guid.NewGuid().ToString() + ".txt";
             m_source_rtf_file = temp_storage + "\\" + Guid.NewGuid().ToString() + ".rtf";
-            m_item_bool = false;
+            m_item_added = false;
 
-            object temp_data = null;
+            object property_value = null;
             try
             {
                 if (p_objParams.objGenericMsgItem != null)
                 {
-                    Type objType_item_temp = p_objParams.objGenericMsgItem.GetType();
+                    Type objType_item = p_objParams.objGenericMsgItem.GetType();
 
                     switch (p_objParams.objGenericMsgItem.m_objIPMClassType)
                     {
@@ -170,63 +170,63 @@ namespace CSVWriter
                             // One value is produced for every configured column. A column whose
                             // property is missing or fails to read still gets an empty string, so
                             // every row has the same set of keys.
-                            foreach (string tempkey in m_header_content[ItemType.APPOINTMENT.ToString()].properties.Keys)
+                            foreach (string header_key in m_header_content[ItemType.APPOINTMENT.ToString()].properties.Keys)
                             {
-                                temp_data = new object();
-                                temp_data = "";
+                                property_value = new object();
+                                property_value = "";
                                 try
                                 {
                                     // Attachment names are joined with " , " and no separator
                                     // after the last one. FileName is preferred over DisplayName.
                                     // For example, a.pdf and b.doc give "a.pdf , b.doc". An
                                     // attachment with neither name adds nothing.
-                                    if (tempkey == "AttachmentNames")
+                                    if (header_key == "AttachmentNames")
                                     {
-                                        for (int intTemp = 0; intTemp < p_objParams.objGenericMsgItem.Attachments.Count; intTemp++)
+                                        for (int intAttachmentIndex = 0; intAttachmentIndex < p_objParams.objGenericMsgItem.Attachments.Count; intAttachmentIndex++)
                                         {
-                                            Attachment Attachment_temp = (Attachment)p_objParams.objGenericMsgItem.Attachments[intTemp];
-                                            if (intTemp == p_objParams.objGenericMsgItem.Attachments.Count - 1)
+                                            Attachment objAttachment = (Attachment)p_objParams.objGenericMsgItem.Attachments[intAttachmentIndex];
+                                            if (intAttachmentIndex == p_objParams.objGenericMsgItem.Attachments.Count - 1)
                                             {
-                                                if (!string.IsNullOrEmpty(Attachment_temp.FileName))
-                                                    temp_data += Convert.ToString(Attachment_temp.FileName);
-                                                else if (!string.IsNullOrEmpty(Attachment_temp.DisplayName))
-                                                    temp_data += Convert.ToString(Attachment_temp.DisplayName);
+                                                if (!string.IsNullOrEmpty(objAttachment.FileName))
+                                                    property_value += objAttachment.FileName;
+                                                else if (!string.IsNullOrEmpty(objAttachment.DisplayName))
+                                                    property_value += objAttachment.DisplayName;
                                             }
                                             else
                                             {
-                                                if (!string.IsNullOrEmpty(Attachment_temp.FileName))
-                                                    temp_data += Convert.ToString(Attachment_temp.FileName) + " , ";
-                                                else if (!string.IsNullOrEmpty(Attachment_temp.DisplayName))
-                                                    temp_data += Convert.ToString(Attachment_temp.DisplayName) + " , ";
+                                                if (!string.IsNullOrEmpty(objAttachment.FileName))
+                                                    property_value += objAttachment.FileName + " , ";
+                                                else if (!string.IsNullOrEmpty(objAttachment.DisplayName))
+                                                    property_value += objAttachment.DisplayName + " , ";
                                             }
                                         }
                                     }
 
-                                    else if (tempkey == "HTMLBody")
+                                    else if (header_key == "HTMLBody")
                                     {
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
                                         // A null HTML body makes the converter throw inside this
                                         // try, so the column becomes an empty string.
-                                        temp_data = get_html_content_to_plain_text(temp_data);
+                                        property_value = get_html_content_to_plain_text(property_value);
                                     }
 
-                                    else if (tempkey == "RTFBody")
+                                    else if (header_key == "RTFBody")
                                     {
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                        temp_data = get_rtf_content_to_plaint_text(temp_data);
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                        property_value = get_rtf_content_to_plaint_text(property_value);
                                     }
                                     else
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                    if (temp_data == null)
-                                        temp_data = "";
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                    if (property_value == null)
+                                        property_value = "";
                                 }
                                 catch (Exception)
                                 {
-                                    temp_data = "";
+                                    property_value = "";
                                 }
                                 // This Add sits outside the inner try, so a column that failed is
                                 // still recorded as an empty string.
-                                temp_value.Add(tempkey, Convert.ToString(temp_data.ToString()));
+                                row_values.Add(header_key, property_value.ToString());
                             }
                             if (p_objParams.objGenericMsgItem != null)
                             {
@@ -256,61 +256,61 @@ namespace CSVWriter
                                 createCSVFiles("NOTE");
                                 exportInstance.TryGetValue("NOTE", out m_add_item_csv_export);
                             }
-                            foreach (string tempkey in m_header_content[ItemType.NOTE.ToString()].properties.Keys)
+                            foreach (string header_key in m_header_content[ItemType.NOTE.ToString()].properties.Keys)
                             {
                                 try
                                 {
-                                    temp_data = new object();
-                                    temp_data = "";
-                                    if (tempkey == "AttachmentNames")
+                                    property_value = new object();
+                                    property_value = "";
+                                    if (header_key == "AttachmentNames")
                                     {
-                                        for (int intTemp = 0; intTemp < p_objParams.objGenericMsgItem.Attachments.Count; intTemp++)
+                                        for (int intAttachmentIndex = 0; intAttachmentIndex < p_objParams.objGenericMsgItem.Attachments.Count; intAttachmentIndex++)
                                         {
-                                            Attachment Attachment_temp = (Attachment)p_objParams.objGenericMsgItem.Attachments[intTemp];
-                                            if (intTemp == p_objParams.objGenericMsgItem.Attachments.Count - 1)
+                                            Attachment objAttachment = (Attachment)p_objParams.objGenericMsgItem.Attachments[intAttachmentIndex];
+                                            if (intAttachmentIndex == p_objParams.objGenericMsgItem.Attachments.Count - 1)
                                             {
-                                                if (!string.IsNullOrEmpty(Attachment_temp.FileName))
-                                                    temp_data += Convert.ToString(Attachment_temp.FileName);
-                                                else if (!string.IsNullOrEmpty(Attachment_temp.DisplayName))
-                                                    temp_data += Convert.ToString(Attachment_temp.DisplayName);
+                                                if (!string.IsNullOrEmpty(objAttachment.FileName))
+                                                    property_value += objAttachment.FileName;
+                                                else if (!string.IsNullOrEmpty(objAttachment.DisplayName))
+                                                    property_value += objAttachment.DisplayName;
                                             }
                                             else
                                             {
-                                                if (!string.IsNullOrEmpty(Attachment_temp.FileName))
-                                                    temp_data += Convert.ToString(Attachment_temp.FileName) + " , ";
-                                                else if (!string.IsNullOrEmpty(Attachment_temp.DisplayName))
-                                                    temp_data += Convert.ToString(Attachment_temp.DisplayName) + " , ";
+                                                if (!string.IsNullOrEmpty(objAttachment.FileName))
+                                                    property_value += objAttachment.FileName + " , ";
+                                                else if (!string.IsNullOrEmpty(objAttachment.DisplayName))
+                                                    property_value += objAttachment.DisplayName + " , ";
                                             }
                                         }
                                     }
 
-                                    else if (tempkey == "HTMLBody")
+                                    else if (header_key == "HTMLBody")
                                     {
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                        temp_data = get_html_content_to_plain_text(temp_data);
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                        property_value = get_html_content_to_plain_text(property_value);
                                     }
 
-                                    else if (tempkey == "RTFBody")
+                                    else if (header_key == "RTFBody")
                                     {
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                        temp_data = get_rtf_content_to_plaint_text(temp_data);
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                        property_value = get_rtf_content_to_plaint_text(property_value);
                                     }
                                     else
-                                        temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                    if (temp_data == null)
-                                        temp_data = "";
+                                        property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                    if (property_value == null)
+                                        property_value = "";
                                     // The Add is repeated in the catch block, so a failed column
                                     // still yields an empty value. If the Add itself throws, the
                                     // catch calls it again with the same key.
-                                    temp_value.Add(tempkey, Convert.ToString(temp_data.ToString()));
+                                    row_values.Add(header_key, property_value.ToString());
                                 }
                                 catch (Exception)
                                 {
-                                    temp_data = "";
-                                    temp_value.Add(tempkey, Convert.ToString(temp_data.ToString()));
+                                    property_value = "";
+                                    row_values.Add(header_key, property_value.ToString());
 
                                 }
-                                finally { temp_data = null; }
+                                finally { property_value = null; }
                             }
                             if (p_objParams.objGenericMsgItem != null)
                             {
@@ -339,22 +339,22 @@ namespace CSVWriter
                                 createCSVFiles(ItemType.CONTACT.ToString());
                                 exportInstance.TryGetValue(ItemType.CONTACT.ToString(), out m_add_item_csv_export);
                             }
-                            foreach (string tempkey in m_header_content[ItemType.CONTACT.ToString()].properties.Keys)
+                            foreach (string header_key in m_header_content[ItemType.CONTACT.ToString()].properties.Keys)
                             {
-                                temp_data = new object();
-                                temp_data = "";
+                                property_value = new object();
+                                property_value = "";
                                 try
                                 {
-                                    temp_data = objType_item_temp.GetProperty(tempkey).GetValue(p_objParams.objGenericMsgItem, null);
-                                    if (temp_data == null)
-                                        temp_data = "";
-                                    temp_value.Add(tempkey, Convert.ToString(temp_data.ToString()));
+                                    property_value = objType_item.GetProperty(header_key).GetValue(p_objParams.objGenericMsgItem, null);
+                                    if (property_value == null)
+                                        property_value = "";
+                                    row_values.Add(header_key, property_value.ToString());
                                 }
                                 catch (Exception)
                                 {
-                                    if (temp_data == null)
-                                        temp_data = "";
-                                    temp_value.Add(tempkey, Convert.ToString(temp_data.ToString()));
+                                    if (property_value == null)
+                                        property_value = "";
+                                    row_values.Add(header_key, property_value.ToString());
                                 }
                             }
                             if (p_objParams.objGenericMsgItem != null)
@@ -374,15 +374,15 @@ namespace CSVWriter
 
                             // Unknown item classes are logged with their runtime type. No values
                             // are collected for them.
-                            m_objLogFile.LogError("", "", "Default: Type not found: " + p_objParams.objGenericMsgItem.m_objIPMClassType.ToString() + "Type : " + objType_item_temp.FullName);
+                            m_objLogFile.LogError("", "", "Default: Type not found: " + p_objParams.objGenericMsgItem.m_objIPMClassType.ToString() + "Type : " + objType_item.FullName);
 
-                            if (objType_item_temp.FullName.Contains("Mail"))
+                            if (objType_item.FullName.Contains("Mail"))
                             {
                                 Mail objMail = (Mail)p_objParams.objGenericMsgItem;
                                 m_objLogFile.LogError("", "", "source path: " + objMail.SourceFilePath + " Folder path : " + objMail.FolderPath + " md5 : " + objMail.MD5);
                             }
 
-                            else if (objType_item_temp.FullName.Contains("AppointmentItem"))
+                            else if (objType_item.FullName.Contains("AppointmentItem"))
                             {
                                 AppointmentItem objAppointmentItem = (AppointmentItem)p_objParams.objGenericMsgItem;
                                 m_objLogFile.LogError("", "", "source path: " + objAppointmentItem.SourceFilePath + " Folder path : " + objAppointmentItem.FolderPath + " md5 : " + objAppointmentItem.MD5);
@@ -398,7 +398,7 @@ namespace CSVWriter
                         // new file when the limit is reached. The saved path is read afterwards,
                         // so it names the file that holds the row.
                         m_add_item_csv_export.split_csv_ifMaxSize_exceed(m_CSV_Size);
-                        m_item_bool = m_add_item_csv_export.AddEntry(temp_value);
+                        m_item_added = m_add_item_csv_export.AddEntry(row_values);
                         objInfo.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                         objInfo.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;
                     }
@@ -407,7 +407,7 @@ namespace CSVWriter
                 {
                     // Chat, call and SMS records go through a separate path. That path looks up
                     // columns by the record's full type name.
-                    m_item_bool = ExportGenericEntities(p_objParams, ref objInfo);
+                    m_item_added = ExportGenericEntities(p_objParams, ref objInfo);
                 }
             }
             catch (Exception ex)
@@ -417,11 +417,11 @@ namespace CSVWriter
             }
             finally
             {
-                temp_value = null;
-                if (temp_data != null)
-                    temp_data = null;
+                row_values = null;
+                if (property_value != null)
+                    property_value = null;
 
-                if (m_item_bool)
+                if (m_item_added)
                 {
                     RaiseOnExportSuccess(objInfo);
                 }
@@ -431,7 +431,7 @@ namespace CSVWriter
                     RaiseOnExportFailure(objInfo);
                 }
             }
-            return m_item_bool;
+            return m_item_added;
         }
 
         /// <summary>
@@ -491,16 +491,16 @@ namespace CSVWriter
 
         bool ExportGenericEntities(CreateParams p_objParams, ref ItemInfo p_InfoObj)
         {
-            Dictionary<string, string> tempProperties = null;
-            object temp_data = null;
-            Dictionary<string, string> temp_value = new Dictionary<string, string>();
+            Dictionary<string, string> header_properties = null;
+            object property_value = null;
+            Dictionary<string, string> row_values = new Dictionary<string, string>();
             bool status = false;
             try
             {
                 Type objType_GenericEntityType = p_objParams.objGenericItem.GetType();
                 // Throws KeyNotFoundException when csv_headers has no entry for this type. The
                 // outer catch then logs it and the method returns false.
-                tempProperties = m_header_content[objType_GenericEntityType.FullName].properties;
+                header_properties = m_header_content[objType_GenericEntityType.FullName].properties;
                 if (exportInstance.ContainsKey(objType_GenericEntityType.FullName))
                 {
                     exportInstance.TryGetValue(objType_GenericEntityType.FullName, out m_add_item_csv_export);
@@ -510,27 +510,27 @@ namespace CSVWriter
                     createCSVFiles(objType_GenericEntityType.FullName);
                     exportInstance.TryGetValue(objType_GenericEntityType.FullName, out m_add_item_csv_export);
                 }
-                foreach (string strProperty in tempProperties.Keys)
+                foreach (string strProperty in header_properties.Keys)
                 {
-                    temp_data = new object();
+                    property_value = new object();
                     try
                     {
-                        temp_data = objType_GenericEntityType.GetProperty(strProperty).GetValue(p_objParams.objGenericItem, null);
-                        if (temp_data == null)
-                            temp_data = "";
-                        temp_value.Add(strProperty, Convert.ToString(temp_data.ToString()));
+                        property_value = objType_GenericEntityType.GetProperty(strProperty).GetValue(p_objParams.objGenericItem, null);
+                        if (property_value == null)
+                            property_value = "";
+                        row_values.Add(strProperty, property_value.ToString());
                     }
                     catch (Exception ex)
                     {
                         m_objLogFile.LogError("CSVWriter", " ExportGenericEntities  Loop : ", "Exception : " + ex);
-                        temp_data = "";
-                        temp_value.Add(strProperty, Convert.ToString(temp_data.ToString()));
+                        property_value = "";
+                        row_values.Add(strProperty, property_value.ToString());
                     }
-                    temp_data = null;
+                    property_value = null;
                 }
                 // The size check happens before the row is added, the same as for message items.
                 m_add_item_csv_export.split_csv_ifMaxSize_exceed(m_CSV_Size);
-                status = m_add_item_csv_export.AddEntry(temp_value);
+                status = m_add_item_csv_export.AddEntry(row_values);
                 p_InfoObj.SavedFilePath = p_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;
                 p_InfoObj.ExportedEntryID = GetExportedEntryID(p_objParams.objGenericItem);
 
@@ -565,8 +565,8 @@ namespace CSVWriter
                     m_objLogFile.LogError("CSVWriter", " ExportGenericEntities : ", " Unable to set the Item type : Exception : " + ex);
                 }
 
-                temp_value = null;
-                temp_data = null;
+                row_values = null;
+                property_value = null;
             }
             catch (Exception ex)
             {
@@ -580,9 +580,9 @@ namespace CSVWriter
         /// read the result back. A null argument throws before the try block, so the caller handles
         /// that case.
         /// </summary>
-        public object get_rtf_content_to_plaint_text(object p_temp_data)
+        public object get_rtf_content_to_plaint_text(object p_content)
         {
-            string temp_data = p_temp_data.ToString();
+            string text_content = p_content.ToString();
             try
             {
                 if (m_objOffice == null)
@@ -600,7 +600,7 @@ namespace CSVWriter
                     m_source_file_stream.Close();
                     m_source_file_stream = new FileStream(m_source_rtf_file, FileMode.Append, FileAccess.Write);
                     m_source_stream_writer = new StreamWriter(m_source_file_stream);
-                    m_source_stream_writer.WriteLine(temp_data);
+                    m_source_stream_writer.WriteLine(text_content);
 
                     m_source_stream_writer.Dispose();
                     m_source_stream_writer.Close();
@@ -610,17 +610,17 @@ namespace CSVWriter
 
                     m_destination_file_stream = new FileStream(m_destination_text_file_for_rtf, FileMode.Open, FileAccess.Read);
                     m_destination_stream_reader = new StreamReader(m_destination_file_stream);
-                    temp_data = m_destination_stream_reader.ReadToEnd();
+                    text_content = m_destination_stream_reader.ReadToEnd();
 
                     m_destination_stream_reader.Dispose();
                     m_destination_stream_reader.Close();
                     m_destination_file_stream.Dispose();
                     m_destination_file_stream.Close();
                 }
-                if (temp_data != null)
-                    return temp_data;
+                if (text_content != null)
+                    return text_content;
                 else
-                    temp_data = string.Empty;
+                    text_content = string.Empty;
             }
             catch (Exception ex)
             {
@@ -642,16 +642,16 @@ namespace CSVWriter
                 m_source_file_stream = null;
             }
 
-            return temp_data;
+            return text_content;
         }
 
         /// <summary>
         /// Converts an HTML body to plain text the same way as the RTF path, but it always rewrites
         /// and converts. If it fails, the original HTML string is returned.
         /// </summary>
-        public object get_html_content_to_plain_text(object p_temp_data)
+        public object get_html_content_to_plain_text(object p_content)
         {
-            string temp_data = p_temp_data.ToString();
+            string text_content = p_content.ToString();
             try
             {
                 if (m_objOffice == null)
@@ -668,7 +668,7 @@ namespace CSVWriter
 
                 m_source_file_stream = new FileStream(m_source_html_file, FileMode.Append, FileAccess.Write);
                 m_source_stream_writer = new StreamWriter(m_source_file_stream);
-                m_source_stream_writer.WriteLine(temp_data);
+                m_source_stream_writer.WriteLine(text_content);
                 m_source_stream_writer.Dispose();
                 m_source_stream_writer.Close();
 
@@ -679,15 +679,15 @@ namespace CSVWriter
 
                 m_destination_file_stream = new FileStream(m_destination_text_file_for_html, FileMode.Open, FileAccess.Read);
                 m_destination_stream_reader = new StreamReader(m_destination_file_stream);
-                temp_data = m_destination_stream_reader.ReadToEnd();
+                text_content = m_destination_stream_reader.ReadToEnd();
                 m_destination_stream_reader.Dispose();
                 m_destination_stream_reader.Close();
                 m_destination_file_stream.Dispose();
                 m_destination_file_stream.Close();
-                if (temp_data != null)
-                    return temp_data;
+                if (text_content != null)
+                    return text_content;
                 else
-                    temp_data = string.Empty;
+                    text_content = string.Empty;
             }
             catch (Exception ex)
             {
@@ -707,7 +707,7 @@ namespace CSVWriter
                 m_source_stream_writer = null;
                 m_source_file_stream = null;
             }
-            return temp_data;
+            return text_content;
         }
 
         public bool AddFolder(Folder p_objFolder)

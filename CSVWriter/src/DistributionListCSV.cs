@@ -31,7 +31,7 @@ namespace CSVWriter
         Dictionary<string,CSVExport.CSVExport> exportInstance = new Dictionary<string,CSVExport.CSVExport>();
         CSVExport.CSVExport m_add_item_csv_export = null;
         Dictionary<string, string> f_DicMailProperties = null;
-        bool m_item_bool = false;
+        bool m_item_added = false;
         long m_CSV_Size = 0;
         string DestinationFolderPath = string.Empty;
         string AttachmentFolder = string.Empty;
@@ -161,7 +161,7 @@ namespace CSVWriter
                     {
                         CurrentcsvFileName = Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                     }
-                    m_item_bool = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                    m_item_added = m_add_item_csv_export.AddEntry(f_DicMailProperties);
                     // After the loop this holds the file containing the last member's row.
                     f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                     f_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;
