@@ -195,7 +195,7 @@ namespace CSVExport
             string function_name = "AddEntry";
             
             StringBuilder sbuilder = new StringBuilder();
-            Boolean Flag = false;
+            Boolean isRowWritten = false;
             string sCode = string.Empty;
             try
             {
@@ -218,7 +218,7 @@ namespace CSVExport
                 m_file_stream = new FileStream(this.m_DestinationFilePath, FileMode.Append, FileAccess.Write);
                 m_common_stream_writer = new StreamWriter(m_file_stream, Encoding.UTF8);
                 m_common_stream_writer.WriteLine(sbuilder);
-                Flag = true;
+                isRowWritten = true;
             }
             catch(System.IO.IOException objIOException)
             {
@@ -229,7 +229,7 @@ namespace CSVExport
                 if (!m_entry_retry_active)
                 {
                     m_entry_retry_active = true;
-                    Flag = AddEntry(p_dict_of_mail);
+                    isRowWritten = AddEntry(p_dict_of_mail);
                     m_entry_retry_active = false;
                 }
                 else
@@ -250,7 +250,7 @@ namespace CSVExport
                     m_file_stream.Close();
             }
 
-            return Flag;
+            return isRowWritten;
         }
 
         public void saveCSVFile()
