@@ -295,24 +295,24 @@ namespace CSVWriter
                                 // The extension is chosen from the runtime type name, compared in
                                 // lower case. It is used only when the file name has no extension
                                 // of its own.
-                                var afterFrefix = ObjAttachment.GetType().ToString().ToLower();
-                                if (afterFrefix.Equals("torteza.sysmessagingitems.contactitem"))
+                                var strAttachedItemType = ObjAttachment.GetType().ToString().ToLower();
+                                if (strAttachedItemType.Equals("torteza.sysmessagingitems.contactitem"))
                                 {
                                     ObjAttachment.Extension = ".Vcf";
                                 }
-                                else if (afterFrefix.Equals("torteza.sysmessagingitems.appointmentitem"))
+                                else if (strAttachedItemType.Equals("torteza.sysmessagingitems.appointmentitem"))
                                 {
                                     ObjAttachment.Extension = ".ics";
                                 }
-                                else if (afterFrefix.Equals("torteza.sysmessagingitems.journalitem"))
+                                else if (strAttachedItemType.Equals("torteza.sysmessagingitems.journalitem"))
                                 {
                                     ObjAttachment.Extension = ".eml";
                                 }
-                                else if (afterFrefix.Equals("torteza.sysmessagingitems.taskitem"))
+                                else if (strAttachedItemType.Equals("torteza.sysmessagingitems.taskitem"))
                                 {
                                     ObjAttachment.Extension = ".eml";
                                 }
-                                else if (afterFrefix.Equals("torteza.sysmessagingitems.noteitem"))
+                                else if (strAttachedItemType.Equals("torteza.sysmessagingitems.noteitem"))
                                 {
                                     ObjAttachment.Extension = ".eml";
                                 }

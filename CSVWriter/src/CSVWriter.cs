@@ -499,11 +499,11 @@ namespace CSVWriter
 
                             if (p_objParams.objGenericMsgItem != null)
                             {
-                                DistListItem objDr = (DistListItem)p_objParams.objGenericMsgItem;
-                                f_InfoObj.Subject = objDr.Subject;
+                                DistListItem objDistList = (DistListItem)p_objParams.objGenericMsgItem;
+                                f_InfoObj.Subject = objDistList.Subject;
                                 f_InfoObj.Type = ItemType.DISTRIBUTIONLIST;
-                                f_InfoObj.ReaderID = objDr.DistList_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
-                                f_InfoObj.ExportedEntryID = objDr.DistList_ID.GetUniqueID();
+                                f_InfoObj.ReaderID = objDistList.DistList_ID.m_objFolderID.m_objMailboxId.m_strReaderID;
+                                f_InfoObj.ExportedEntryID = objDistList.DistList_ID.GetUniqueID();
                             }
 
                            
