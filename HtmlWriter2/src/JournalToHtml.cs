@@ -175,9 +175,9 @@ namespace HtmlWriter2
             byte[] data = null;
             FileStream stream = null;
             bool blnFileNameChanged = false;
-            Random aNumber = new Random();
+            Random objRandom = new Random();
 
-            string strTempStorageFolderPath_FilePath = p_Params.TempStorageFolderPath + System.IO.Path.DirectorySeparatorChar.ToString() + aNumber.Next().ToString() + ".html";
+            string strTempStorageFolderPath_FilePath = p_Params.TempStorageFolderPath + System.IO.Path.DirectorySeparatorChar.ToString() + objRandom.Next().ToString() + ".html";
             int lngBytesWritten = 0;
             try
             {
@@ -315,7 +315,7 @@ namespace HtmlWriter2
                 if (File.Exists(strTempStorageFolderPath_FilePath))
                     File.Delete(strTempStorageFolderPath_FilePath);
                 objbuild = null;
-                aNumber = null;
+                objRandom = null;
             }
             return blnSuccess;
         }

@@ -1663,12 +1663,12 @@ namespace HtmlWriter2
                     string transferDtPath = date + ch + System.IO.Path.GetFileNameWithoutExtension(emlFile) + ".eml";
 
                     MailBee.Global.LicenseKey = "YOUR_MAILBEE_LICENSE_KEY";
-                    MailBee.Outlook.MsgConvert cnn = null;
-                    cnn = null;
-                    cnn = new MailBee.Outlook.MsgConvert();
-                    cnn.MsgAsUnicode = true;
-                    cnn.MsgToEml(emlFile, transferDtPath);
-                    cnn = null;
+                    MailBee.Outlook.MsgConvert msgConverter = null;
+                    msgConverter = null;
+                    msgConverter = new MailBee.Outlook.MsgConvert();
+                    msgConverter.MsgAsUnicode = true;
+                    msgConverter.MsgToEml(emlFile, transferDtPath);
+                    msgConverter = null;
 
                     GenerateHtmlFromEml(out htmlFileName, transferDtPath, objWriterParam, tempFolder, p_MailBee);
                     transferDtPath = null;
