@@ -291,7 +291,7 @@ namespace MHTWriter
             string functionName = "saveAttachmentToDisk";
             FileStream fStream = null;
             int renameCount = 0;
-            bool blFlag = false;
+            bool blSaved = false;
             bool blEntered = true;
             try
             {
@@ -381,26 +381,26 @@ namespace MHTWriter
                                 }
                             }
                         }
-                        blFlag = true;
+                        blSaved = true;
                         break;
                     }
                     catch (Exception e)
                     {
                         if (e.Message.Contains("There is not enough space on the disk"))
                         {
-                            blFlag = false;
+                            blSaved = false;
                             break;
                         }
-                        blFlag = false;
+                        blSaved = false;
                         break;
                     }
                 }
             }
             catch (Exception)
             {
-                blFlag = false;
+                blSaved = false;
             }
-            return blFlag;
+            return blSaved;
         }
         private string GetFileNameifAlreadyExists(string p_filepath)
         {
