@@ -849,14 +849,14 @@ namespace Office365EWSWriter
                                 {
                                     if (TORTEZA.ADExchangeManager.ADOperations.TokenExpiryTime.AddMinutes(-20) < DateTime.UtcNow)
                                     {
-                                        var b_bool = TORTEZA.ADExchangeManager.ADOperations.RefreshTokenGraph(Office365Engine.userId);
-                                        if (b_bool)
+                                        var isTokenRefreshed = TORTEZA.ADExchangeManager.ADOperations.RefreshTokenGraph(Office365Engine.userId);
+                                        if (isTokenRefreshed)
                                         {
                                             // The client must be rebuilt, because the old one
                                             // captured the previous token.
                                             UserService = GetGraphServiceClient(m_strAccountName).Users[m_strAccountName];
                                         }
-                                        if (!b_bool)
+                                        if (!isTokenRefreshed)
                                         {
                                             return false;
                                         }

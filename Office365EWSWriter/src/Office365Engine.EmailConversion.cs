@@ -560,8 +560,7 @@ namespace Office365EWSWriter
                                             // empty.
                                             if (string.IsNullOrEmpty(tempExt) && !string.IsNullOrEmpty(tempAttach.Extension))
                                             {
-                                                var fn = tempAttach.FileName + tempAttach.Extension;
-                                                objEWSEmailMessage.Attachments.AddFileAttachment(fn, tempAttach.AsArray); 
+                                                objEWSEmailMessage.Attachments.AddFileAttachment(tempAttach.FileName + tempAttach.Extension, tempAttach.AsArray); 
                                             }
                                             else
                                             {

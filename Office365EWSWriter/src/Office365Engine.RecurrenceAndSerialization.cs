@@ -392,9 +392,9 @@ namespace Office365EWSWriter
                         // the first dot. Failures here are ignored and the raw text is matched.
                         if (day.Contains("."))
                         {
-                            string[] arr = null;
-                            arr = day.Split('.');
-                            day = arr[1];
+                            string[] dayParts = null;
+                            dayParts = day.Split('.');
+                            day = dayParts[1];
                         }
                     }
                     catch (Exception ex) { }
