@@ -90,8 +90,8 @@ namespace PrinterWriter
             try
             {
                 PDFWriterFactory objFactory = new PDFWriterFactory();
-                CreateWriterParams CWP = new CreateWriterParams();
-                PdfWriter = objFactory.CreateInstance(CWP);
+                CreateWriterParams objWriterParams = new CreateWriterParams();
+                PdfWriter = objFactory.CreateInstance(objWriterParams);
                 // The inner PDF writer always continues on a full disk, whatever this writer's own
                 // DiskFullContinue is set to.
                 PdfWriter.DiskFullContinue = true;
