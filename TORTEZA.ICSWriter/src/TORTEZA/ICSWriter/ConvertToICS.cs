@@ -537,11 +537,11 @@ namespace TORTEZA.ICSWriter
             METHOD_NAME = "saveICS";
             String l_sFilePath = null;
             String l_sNewFileName = null;
-            Random lrand = null;
+            Random l_objRandom = null;
             try
             {
-                lrand = new Random();
-                int cntr = 0;
+                l_objRandom = new Random();
+                int l_iCopyNumber = 0;
                 // Paths longer than 200 characters are cut to their first 150 characters with
                 // ".ics" added. For example, a 210-character path becomes 150 characters plus
                 // ".ics".
@@ -561,14 +561,14 @@ namespace TORTEZA.ICSWriter
                 }
                 else
                 {
-                    l_sFilePath = p_DestinationFolder + @"\" + lrand.Next().ToString() + ".ics";
+                    l_sFilePath = p_DestinationFolder + @"\" + l_objRandom.Next().ToString() + ".ics";
                 }
                 // The loop picks the first free name by counting: base "(1).ics", then "(2).ics",
                 // and so on. The counter is always added to p_DestinationFolder, even when a
                 // custom name was used.
                 while (File.Exists(l_sFilePath))
                 {
-                    l_sFilePath = p_DestinationFolder + "(" + Convert.ToString(cntr = cntr + 1) + ").ics";
+                    l_sFilePath = p_DestinationFolder + "(" + Convert.ToString(l_iCopyNumber = l_iCopyNumber + 1) + ").ics";
                 }
 
                 // The empty file is created here so the name is taken before any text is written.
@@ -727,11 +727,11 @@ namespace TORTEZA.ICSWriter
             else
             {
                 // DTSTAMP repeats the UTC start time rather than the time of export.
-                System.DateTime utime = m_objAppoitment.Start.ToUniversalTime();
-                System.DateTime eutime = m_objAppoitment.End.ToUniversalTime();
-                l_strData = l_strData + "DTEND;TZID= \"" + m_objAppoitment.EndTimeZone + "\":" + changeDatetimeFormat(eutime, false) + "Z\r\n";
-                l_strData = l_strData + "DTSTAMP:" + changeDatetimeFormat(utime, false) + "Z\r\n";
-                l_strData = l_strData + "DTSTART;TZID=\"" + m_objAppoitment.StartTimeZone + "\":" + changeDatetimeFormat(utime, false) + "Z\r\n";
+                System.DateTime l_dtStartUtc = m_objAppoitment.Start.ToUniversalTime();
+                System.DateTime l_dtEndUtc = m_objAppoitment.End.ToUniversalTime();
+                l_strData = l_strData + "DTEND;TZID= \"" + m_objAppoitment.EndTimeZone + "\":" + changeDatetimeFormat(l_dtEndUtc, false) + "Z\r\n";
+                l_strData = l_strData + "DTSTAMP:" + changeDatetimeFormat(l_dtStartUtc, false) + "Z\r\n";
+                l_strData = l_strData + "DTSTART;TZID=\"" + m_objAppoitment.StartTimeZone + "\":" + changeDatetimeFormat(l_dtStartUtc, false) + "Z\r\n";
             }
             return l_strData;
         }
@@ -1569,13 +1569,13 @@ namespace TORTEZA.ICSWriter
                     {
                         m_strSplittedPSTFile = p_ICSFileName;
                         string m_strRenamedFilename = "";
-                        int cntr = 0;
+                        int l_iCopyNumber = 0;
                         // Finds the next free name of the form "name (n).ics" in the same folder.
                         // Any "(n)" suffix already present is removed first, so "Cal (1)" is
                         // followed by "Cal (2)" rather than "Cal (1) (1)".
                         while (System.IO.File.Exists(m_strSplittedPSTFile))
                         {
-                            cntr = cntr + 1;
+                            l_iCopyNumber = l_iCopyNumber + 1;
                             m_strRenamedFilename = System.IO.Path.GetFileNameWithoutExtension(p_ICSFileName);
                             if (m_strRenamedFilename.Contains("("))
                             {
@@ -1583,7 +1583,7 @@ namespace TORTEZA.ICSWriter
                             }
                             // The path is cut at the last '\', so p_ICSFileName must contain a
                             // backslash.
-                            m_strSplittedPSTFile = p_ICSFileName.Substring(0, p_ICSFileName.LastIndexOf(@"\")) + @"\" + m_strRenamedFilename.Trim() + " (" + cntr + ").ics";
+                            m_strSplittedPSTFile = p_ICSFileName.Substring(0, p_ICSFileName.LastIndexOf(@"\")) + @"\" + m_strRenamedFilename.Trim() + " (" + l_iCopyNumber + ").ics";
                         }
                         Writer.ExportFileInfo objExportFileInfo = new Writer.ExportFileInfo();
                         objExportFileInfo.OriginalFileName = m_originalICSFileName;
