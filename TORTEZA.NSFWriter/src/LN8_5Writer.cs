@@ -546,11 +546,11 @@ namespace TORTEZA.NSFWriter
         private void Add(string f_Folder, ref bool f_IsValid, ref ItemInfo f_objItemInfo, GenericMessageItem f_objMessageItem)
         {
             Mail mail = null;
-            AppointmentItem Cal = null;            
-            TaskItem Tsk = null;
-            ContactItem Cnt = null;
-            DistListItem Cnts = null;
-            JournalItem Jrn = null;
+            AppointmentItem appointment = null;            
+            TaskItem task = null;
+            ContactItem contact = null;
+            DistListItem contactGroup = null;
+            JournalItem journal = null;
 
             try
             {
@@ -668,42 +668,42 @@ namespace TORTEZA.NSFWriter
                         }
                     case IPMClassType.Appointment:
                         {
-                            Cal = (AppointmentItem)f_objMessageItem;
-                            f_IsValid = writeCalsToNsf(Cal, finalString);
-                            f_objItemInfo.Subject = Cal.Subject;
+                            appointment = (AppointmentItem)f_objMessageItem;
+                            f_IsValid = writeCalsToNsf(appointment, finalString);
+                            f_objItemInfo.Subject = appointment.Subject;
                             f_objItemInfo.Type = ItemType.Calendar;
-                            f_objItemInfo.EmlPath = Cal.ICSPath;
+                            f_objItemInfo.EmlPath = appointment.ICSPath;
                             break;
                         }
                     case IPMClassType.Task:
                         {
-                            Tsk = (TaskItem)f_objMessageItem;
-                            f_IsValid = writeTaskToNsf(Tsk, m_DestionationPath, null, finalString);
-                            f_objItemInfo.Subject = Tsk.Subject;
+                            task = (TaskItem)f_objMessageItem;
+                            f_IsValid = writeTaskToNsf(task, m_DestionationPath, null, finalString);
+                            f_objItemInfo.Subject = task.Subject;
                             f_objItemInfo.Type = ItemType.Task;
                             break;
                         }
                     case IPMClassType.Contact:
                         {
-                            Cnt = (ContactItem)f_objMessageItem;
-                            f_IsValid = writeContactsToNsfNew(Cnt, m_DestionationPath, null, finalString);
-                            f_objItemInfo.Subject = Cnt.Subject;
+                            contact = (ContactItem)f_objMessageItem;
+                            f_IsValid = writeContactsToNsfNew(contact, m_DestionationPath, null, finalString);
+                            f_objItemInfo.Subject = contact.Subject;
                             f_objItemInfo.Type = ItemType.Contact;
                             break;
                         }
                     case IPMClassType.DistList:
                         {
-                            Cnts = (DistListItem)f_objMessageItem;
-                            f_IsValid = writeContactsGroupToNsf(Cnts, m_DestionationPath, null, finalString);
-                            f_objItemInfo.Subject = Cnts.Subject;
+                            contactGroup = (DistListItem)f_objMessageItem;
+                            f_IsValid = writeContactsGroupToNsf(contactGroup, m_DestionationPath, null, finalString);
+                            f_objItemInfo.Subject = contactGroup.Subject;
                             f_objItemInfo.Type = ItemType.Group;
                             break;
                         }
                     case IPMClassType.Journal:
                         {
-                            Jrn = (JournalItem)f_objMessageItem;
-                            f_IsValid = writeJourToNsf(Jrn, m_DestionationPath, null, finalString);
-                            f_objItemInfo.Subject = Jrn.Subject;
+                            journal = (JournalItem)f_objMessageItem;
+                            f_IsValid = writeJourToNsf(journal, m_DestionationPath, null, finalString);
+                            f_objItemInfo.Subject = journal.Subject;
                             f_objItemInfo.Type = ItemType.Journal;
                             break;
                         }
@@ -727,11 +727,11 @@ namespace TORTEZA.NSFWriter
             finally
             {
                 mail = null;
-                Cal = null;                
-                Tsk = null;
-                Cnt = null;
-                Cnts = null;
-                Jrn = null;
+                appointment = null;                
+                task = null;
+                contact = null;
+                contactGroup = null;
+                journal = null;
             }
 
         }
@@ -778,9 +778,9 @@ namespace TORTEZA.NSFWriter
                         // The MIME item is opened on the native note, and the EML text is streamed
                         // in as UTF-8 bytes.
                         ushort streamOpenResult = MIMEStreamOpen(m_NoteHandle, ifcontentsize, 0, DWITEM_TYPE_MIME_PART, ref m_MimeStream);
-                        Chilkat.Email em = new Chilkat.Email();
-                        em.LoadEml(emlPath);
-                        string mht = em.GetMime();
+                        Chilkat.Email chilkatEmail = new Chilkat.Email();
+                        chilkatEmail.LoadEml(emlPath);
+                        string mht = chilkatEmail.GetMime();
                         byte[] pcbData = System.Text.Encoding.UTF8.GetBytes(mht);
                         UInt32 mimeLength = (UInt32)pcbData.Length;
                         ushort streamWriteResult = MIMEStreamWrite(pcbData, mimeLength, m_MimeStream);
