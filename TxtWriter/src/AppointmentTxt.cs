@@ -78,7 +78,7 @@ namespace TxtWriter
             PropertyInfo[] objPropertyInfo = null;
             // Only one body is written per item: the first of HTMLBody, RTFBody or Body that the
             // list reaches with a value. The later ones are suppressed by this flag.
-            bool htmlFlag = true;
+            bool isBodyPending = true;
             try
             {
                 msgAppointmentItem = p_objParams.objGenericMsgItem as AppointmentItem;
@@ -93,7 +93,7 @@ namespace TxtWriter
                     try { propertyValue = msgAppointmentItem.GetType().GetProperty(propertyName).GetValue(msgAppointmentItem, null); }
                     catch (Exception) { }
 
-                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
+                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
@@ -101,23 +101,23 @@ namespace TxtWriter
                         // is never cut.
                         objString.AppendFormat(@"{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(propertyValue.ToString(), p_objParams.TempStorageFolderPath, Message.HtmlFileExtension));
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
-                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
+                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
                         objString.AppendFormat(@"{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(propertyValue.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension));
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
-                    if (propertyName == "Body" && propertyValue != null && htmlFlag)
+                    if (propertyName == "Body" && propertyValue != null && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
                         objString.AppendFormat(@"{0,-12}", propertyValue.ToString());
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
                     // The attachment line lists names from the item itself, whatever the property
                     // value was. An item with no attachments gets no line.

@@ -87,7 +87,7 @@ namespace TxtWriter
             PropertyInfo[] objPropertyInfo = null;
             // Only the first non-empty body, whether HTMLBody, RTFBody or Body in list order, is
             // written.
-            bool htmlFlag = true;
+            bool isBodyPending = true;
             try
             {
                 msgContactItem = p_objParams.objGenericMsgItem as ContactItem;
@@ -102,29 +102,29 @@ namespace TxtWriter
                     try { propertyValue = msgContactItem.GetType().GetProperty(propertyName).GetValue(msgContactItem); }
                     catch (Exception) { }
 
-                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
+                    if (propertyName == "HTMLBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
                         objString.AppendFormat(@"{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(propertyValue.ToString(), p_objParams.TempStorageFolderPath, Message.HtmlFileExtension));
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
-                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && htmlFlag)
+                    if (propertyName == "RTFBody" && propertyValue != null && !string.IsNullOrEmpty(propertyValue.ToString()) && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
                         objString.AppendFormat(@"{0,-12}", m_objHelper.getHtmlBodyToTxtFormat(propertyValue.ToString(), p_objParams.TempStorageFolderPath, Message.RtfFileExtension));
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
-                    if (propertyName == "Body" && propertyValue != null && htmlFlag)
+                    if (propertyName == "Body" && propertyValue != null && isBodyPending)
                     {
                         objString.AppendLine();
                         objString.AppendLine();
                         objString.AppendFormat(@"{0,-12}", propertyValue.ToString());
                         objString.AppendLine();
-                        htmlFlag = false;
+                        isBodyPending = false;
                     }
                     // The attachment names come from the item itself, and the line is written only
                     // when attachments exist.
