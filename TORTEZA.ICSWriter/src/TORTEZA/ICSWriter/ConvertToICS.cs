@@ -1220,8 +1220,8 @@ namespace TORTEZA.ICSWriter
                     string outlookAccEmailID = null;
                     l_mailid = m_objAppoitment.To;
                     String l_replaceMailId = null;
-                    string[] semi = l_mailid.Split(new char[] { ';' });
-                    foreach (string part in semi)
+                    string[] l_arrAttendees = l_mailid.Split(new char[] { ';' });
+                    foreach (string part in l_arrAttendees)
                     {
                         // When an entry contains "CN=", its first three characters are removed and
                         // "/O=" is replaced by "/". The result is used as both the name and the
@@ -1239,7 +1239,7 @@ namespace TORTEZA.ICSWriter
                     }
                     l_data = l_replaceMailId + "\r\n";
                     l_replaceMailId = null;
-                    semi = null;
+                    l_arrAttendees = null;
                 }
                 catch (System.Exception ade1)
                 {
@@ -1253,14 +1253,14 @@ namespace TORTEZA.ICSWriter
                 {
                     l_mailid = m_objAppoitment.RequiredAttendees;
                     String l_replaceMailId = null;
-                    string[] semi = l_mailid.Split(new char[] { ';' });
-                    foreach (string part in semi)
+                    string[] l_arrAttendees = l_mailid.Split(new char[] { ';' });
+                    foreach (string part in l_arrAttendees)
                     {
                         l_replaceMailId = l_replaceMailId + "ATTENDEE;CN=" + part + ";RSVP=TRUE:mailto:" + part + "\r\n";
                     }
                     l_data = l_replaceMailId + "\r\n";
                     l_replaceMailId = null;
-                    semi = null;
+                    l_arrAttendees = null;
                 }
                 catch (System.Exception ade1)
                 {
@@ -1312,14 +1312,14 @@ namespace TORTEZA.ICSWriter
                 {
                     l_mailid = m_objAppoitment.OptionalAttendees;
                     l_strAttendeeLines = null;
-                    string[] semi = l_mailid.Split(new char[] { ';' });
-                    foreach (string part in semi)
+                    string[] l_arrAttendees = l_mailid.Split(new char[] { ';' });
+                    foreach (string part in l_arrAttendees)
                     {
                         l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";ROLE=OPT-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
                     }
                     l_data = l_data + l_strAttendeeLines + "\r\n";
                     l_strAttendeeLines = null;
-                    semi = null;
+                    l_arrAttendees = null;
                 }
                 catch (System.Exception ade1)
                 {
@@ -1336,8 +1336,8 @@ namespace TORTEZA.ICSWriter
                     string outlookAccEmailID = null;
                     l_mailid = m_objAppoitment.BCC;
                     string l_strAttendeeLines = null;
-                    string[] semi = l_mailid.Split(new char[] { ';' });
-                    foreach (string part in semi)
+                    string[] l_arrAttendees = l_mailid.Split(new char[] { ';' });
+                    foreach (string part in l_arrAttendees)
                     {
                         if (part.Contains("CN="))
                         {
@@ -1352,7 +1352,7 @@ namespace TORTEZA.ICSWriter
                     }
                     l_data = l_data + l_strAttendeeLines;
                     l_strAttendeeLines = null;
-                    semi = null;
+                    l_arrAttendees = null;
                 }
                 catch (System.Exception ade1)
                 {
@@ -1366,15 +1366,15 @@ namespace TORTEZA.ICSWriter
                 {
                     l_mailid = m_objAppoitment.Resources;
                     string l_strAttendeeLines = null;
-                    string[] semi = l_mailid.Split(new char[] { ';' });
-                    foreach (string part in semi)
+                    string[] l_arrAttendees = l_mailid.Split(new char[] { ';' });
+                    foreach (string part in l_arrAttendees)
                     {
                         // Resources are written with CUTYPE=RESOURCE and ROLE=NON-PARTICIPANT.
                         l_strAttendeeLines = l_strAttendeeLines + "ATTENDEE;CN=" + part + ";CUTYPE=RESOURCE;ROLE=NON-PARTICIPANT;RSVP=TRUE:mailto:" + part + "\r\n";
                     }
                     l_data = l_data + l_strAttendeeLines;
                     l_strAttendeeLines = null;
-                    semi = null;
+                    l_arrAttendees = null;
                 }
                 catch (System.Exception ade1)
                 {
