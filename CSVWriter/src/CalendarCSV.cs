@@ -204,7 +204,7 @@ namespace CSVWriter
                     {
                         // Only the value 2 is shown as "High". Both normal and low importance
                         // become "Low".
-                        if (m_objAppointmentItem.Importance == 2)
+                        if (m_objAppointmentItem.Importance == (int)Importance.High)
                             temp_data = "High";
                         else
                             temp_data = "Low";
