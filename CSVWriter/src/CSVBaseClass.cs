@@ -174,7 +174,6 @@ namespace CSVWriter
                         }
                         catch (IOException ioEx)
                         {
-                            bool bIsDiskFull = true;
                             Int32 errorCode = Marshal.GetHRForException(ioEx) & ((1 << 16) - 1);
                         }
                         catch (Exception ex1)
@@ -240,7 +239,6 @@ namespace CSVWriter
         {
             bool function_return = true;
             string destFolderPath = null;
-            string destFilePath = null;
             FileStream fStream = null;
             bool p_bIsFilePathLong = false;
             try
@@ -275,7 +273,6 @@ namespace CSVWriter
                             }
                             catch (IOException ioEx)
                             {
-                                bool bIsDiskFull = true;
                                 Int32 errorCode = Marshal.GetHRForException(ioEx) & ((1 << 16) - 1);
                             }
                             catch (Exception ex)

@@ -644,7 +644,6 @@ namespace CSVWriter
         private string GetExportedEntryID(GenericEntity pGenericEntity)
         {
             string strExportedEntryID = null;
-            object objValue = null;
             try
             {
                 Type objType = pGenericEntity.GetType();

@@ -441,7 +441,6 @@ namespace CSVWriter
         string GetExportedEntryID(GenericEntity pGenericEntity)
         {
             string exportedEntryId = null;
-            object objOut = null;
             try
             {
                 Type objGenericEntityType = pGenericEntity.GetType();

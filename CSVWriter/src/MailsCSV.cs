@@ -231,7 +231,6 @@ namespace CSVWriter
                                 // indexes the MailBee collection.
                                 if (attachments != null && attachments.Count > 0)
                                     totalToWrite = attachments.Count;
-                                TORTEZA.SysMessagingItems.Attachment att = null;
                                 if (totalToWrite > 0)
                                 {
                                     for (int i = 0; i < totalToWrite; i++)
