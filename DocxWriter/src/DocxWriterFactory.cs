@@ -24,8 +24,6 @@ namespace DocxWriter
         {
             const string METHOD_NAME = "CreateInstance";
             IWriter _objWriter = null;
-            DocxWriter _objDoc = null;
-            DocxManager _objDocxManager = null;
 
             // Read outside the try block, so a null parameter or sub-type throws to the caller
             // without being logged.

@@ -258,7 +258,6 @@ hr {
             string sFilePathWithoutFilename = string.Empty;
             string OriginPath = string.Empty;
 
-            int iCounter = 0;
             FileNameChanged = false;
             try
             {
@@ -634,7 +633,6 @@ hr {
         internal bool ConvertEmail(string p_SourceFilePath, CreateParams objParam, out string SavedFilePath, string p_ExportType, bool p_diskFullInfo)
         {
             string tempPath = objParam.TempStorageFolderPath;
-            bool ConvertSuccess = false;
             SavedFilePath = string.Empty;
             bool boolSuccess = false;
             string destPath = string.Empty;
@@ -642,15 +640,12 @@ hr {
             string bodyImageName = string.Empty;
             string bodyImagePath = string.Empty;
             string HtmlChunkID = string.Empty;
-            Folder objNextFolder = null;
             Mail objGenericMsgItem = (Mail)objParam.objGenericMsgItem;
             Chilkat.Email objEmail = new Chilkat.Email();
 
             #region Attachment Variables
             Dictionary<string, string> objAttachDictionary = new Dictionary<string, string>();
-            MailToRtfConverter objRtfConvertor = null;
             List<string> arrList = new List<string>();
-            FileStream fs = null;
             #endregion Attachment Variables
 
             Mail MailObj = (Mail)objParam.objGenericMsgItem;
@@ -730,8 +725,6 @@ hr {
                 length = mailAttachments.Count;
             if (coll != null && coll.Count > 0)
                 length = coll.Count;
-
-            TORTEZA.SysMessagingItems.Attachment cAttach = null;
 
             if (length > 0)
             {
@@ -827,7 +820,6 @@ hr {
                         }
                         catch (IOException p_exc)
                         {
-                            bool diskFull = true;
                             int ERROR_DISK_FULL = System.Runtime.InteropServices.Marshal.GetHRForException(p_exc) & 0xFFFF;
                         }
                         catch (Exception)
@@ -1494,7 +1486,6 @@ hr {
         }
         public bool ConvertHTMLToDocFromAspose(String html,string Destination,CreateParams objWriterParam)
         {
-            string METHOD_NAME = "ConvertHTMLToDocFromAspose";
             bool Converted = false;
             Aspose.Words.Loading.HtmlLoadOptions htmlLoadOptions = null;
             Aspose.Words.Document doc = null;
