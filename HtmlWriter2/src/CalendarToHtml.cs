@@ -133,7 +133,6 @@ namespace HtmlWriter2
             var rnd = new Random();
             string tmpFolderPath = p_Params.TempStorageFolderPath + System.IO.Path.DirectorySeparatorChar +
                                    rnd.Next() + ".html";
-            var removeCount = 0;
             var isShortPath = false;
             try
             {
@@ -389,7 +388,6 @@ namespace HtmlWriter2
                             }
                             catch (IOException ex)
                             {
-                                var isFullDirectoryMessage = true;
                                 var errorCode = Marshal.GetHRForException(ex) & ((1 << 16) - 1);
                                 if (errorCode == 39 || errorCode == 112)
                                 {

@@ -19,7 +19,6 @@ namespace HtmlWriter2
         {
             const string METHOD_NAME = "CreateInstance";
             HtmlWriter2 objHTMLWriter2 = null;
-            HtmlManager objWriter2 = null;
             try
             {
                 // create instance of HtmlWriter2

@@ -178,7 +178,6 @@ namespace HtmlWriter2
             Random objRandom = new Random();
 
             string strTempStorageFolderPath_FilePath = p_Params.TempStorageFolderPath + System.IO.Path.DirectorySeparatorChar.ToString() + objRandom.Next().ToString() + ".html";
-            int lngBytesWritten = 0;
             try
             {
                 // write journal file

@@ -94,7 +94,6 @@ namespace HtmlWriter2
         public string ConvertRTFtoPlainUsingMailManipulator(string p_strPropValue)
         {
             MailManipulator objmail = null;
-            string outPropValue = "";
             try
             {
 
@@ -109,7 +108,6 @@ namespace HtmlWriter2
             finally
             {
                 objmail = null;
-                outPropValue = null;
             }
             return p_strPropValue;
         }
