@@ -310,7 +310,6 @@ namespace MHTWriter
                                 }
                                 catch (IO.IOException ioe)
                                 {
-                                    bool isCont = true;
                                     int iExceptionCode = Marshal.GetHRForException(ioe) & ((1 << 16) - 1);
                                     if (iExceptionCode == 39 || iExceptionCode == 112)//0x27 || 0x70
                                     {

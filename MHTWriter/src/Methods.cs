@@ -239,7 +239,6 @@ namespace MHTWriter
         private Boolean SaveAttachmentToDisk(TORTEZA.SysMessagingItems.Attachment objAttach,String FolderPathToSaveAttach,string TempStoragePath,out string SavedAttachmentFilePath)
         {
             SavedAttachmentFilePath = null;
-            Boolean Status = false;
             Boolean StatusWriteBytes = false;
             object attachmentObject = null;
             TORTEZA.MessagingHelper.MailManipulator manipulator = null;
@@ -1506,7 +1505,6 @@ namespace MHTWriter
         {
             SavedFilePath = null;
             bool Status = false;
-            byte[] ContentsInBytes = null;
             try
             {
                 if (File.Exists(DestinationFilePath))

@@ -94,7 +94,6 @@ namespace MHTWriter
         {
             bool bRetVal = false;
             string CONST_strHTMLFormat = null;
-            string OrigDestinationFilePath = null;
             SavedFilePath = null;
             string DestinationTempEmlFolder = null;
             bool bTempFolderExists = false;
@@ -164,7 +163,6 @@ namespace MHTWriter
             {
                 ObjParams = null;
                 CONST_strHTMLFormat = null;
-                OrigDestinationFilePath = null;
                 DestinationTempEmlFolder = null;
                 DestinationTempEmlFile = null;
                 objEmailFromSticky = null;

@@ -102,7 +102,6 @@ namespace MHTWriter
         {
             bool bRetVal = false;
             string CONST_strHTMLFormat = null;
-            string OrigDestinationFilePath = null;
             SavedFilePath = null;
             string DestinationTempEmlFolder = null;
             bool bTempFolderExists = false;
@@ -171,7 +170,6 @@ namespace MHTWriter
             {
                 ObjParams = null;
                 CONST_strHTMLFormat = null;
-                OrigDestinationFilePath = null;
                 DestinationTempEmlFolder = null;
                 DestinationTempEmlFile = null;
                 objEmailFromTask = null;
