@@ -470,7 +470,6 @@ namespace TORTEZA.MboxWriter
         }
         public static string RemoveInvalidChar(string strString)
         {
-            string strFunctionName = "RemoveInvalidChar";
             string strPath = "";
 
             try

@@ -536,7 +536,6 @@ namespace TORTEZA.ICSWriter
         {
             METHOD_NAME = "saveICS";
             String l_sFilePath = null;
-            String l_sNewFileName = null;
             Random l_objRandom = null;
             try
             {
