@@ -218,7 +218,6 @@ namespace TxtWriter
         {
             string functionName = "saveAttachmentToDisk";
             FileStream objFileStream = null;
-            int count = 0;
             bool blSaveResult = false;
             try
             {

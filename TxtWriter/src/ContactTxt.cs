@@ -258,7 +258,6 @@ namespace TxtWriter
         {
             string functionName = "saveAttachmentToDisk";
             FileStream objFileStream = null;
-            int count = 0;
             bool blSaveResult = false;
             try
             {

@@ -209,7 +209,6 @@ namespace TxtWriter
         {
             string FunctionName = "saveAttachmentToDisk";
             FileStream fileStream = null;
-            int count = 0;
             bool blReturnValue = false;
             try
             {

@@ -208,7 +208,6 @@ namespace TxtWriter
         {
             string strMethodName = "saveAttachmentToDisk";
             FileStream attachment = null;
-            int counter = 0;
             bool blnReturn = false;
             try
             {
