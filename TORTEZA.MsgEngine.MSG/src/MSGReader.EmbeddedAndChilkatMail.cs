@@ -220,22 +220,22 @@ namespace TORTEZA.MsgEngine
                         mID = mID.ToLower().Replace(" ", "");
                         switch (mID.ToLower())
                         {
-                            case "1(highest)": l_objMail.Importance = 2; break;
+                            case "1(highest)": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High; break;
                             case "1":
                             case @"highest":
                             case @"2(high)":
                             case @"2":
-                            case @"high": l_objMail.Importance = 2; break;
+                            case @"high": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High; break;
                             case "3(normal)":
                             case @"3":
-                            case @"normal": l_objMail.Importance = 3; break;
+                            case @"normal": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium; break;
                             case "4(low)":
                             case "4":
-                            case @"low": l_objMail.Importance = 0; break;
+                            case @"low": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low; break;
                             case "5(lowest)":
                             case "5":
-                            case @"lowest": l_objMail.Importance = 0; break;
-                            default: l_objMail.Importance = 3; break;
+                            case @"lowest": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low; break;
+                            default: l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium; break;
                         }
                     }
                     if (p_chilkatMailObj.NumTo > 0){

@@ -134,26 +134,26 @@ namespace TORTEZA.MsgEngine
               switch (importanceNum)
               {
                 case 0:
-                  objJournal.Importance = 0;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low;
                   break;
                 case 1:
-                  objJournal.Importance = 3;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                   break;
                 case 2:
-                  objJournal.Importance = 2;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High;
                   break;
                 case 3:
-                  objJournal.Importance = 3;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                   break;
                 default:
-                  objJournal.Importance = 3;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                   break;
               }
             }
           }
           else
           {
-            objJournal.Importance = 3;
+            objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
           }
 
           MapiProperty sensitivityProperty = p_asposeJournalObj.Properties[MapiPropertyTag.PR_SENSITIVITY];
@@ -168,19 +168,19 @@ namespace TORTEZA.MsgEngine
               switch (sensitivityNum)
               {
                 case 0:
-                  objJournal.Sensitivity = 0;
+                  objJournal.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Normal;
                   break;
                 case 1:
-                  objJournal.Sensitivity = 1;
+                  objJournal.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Personal;
                   break;
                 case 2:
-                  objJournal.Sensitivity = 2;
+                  objJournal.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Private;
                   break;
                 case 3:
-                  objJournal.Sensitivity = 3;
+                  objJournal.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential;
                   break;
                 default:
-                  objJournal.Importance = 1;
+                  objJournal.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                   break;
               }
             }

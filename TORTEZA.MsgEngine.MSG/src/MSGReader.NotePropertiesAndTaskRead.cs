@@ -94,26 +94,26 @@ namespace TORTEZA.MsgEngine
                             switch (p_AImpo.Data[0])
                             {
                                 case 0:
-                                    objNoteItem.Importance = 0;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low;
                                     break;
                                 case 1:
-                                    objNoteItem.Importance = 3;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                                 case 2:
-                                    objNoteItem.Importance = 2;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High;
                                     break;
                                 case 3:
-                                    objNoteItem.Importance = 3;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                                 default:
-                                    objNoteItem.Importance = 3;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                             }
                         }
                     }
                     else
                     {
-                        objNoteItem.Importance = 3;
+                        objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                     }
 
                     if (p_ASensitivity != null)
@@ -125,19 +125,19 @@ namespace TORTEZA.MsgEngine
                             switch (p_ASensitivity.Data[0])
                             {
                                 case 0:
-                                    objNoteItem.Sensitivity = 0;
+                                    objNoteItem.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Normal;
                                     break;
                                 case 1:
-                                    objNoteItem.Sensitivity = 1;
+                                    objNoteItem.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Personal;
                                     break;
                                 case 2:
-                                    objNoteItem.Sensitivity = 2;
+                                    objNoteItem.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Private;
                                     break;
                                 case 3:
-                                    objNoteItem.Sensitivity = 3;
+                                    objNoteItem.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential;
                                     break;
                                 default:
-                                    objNoteItem.Importance = 1;
+                                    objNoteItem.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                                     break;
                             }
                         }

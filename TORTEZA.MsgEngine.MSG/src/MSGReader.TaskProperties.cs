@@ -173,26 +173,26 @@ namespace TORTEZA.MsgEngine
                             switch (importance)
                             {
                                 case 0://Low
-                                    objTask.Importance = 0;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Low;
                                     break;
                                 case 1://Medium
-                                    objTask.Importance = 3;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                                 case 2://High
-                                    objTask.Importance = 2;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High;
                                     break;
                                 case 3://Normal
-                                    objTask.Importance = 3;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                                 default:
-                                    objTask.Importance = 3;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                                     break;
                             }
                         }
                     }
                     else
                     {
-                        objTask.Importance = 3;
+                        objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Medium;
                     }
                      mapiMessageProperty = p_asposeTaskObj.Properties[MapiPropertyTag.PR_SENSITIVITY];
                     if (mapiMessageProperty != null)
@@ -216,7 +216,7 @@ namespace TORTEZA.MsgEngine
                                     objTask.Sensitivity = (int)TORTEZA.SysMessagingItems.Sensitivity.Confidential;
                                     break;
                                 default:
-                                    objTask.Importance = 1;
+                                    objTask.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.Normal;
                                     break;
                             }
                         }
