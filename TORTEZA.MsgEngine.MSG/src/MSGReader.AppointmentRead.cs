@@ -34,7 +34,7 @@ namespace TORTEZA.MsgEngine
             License MailLicense = new License();
             byte[] license = null;
             bool m_IsSelectedForFilter = false;
-            bool m_IsSelectedForFilter1 = false;
+            bool bIsDirectMode = false;
             bool m_IsAttachmentSelected = false;
             SysReader2CommanMethods m_objCommonMethods = null;
             #endregion
@@ -143,7 +143,7 @@ namespace TORTEZA.MsgEngine
                             m_objCommonMethods.applyFilter(ref m_IsSelectedForFilter, m_objGetParams, objAppointmentItem, MailItemType.Email);
                             if (m_objGetParams.EnumMode == Mode.DIRECT)
                             {
-                                m_IsSelectedForFilter1 = true;
+                                bIsDirectMode = true;
                             }
                             if (m_IsSelectedForFilter)
                             {
@@ -226,15 +226,15 @@ namespace TORTEZA.MsgEngine
             string StrReferenceNumber = null;
 
             bool m_IsSelectedForFilter = false;
-            bool m_IsSelectedForFilter1 = false;
+            bool bIsDirectMode = false;
             bool m_IsAttachmentSelected = false;
             string strOrgFileName = null;
             SysReader2CommanMethods m_objCommonMethods = null;
             try
             {
-                String r = Path.GetFileName(m_strMSGFolderPathForMSG);
+                String strMailboxName = Path.GetFileName(m_strMSGFolderPathForMSG);
                 // The mailbox is named after the last segment of the MSG folder path.
-                m_Mailbox = new Mailbox(m_mailBoxId, r);
+                m_Mailbox = new Mailbox(m_mailBoxId, strMailboxName);
 
                 try
                 {
@@ -376,7 +376,7 @@ namespace TORTEZA.MsgEngine
                                 m_objCommonMethods.applyFilter(ref m_IsSelectedForFilter, m_objGetParams, objAppointmentItem, MailItemType.Email);
                                 if (m_objGetParams.EnumMode == Mode.DIRECT)
                                 {
-                                    m_IsSelectedForFilter1 = true;
+                                    bIsDirectMode = true;
                                 }
                                 if (m_IsSelectedForFilter)
                                 {

@@ -209,16 +209,16 @@ namespace TORTEZA.MsgEngine
                     l_objMail.SenderEmailAddress = p_chilkatMailObj.From;
                     l_objMail.SenderName = p_chilkatMailObj.FromName;
 
-                    String mID = p_chilkatMailObj.GetHeaderField("X-Priority");
-                    if (!string.IsNullOrEmpty(mID))
+                    String l_strPriority = p_chilkatMailObj.GetHeaderField("X-Priority");
+                    if (!string.IsNullOrEmpty(l_strPriority))
                     {
                         // The header is lowercased and has its spaces removed, so "1 (Highest)"
                         // matches "1(highest)". Values 1 and 2 map to 2, 3 maps to 3, 4 and 5 map
                         // to 0, and any other text maps to 3. With no X-Priority header,
                         // Importance keeps its default.
-                        mID = mID.ToLower();
-                        mID = mID.ToLower().Replace(" ", "");
-                        switch (mID.ToLower())
+                        l_strPriority = l_strPriority.ToLower();
+                        l_strPriority = l_strPriority.ToLower().Replace(" ", "");
+                        switch (l_strPriority.ToLower())
                         {
                             case "1(highest)": l_objMail.Importance = (int)TORTEZA.SysMessagingItems.ImportanceEnum.High; break;
                             case "1":
@@ -313,12 +313,12 @@ namespace TORTEZA.MsgEngine
                                 continue;
                             }
 
-                            string l_strFileName1 = p_chilkatMailObj.GetAttachmentFilename(intAttIndx);
+                            string l_strAttachFileName = p_chilkatMailObj.GetAttachmentFilename(intAttIndx);
 
                             l_ByteMailBody = null; // your best to make heave use of garbage collection..was not confident so have done this!
                             l_ByteMailBody = p_chilkatMailObj.GetAttachmentData(intAttIndx);
-                            l_objAttachment.FileName = l_strFileName1;
-                            l_objAttachment.Extension = Path.GetExtension(l_strFileName1);
+                            l_objAttachment.FileName = l_strAttachFileName;
+                            l_objAttachment.Extension = Path.GetExtension(l_strAttachFileName);
                             // Under the ExcludeAll filter the bytes are dropped from the record,
                             // but FileSize is still taken from the data that was read.
                             if (m_ScamParams != null
@@ -333,7 +333,7 @@ namespace TORTEZA.MsgEngine
                             // and drops only this item. The loop then moves on to the next one.
                             l_objAttachment.FileSize = l_ByteMailBody.Length;
 
-                            l_objAttachment.DisplayName = l_strFileName1;
+                            l_objAttachment.DisplayName = l_strAttachFileName;
                             l_objAttachment.ContentID = p_chilkatMailObj.GetAttachmentContentID(intAttIndx);
                             l_objAttachment.Hidden = false;
                             if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") && p_MailObj.m_objMailID.m_objFolderID == null)
@@ -368,7 +368,7 @@ namespace TORTEZA.MsgEngine
                             l_objMail.Attachments.Add(l_objAttachment);
                             l_intAttachNum++;
                             l_ByteMailBody = null;
-                            m_objMSGAnalyserReaderLogger.LogInformation(" FileName--" + l_strFileName1);
+                            m_objMSGAnalyserReaderLogger.LogInformation(" FileName--" + l_strAttachFileName);
 
                         }
                         catch (Exception l_objExp)
@@ -395,12 +395,12 @@ namespace TORTEZA.MsgEngine
                                 l_objMail.Attachments.Add(l_objAttachment);
                                 continue;
                             }
-                            string l_strFileName1 = p_chilkatMailObj.GetRelatedFilename(intAttIndx);
+                            string l_strRelatedFileName = p_chilkatMailObj.GetRelatedFilename(intAttIndx);
                             l_ByteMailBody = null; // your best to make heave use of garbage collection..was not confident so have done this!
                             l_ByteMailBody = p_chilkatMailObj.GetRelatedData(intAttIndx);
 
-                            l_objAttachment.FileName = l_strFileName1;
-                            l_objAttachment.Extension = Path.GetExtension(l_strFileName1);
+                            l_objAttachment.FileName = l_strRelatedFileName;
+                            l_objAttachment.Extension = Path.GetExtension(l_strRelatedFileName);
                             if (m_ScamParams != null
                                 && m_ScamParams.m_objGetParams != null
                                 && m_ScamParams.m_objGetParams.AttachFilter != null
@@ -411,7 +411,7 @@ namespace TORTEZA.MsgEngine
                                 l_objAttachment.AsArray = l_ByteMailBody;
                             l_objAttachment.FileSize = l_ByteMailBody.Length;
 
-                            l_objAttachment.DisplayName = l_strFileName1;
+                            l_objAttachment.DisplayName = l_strRelatedFileName;
                             l_objAttachment.ContentID = p_chilkatMailObj.GetRelatedContentID(intAttIndx);
                             // Related items are the parts tied to the HTML body, so they are
                             // marked Hidden, unlike ordinary attachments.

@@ -69,9 +69,9 @@ namespace TORTEZA.MsgEngine
                         if (this.m_strViewType.Equals("Folder Explorer") == true)
                         {
 
-                            global::TORTEZA.SysMessagingItems.Folder objFolder1 = new global::TORTEZA.SysMessagingItems.Folder(objFolderId, objFolderId.m_objMailboxId.m_strMailboxID, objFolderId.m_objMailboxId.m_strMailboxID, dirFolderID.m_strFolderPath);
-                            objFolderEntry.folder = objFolder1;
-                            objFolderEntry.folderEntryPath = objFolder1.m_folderPath;
+                            global::TORTEZA.SysMessagingItems.Folder objExplorerFolder = new global::TORTEZA.SysMessagingItems.Folder(objFolderId, objFolderId.m_objMailboxId.m_strMailboxID, objFolderId.m_objMailboxId.m_strMailboxID, dirFolderID.m_strFolderPath);
+                            objFolderEntry.folder = objExplorerFolder;
+                            objFolderEntry.folderEntryPath = objExplorerFolder.m_folderPath;
                         }
                         // The entry is stored under GetUniqueFolderID(), while the check above
                         // uses m_strFolderID. The inner ContainsKey keeps Add from throwing when
@@ -92,13 +92,13 @@ namespace TORTEZA.MsgEngine
                             {
                                 try
                                 {
-                                    System.IO.FileInfo fileInfo1 = new System.IO.FileInfo(strMsgFiles[i]);
+                                    System.IO.FileInfo objMsgFileInfo = new System.IO.FileInfo(strMsgFiles[i]);
                                     // Files over 104857600 bytes (100 × 1024 × 1024, so 100 MiB)
                                     // are skipped before any parser opens them. If the size cannot
                                     // be read, the empty catch lets the file go on to loading.
-                                    if (fileInfo1.Length > 104857600)
+                                    if (objMsgFileInfo.Length > 104857600)
                                     {
-                                        fileInfo1 = null;
+                                        objMsgFileInfo = null;
                                         continue;
                                     }
                                 }

@@ -233,7 +233,7 @@ namespace TORTEZA.MsgEngine
           objJournal.Attachments = new ArrayList();
           MapiAttachmentCollection AttachColect = p_asposeJournalObj.Attachments;
           Chilkat.Email ckEmail = null;
-          JournalItem ckWsObj2 = null;
+          JournalItem objEmbeddedJournal = null;
           foreach (MapiAttachment attach in AttachColect as List<MapiAttachment>)
           {
             try
@@ -414,7 +414,7 @@ namespace TORTEZA.MsgEngine
                     if (objAttachment.Extension.ToLower().Equals(".eml") == true)
                     {
                       ckEmail = new Chilkat.Email();
-                      ckWsObj2 = new JournalItem();
+                      objEmbeddedJournal = new JournalItem();
                       // The saved .eml is parsed with Chilkat and read fully, because false is
                       // passed for the get-attachment flag. The same attachment number is passed
                       // on.
@@ -422,29 +422,29 @@ namespace TORTEZA.MsgEngine
                       if (m_strViewType != null && m_strViewType.Equals("Folder Explorer")
                   && p_JournalObj.Journal_ID.m_objFolderID == null)
                       {
-                        ckWsObj2.Journal_ID = new JournalID(m_mailBoxId.m_strReaderID, m_strFolderId.m_objMailboxId.m_strMailboxID, m_strFolderId.m_strFolderID, p_JournalObj.Journal_ID.strJournalID);
+                        objEmbeddedJournal.Journal_ID = new JournalID(m_mailBoxId.m_strReaderID, m_strFolderId.m_objMailboxId.m_strMailboxID, m_strFolderId.m_strFolderID, p_JournalObj.Journal_ID.strJournalID);
                       }
                       else if (m_strViewType != null && m_strViewType.Equals("Folder Explorer") &&
                                           !String.IsNullOrEmpty(p_JournalObj.Journal_ID.m_objFolderID.m_strFolderID))
                       {
-                        ckWsObj2.Journal_ID = new JournalID(m_mailBoxId.m_strReaderID, p_JournalObj.Journal_ID.m_objFolderID.m_objMailboxId.m_strMailboxID,
+                        objEmbeddedJournal.Journal_ID = new JournalID(m_mailBoxId.m_strReaderID, p_JournalObj.Journal_ID.m_objFolderID.m_objMailboxId.m_strMailboxID,
                           p_JournalObj.Journal_ID.m_objFolderID.m_strFolderID, p_JournalObj.Journal_ID.strJournalID);
                       }
                       else
                       {
-                        ckWsObj2.Journal_ID = new JournalID(m_readerId.ToString(), m_mailBoxId.m_strMailboxID,
+                        objEmbeddedJournal.Journal_ID = new JournalID(m_readerId.ToString(), m_mailBoxId.m_strMailboxID,
                           p_JournalObj.Journal_ID.m_objFolderID.m_strFolderID, objJournal.Journal_ID.strJournalID);
                       }
-                      setJournalPropertyByChilkatMail(ref ckWsObj2, ckEmail, p_IsApplyAttachmentFilter, false, pattachmentNumber);
-                      objAttachment.EmbeddedMessage = ckWsObj2;
+                      setJournalPropertyByChilkatMail(ref objEmbeddedJournal, ckEmail, p_IsApplyAttachmentFilter, false, pattachmentNumber);
+                      objAttachment.EmbeddedMessage = objEmbeddedJournal;
                       if (ckEmail != null)
                       {
                         ckEmail.Dispose();
                         ckEmail = null;
                       }
-                      if (ckWsObj2 != null)
+                      if (objEmbeddedJournal != null)
                       {
-                        ckWsObj2 = null;
+                        objEmbeddedJournal = null;
                       }
                     }
                     else if (objAttachment.Extension.ToLower().Equals(".msg") == true)
@@ -452,10 +452,10 @@ namespace TORTEZA.MsgEngine
                       JournalItem msgAttachJournalObj = new JournalItem();
                       msgAttachJournalObj.Journal_ID = new JournalID(m_mailBoxId.m_strReaderID, objJournal.Journal_ID.m_objFolderID.m_objMailboxId.m_strMailboxID, objJournal.Journal_ID.m_objFolderID.m_strFolderID, p_JournalObj.Journal_ID.strJournalID);
 
-                      objAttachment.EmbeddedMessage = ckWsObj2;
-                      if (ckWsObj2 != null)
+                      objAttachment.EmbeddedMessage = objEmbeddedJournal;
+                      if (objEmbeddedJournal != null)
                       {
-                        ckWsObj2 = null;
+                        objEmbeddedJournal = null;
                       }
 
                     }
@@ -605,10 +605,10 @@ namespace TORTEZA.MsgEngine
             AttachColect = null;
           }
 
-          if (ckWsObj2 != null)
+          if (objEmbeddedJournal != null)
           {
-            ckWsObj2.Dispose();
-            ckWsObj2 = null;
+            objEmbeddedJournal.Dispose();
+            objEmbeddedJournal = null;
           }
           if (ckEmail != null)
           {

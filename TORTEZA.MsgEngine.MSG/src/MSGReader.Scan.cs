@@ -227,12 +227,12 @@ namespace TORTEZA.MsgEngine
         {
             string strMethod = "FolderScan";
             bool bRet = false;
-            string ids = null;
+            string strParentFolderPath = null;
             int iCnt = 0, iTmp = 0;
             try
             {
                 //find all folders below mailbox folder
-                FindAllFolders(m_strMSGFolderPathForMSG, null, ids);
+                FindAllFolders(m_strMSGFolderPathForMSG, null, strParentFolderPath);
                 //below is done for status indicator on main Form 20:80=percentage
 
                 iCnt = 20;
