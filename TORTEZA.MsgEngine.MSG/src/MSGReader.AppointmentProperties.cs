@@ -51,9 +51,9 @@ namespace TORTEZA.MsgEngine
                     {
                         if (p_AppointmentObj.Appointment_ID.m_objFolderID == null)
                         {
-                            string p_strFolderPath = p_AppointmentObj.FolderPath != null ? p_AppointmentObj.FolderPath.ToString() : string.Empty;
+                            string strFolderPath = p_AppointmentObj.FolderPath != null ? p_AppointmentObj.FolderPath : string.Empty;
                             objAppointmentItem.Appointment_ID = new AppointmentID(m_mailBoxId.m_strReaderID,
-                                                   m_strFolderId.m_objMailboxId.m_strMailboxID, p_strFolderPath, p_AppointmentObj.Appointment_ID.strCalendarID);
+                                                   m_strFolderId.m_objMailboxId.m_strMailboxID, strFolderPath, p_AppointmentObj.Appointment_ID.strCalendarID);
 
                         }
                         else if (!string.IsNullOrEmpty(p_AppointmentObj.Appointment_ID.m_objFolderID.m_strFolderID))
@@ -115,7 +115,7 @@ namespace TORTEZA.MsgEngine
                             // If the property is missing or unreadable, the exception is swallowed
                             // and the field keeps its default. Creation and modification times are
                             // converted to local time, but SentOn below is not.
-                            objAppointmentItem.CreationTime = (DateTime)p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_CREATION_TIME).Value.ToLocalTime();
+                            objAppointmentItem.CreationTime = p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_CREATION_TIME).Value.ToLocalTime();
                         }
                         catch (Exception)
                         {
@@ -123,7 +123,7 @@ namespace TORTEZA.MsgEngine
 
                         try
                         {
-                            objAppointmentItem.LastModificationTime = (DateTime)p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_LAST_MODIFICATION_TIME).Value.ToLocalTime();
+                            objAppointmentItem.LastModificationTime = p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_LAST_MODIFICATION_TIME).Value.ToLocalTime();
                         }
                         catch (Exception)
                         {
@@ -131,7 +131,7 @@ namespace TORTEZA.MsgEngine
 
                         try
                         {
-                            objAppointmentItem.SentOn = (DateTime)p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_CLIENT_SUBMIT_TIME).Value;
+                            objAppointmentItem.SentOn = p_asposeMailObj.GetPropertyDateTime(MapiPropertyTag.PR_CLIENT_SUBMIT_TIME).Value;
                         }
                         catch (Exception)
                         {
@@ -290,7 +290,7 @@ namespace TORTEZA.MsgEngine
                                     // Each To entry is appended with a "; " separator, as "Name
                                     // <address>; " when a name and an SMTP-style address are both
                                     // present or when name and address differ.
-                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.Trim().Equals(recipient.DisplayName.Trim())))
                                     {
                                         objAppointmentItem.To = objAppointmentItem.To + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -342,7 +342,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.Trim().Equals(recipient.DisplayName.Trim())))
                                     {
                                         objAppointmentItem.CC = objAppointmentItem.CC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }
@@ -370,7 +370,7 @@ namespace TORTEZA.MsgEngine
                                     }
                                     catch (Exception Ex) { }
 
-                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.ToString().Trim().Equals(recipient.DisplayName.ToString().Trim())))
+                                    if (!string.IsNullOrEmpty(recipient.DisplayName) && !string.IsNullOrEmpty(recipient.EmailAddress) && (recipient.EmailAddress.Contains("@") || !recipient.EmailAddress.Trim().Equals(recipient.DisplayName.Trim())))
                                     {
                                         objAppointmentItem.BCC = objAppointmentItem.BCC + recipient.DisplayName + " <" + recipient.EmailAddress + ">; ";
                                     }

@@ -648,11 +648,9 @@ namespace TORTEZA.MsgEngine
                 }
                 else
                 {
-                    //..    bug fix 4724
                     //..    error in getting item from the grid
                     DataRow dRow = m_dTblFolders.NewRow();
                     m_dTblFolders.Rows.Add(dRow);
-                    //..    bug fix 4724
                 }
             }
             catch (Exception exp)

@@ -252,7 +252,7 @@ namespace TORTEZA.MsgEngine
                                 // The "Name <address>; " form is used unless name and address are
                                 // the same text; the other branches add the bare address, an X.500
                                 // recipient's organization address, or the display name.
-                                if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) && !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
+                                if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) && !objRecipient_.EmailAddress.Trim().Equals(objRecipient_.DisplayName.Trim()))
                                 {
                                     objoutmail.To += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
                                 }
@@ -315,7 +315,7 @@ namespace TORTEZA.MsgEngine
                                         // address fallback: the name-and-address form, otherwise
                                         // the name, otherwise the address.
                                         if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) &&
-                                            !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
+                                            !objRecipient_.EmailAddress.Trim().Equals(objRecipient_.DisplayName.Trim()))
                                         {
                                             objoutmail.CC += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
                                         }
@@ -346,7 +346,7 @@ namespace TORTEZA.MsgEngine
 
                                         // BCC follows the same rule as CC.
                                         if (!(string.IsNullOrEmpty(objRecipient_.DisplayName) || string.IsNullOrEmpty(objRecipient_.EmailAddress) || !objRecipient_.EmailAddress.Contains("@")) &&
-                                                        !objRecipient_.EmailAddress.ToString().Trim().Equals(objRecipient_.DisplayName.ToString().Trim()))
+                                                        !objRecipient_.EmailAddress.Trim().Equals(objRecipient_.DisplayName.Trim()))
                                         {
                                             objoutmail.BCC += objRecipient_.DisplayName + " <" + objRecipient_.EmailAddress + ">; ";
                                         }

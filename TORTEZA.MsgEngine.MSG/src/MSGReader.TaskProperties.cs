@@ -162,7 +162,7 @@ namespace TORTEZA.MsgEngine
                     MapiProperty mapiMessageProperty = p_asposeTaskObj.Properties[MapiPropertyTag.PR_IMPORTANCE];
                     if (mapiMessageProperty != null)
                     {
-                        byte[] propertybuffer = (byte[])mapiMessageProperty.Data;
+                        byte[] propertybuffer = mapiMessageProperty.Data;
                         if (propertybuffer != null)
                         {
                             // Only the first byte of the property buffer is used.
@@ -197,7 +197,7 @@ namespace TORTEZA.MsgEngine
                      mapiMessageProperty = p_asposeTaskObj.Properties[MapiPropertyTag.PR_SENSITIVITY];
                     if (mapiMessageProperty != null)
                     {
-                        byte[] propertybuffer = (byte[])mapiMessageProperty.Data;
+                        byte[] propertybuffer = mapiMessageProperty.Data;
                         if (propertybuffer != null)
                         {
                             int sensitivity = propertybuffer[0];
@@ -293,7 +293,7 @@ namespace TORTEZA.MsgEngine
                                 // name, it falls back to the bare address or to the organisation
                                 // address.
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.Trim().Equals(rec.DisplayName.Trim())))
                                 {
                                     {
                                         objTask.To = objTask.To + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
@@ -354,7 +354,7 @@ namespace TORTEZA.MsgEngine
                                 {
                                 }
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.Trim().Equals(rec.DisplayName.Trim())))
                                 {
                                     objTask.CC = objTask.CC + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
                                 }
@@ -380,7 +380,7 @@ namespace TORTEZA.MsgEngine
                                     rec.DisplayName = rec.DisplayName.Trim('\'');
                                 }
                                 if ((!string.IsNullOrEmpty(rec.DisplayName)) && (!string.IsNullOrEmpty(rec.EmailAddress))
-                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.ToString().Trim().Equals(rec.DisplayName.ToString().Trim())))
+                                    && (rec.EmailAddress.Contains("@")) && (!rec.EmailAddress.Trim().Equals(rec.DisplayName.Trim())))
                                 {
                                     objTask.BCC = objTask.BCC + rec.DisplayName + " <" + rec.EmailAddress + ">; ";
                                 }
