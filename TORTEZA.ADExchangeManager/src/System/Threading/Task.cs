@@ -5,14 +5,14 @@ namespace System.Threading
 {
     internal class Task
     {
-        private Func<AuthenticationResult> p;
+        private Func<AuthenticationResult> m_funcAcquireToken;
 
         /// <summary>
         /// Stores the token routine without invoking it; null is accepted unchecked.
         /// </summary>
-        public Task(Func<AuthenticationResult> p)
+        public Task(Func<AuthenticationResult> p_funcAcquireToken)
         {
-            this.p = p;
+            this.m_funcAcquireToken = p_funcAcquireToken;
         }
     }
 }

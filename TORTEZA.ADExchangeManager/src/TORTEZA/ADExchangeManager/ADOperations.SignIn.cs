@@ -1,4 +1,4 @@
-// Stand-in: the Office 365 sign-in service members the EWS/Graph writer (044) reads. The sign-in
+// Stand-in: the Office 365 sign-in service members the EWS/Graph writer reads. The sign-in
 // service is not rebuilt here: no token is ever issued, so the maps stay empty, a refresh never
 // succeeds and the expiry stays at its default value.
 using System;

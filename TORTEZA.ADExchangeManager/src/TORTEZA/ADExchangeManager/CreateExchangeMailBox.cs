@@ -510,10 +510,10 @@ namespace TORTEZA.ADExchangeManager
 
                         // Servers whose version cannot be determined (null) take the storage-group
                         // branch below, the same as Exchange 2007 and 2003.
-                        string exchghVersion = GetExchangeServerVersionFromDirectoryEntry(ExchangeServerDE);
+                        string ExchangeServerVersion = GetExchangeServerVersionFromDirectoryEntry(ExchangeServerDE);
                         // Exchange 2010 keeps databases outside storage groups, so its store paths
                         // come from the msExchHostServerBL back-link instead.
-                        if (exchghVersion != "Exchange 2010")
+                        if (ExchangeServerVersion != "Exchange 2010")
                         {
                             SearchResultCollection StorageGroupsEntries = RetrieveStorageGroupsForExchangeServer(ExchangeServerDE);
                             if (StorageGroupsEntries != null && StorageGroupsEntries.Count > 0)
