@@ -59,10 +59,9 @@ namespace TORTEZA.StorageReaderManager
 									// several types match the name, the last one processed wins.
 									if(objType.BaseType.IsAbstract)
 									{
-										object objRetType = Process(objType, objType.Name, "CreateInstance",p_objStorageParams.Parameters);
 										// A created object that is not an IStorageReader throws
 										// here and is logged; the reader stays as before.
-										objStorage = (IStorageReader)objRetType;
+										objStorage = (IStorageReader)Process(objType, objType.Name, "CreateInstance",p_objStorageParams.Parameters);
 									}
 								}
 
