@@ -239,8 +239,8 @@ namespace PrinoVex.Core.CardContact
                         // charset scan.
                         if (m_ContactList == null || encodingType == string.Empty)
                         {
-                            StreamReader objStreamReader1 = new StreamReader(m_strSourcePath);
-                            m_ContactList = objCardContactReader.ReadInto(objStreamReader1);
+                            StreamReader objDefaultEncodingReader = new StreamReader(m_strSourcePath);
+                            m_ContactList = objCardContactReader.ReadInto(objDefaultEncodingReader);
                         }
                         
                         // The mailbox must be created before FileScan, because FileScan builds the
