@@ -22,7 +22,6 @@ namespace TORTEZA.MsgEngine
         {
             AppointmentItem objAppointmentItem = null;
             Attachment objAttachment = null;
-            MessageId objMessageId = null;
             try
             {
                

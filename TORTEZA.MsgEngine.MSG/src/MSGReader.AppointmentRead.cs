@@ -223,7 +223,6 @@ namespace TORTEZA.MsgEngine
             byte[] license = null;
 
             MailManipulator mailManipulator = null;
-            string StrReferenceNumber = null;
 
             bool m_IsSelectedForFilter = false;
             bool bIsDirectMode = false;
@@ -302,7 +301,6 @@ namespace TORTEZA.MsgEngine
                     // Any load failure ends with a null item. The finally block below still cleans
                     // up the temp copy and the message.
                     GC.Collect();
-                    Chilkat.Email objMail = null;
 
 
 

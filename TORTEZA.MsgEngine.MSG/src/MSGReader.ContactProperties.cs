@@ -30,7 +30,6 @@ namespace TORTEZA.MsgEngine
             ContactItem l_tmpContactObj = null;
             Attachment l_tmpAttachment = null;
 
-            MessageId l_MessageId = null;
 
             try
             {

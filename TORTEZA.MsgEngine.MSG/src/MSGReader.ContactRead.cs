@@ -47,7 +47,6 @@ namespace TORTEZA.MsgEngine
             License licence = new License();
             Byte[] m_contents = null;
             MailManipulator mailManipulatorObj = null;
-            String m_strMime = null;
             bool ispassed = false;
             bool PassedFileter = false;
             bool bEmailFilter = false;

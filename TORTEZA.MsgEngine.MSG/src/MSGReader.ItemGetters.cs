@@ -252,7 +252,6 @@ namespace TORTEZA.MsgEngine
                         // assigned.
                         objJournal.AbsoluteFilePath = p_strMsgFilePath;
                         FileInfo objFileInfo = null;
-                        MailManipulator mailManipulator = null;
                         try
                         {
                             objFileInfo = new FileInfo(p_strMsgFilePath);
@@ -269,7 +268,6 @@ namespace TORTEZA.MsgEngine
                         }
                         finally
                         {
-                            mailManipulator = null;
                         }
                         objFileInfo = null;
                     }
@@ -471,8 +469,6 @@ namespace TORTEZA.MsgEngine
             MapiMessage objMapiMessage = null;
             Aspose.Email.License objLicense = new Aspose.Email.License();
             byte[] EmlFileData = null;
-            MailManipulator oMailManipulator = null;
-            string strEML_FileContent = null;
 
             bool bIsFilterCriteriaMatch = false;
             bool bIsFilterCriteriaMState = false;
@@ -572,7 +568,6 @@ namespace TORTEZA.MsgEngine
                     {
                         objNote.AbsoluteFilePath = p_strMsgFilePath;
                         FileInfo objFileInfo = null;
-                        MailManipulator mailManipulator = null;
                         try
                         {
                             objFileInfo = new FileInfo(p_strMsgFilePath);
@@ -587,7 +582,6 @@ namespace TORTEZA.MsgEngine
                         }
                         finally
                         {
-                            mailManipulator = null;
                         }
                         objFileInfo = null;
                     }

@@ -35,7 +35,6 @@ namespace TORTEZA.MsgEngine
 			Mail objoutmail = null;
 			Mail outputMail = null;
             TORTEZA.SysMessagingItems.Attachment objAttachment = null;
-            MessageId objGenericMessageItem = null;
 
 			try
 			{

@@ -20,7 +20,6 @@ namespace TORTEZA.MsgEngine
         private void setNoteProperty(ref NoteItem p_NoteObj, Aspose.Email.Mapi.MapiMessage p_asposeNoteObj, bool p_IsApplyAttachmentFilter, bool pIsGetAttachment, int pattachmentNumber)
         {
             NoteItem objNoteItem = null;
-            MessageId objMessageId = null;
             try
             {
 
@@ -266,7 +265,6 @@ namespace TORTEZA.MsgEngine
             Aspose.Email.Mapi.MapiMessage objAspNote = null;
             Aspose.Email.License licence = new Aspose.Email.License();
             byte[] propertyBinValue = null;
-            MailManipulator objMailManipulator = null;
             string strTempMsgFilePath = null;
             bool CallTaskFound = false;
             bool isApplyFilter = false;
@@ -386,7 +384,6 @@ namespace TORTEZA.MsgEngine
                     }
                     finally
                     {
-                        objMailManipulator = null;
                     }
                     objFileInfo = null;
                 }

@@ -50,7 +50,6 @@ namespace TORTEZA.MsgEngine
             bool bRet = false;
             string mailboxName = null;
             DirectoryInfo theFolder = null;
-            int iCnt = 0, iTmp = 0;
             try
             {
                 //Get mail user's parameter
@@ -595,7 +594,6 @@ namespace TORTEZA.MsgEngine
             FolderID stFolderId = null;
             FolderEntry objEntry = null;
             string pUniqueId = null;
-            string pFolderPath = null;
 
             try
             {

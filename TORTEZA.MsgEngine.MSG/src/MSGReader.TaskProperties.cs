@@ -27,7 +27,6 @@ namespace TORTEZA.MsgEngine
         {
             TaskItem objTask = null;
             Attachment objAttach = null;
-            MessageId objMSGID=null;
             try
             {
                 if (null == objTask)
