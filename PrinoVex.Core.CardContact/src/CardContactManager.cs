@@ -137,7 +137,6 @@ namespace PrinoVex.Core.CardContact
         public uint GetFolderItems(GetParams p_objGetParams, FolderID p_objFolderIds)
         {
             const string METHOD_NAME = "GetFolderItems";
-            bool isstop = false;
 
            
             try

@@ -1795,8 +1795,6 @@ namespace PrinoVex.Recovery.PfcFileReader
             byte[] BlockBuffer = null;
             MemoryStream MemStream = null;
             BinaryReader BufferBnryRdr = null;
-            bool blApplyFilter = false;
-            SysReader2CommanMethods sysReader2CommanObj = null;
             List<string> AttachName = new List<string>();
             List<string> EmebededAtt = new List<string>();
             try
