@@ -170,7 +170,7 @@ namespace TORTEZA.MsgEngine
                     catch (Exception ex)
                     {
                         m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                        m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                        m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                     }
                 }
                 else if (objAppointmentItem != null)
@@ -184,7 +184,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     m_IsAttachmentSelected = true;
@@ -398,7 +398,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     else
@@ -412,7 +412,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                             }
                         }
                         m_IsAttachmentSelected = true;

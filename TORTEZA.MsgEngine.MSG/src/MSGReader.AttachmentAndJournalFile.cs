@@ -504,7 +504,7 @@ namespace TORTEZA.MsgEngine
                     catch (Exception oEx)
                     {
                         m_objMSGAnalyserReaderLogger.LogInformation(oEx.Message);
-                        m_objMSGAnalyserReaderLogger.LogInformation(oEx.StackTrace.ToString());
+                        m_objMSGAnalyserReaderLogger.LogInformation(oEx.StackTrace);
                     }
                 }
                 else if (jrnl_obj != null)
@@ -518,7 +518,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     bIsMailShown = true;

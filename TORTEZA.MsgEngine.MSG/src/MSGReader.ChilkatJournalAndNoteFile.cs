@@ -524,7 +524,7 @@ namespace TORTEZA.MsgEngine
                         // Handler and filter exceptions are logged as information and do not stop
                         // the note from being returned.
                         this.m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                        this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                        this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                     }
                 }
                 else if (objNote != null)
@@ -538,7 +538,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             this.m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            this.m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     noteFound = true;

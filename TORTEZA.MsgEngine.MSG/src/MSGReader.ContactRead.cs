@@ -221,7 +221,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex1)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                         }
 
                     }
@@ -236,7 +236,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex1)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                             }
                         }
                         ispassed = true;
@@ -447,7 +447,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex1)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                             }
                         }
                         else
@@ -464,7 +464,7 @@ namespace TORTEZA.MsgEngine
                                 catch (Exception ex1)
                                 {
                                     m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                                    m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                                    m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                                 }
                             }
                             ispassed = true;
@@ -482,7 +482,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex1)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                             }
                         }
                         ispassed = true;
@@ -500,7 +500,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex1)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex1.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex1.StackTrace);
                         }
                     }
                     ispassed = true;

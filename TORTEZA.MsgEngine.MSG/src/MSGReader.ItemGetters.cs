@@ -329,7 +329,7 @@ namespace TORTEZA.MsgEngine
                                 // A failure while filtering or in the handler is logged, and the
                                 // item is still returned.
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                             }
                         }
                         else
@@ -343,7 +343,7 @@ namespace TORTEZA.MsgEngine
                                 catch (Exception ex)
                                 {
                                     m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                    m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                    m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                                 }
                             }
                             bIsKeyWordFilter = true;
@@ -640,7 +640,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                             }
                         }
                         else
@@ -654,7 +654,7 @@ namespace TORTEZA.MsgEngine
                                 catch (Exception ex)
                                 {
                                     m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                    m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                    m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                                 }
                             }
 

@@ -438,7 +438,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     else
@@ -452,7 +452,7 @@ namespace TORTEZA.MsgEngine
                             catch (Exception ex)
                             {
                                 m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                                m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                             }
                         }
                         CallTaskFound = true;
@@ -593,7 +593,7 @@ namespace TORTEZA.MsgEngine
                     catch (Exception ex)
                     {
                         m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                        m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                        m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                     }
                 }
                 else if (objTaskItem != null)
@@ -607,7 +607,7 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogInformation(ex.Message);
-                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace.ToString());
+                            m_objMSGAnalyserReaderLogger.LogInformation(ex.StackTrace);
                         }
                     }
                     CallTaskFound = true;
