@@ -189,7 +189,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             {
                 blnRetVal = false;
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return blnRetVal;
         }
@@ -222,7 +222,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         private void raiseMailboxFoundEvent()
@@ -240,7 +240,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         private void generateFolderPath()
@@ -275,7 +275,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         private void raiseChildFolderFoundEvent(long p_ItemId)
@@ -308,7 +308,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         private string getFolderPath(int f_PatenrFolderId)
@@ -325,7 +325,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return folderPath;
         }
@@ -350,7 +350,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         /// <summary>
@@ -427,7 +427,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
 
         }
@@ -443,7 +443,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return itemSuccessCount;
         }
@@ -460,7 +460,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return itemSuccessCount;
         }
@@ -474,7 +474,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return objFolder;
         }
@@ -493,7 +493,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         /// <summary>
@@ -561,7 +561,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -629,7 +629,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -680,7 +680,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                                 catch (Exception ex)
                                 {
                                     m_ObjLog.Error(ex.Message);
-                                    m_ObjLog.Error(ex.StackTrace.ToString());
+                                    m_ObjLog.Error(ex.StackTrace);
                                 }
                             }
                             return blApplyFilter;
@@ -694,7 +694,7 @@ namespace PrinoVex.Recovery.PfcFileReader
                     catch (Exception ex)
                     {
                         m_ObjLog.Error(ex.Message);
-                        m_ObjLog.Error(ex.StackTrace.ToString());
+                        m_ObjLog.Error(ex.StackTrace);
                     }
                 }
                 #endregion
@@ -708,7 +708,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             {
                 ret = false;
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return ret;
         }
@@ -729,7 +729,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             {
                 ret = false;
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return ret;
         }
@@ -764,7 +764,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return blRet;
         }
@@ -783,7 +783,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         private string getGenericEMLName(MailID p_objMailID, uint p_iMessageIndex)
@@ -847,14 +847,14 @@ namespace PrinoVex.Recovery.PfcFileReader
                     catch (Exception ex)
                     {
                         m_ObjLog.Error(ex.Message);
-                        m_ObjLog.Error(ex.StackTrace.ToString());
+                        m_ObjLog.Error(ex.StackTrace);
                     }
                 }
             }
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
 
@@ -1212,7 +1212,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1291,7 +1291,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         /// <summary>
@@ -1328,7 +1328,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1678,7 +1678,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1747,7 +1747,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1781,7 +1781,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             {
                 isRead = false;
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             return isRead;
         }
@@ -1847,7 +1847,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1900,7 +1900,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
             finally
             {
@@ -1946,7 +1946,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         public AppointmentItem GetCalendar(GetParams p_objGetParams, AppointmentID p_objCalendarID)
@@ -2076,7 +2076,7 @@ namespace PrinoVex.Recovery.PfcFileReader
             catch (Exception ex)
             {
                 m_ObjLog.Error(ex.Message);
-                m_ObjLog.Error(ex.StackTrace.ToString());
+                m_ObjLog.Error(ex.StackTrace);
             }
         }
         public void Reset()
