@@ -867,7 +867,7 @@ namespace TORTEZA.MsgEngine
                     objoutmail.TransportMessageHeader = p_asposeMailObj.TransportMessageHeaders;
                     if (string.IsNullOrEmpty(objoutmail.InternetMessageID))
                     {
-                        objoutmail.InternetMessageID = Convert.ToString(p_asposeMailObj.Headers["Message-ID"]);
+                        objoutmail.InternetMessageID = p_asposeMailObj.Headers["Message-ID"];
                     }
 					
 				}
