@@ -535,9 +535,9 @@ namespace TORTEZA.MsgEngine
                 folderId = new FolderID(m_Mailbox.m_objMailboxID.m_strReaderID, m_Mailbox.m_objMailboxID.m_strMailboxID, Guid.NewGuid().ToString());
                 folderObj = new Folder(folderId, m_Mailbox.m_strMailboxName, m_Mailbox.m_objMailboxID.m_strMailboxID, emlFilePathFName);
                 folderObj.m_FolderType = FolderType.IPF_NOTE;
-                string tempPath = emlFilePathFName;
-                tempPath = RemoveInvalidChar(tempPath);
-                folderObj.m_folderPath = "\\\\" + m_Mailbox.m_strMailboxName + "\\" + tempPath + "\\";
+                string folderPathInMailbox = emlFilePathFName;
+                folderPathInMailbox = RemoveInvalidChar(folderPathInMailbox);
+                folderObj.m_folderPath = "\\\\" + m_Mailbox.m_strMailboxName + "\\" + folderPathInMailbox + "\\";
                 //Fire folder found event...
                 if (eGetFolder != null)
                 {
@@ -770,7 +770,7 @@ namespace TORTEZA.MsgEngine
             FolderID folderId = null;
             FolderEntry folderEntry = null;
             string uniqueFolderId = null;
-            string tempPath = null;
+            string folderPathInMailbox = null;
             try
             {
                 if (m_bStopProcess) return;
@@ -782,9 +782,9 @@ namespace TORTEZA.MsgEngine
                 else
                     folderObj = new Folder(folderId, m_Mailbox.m_strMailboxName, ParentFolderId.m_strFolderID, dPath.Name);
                 folderObj.m_FolderType = FolderType.IPF_NOTE;
-                tempPath = pParentFolderPath + "\\" + dPath.Name;
-                tempPath = RemoveInvalidChar(tempPath);
-                folderObj.m_folderPath = "\\\\" + m_Mailbox.m_strMailboxName + "\\" + tempPath + "\\";
+                folderPathInMailbox = pParentFolderPath + "\\" + dPath.Name;
+                folderPathInMailbox = RemoveInvalidChar(folderPathInMailbox);
+                folderObj.m_folderPath = "\\\\" + m_Mailbox.m_strMailboxName + "\\" + folderPathInMailbox + "\\";
                 uniqueFolderId = folderId.GetUniqueFolderID();
                 folderEntry = new FolderEntry();
                 folderEntry.folder = folderObj;
@@ -810,7 +810,7 @@ namespace TORTEZA.MsgEngine
                     {
                         break;
                     }
-                    FindAllFolders(dFolders[i].FullName, folderId, tempPath);
+                    FindAllFolders(dFolders[i].FullName, folderId, folderPathInMailbox);
                 }
             }
             catch (Exception excep)
@@ -3420,10 +3420,10 @@ namespace TORTEZA.MsgEngine
                             SetMailProperty(ref mailObj, p_objFolderId, strMsgFiles[i]);
                             if (mailObj != null)
                             {
-                                DataRow value = _objMailIdAndMailPathDT.NewRow();
-                                value[0] = mailObj.m_objMailID.m_strMailID;
-                                value[1] = strMsgFiles[i];
-                                _objMailIdAndMailPathDT.Rows.Add(value);
+                                DataRow mailPathRow = _objMailIdAndMailPathDT.NewRow();
+                                mailPathRow[0] = mailObj.m_objMailID.m_strMailID;
+                                mailPathRow[1] = strMsgFiles[i];
+                                _objMailIdAndMailPathDT.Rows.Add(mailPathRow);
                                 if (MailFound != null) MailFound(mailObj);
                                 folderCount++;
                                 m_iEmlFound++;
