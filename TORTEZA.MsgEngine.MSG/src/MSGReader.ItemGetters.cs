@@ -266,9 +266,6 @@ namespace TORTEZA.MsgEngine
                         {
                             m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getJournalObj", ex.Message);
                         }
-                        finally
-                        {
-                        }
                         objFileInfo = null;
                     }
                     // Folder assignment and filtering run only for normal reads, not for
@@ -579,9 +576,6 @@ namespace TORTEZA.MsgEngine
                         catch (Exception ex)
                         {
                             m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getNoteObj", ex.Message);
-                        }
-                        finally
-                        {
                         }
                         objFileInfo = null;
                     }

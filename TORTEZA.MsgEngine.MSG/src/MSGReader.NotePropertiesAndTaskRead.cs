@@ -382,9 +382,6 @@ namespace TORTEZA.MsgEngine
                     {
                         m_objMSGAnalyserReaderLogger.LogError("MSGReader", "getTaskObj", ex.Message);
                     }
-                    finally
-                    {
-                    }
                     objFileInfo = null;
                 }
 
