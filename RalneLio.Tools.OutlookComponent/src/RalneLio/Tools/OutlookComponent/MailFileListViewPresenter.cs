@@ -450,9 +450,9 @@ namespace RalneLio.Tools.OutlookComponent
                 // This rebuilds the mail file from the string set in ProcessScan just before the
                 // worker started.
                 objMailFile = (SysFile)(new ObjectConverter().StringToObject(ViewManager.m_CmdArgs));
-                // The cast throws for any file that is not an EDBFile. That ends this file's work
-                // in the catch, without a scan.
-                var edbFile = (EDBFile)objMailFile;
+                // Any mail file is scanned: a file that is not an EDBFile gives null here instead
+                // of throwing.
+                var edbFile = objMailFile as EDBFile;
 
                 PropertiesMaintainer.m_ReaderType = ReaderType.EDB;
 
