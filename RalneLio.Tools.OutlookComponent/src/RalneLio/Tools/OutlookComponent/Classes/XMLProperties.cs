@@ -26,7 +26,7 @@ namespace RalneLio.Tools.OutlookComponent.Classes
             };
             XmlPropList.Add(objXMLProp);
             // FileMode.Create replaces any existing file, so each call keeps only the latest list.
-            using (FileStream writer = new FileStream("X:\\C.xml", FileMode.Create))
+            using (FileStream writer = new FileStream(Path.Combine(f_CreateParamObj.DestinationFolderPath, f_CreateParamObj.DestinationFileNameWithoutExtension + ".xml"), FileMode.Create))
             {
                 XmlSerializer ser = new XmlSerializer(typeof(List<XMLProperties>));
                 ser.Serialize(writer, XmlPropList);
