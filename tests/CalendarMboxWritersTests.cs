@@ -141,6 +141,29 @@ namespace Tests
             Assert.Equal(1, l_iFailures);
         }
 
+        /// <summary>
+        /// An attachment whose type derives from Attachment.
+        /// </summary>
+        private class LinkedAttachment : Attachment
+        {
+        }
+
+        [Fact]
+        public void ICS_DerivedAttachment_IsWritten()
+        {
+            string l_strFolder = NewFolder();
+            IWriter l_objWriter = Load("TORTEZA.ICSWriter.dll", "ICSWriterFactory", l_strFolder);
+            AppointmentItem l_objApp = Appointment("Review");
+            LinkedAttachment l_objAttachment = new LinkedAttachment();
+            l_objAttachment.FileName = "notes.txt";
+            l_objAttachment.AsArray = new byte[] { 1, 2, 3 };
+            l_objApp.Attachments = new System.Collections.ArrayList { l_objAttachment };
+            Assert.True(l_objWriter.AddItem(new Folder(), Params(l_objApp, l_strFolder, "Review")));
+
+            string l_strText = File.ReadAllText(l_strFolder + "\\Review.ics");
+            Assert.Contains("ATTACH;ENCODING=BASE64;VALUE=BINARY;X-FILENAME=\"notes.txt\":AQID\r\n", l_strText);
+        }
+
         private static Folder MboxFolder()
         {
             Folder l_objFolder = new Folder(new FolderID("R1", "M1", "F1"), "Box", null, "Inbox");

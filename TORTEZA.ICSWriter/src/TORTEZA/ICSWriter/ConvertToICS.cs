@@ -1430,9 +1430,9 @@ namespace TORTEZA.ICSWriter
                             {
                                 l_strdata = null;
 
-                                // Only entries whose exact type is Attachment are cast. For any
-                                // other type, l_objAttch stays null.
-                                if (((GenericMessageItem)m_objAppoitment).Attachments[i].GetType() == typeof(Attachment))
+                                // Entries of type Attachment, or of a type derived from it,
+                                // are cast. For any other type, l_objAttch stays null.
+                                if (((GenericMessageItem)m_objAppoitment).Attachments[i] is Attachment)
                                 {
 
                                     l_objAttch = (Attachment)((GenericMessageItem)m_objAppoitment).Attachments[i];
