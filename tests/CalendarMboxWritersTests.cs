@@ -164,6 +164,24 @@ namespace Tests
             Assert.Contains("ATTACH;ENCODING=BASE64;VALUE=BINARY;X-FILENAME=\"notes.txt\":AQID\r\n", l_strText);
         }
 
+        [Fact]
+        public void ICS_OwnFileAndBytes_EndDailyRuleLine()
+        {
+            string l_strFolder = NewFolder();
+            AppointmentItem l_objApp = Appointment("Daily");
+            l_objApp.IsRecurring = true;
+            l_objApp.RecurrenceObject = new Recurrence();
+            l_objApp.RecurrenceObject.RecurrencePattern = RecType.Daily;
+            l_objApp.RecurrenceObject.DailyRecurrence = new Daily { Interval = 1 };
+
+            new TORTEZA.SysReader2Helper.SysReader2CommanMethods().CreateIcsFile(ref l_objApp, Path.Combine(l_strFolder, "Daily"));
+            string l_strText = File.ReadAllText(l_objApp.ICSPath);
+            Assert.Contains("\r\nRRULE:FREQ=DAILY;INTERVAL=1;\r\nTRANSP:OPAQUE\r\n", l_strText);
+
+            byte[] l_arrBytes = new TORTEZA.ICSWriter.ConvertToICS(l_objApp).mainitem(l_objApp);
+            Assert.Contains("\r\nRRULE:FREQ=DAILY;INTERVAL=1;\r\nTRANSP:OPAQUE\r\n", System.Text.Encoding.UTF8.GetString(l_arrBytes));
+        }
+
         private static Folder MboxFolder()
         {
             Folder l_objFolder = new Folder(new FolderID("R1", "M1", "F1"), "Box", null, "Inbox");

@@ -375,6 +375,10 @@ namespace TORTEZA.ICSWriter
 
                         m_strIcsText += getChairData();
                         m_strIcsText += getReccurringData();
+                        // Daily, weekly and yearly by-week-day rules end without a line break, so
+                        // one is added to keep TRANSP on its own line.
+                        if (!m_strIcsText.EndsWith("\r\n"))
+                            m_strIcsText += "\r\n";
 
 
                         m_strIcsText += "TRANSP:OPAQUE\r\n";
@@ -474,6 +478,10 @@ namespace TORTEZA.ICSWriter
 
                     m_strIcsText += getChairData();
                     m_strIcsText += getReccurringData();
+                    // Daily, weekly and yearly by-week-day rules end without a line break, so
+                    // one is added to keep TRANSP on its own line.
+                    if (!m_strIcsText.EndsWith("\r\n"))
+                        m_strIcsText += "\r\n";
 
                     m_strIcsText += "TRANSP:OPAQUE\r\n";
 
