@@ -715,6 +715,8 @@ namespace TORTEZA.NSFWriter
             }
             catch (Exception ex)
             {
+                // The item was not written, so the caller must raise a failure for it.
+                f_IsValid = false;
                 m_objLogFile.LogError("LN8_5Writer", "Add()", ex);
                 // Disk-full is detected by message text. When the text is found, listeners of
                 // eDriveFullInfo are notified in addition to the log entry.
