@@ -2009,11 +2009,12 @@ namespace TORTEZA.NSFWriter
             {
                 long len = 0;
 
-                // The length is read from m_DestionationPath exactly as stored. If no file exists
-                // at that path, the method returns false and no overflow file is started.
-                if (File.Exists(m_DestionationPath))
+                // m_DestionationPath is stored without its extension, so the length is read from
+                // that path with ".nsf" added. If no file exists there, the method returns false
+                // and no overflow file is started.
+                if (File.Exists(m_DestionationPath + ".nsf"))
                 {
-                    FileInfo NSFFile = new FileInfo(m_DestionationPath);
+                    FileInfo NSFFile = new FileInfo(m_DestionationPath + ".nsf");
                     len = NSFFile.Length;
                     // The file counts as full once its length reaches the limit, not only when it
                     // passes it. With m_Size 1048576, a file of exactly 1048576 bytes already
