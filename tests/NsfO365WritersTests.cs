@@ -50,5 +50,29 @@ namespace Tests
 
             Assert.Null(l_objWriter);
         }
+
+        /// <summary>
+        /// The Office 365 writer's engine, which the writer hands each item: a mail save that
+        /// cannot reach the service is logged and reported false, so the writer raises the failure.
+        /// </summary>
+        [Fact]
+        public void O365Engine_MailSaveUnreachable_ReportsFalse()
+        {
+            Office365EWSWriter.Office365Engine l_objEngine = new Office365EWSWriter.Office365Engine();
+
+            object l_objSaved = EngineCall(l_objEngine, "SaveMailUsingGraph", new Microsoft.Graph.Message(), new Microsoft.Exchange.WebServices.Data.FolderId("inbox"), GraphUser());
+
+            Assert.False((bool)l_objSaved);
+        }
+
+        private static Microsoft.Graph.IUserRequestBuilder GraphUser()
+        {
+            return new Microsoft.Graph.GraphServiceClient("https://graph.microsoft.com/v1.0", null).Users["user@example.com"];
+        }
+
+        private static object EngineCall(Office365EWSWriter.Office365Engine p_objEngine, string p_strMethod, params object[] p_objArgs)
+        {
+            return typeof(Office365EWSWriter.Office365Engine).GetMethod(p_strMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(p_objEngine, p_objArgs);
+        }
     }
 }

@@ -26,7 +26,7 @@ namespace Office365EWSWriter
     /// </summary>
     public partial class Office365Engine
     {
-        public static Logger.ExceptionLogger m_objLogFile = null;
+        public static Logger.ExceptionLogger m_objLogFile = new Logger.ExceptionLogger("");
         private List<Item> m_ObjArrOfItems;
         public FolderId m_CurrentFolderID;
         public bool m_IsPaused;
