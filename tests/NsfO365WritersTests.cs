@@ -65,6 +65,28 @@ namespace Tests
             Assert.False((bool)l_objSaved);
         }
 
+        /// <summary>
+        /// An all-day event over three days, converted and saved, keeps its three days,
+        /// from midnight to midnight.
+        /// </summary>
+        [Fact]
+        public void O365Engine_AllDayEventOverDays_KeepsItsEnd()
+        {
+            Office365EWSWriter.Office365Engine l_objEngine = new Office365EWSWriter.Office365Engine();
+            TORTEZA.SysMessagingItems.AppointmentItem l_objApp = new TORTEZA.SysMessagingItems.AppointmentItem();
+            l_objApp.Subject = "Holiday";
+            l_objApp.AllDayEvent = true;
+            l_objApp.Start = new DateTime(2024, 3, 4, 0, 0, 0, DateTimeKind.Utc);
+            l_objApp.End = new DateTime(2024, 3, 7, 0, 0, 0, DateTimeKind.Utc);
+            Microsoft.Graph.Event l_objEvent = (Microsoft.Graph.Event)EngineCall(l_objEngine, "ConvertCalendarToGraphCalendar", l_objApp);
+
+            Assert.False((bool)EngineCall(l_objEngine, "SaveCalendarUsingGraph", l_objEvent, new Microsoft.Exchange.WebServices.Data.FolderId("calendar"), GraphUser()));
+
+            Assert.EndsWith("T00:00:00", l_objEvent.Start.DateTime);
+            Assert.EndsWith("T00:00:00", l_objEvent.End.DateTime);
+            Assert.Equal(TimeSpan.FromDays(3), DateTime.Parse(l_objEvent.End.DateTime) - DateTime.Parse(l_objEvent.Start.DateTime));
+        }
+
         private static Microsoft.Graph.IUserRequestBuilder GraphUser()
         {
             return new Microsoft.Graph.GraphServiceClient("https://graph.microsoft.com/v1.0", null).Users["user@example.com"];

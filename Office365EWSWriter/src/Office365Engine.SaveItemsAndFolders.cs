@@ -21,12 +21,14 @@ namespace Office365EWSWriter
             try
             {
                 // The time of day of an all-day event is discarded. The event is rebuilt as
-                // midnight-to-midnight UTC on its start date, so the saved event always spans
-                // exactly one day. For example, a start of 10:30 becomes 00:00 that day, and the
-                // end becomes 00:00 the following day. The original End value is replaced.
+                // midnight-to-midnight UTC from its start date to its end date, so it keeps the
+                // days it spans; an end not past the start date gives one day. For example, a
+                // start of 10:30 becomes 00:00 that day, and an end of 00:00 three days later
+                // stays there, or an end at 11:00 the same day becomes 00:00 the following day.
                 if (Convert.ToBoolean(p_objGraphCalendarItem.IsAllDay) == true)
                 {
                     DateTime start = DateTime.Parse(p_objGraphCalendarItem.Start.DateTime);
+                    DateTime end = DateTime.Parse(p_objGraphCalendarItem.End.DateTime);
                     p_objGraphCalendarItem.Start = new Microsoft.Graph.DateTimeTimeZone
                     {
                         DateTime = start.ToString("yyyy-MM-dd") + "T00:00:00",
@@ -34,7 +36,7 @@ namespace Office365EWSWriter
                     };
                     p_objGraphCalendarItem.End = new Microsoft.Graph.DateTimeTimeZone
                     {
-                        DateTime = start.AddDays(1).ToString("yyyy-MM-dd") + "T00:00:00",
+                        DateTime = (end.Date > start.Date ? end : start.AddDays(1)).ToString("yyyy-MM-dd") + "T00:00:00",
                         TimeZone = "UTC"
                     };
                 }
