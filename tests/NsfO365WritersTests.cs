@@ -87,6 +87,31 @@ namespace Tests
             Assert.Equal(TimeSpan.FromDays(3), DateTime.Parse(l_objEvent.End.DateTime) - DateTime.Parse(l_objEvent.Start.DateTime));
         }
 
+        /// <summary>
+        /// A mail with its EML file whose HTML declares its charset the XHTML way, closed by " />":
+        /// the body is decoded with that charset and the categories are carried over.
+        /// </summary>
+        [Fact]
+        public void O365Engine_EmlMailCharsetClosedBySlash_KeepsBodyAndCategories()
+        {
+            Office365EWSWriter.Office365Engine l_objEngine = new Office365EWSWriter.Office365Engine();
+            string l_strEml = Path.Combine(Path.GetTempPath(), "o365_" + Guid.NewGuid().ToString("N") + ".eml");
+            File.WriteAllText(l_strEml, "Subject: Greetings\r\n\r\nGreetings\r\n");
+            TORTEZA.SysMessagingItems.Mail l_objMail = new TORTEZA.SysMessagingItems.Mail();
+            l_objMail.m_strEMLFilePath = l_strEml;
+            l_objMail.Subject = "Greetings";
+            l_objMail.InternetCodepage = 28591;
+            l_objMail.ByteArrHtmlBody = System.Text.Encoding.UTF8.GetBytes("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /></head><body>Gr\u00FC\u00DFe</body></html>");
+            l_objMail.Categories = "Red";
+
+            Microsoft.Exchange.WebServices.Data.EmailMessage l_objMessage = (Microsoft.Exchange.WebServices.Data.EmailMessage)EngineCall(l_objEngine, "ConvertGenericEmailToEWSEmail", l_objMail, new Microsoft.Exchange.WebServices.Data.ExchangeService(Microsoft.Exchange.WebServices.Data.ExchangeVersion.Exchange2013));
+            File.Delete(l_strEml);
+
+            Assert.NotNull(l_objMessage.Body);
+            Assert.Contains("<body>Gr\u00FC\u00DFe</body>", l_objMessage.Body.Text);
+            Assert.Equal(new[] { "Red" }, l_objMessage.Categories);
+        }
+
         private static Microsoft.Graph.IUserRequestBuilder GraphUser()
         {
             return new Microsoft.Graph.GraphServiceClient("https://graph.microsoft.com/v1.0", null).Users["user@example.com"];

@@ -163,7 +163,8 @@ namespace Office365EWSWriter
                                         // distance to the next '>' minus those 8 characters. For
                                         // example, with charset=utf-8"> the '>' is at offset 14 of
                                         // strFromCharset, so the length is 6 and strCharset is utf-8" before
-                                        // its quote is removed.
+                                        // its quote is removed. The spaces and '/' of a closing " />"
+                                        // are trimmed off too.
                                         iCharsetStart += 8;
                                         var iCharsetLength = strFromCharset.IndexOf(">");
                                         iCharsetLength -= 8;
@@ -172,6 +173,7 @@ namespace Office365EWSWriter
                                         {
                                             strCharset = strCharset.Replace("\"", "");
                                         }
+                                        strCharset = strCharset.Trim().TrimEnd('/').Trim();
                                         // Any exception thrown here, such as an unknown charset
                                         // name, is caught below. The conversion then stops with
                                         // the body unset.
