@@ -310,7 +310,7 @@ namespace Office365EWSWriter
 
                                     v_result = SaveMailUsingGraph(objGraphMail, f_tempFolderID, UserService);
                                     f_itemInfo.Type = ItemType.MAIL;
-                                    if (objEmail != null)
+                                    if (objGraphMail != null)
                                     {
                                         f_itemInfo.Subject = objMailItem.Subject;
                                         f_itemInfo.FolderPath = objMailItem.FolderPath;
