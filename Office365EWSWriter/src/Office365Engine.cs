@@ -384,6 +384,11 @@ namespace Office365EWSWriter
                                     {
                                         m_objLogFile.LogError("Office365Engine", FunctionName + ": Failed to save contact item.", objContactItem.Subject + objContactItem.FoldePath);
                                     }
+                                    else
+                                    {
+                                        // Only a saved contact is kept, as the block below reports it written.
+                                        objContact = graphContact;
+                                    }
                                     f_itemInfo.Type = ItemType.CONTACT;
                                     if (objContact != null)
                                     {
