@@ -64,9 +64,9 @@ namespace Office365EWSWriter
         /// </summary>
         private int m_intNextSlot = 0;
         /// <summary>
-        /// Exactly two slots are shared by every pool callback. AddItem refills a slot before
-        /// queuing it again, so a later item can overwrite a slot that an earlier callback is still
-        /// reading.
+        /// Exactly two slots, each with its own service. AddItem puts a new copy of a slot, with
+        /// that slot's service, in its place before filling it, so an earlier callback keeps the
+        /// item it was queued with.
         /// </summary>
         public ThreadParams[] m_objArrParams = new ThreadParams[2];
         private string SerializeobjPath = null;
@@ -904,12 +904,13 @@ namespace Office365EWSWriter
                         }
 
                         // The lock alternates the two slots. Only two slots exist, so with a limit
-                        // of 3 to 5 a slot can be refilled while its earlier item is still
-                        // running.
+                        // of 3 to 5 a slot's earlier item can still be running: the slot is
+                        // replaced by a new copy with the same service before it is filled.
                         lock (this)
                         {
                             if (m_intNextSlot == 0)
                             {
+                                m_objArrParams[0] = new ThreadParams { f_objExchangeService = m_objArrParams[0].f_objExchangeService };
                                 m_objArrParams[0].f_Folder = p_objFolder;
                                 m_objArrParams[0].f_objCreateParams = objCreateParams;
                                 ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[0]);
@@ -917,6 +918,7 @@ namespace Office365EWSWriter
                             }
                             else
                             {
+                                m_objArrParams[1] = new ThreadParams { f_objExchangeService = m_objArrParams[1].f_objExchangeService };
                                 m_objArrParams[1].f_Folder = p_objFolder;
                                 m_objArrParams[1].f_objCreateParams = objCreateParams;
                                 ThreadPool.QueueUserWorkItem(new WaitCallback(ThreadPoolCallBack), m_objArrParams[1]);
