@@ -25,6 +25,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TaskContactAndGroupKeysParseBackWithTheirItemType()
+        {
+            IPMClassType l_objType;
+            Assert.IsType<TaskID>(FolderID.GetObjectIdAndTheType(new TaskID("r", "m", "f", "t1").GetUniqueID(), out l_objType));
+            Assert.Equal(IPMClassType.TASK, l_objType);
+            Assert.IsType<ContactID>(FolderID.GetObjectIdAndTheType(new ContactID("r", "m", "f", "c1").GetUniqueID(), out l_objType));
+            Assert.Equal(IPMClassType.CONTACT, l_objType);
+            Assert.IsType<DistributionListID>(FolderID.GetObjectIdAndTheType(new DistributionListID("r", "m", "f", "d1").GetUniqueID(), out l_objType));
+            Assert.Equal(IPMClassType.DISTRIBUTIONLIST, l_objType);
+        }
+
+        [Fact]
         public void AttachmentKeyKeepsItsItemType()
         {
             AttachmentID l_objAtt = new AttachmentID("r", "m", "f", "c1", "a1", IPMClassType.CONTACT, FolderType.CONTACT);

@@ -253,9 +253,7 @@ namespace TORTEZA.SysMessagingItems
 
                             //Task
                             case (int)FolderType.Task:
-                                // Task, contact and group items all report STICKYNOTE as their
-                                // item type.
-                                p_oItemType = IPMClassType.STICKYNOTE;
+                                p_oItemType = IPMClassType.TASK;
                                 TaskID objTaskID = new TaskID();
                                 objTaskID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
                                 objTaskID.strTaskID = strArr[strArr.Length - 1];
@@ -265,7 +263,7 @@ namespace TORTEZA.SysMessagingItems
 
                             //Contacts
                             case (int)FolderType.Contact:
-                                p_oItemType = IPMClassType.STICKYNOTE;
+                                p_oItemType = IPMClassType.CONTACT;
                                 ContactID objContactID = new ContactID();
                                 objContactID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
                                 objContactID.strContactID = strArr[strArr.Length - 1];
@@ -274,7 +272,7 @@ namespace TORTEZA.SysMessagingItems
                                 break;
                             // Group
                             case (int)FolderType.DistributionList:
-                                p_oItemType = IPMClassType.STICKYNOTE;
+                                p_oItemType = IPMClassType.DISTRIBUTIONLIST;
                                 DistributionListID objDistrListID = new DistributionListID();
                                 objDistrListID.m_objFolderID = FolderID.GetFolderObject(strTempUniqueID);
                                 objDistrListID.strDistributionListID = strArr[strArr.Length - 1];
