@@ -47,6 +47,15 @@ namespace Tests
         }
 
         [Fact]
+        public void Eml_MissingFileOrEmptyContent_IsNotReportedAsMapped()
+        {
+            MailManipulator manipulator = new MailManipulator();
+            Assert.False(manipulator.MailHeaderPropertiesMappingUsingChilkat(Path.Combine(m_strDir, "none.eml"), m_strDir, m_strDir));
+            File.WriteAllText(Path.Combine(m_strDir, "empty.eml"), "");
+            Assert.False(manipulator.MailHeaderPropertiesMappingUsingChilkat(Path.Combine(m_strDir, "empty.eml"), m_strDir, m_strDir));
+        }
+
+        [Fact]
         public void Msg_IsMappedWithBodyAndAttachment()
         {
             string path = Path.Combine(m_strDir, "in.msg");

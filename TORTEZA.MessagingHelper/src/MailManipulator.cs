@@ -754,6 +754,7 @@ namespace TORTEZA.MessagingHelper
         public bool MailHeaderPropertiesMappingUsingChilkat(string p_strEMLFilePath, string p_strFolderPath, string p_strTempPath)
         {
             Email objMessage = null;
+            bool l_bIsMapped = false;
 
             if (string.IsNullOrEmpty(p_strEMLFilePath)) return false;
             else
@@ -772,6 +773,7 @@ namespace TORTEZA.MessagingHelper
                             throw new Exception(objMessage.LastErrorText);
                         }
                         CreateMailUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
+                        l_bIsMapped = true;
                     }
                     catch (Exception ex)
                     {
@@ -791,7 +793,7 @@ namespace TORTEZA.MessagingHelper
                 {
                     m_objLogFile.Info("File does not Exists.");
                 }
-                return true;
+                return l_bIsMapped;
             }
         }
 
