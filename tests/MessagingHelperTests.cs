@@ -53,6 +53,8 @@ namespace Tests
             Assert.False(manipulator.MailHeaderPropertiesMappingUsingChilkat(Path.Combine(m_strDir, "none.eml"), m_strDir, m_strDir));
             File.WriteAllText(Path.Combine(m_strDir, "empty.eml"), "");
             Assert.False(manipulator.MailHeaderPropertiesMappingUsingChilkat(Path.Combine(m_strDir, "empty.eml"), m_strDir, m_strDir));
+            Assert.False(manipulator.MailHeaderPropertiesMappingUsingChilkat(new byte[0], m_strDir, m_strDir));
+            Assert.True(manipulator.MailHeaderPropertiesMappingUsingChilkat(File.ReadAllBytes(WriteEml()), m_strDir, m_strDir));
         }
 
         [Fact]

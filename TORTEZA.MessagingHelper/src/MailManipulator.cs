@@ -809,6 +809,7 @@ namespace TORTEZA.MessagingHelper
         {
             string l_mimeString = null;
             Email objMessage = null;
+            bool l_bIsMapped = false;
 
             if (p_mimeContent == null) return false;
             else
@@ -829,6 +830,7 @@ namespace TORTEZA.MessagingHelper
                     // disposes what CreateMailUsingChilkat hands back and not only the one
                     // created here.
                     objMessage = CreateMailUsingChilkat(p_strFolderPath, p_strTempPath, objMessage);
+                    l_bIsMapped = true;
                 }
                 catch (Exception ex)
                 {
@@ -843,7 +845,7 @@ namespace TORTEZA.MessagingHelper
                 // Forces a collection after each call to free the decoded MIME string and message,
                 // which can be large for mails with attachments.
                 GC.Collect();
-                return true;
+                return l_bIsMapped;
             }
         }
         #endregion
