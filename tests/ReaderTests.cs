@@ -69,6 +69,27 @@ namespace Tests
         }
 
         [Fact]
+        public void EmlFolder_SavedStateLoadsAgain_AndOneHoldingAnotherTypeIsRefused()
+        {
+            string inbox = Path.Combine(m_strDir, "Inbox");
+            Directory.CreateDirectory(inbox);
+            File.WriteAllText(Path.Combine(inbox, "a.eml"), Message("ann@example.com", "First", "Hello Bob"));
+            IReader2 scanned;
+            Assert.True(Read(inbox, out scanned));
+            EMLReader reader = (EMLReader)scanned;
+            string state = Path.Combine(m_strDir, "state.bin");
+            Assert.True(reader.Serialize(state));
+            EMLReader restored = new EMLReader();
+            Assert.True(restored.DeSerialize(state));
+            Assert.Equal(reader.m_ReaderGuid, restored.m_ReaderGuid);
+            Assert.Equal("Inbox", Assert.Single(restored.m_ScannedFolders.Values).folder.m_strFolderName);
+
+            reader.m_ScannedFolders.Values.First().folder.m_FolderReaderProp = new Version(1, 2);
+            Assert.True(reader.Serialize(state));
+            Assert.False(new EMLReader().DeSerialize(state));
+        }
+
+        [Fact]
         public void Mbox_ReportsFolderAndThreeMails_AndGetsThemAgain()
         {
             string path = Path.Combine(m_strDir, "Archive.mbox");

@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
@@ -36,6 +37,37 @@ namespace TORTEZA.MsgEngine
             EMBEBED = 2,
             EMBEBED_NORMAL = 3,
             EMBEBED_INLINE = 4
+        }
+
+        /// <summary>
+        /// Lets a saved state rebuild only the types that Serialize writes; any other type throws,
+        /// so DeSerialize fails.
+        /// </summary>
+        private sealed class SavedStateBinder : SerializationBinder
+        {
+            /// <summary>
+            /// The state's own types, the dictionaries' parts and the declared types of their fields
+            /// (a field's type is looked up even when the field is null).
+            /// </summary>
+            private static readonly Type[] m_arrAllowedTypes = new Type[]
+            {
+                typeof(Guid), typeof(Dictionary<string, FolderEntry>), typeof(KeyValuePair<string, FolderEntry>),
+                typeof(Dictionary<string, string>), typeof(KeyValuePair<string, string>), typeof(IEqualityComparer<string>),
+                EqualityComparer<string>.Default.GetType(), typeof(FolderEntry), typeof(Folder), typeof(FolderID), typeof(FolderType),
+                typeof(ProeprtyData), typeof(Mailbox), typeof(MailboxID)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type objType = Type.GetType(typeName + ", " + assemblyName, false);
+                // An array is allowed by its element type.
+                Type objElementType = objType;
+                if (objElementType != null && objElementType.IsArray)
+                    objElementType = objElementType.GetElementType();
+                if (objElementType == null || Array.IndexOf(m_arrAllowedTypes, objElementType) < 0)
+                    throw new SerializationException("Type is not allowed: " + typeName);
+                return objType;
+            }
         }
 
         private const long PR_ATTACH_CONTENT_ID_UNICODE = 0x3712001F;
@@ -3040,6 +3072,7 @@ namespace TORTEZA.MsgEngine
                 m_objLogger.LogInformation("In DeSerialize Method.");
                 //Getting The Deserialiser Object
                 DeSerializer = new BinaryFormatter();
+                DeSerializer.Binder = new SavedStateBinder();
                 if (!System.IO.File.Exists(p_strDeSerialiseFilePath))
                     return false;
                 DeSerialiseStream = File.Open(p_strDeSerialiseFilePath, FileMode.Open);
