@@ -116,6 +116,14 @@ namespace Tests
             // end of the file) parts the mails.
             Assert.Equal(new[] { Message("cy@example.com", "Two", "Body two"), Message("dan@example.com", "Three", "Body three") },
                 new[] { 1, 2 }.Select(i => Encoding.ASCII.GetString(reader.GetMail(new GetParams(), m_lstMails[i].m_objMailID).MimeContent)));
+
+            // Its saved state loads again, and one holding a type that a state never holds is refused.
+            string state = Path.Combine(m_strDir, "mbox.state");
+            Assert.True(reader.Serialize(state));
+            Assert.True(new ReaderManager().CreateReader(path, Path.Combine(m_strDir, "tmp")).DeSerialize(state));
+            folder.m_FolderReaderProp = new Version(1, 2);
+            Assert.True(reader.Serialize(state));
+            Assert.False(new ReaderManager().CreateReader(path, Path.Combine(m_strDir, "tmp")).DeSerialize(state));
         }
 
         [Fact]

@@ -41,9 +41,9 @@ namespace TORTEZA.MsgEngine
 
         /// <summary>
         /// Lets a saved state rebuild only the types that Serialize writes; any other type throws,
-        /// so DeSerialize fails.
+        /// so DeSerialize fails. MBOXReader's saved state holds the same types and uses it too.
         /// </summary>
-        private sealed class SavedStateBinder : SerializationBinder
+        internal sealed class SavedStateBinder : SerializationBinder
         {
             /// <summary>
             /// The state's own types, the dictionaries' parts and the declared types of their fields

@@ -416,6 +416,7 @@ namespace TORTEZA.MsgEngine
                 using (Stream l_objStream = File.Open(p_strDeSerialiseFilePath, FileMode.Open))
                 {
                     BinaryFormatter l_objFormatter = new BinaryFormatter();
+                    l_objFormatter.Binder = new EMLReader.SavedStateBinder();
                     m_ReaderGuid = (Guid)l_objFormatter.Deserialize(l_objStream);
                     m_strSrcFilePath = (string)l_objFormatter.Deserialize(l_objStream);
                     m_strDestFolderPath = (string)l_objFormatter.Deserialize(l_objStream);
