@@ -383,7 +383,7 @@ namespace SysPreviewControls.UserControls.Task
             {
                 if (p_objTaskItem.IsRecurring)
                 {
-                    _strTime = p_objTaskItem.ObjectRecurrence.RecurrenceStartDate.ToShortTimeString() + " to " + p_objTaskItem.ObjectRecurrence.RecurrenceStartDate.ToShortTimeString();
+                    _strTime = p_objTaskItem.ObjectRecurrence.RecurrenceStartDate.ToShortTimeString() + " to " + p_objTaskItem.ObjectRecurrence.RecurrenceEndDate.ToShortTimeString();
 
                     _objReccurrence = p_objTaskItem.ObjectRecurrence;
                     dtStartDate = _objReccurrence.RecurrenceStartDate;
