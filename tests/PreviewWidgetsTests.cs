@@ -49,6 +49,27 @@ namespace Tests
             Assert.Equal("+1 555 0199", view.Controls.OfType<TextBox>().Single().Text);
         }
 
+        /// <summary>
+        /// A recurring task's recurrence text gives its time range from the start time to the
+        /// end time.
+        /// </summary>
+        [Fact]
+        public void DetailTaskView_RecurrenceText_RunsFromStartTimeToEndTime()
+        {
+            var view = new SysPreviewControls.UserControls.Task.DetailTaskView();
+            var recurrence = new Recurrence
+            {
+                RecurrencePattern = RecType.Daily,
+                RecurrenceStartDate = new System.DateTime(2024, 3, 1, 9, 0, 0),
+                RecurrenceEndDate = new System.DateTime(2024, 3, 31, 17, 30, 0),
+                DailyRecurrence = new Daily { Interval = 1 }
+            };
+            view.AssignValues(new TaskItem { Subject = "Stand-up", IsRecurring = true, ObjectRecurrence = recurrence });
+
+            string text = view.Controls.Find("textBox_Recurrence", true)[0].Text;
+            Assert.EndsWith(" from " + recurrence.RecurrenceStartDate.ToShortTimeString() + " to " + recurrence.RecurrenceEndDate.ToShortTimeString(), text);
+        }
+
         [Fact]
         public void CommonMethods_GetToken_GivesNullForMissingFieldOrTokens()
         {
