@@ -50,6 +50,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// With search highlighting the contact view stores the Other address too, so choosing
+        /// Other shows it and not an empty box.
+        /// </summary>
+        [Fact]
+        public void DetailContactView_WithHighlighting_OtherShowsTheOtherAddress()
+        {
+            var view = new SysPreviewControls.UserControls.Contacts.DetailContactView();
+            var tokens = new System.Collections.Generic.Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]>
+            {
+                { "FullName", new[] { new SelriVel.UI.MailPreview.HighlightTokens { value = "Alice" } } }
+            };
+            view.AssignValues(new ContactItem { FullName = "Alice Smith", HomeAddress = "12 Elm Street", OtherAddress = "7 Oak Lane" }, tokens);
+
+            ComboBox addressTypes = (ComboBox)view.Controls.Find("CmBoxAddress", true)[0];
+            addressTypes.SelectedIndex = 2;
+            Assert.Equal("7 Oak Lane", view.Controls.Find("tbxAddress", true)[0].Text);
+        }
+
+        /// <summary>
         /// A recurring task's recurrence text gives its time range from the start time to the
         /// end time.
         /// </summary>

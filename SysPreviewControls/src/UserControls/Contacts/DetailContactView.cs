@@ -967,10 +967,11 @@ namespace SysPreviewControls.UserControls.Contacts
                     SetBody(p_HighlightTokens, _objContactItem.Body);
                     SetSpouse(p_HighlightTokens, _objContactItem.Spouse);
 
-                    // Only Home and Business are stored on this path, so selecting Other shows an
-                    // empty address.
+                    // Home, Business and Other are stored here, each from its ready-made address
+                    // string.
                     m_objHashCombAddr.Add(AddressType.Home, _objContactItem.HomeAddress);
                     m_objHashCombAddr.Add(AddressType.Business, _objContactItem.BusinessAddress);
+                    m_objHashCombAddr.Add(AddressType.Other, _objContactItem.OtherAddress);
 
                     // This has to come after the Adds, for the same reason as the phone handler
                     // call above.
