@@ -205,6 +205,52 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Ctrl+A in the calendar, task, note or journal list with one row ticked (the header box
+        /// partly ticked) ticks every row; the box goes from Indeterminate to Checked, which raises
+        /// no CheckedChanged, so the other rows stayed unticked under a ticked box.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.CalendarsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.TasksViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.NotesViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls.JournalsViewUserControl))]
+        public void ItemList_CtrlAWithOneRowTicked_TicksEveryRow(System.Type listType)
+        {
+            var cols = new System.Data.DataTable();
+            cols.Columns.Add("Select All", typeof(bool));
+            cols.Columns.Add("Subject", typeof(string));
+            cols.Columns.Add("Tag", typeof(object));
+            cols.Columns.Add("m_IsDeleted", typeof(bool));
+            var rows = cols.Clone();
+            rows.Rows.Add(false, "One", null, false);
+            rows.Rows.Add(false, "Two", null, false);
+            using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
+            {
+                Control list = (Control)System.Activator.CreateInstance(listType, cols);
+                list.Dock = DockStyle.Fill;
+                form.Controls.Add(list);
+                form.Show(); // the list makes its header box when it is first shown
+                listType.GetMethod("AssignDataTable").Invoke(list, new object[] { rows });
+                GalneVan.Tools.SysDataGridView.SysDataGridView grid = null;
+                var todo = new System.Collections.Generic.Stack<Control>(new[] { list });
+                while (grid == null)
+                {
+                    Control c = todo.Pop();
+                    grid = c as GalneVan.Tools.SysDataGridView.SysDataGridView;
+                    foreach (Control child in c.Controls) todo.Push(child);
+                }
+                var key = listType.GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+
+                key.Invoke(list, new object[] { new Message(), Keys.Space }); // ticks row "Two"
+                key.Invoke(list, new object[] { new Message(), Keys.Control | Keys.A });
+
+                Assert.Equal(CheckState.Checked, grid.Controls.OfType<CheckBox>().First().CheckState);
+                Assert.All(grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
+            }
+        }
+
         [Fact]
         public void ContactsList_HeaderShowsTheWholeFolderName()
         {

@@ -302,9 +302,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                                     this.m_CkBox.CheckState = CheckState.Checked;
                             }
                             // The state is cycled first, Indeterminate to Checked, Checked to
-                            // Unchecked and Unchecked to Checked. The click handler is then called
-                            // directly, so evt_TopCkBoxChecked is raised just as it would be for a
-                            // mouse click.
+                            // Unchecked and Unchecked to Checked, and the rows follow it here, as
+                            // from Indeterminate Checked stays true and no CheckedChanged comes.
+                            // The click handler is then called directly, so evt_TopCkBoxChecked is
+                            // raised just as it would be for a mouse click.
+                            this.m_CkBox_CheckedChanged(this.m_CkBox, EventArgs.Empty);
                             this.m_CkBox_MouseClick(this.m_CkBox, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                             this.sysDataGridViewCalendar.DefaultCellStyle.SelectionBackColor = Color.White;
                             this.sysDataGridViewCalendar.DefaultCellStyle.SelectionForeColor = Color.Black;

@@ -306,6 +306,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             else
                                 m_CkBox.CheckState = CheckState.Unchecked;
                         }
+                        // The rows follow the box here, as from Indeterminate Checked stays true
+                        // and no CheckedChanged comes.
+                        this.m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         this.m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                         sysDataGridViewNotes.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.White;
                         sysDataGridViewNotes.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;

@@ -325,8 +325,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                     case "checkall":
                         // The "checkall" key cycles the header box: Indeterminate or Unchecked
-                        // becomes Checked, Checked becomes Unchecked. The mouse-click handler is
-                        // then called to notify the host as a real click would.
+                        // becomes Checked, Checked becomes Unchecked. The rows follow the box
+                        // here, as from Indeterminate Checked stays true and no CheckedChanged
+                        // comes. The mouse-click handler is then called to notify the host as a
+                        // real click would.
                         if (m_CkBox.CheckState == CheckState.Indeterminate)
                             m_CkBox.CheckState = CheckState.Checked;
 
@@ -337,6 +339,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                             else
                                 m_CkBox.CheckState = CheckState.Unchecked;
                         }
+                        m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 
                         // Selection colors are set to white and black so the highlighted row does

@@ -421,9 +421,12 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                         break;
                     case "checkall":                        
                         // This cycles the header box: Indeterminate goes to Checked, Unchecked
-                        // goes to Checked, and Checked goes to Unchecked. The simulated click then
-                        // normalises the state and notifies subscribers.
+                        // goes to Checked, and Checked goes to Unchecked. The rows follow the box
+                        // here, as from Indeterminate Checked stays true and no CheckedChanged
+                        // comes. The simulated click then normalises the state and notifies
+                        // subscribers.
                         m_CkBox.CheckState = m_CkBox.CheckState == CheckState.Indeterminate ? CheckState.Checked : (m_CkBox.CheckState == CheckState.Unchecked) ? CheckState.Checked : CheckState.Unchecked;
+                        m_CkBox_CheckedChanged(m_CkBox, EventArgs.Empty);
                         m_CkBox_MouseClick(m_CkBox, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                         // Selection colours are set to white on black so the bulk tick does not
                         // look like a row selection. CellClick sets the system highlight colours
