@@ -217,29 +217,10 @@ namespace Tests
         [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls.JournalsViewUserControl))]
         public void ItemList_CtrlAWithOneRowTicked_TicksEveryRow(System.Type listType)
         {
-            var cols = new System.Data.DataTable();
-            cols.Columns.Add("Select All", typeof(bool));
-            cols.Columns.Add("Subject", typeof(string));
-            cols.Columns.Add("Tag", typeof(object));
-            cols.Columns.Add("m_IsDeleted", typeof(bool));
-            var rows = cols.Clone();
-            rows.Rows.Add(false, "One", null, false);
-            rows.Rows.Add(false, "Two", null, false);
             using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
             {
-                Control list = (Control)System.Activator.CreateInstance(listType, cols);
-                list.Dock = DockStyle.Fill;
-                form.Controls.Add(list);
-                form.Show(); // the list makes its header box when it is first shown
-                listType.GetMethod("AssignDataTable").Invoke(list, new object[] { rows });
-                GalneVan.Tools.SysDataGridView.SysDataGridView grid = null;
-                var todo = new System.Collections.Generic.Stack<Control>(new[] { list });
-                while (grid == null)
-                {
-                    Control c = todo.Pop();
-                    grid = c as GalneVan.Tools.SysDataGridView.SysDataGridView;
-                    foreach (Control child in c.Controls) todo.Push(child);
-                }
+                Control list = (Control)System.Activator.CreateInstance(listType, ItemListColumns());
+                var grid = ShowItemList(form, list);
                 var key = listType.GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 grid.CurrentCell = grid.Rows[1].Cells[1];
 
@@ -249,6 +230,77 @@ namespace Tests
                 Assert.Equal(CheckState.Checked, grid.Controls.OfType<CheckBox>().First().CheckState);
                 Assert.All(grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.True((bool)r["Select All"]));
             }
+        }
+
+        /// <summary>
+        /// With every row ticked and then one unticked (the header box partly ticked), a click on
+        /// the header box clears every row and the box; the box's own cycle took it to Checked,
+        /// which raises no CheckedChanged, so the rows stayed partly ticked under a ticked box.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ContactsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.CalendarsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.TasksViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.NotesViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls.JournalsViewUserControl))]
+        public void ItemList_ClickOnPartlyTickedHeaderBox_ClearsEveryRow(System.Type listType)
+        {
+            using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
+            {
+                Control list = (Control)System.Activator.CreateInstance(listType, ItemListColumns());
+                var grid = ShowItemList(form, list);
+                var any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var key = listType.GetMethod("ProcessCmdKey", any);
+                System.Action<int> space = r => { grid.CurrentCell = grid.Rows[r].Cells[1]; key.Invoke(list, new object[] { new Message(), Keys.Space }); };
+                CheckBox box = grid.Controls.OfType<CheckBox>().First();
+                space(0);
+                space(1);
+                space(1);
+                Assert.Equal(CheckState.Indeterminate, box.CheckState);
+
+                // A mouse click on the box: its Click, then its MouseClick.
+                typeof(CheckBox).GetMethod("OnClick", any).Invoke(box, new object[] { System.EventArgs.Empty });
+                typeof(Control).GetMethod("OnMouseClick", any).Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+                Assert.Equal(CheckState.Unchecked, box.CheckState);
+                Assert.All(grid.m_dtCacheSource.Rows.Cast<System.Data.DataRow>(), r => Assert.False((bool)r["Select All"]));
+            }
+        }
+
+        /// <summary>
+        /// The columns an item list needs: its tick box, a text, the item's id and the deleted flag.
+        /// </summary>
+        private static System.Data.DataTable ItemListColumns()
+        {
+            var cols = new System.Data.DataTable();
+            cols.Columns.Add("Select All", typeof(bool));
+            cols.Columns.Add("Subject", typeof(string));
+            cols.Columns.Add("Tag", typeof(object));
+            cols.Columns.Add("m_IsDeleted", typeof(bool));
+            return cols;
+        }
+
+        /// <summary>
+        /// Shows the list in the form with the unticked rows "One" and "Two", and gives its grid.
+        /// </summary>
+        private static GalneVan.Tools.SysDataGridView.SysDataGridView ShowItemList(Form form, Control list)
+        {
+            var rows = ItemListColumns();
+            rows.Rows.Add(false, "One", null, false);
+            rows.Rows.Add(false, "Two", null, false);
+            list.Dock = DockStyle.Fill;
+            form.Controls.Add(list);
+            form.Show(); // the list makes its header box when it is first shown
+            list.GetType().GetMethod("AssignDataTable").Invoke(list, new object[] { rows });
+            GalneVan.Tools.SysDataGridView.SysDataGridView grid = null;
+            var todo = new System.Collections.Generic.Stack<Control>(new[] { list });
+            while (grid == null)
+            {
+                Control c = todo.Pop();
+                grid = c as GalneVan.Tools.SysDataGridView.SysDataGridView;
+                foreach (Control child in c.Controls) todo.Push(child);
+            }
+            return grid;
         }
 
         [Fact]

@@ -513,6 +513,11 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 // Between Checked and Indeterminate no CheckedChanged comes to take the lowered
                 // flag, so every state change raises it again, as in the mail list.
                 m_CkBox.CheckStateChanged += delegate { ProcessChkedChange = true; };
+                // A click ticks an unticked box and clears any other. The box's own cycle can take
+                // a partly ticked box to Checked, which raises no CheckedChanged and so would leave
+                // the rows as they are under a ticked box.
+                m_CkBox.AutoCheck = false;
+                m_CkBox.Click += delegate { m_CkBox.CheckState = m_CkBox.CheckState == CheckState.Unchecked ? CheckState.Checked : CheckState.Unchecked; };
                 m_CkBox.MouseClick += new MouseEventHandler(m_CkBox_MouseClick);
                 sysDataGridViewNotes.Controls.Add(m_CkBox);
                 m_CkBox.Enabled = false;
