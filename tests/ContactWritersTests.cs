@@ -116,6 +116,20 @@ namespace Tests
             Assert.Equal(2, File.ReadAllLines(l_strFolder + "\\YahooContacts.csv").Length);
         }
 
+        /// <summary>
+        /// A row that cannot be written, here because the destination folder went away after the
+        /// first contact, is reported as not exported, not as the earlier contact's success.
+        /// </summary>
+        [Fact]
+        public void YahooCSV_RowThatCannotBeWritten_AfterAnEarlierContact_ReportsFailure()
+        {
+            string l_strFolder = NewFolder();
+            IWriter l_objWriter = Load("TORTEZA.YahooCSVWriter.dll", "YahooCSVWriterFactory", l_strFolder);
+            Assert.True(l_objWriter.AddItem(null, Params(Contact(), l_strFolder)));
+            Directory.Delete(l_strFolder, true);
+            Assert.False(l_objWriter.AddItem(null, Params(Contact(), l_strFolder)));
+        }
+
         [Fact]
         public void Vcard_WritesOneFilePerContact_SameNameGetsNumbered()
         {

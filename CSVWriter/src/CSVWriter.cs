@@ -73,9 +73,11 @@ namespace CSVWriter
                 CSVParams objJournalsHeaders = new CSVParams();
                 CSVParams objNotesHeaders = new CSVParams();
                 CSVParams objDrHeaders = new CSVParams();
-                // This replaces any headers the caller already had. The dictionary is then filled
-                // in place, so the caller's CreateWriterParams ends up with the same header sets.
-                p_objCreateParam.csv_headers = new Dictionary<string, CSVParams>();
+                // Headers the caller already had, such as those of chat, call and text-message
+                // records, are kept. The item-type sets below are filled into the same dictionary,
+                // so the caller's CreateWriterParams ends up with the same header sets.
+                if (p_objCreateParam.csv_headers == null)
+                    p_objCreateParam.csv_headers = new Dictionary<string, CSVParams>();
                 objMailHeaders.properties = new Dictionary<string, string>();
                 objCalenderHeaders.properties = new Dictionary<string, string>();
                 objContactsHeaders.properties = new Dictionary<string, string>();
@@ -123,9 +125,10 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objMailHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                // Item headers are keyed by the ItemType enum name. ExportGenericEntities looks
-                // headers up by the entity's full CLR type name instead.
-                p_objCreateParam.csv_headers.Add(ItemType.NOTE.ToString(), objMailHeaders);
+                // Item headers are keyed by the ItemType enum name, replacing a set the caller gave
+                // under that name. ExportGenericEntities looks headers up by the entity's full CLR
+                // type name instead.
+                p_objCreateParam.csv_headers[ItemType.NOTE.ToString()] = objMailHeaders;
                 #endregion Read Mail Properties XML
 
                 #region Read Calender Properties XML
@@ -140,7 +143,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objCalenderHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.APPOINTMENT.ToString(), objCalenderHeaders);
+                p_objCreateParam.csv_headers[ItemType.APPOINTMENT.ToString()] = objCalenderHeaders;
                 #endregion Read Calender Properties XML
 
                 #region Read Contacts Properties XML
@@ -155,7 +158,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objContactsHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.CONTACT.ToString(), objContactsHeaders);
+                p_objCreateParam.csv_headers[ItemType.CONTACT.ToString()] = objContactsHeaders;
                 #endregion Read Contacts Properties XML
 
                 #region Read DistributionList Properties XML
@@ -170,7 +173,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objDrHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.DISTRIBUTIONLIST.ToString(), objDrHeaders);
+                p_objCreateParam.csv_headers[ItemType.DISTRIBUTIONLIST.ToString()] = objDrHeaders;
                 #endregion Read DistributionList Properties XML
 
                 #region Read Tasks Properties XML
@@ -185,7 +188,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objTasksHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.TASK.ToString(), objTasksHeaders);
+                p_objCreateParam.csv_headers[ItemType.TASK.ToString()] = objTasksHeaders;
                 #endregion Read Task Properties XML
 
                 #region Read Journals Properties XML
@@ -200,7 +203,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objJournalsHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.JOURNAL.ToString(), objJournalsHeaders);
+                p_objCreateParam.csv_headers[ItemType.JOURNAL.ToString()] = objJournalsHeaders;
                 #endregion Read Journals Properties XML
 
                 #region Read Notes Properties XML
@@ -215,7 +218,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objNotesHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers.Add(ItemType.STICKYNOTE.ToString(), objNotesHeaders);
+                p_objCreateParam.csv_headers[ItemType.STICKYNOTE.ToString()] = objNotesHeaders;
                 #endregion Read Notes Properties XML
 
                 // The item writers are built again here, after every header set has been added to

@@ -146,9 +146,8 @@ namespace TORTEZA.YahooCSVWriter
                 m_ObjLogger.Error("YahooCSVWriter->AddItem :: " + ex.Message);
                 m_ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
-            // The builders set m_ContactAdded to true after a successful write, and their own
-            // errors are caught inside them. A write failure in a builder therefore does not reset
-            // the flag.
+            // The builders set m_ContactAdded to true after a successful write and back to false
+            // when their own errors, caught inside them, stop the write.
             return this.m_ContactAdded;
         }
 
@@ -500,12 +499,13 @@ namespace TORTEZA.YahooCSVWriter
                 {
                     streamWriter.WriteLine(l_strContactLine);
                 }
-                // Set only after the row is written. An exception skips it, and the error is
+                // Set only after the row is written. An exception clears it, and the error is
                 // logged rather than passed up to AddItem.
                 this.m_ContactAdded = true;
             }
             catch (Exception ex)
             {
+                this.m_ContactAdded = false;
                 m_ObjLogger.Error("YahooCSVWriter->" + l_strMethodName + " :: " + ex.Message);
                 m_ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
@@ -1490,7 +1490,8 @@ namespace TORTEZA.YahooCSVWriter
                 }
                 l_strContactLine += l_strField;
                 // The row is appended the same way as in CreateYahooCSV. The success flag is set
-                // only after the write, and errors are logged without being rethrown.
+                // only after the write and cleared on an error, which is logged without being
+                // rethrown.
                 using (StreamWriter streamWriter = new StreamWriter(this.m_DestinationFilePath, true, Encoding.UTF8))
                 {
                     streamWriter.WriteLine(l_strContactLine);
@@ -1499,6 +1500,7 @@ namespace TORTEZA.YahooCSVWriter
             }
             catch (Exception ex)
             {
+                this.m_ContactAdded = false;
                 m_ObjLogger.Error("YahooCSVWriter->" + l_strMethodName + " :: " + ex.Message);
                 m_ObjLogger.Error("StackTrace :: " + ex.StackTrace);
             }
