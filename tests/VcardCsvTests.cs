@@ -158,10 +158,11 @@ namespace Tests
         }
 
         /// <summary>Loads the CSV writer DLL by path and factory name, as 045's ViewManager does.</summary>
-        private IWriter LoadCsvWriter(string p_strFactory)
+        private IWriter LoadCsvWriter(string p_strFactory, Dictionary<string, CSVParams> p_headers = null)
         {
             CreateWriterParams l_params = new CreateWriterParams();
             l_params.p_strPath = m_strDir + Path.DirectorySeparatorChar;
+            l_params.csv_headers = p_headers;
             object l_writer = new TORTEZA.WriterManager.WriterManager().GetWriter(
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CSVWriter.dll"), p_strFactory, new object[] { l_params });
             return (IWriter)l_writer;
@@ -270,6 +271,36 @@ namespace Tests
             l_contact.LastName = "Doe, \"JD\"";
             string l_strRow = ExportContacts(new List<ContactItem> { l_contact })[1];
             Assert.StartsWith("Say \"\"hi\"\",Line break,\"Doe, \"\"JD\"\"\",", l_strRow);
+        }
+
+        /// <summary>A messenger record, exported under the columns its caller gives for its type.</summary>
+        public class ChatLine : GenericEntity
+        {
+            public string Sender { get; set; }
+            public string Text { get; set; }
+        }
+
+        /// <summary>
+        /// A chat, call or text record is written under the caller's headers for its type, and
+        /// reported as exported.
+        /// </summary>
+        [Fact]
+        public void CsvWriter_WritesAGenericRecordUnderTheCallersHeaders()
+        {
+            CSVParams l_header = new CSVParams();
+            l_header.properties = new Dictionary<string, string> { { "Sender", "From" }, { "Text", "Message" } };
+            IWriter l_writer = LoadCsvWriter("CSVWriterFactory", new Dictionary<string, CSVParams> { { typeof(ChatLine).FullName, l_header } });
+            ItemInfo l_failed = null;
+            l_writer.OnExportFailure += p_info => l_failed = p_info;
+            CreateParams l_params = new CreateParams();
+            l_params.objGenericItem = new ChatLine { Sender = "Ann", Text = "Hi, Bob" };
+            l_params.TempStorageFolderPath = m_strDir;
+
+            Assert.True(l_writer.AddItem(new Folder(), l_params));
+            Assert.Null(l_failed);
+            l_writer.Release();
+            Assert.Equal(new[] { "From,Message,", "Ann,\"Hi, Bob\"," },
+                File.ReadAllLines(Assert.Single(Directory.GetFiles(m_strDir, "*.csv", SearchOption.AllDirectories))));
         }
 
         [Fact]

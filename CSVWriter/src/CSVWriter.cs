@@ -616,8 +616,9 @@ namespace CSVWriter
                 else if (p_objParams.objGenericItem != null)
                 {
                     // Chat, call and text-message records take this path. Its result is kept in
-                    // m_item_bool and is not assigned to itemCreated.
+                    // m_item_bool and becomes itemCreated, as the item writers' results do above.
                     m_item_bool = ExportGenericEntities(p_objParams, ref f_InfoObj);
+                    itemCreated = m_item_bool;
                 }
 
                 #endregion objGenericItem
