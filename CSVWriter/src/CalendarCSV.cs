@@ -351,9 +351,8 @@ namespace CSVWriter
                         temp_data = null;
                 }
             }
-            // This is an assignment, not a comparison. The block always runs, whatever the caller
-            // passes.
-            if (p_diskFullInfo=true)
+            // The row is written only while the caller's disk-full flag is true.
+            if (p_diskFullInfo == true)
             {
                 // When the current file exceeds m_CSV_Size the exporter moves to a new file. Its
                 // name is stored in the shared CurrentcsvFileName so later calls keep appending to
