@@ -303,6 +303,37 @@ namespace Tests
                 File.ReadAllLines(Assert.Single(Directory.GetFiles(m_strDir, "*.csv", SearchOption.AllDirectories))));
         }
 
+        /// <summary>
+        /// A row that cannot be written, here because another program holds the CSV open, is
+        /// reported as a failure, not as exported.
+        /// </summary>
+        [Fact]
+        public void CsvWriter_RowThatCannotBeWritten_ReportsFailure()
+        {
+            IWriter l_writer = LoadCsvWriter("CSVWriterFactory");
+            ItemInfo l_failed = null;
+            l_writer.OnExportFailure += p_info => l_failed = p_info;
+            Folder l_folder = new Folder();
+            l_folder.m_folderPath = "Box";
+            ContactItem l_contact = new ContactItem();
+            l_contact.m_objIPMClassType = IPMClassType.CONTACT;
+            l_contact.FullName = "Anna Smith";
+            CreateParams l_params = new CreateParams();
+            l_params.objGenericMsgItem = l_contact;
+            l_params.DestinationFolderPath = m_strDir;
+            l_params.TempStorageFolderPath = m_strDir;
+            Assert.True(l_writer.AddItem(l_folder, l_params));
+            Assert.Null(l_failed);
+
+            string l_strFile = Assert.Single(Directory.GetFiles(m_strDir, "*_Contacts.csv", SearchOption.AllDirectories));
+            using (new FileStream(l_strFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.False(l_writer.AddItem(l_folder, l_params));
+            }
+            Assert.NotNull(l_failed);
+            Assert.Equal(2, File.ReadAllLines(l_strFile).Length);
+        }
+
         [Fact]
         public void CsvWriter_UnknownFactoryClass_GivesNoWriter()
         {

@@ -59,6 +59,7 @@ namespace CSVWriter
         /// <summary>
         /// Builds a dictionary keyed by the configured column names and hands it to the exporter as
         /// one row. Returns true even when single columns failed; those failures are only logged.
+        /// Returns false when the row itself could not be written.
         /// </summary>
         internal bool SaveCalendar(TORTEZA.Writer.CreateParams p_objParams, out string SavedFilePath
                                         , bool p_diskFullInfo, Folder p_objFolder, ref ItemInfo f_InfoObj)
@@ -362,6 +363,7 @@ namespace CSVWriter
                     CurrentcsvFileName = Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                 }
                 m_item_added = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                if (!m_item_added) function_return = false;
                 // Both paths point at the CSV file, because the appointment exists only as a row
                 // in it.
                 f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;

@@ -197,6 +197,7 @@ namespace CSVWriter
                 }
 
                 m_item_bool = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                if (!m_item_bool) retVal = false;
 
                 // Both paths point at the CSV file that actually received the row, which may be
                 // the newly split one.

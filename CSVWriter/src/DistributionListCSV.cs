@@ -55,8 +55,8 @@ namespace CSVWriter
 
         #region Methods
         /// <summary>
-        /// SavedFilePath is always null and the result is always true; the real output location is
-        /// reported through f_InfoObj.
+        /// SavedFilePath is always null and the result is true unless a member's row could not be
+        /// written; the real output location is reported through f_InfoObj.
         /// </summary>
         internal bool SaveDistributionList(CreateParams p_objParams, out string SavedFilePath, bool p_diskFullInfo, TORTEZA.SysMessagingItems.Folder p_objFolder, ref ItemInfo f_InfoObj)
         {
@@ -162,6 +162,7 @@ namespace CSVWriter
                         CurrentcsvFileName = Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                     }
                     m_item_added = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                    if (!m_item_added) return_value = false;
                     // After the loop this holds the file containing the last member's row.
                     f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                     f_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;

@@ -205,6 +205,7 @@ namespace CSVWriter
                     CurrentcsvFileName = Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                 }
                 m_item_added = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                if (!m_item_added) return_value = false;
                 // Both paths point to the CSV that now holds this journal's row.
                 f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                 f_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;

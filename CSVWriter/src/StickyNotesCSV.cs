@@ -194,6 +194,7 @@ namespace CSVWriter
                     CurrentcsvFileName = System.IO.Path.GetFileName(m_add_item_csv_export.m_DestinationFilePath);
                 }
                 m_item_bool = m_add_item_csv_export.AddEntry(f_DicMailProperties);
+                if (!m_item_bool) bret = false;
                 f_InfoObj.SavedFilePath = m_add_item_csv_export.m_DestinationFilePath;
                 f_InfoObj.OriginalFilePath = m_add_item_csv_export.m_DestinationFilePath;
                 if (f_DicMailProperties != null)
