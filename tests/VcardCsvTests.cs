@@ -226,6 +226,22 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(m_strDir, "2024-01-02_Report", "a.txt")));
         }
 
+        /// <summary>An appointment is written to its folder's calendar CSV, under the calendar columns.</summary>
+        [Fact]
+        public void CsvWriter_WritesAnAppointment()
+        {
+            AppointmentItem l_appointment = new AppointmentItem();
+            l_appointment.m_objIPMClassType = IPMClassType.APPOINTMENT;
+            l_appointment.Subject = "Budget review";
+            l_appointment.Location = "Room 1";
+            l_appointment.Appointment_ID = new AppointmentID("R", "M", "F", "1");
+            string[] l_lines = Export(new GenericMessageItem[] { l_appointment }, "*_Calendars.csv");
+
+            Assert.Equal(2, l_lines.Length);
+            Assert.Equal("Subject,Location,Start,End,Organizer,Attendees,Show Time As,Importance,Recurrence,Description,", l_lines[0]);
+            Assert.StartsWith("Budget review,Room 1,", l_lines[1]);
+        }
+
         [Fact]
         public void CsvWriter_WritesContactsThatTheVcardReaderRead()
         {

@@ -143,7 +143,9 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objCalenderHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers[ItemType.APPOINTMENT.ToString()] = objCalenderHeaders;
+                // Keyed by the literal name that CalendarCSV and the file naming use: ItemType has
+                // aliases for this value, so its ToString may give Calendar instead.
+                p_objCreateParam.csv_headers["APPOINTMENT"] = objCalenderHeaders;
                 #endregion Read Calender Properties XML
 
                 #region Read Contacts Properties XML

@@ -98,7 +98,7 @@ namespace CSVWriter
             // The column order comes from the configured header properties. Each key is either
             // handled by a named branch below or read by reflection as a property of the same
             // name.
-            foreach (string strHeaderItem in m_header_content[ItemType.APPOINTMENT.ToString()].properties.Keys)
+            foreach (string strHeaderItem in m_header_content["APPOINTMENT"].properties.Keys)
             {
                 // Each column starts as an empty string so the "+" concatenations below build a
                 // string rather than fail on null.
