@@ -242,6 +242,21 @@ namespace Tests
             Assert.StartsWith("Budget review,Room 1,", l_lines[1]);
         }
 
+        /// <summary>A distribution list is written to its folder's group CSV, a row for each member.</summary>
+        [Fact]
+        public void CsvWriter_WritesADistributionListToItsGroupFile()
+        {
+            DistListItem l_list = new DistListItem();
+            l_list.m_objIPMClassType = IPMClassType.DISTRIBUTIONLIST;
+            l_list.DLName = "Team";
+            DistListEntry l_member = new DistListEntry();
+            l_member.Name = "Anna";
+            l_member.EmailID = "anna@example.com";
+            l_list.Members = new System.Collections.ArrayList { l_member };
+            Assert.Equal(new[] { "Group Name,Contact Name,E-mail,", "Team,Anna,anna@example.com," },
+                Export(new GenericMessageItem[] { l_list }, "*_Groups.csv"));
+        }
+
         [Fact]
         public void CsvWriter_WritesContactsThatTheVcardReaderRead()
         {

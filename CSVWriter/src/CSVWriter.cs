@@ -144,7 +144,8 @@ namespace CSVWriter
                         objCalenderHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
                 // Keyed by the literal name that CalendarCSV and the file naming use: ItemType has
-                // aliases for this value, so its ToString may give Calendar instead.
+                // aliases for this value, so its ToString may give Calendar instead. The same holds
+                // for the distribution list set below (Group).
                 p_objCreateParam.csv_headers["APPOINTMENT"] = objCalenderHeaders;
                 #endregion Read Calender Properties XML
 
@@ -175,7 +176,7 @@ namespace CSVWriter
                     if (Convert.ToBoolean(childNode.Attributes["ShowInPDF"].Value))
                         objDrHeaders.properties.Add(childNode.Attributes["Name"].Value, childNode.Attributes["DisplayName"].Value);
                 }
-                p_objCreateParam.csv_headers[ItemType.DISTRIBUTIONLIST.ToString()] = objDrHeaders;
+                p_objCreateParam.csv_headers["DISTRIBUTIONLIST"] = objDrHeaders;
                 #endregion Read DistributionList Properties XML
 
                 #region Read Tasks Properties XML

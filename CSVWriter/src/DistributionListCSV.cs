@@ -77,8 +77,8 @@ namespace CSVWriter
             Name = objDistListItem.DLName;
             // Opens or reuses the DISTLIST CSV for this folder, continuing the file named in
             // CurrentcsvFileName.
-            createCSVFiles(ItemType.DISTRIBUTIONLIST.ToString(), p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
-            exportInstance.TryGetValue(ItemType.DISTRIBUTIONLIST.ToString(), out m_add_item_csv_export);
+            createCSVFiles("DISTRIBUTIONLIST", p_objFolder, _object_WriterParams, exportInstance, CurrentcsvFileName, false);
+            exportInstance.TryGetValue("DISTRIBUTIONLIST", out m_add_item_csv_export);
 
             IEnumerable<DistListEntry> iem;
             // A list with no members still gets one row: the placeholder entry leaves the contact
@@ -99,7 +99,7 @@ namespace CSVWriter
                 f_DicMailProperties = new Dictionary<string, string>();
                 // Columns and their order come from the DISTLIST header definition. A missing
                 // DISTLIST header throws KeyNotFoundException before any row is written.
-                foreach (string str_prop in m_header_content[ItemType.DISTRIBUTIONLIST.ToString()].properties.Keys)
+                foreach (string str_prop in m_header_content["DISTRIBUTIONLIST"].properties.Keys)
                 {
                     // Default is an empty string, so columns other than the three named ones are
                     // written blank.
