@@ -24,7 +24,8 @@ namespace TORTEZA.MboxWriter
 
         internal enum ECreationDisposition : uint
         {
-            CreateAlways = 2
+            CreateAlways = 2,
+            OpenAlways = 4
         }
 
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode)]

@@ -84,7 +84,7 @@ namespace TORTEZA.MboxWriter
                           FilePathCreation.EFileAccess.GenericWrite,
                           FilePathCreation.EFileShare.None,
                           IntPtr.Zero,
-                          FilePathCreation.ECreationDisposition.CreateAlways,
+                          m_Mode == SysWriterCommon.Mode.UPDATE ? FilePathCreation.ECreationDisposition.OpenAlways : FilePathCreation.ECreationDisposition.CreateAlways,
                           0,
                           IntPtr.Zero);
 
@@ -100,7 +100,10 @@ namespace TORTEZA.MboxWriter
                             oMBoxFile = new FileStream(handle, FileAccess.Write);
 
                         if (m_Mode == SysWriterCommon.Mode.UPDATE)
+                        {
                             oMBoxFile = new FileStream(handle, FileAccess.Write);
+                            oMBoxFile.Seek(0, SeekOrigin.End);
+                        }
 
                         oSW = new BinaryWriter(oMBoxFile);
                     }
