@@ -58,6 +58,17 @@ namespace Tests
         }
 
         [Fact]
+        public void MimeBytes_KeepEightBitUtf8Text()
+        {
+            MailManipulator manipulator = new MailManipulator();
+            byte[] mime = Encoding.UTF8.GetBytes("From: ann@example.com\r\nSubject: Grüße\r\nMIME-Version: 1.0\r\n" +
+                "Content-Type: text/plain; charset=utf-8\r\nContent-Transfer-Encoding: 8bit\r\n\r\nCafé à Zürich\r\n");
+            Assert.True(manipulator.MailHeaderPropertiesMappingUsingChilkat(mime, m_strDir, m_strDir));
+            Assert.Equal("Grüße", manipulator.m_objMail.Subject);
+            Assert.Contains("Café à Zürich", manipulator.m_objMail.Body);
+        }
+
+        [Fact]
         public void Msg_IsMappedWithBodyAndAttachment()
         {
             string path = Path.Combine(m_strDir, "in.msg");

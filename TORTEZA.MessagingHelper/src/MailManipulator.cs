@@ -807,7 +807,6 @@ namespace TORTEZA.MessagingHelper
         /// <returns>True/ false</returns>
         public bool MailHeaderPropertiesMappingUsingChilkat(byte[] p_mimeContent, string p_strFolderPath, string p_strTempPath)
         {
-            string l_mimeString = null;
             Email objMessage = null;
             bool l_bIsMapped = false;
 
@@ -818,10 +817,9 @@ namespace TORTEZA.MessagingHelper
                 {
                     objMessage = new Email();
 
-                    // ASCII decoding turns every byte above 127 into '?'. Raw 8-bit header or body
-                    // bytes do not survive into the parsed message.
-                    l_mimeString = System.Text.Encoding.ASCII.GetString(p_mimeContent);
-                    bool l_bIsOK = objMessage.SetFromMimeText(l_mimeString);
+                    // The bytes are parsed as they are, so raw 8-bit header or body bytes keep
+                    // their charset.
+                    bool l_bIsOK = objMessage.SetFromMimeBytes(p_mimeContent);
                     if (!l_bIsOK)
                     {
                         throw new Exception(objMessage.LastErrorText);
@@ -840,9 +838,8 @@ namespace TORTEZA.MessagingHelper
                 {
                     if (objMessage != null)
                         objMessage.Dispose();
-                    l_mimeString = null;
                 }
-                // Forces a collection after each call to free the decoded MIME string and message,
+                // Forces a collection after each call to free the parsed message,
                 // which can be large for mails with attachments.
                 GC.Collect();
                 return l_bIsMapped;
