@@ -69,6 +69,13 @@ namespace Tests
         }
 
         [Fact]
+        public void EmbeddedData_WithoutMail_IsFalse()
+        {
+            System.Reflection.MethodInfo method = typeof(MailManipulator).GetMethod("GetDataForEmbeded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.False((bool)method.Invoke(new MailManipulator(), new object[] { new Attachment { FileSize = 10 }, null, m_strDir }));
+        }
+
+        [Fact]
         public void Msg_IsMappedWithBodyAndAttachment()
         {
             string path = Path.Combine(m_strDir, "in.msg");

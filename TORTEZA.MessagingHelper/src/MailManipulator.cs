@@ -664,9 +664,9 @@ namespace TORTEZA.MessagingHelper
             else if (p_objAttach == null) return false;
             else
             {
-                // Builds a name from the embedded mail's subject only when the name is empty and
-                // the size is positive. An empty name with size 0 leads to false below.
-                if (string.IsNullOrEmpty(p_objAttach.FileName) && p_objAttach.FileSize > 0)
+                // Builds a name from the embedded mail's subject only when the name is empty, the
+                // size is positive and there is a mail. Otherwise an empty name leads to false below.
+                if (string.IsNullOrEmpty(p_objAttach.FileName) && p_objAttach.FileSize > 0 && p_objEmbededMail != null)
                 {
                     p_objAttach.FileName = RemoveInvalidCharsFromFileName(p_objEmbededMail.Subject) + ".eml";
                 }
