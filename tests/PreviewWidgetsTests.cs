@@ -69,6 +69,25 @@ namespace Tests
         }
 
         /// <summary>
+        /// A contact shown with search highlighting after a Skype contact has its Note and
+        /// Anniversary rows under their own captions, not the Skype card's "About Me:" and "REV".
+        /// </summary>
+        [Fact]
+        public void DetailContactView_WithHighlightingAfterASkypeContact_ShowsTheNormalCaptions()
+        {
+            var view = new SysPreviewControls.UserControls.Contacts.DetailContactView();
+            view.AssignValues(new ContactItem { FullName = "Sky", m_enumContactType = ContactItem.ContactType.Skype }, null);
+            var tokens = new System.Collections.Generic.Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]>
+            {
+                { "FullName", new[] { new SelriVel.UI.MailPreview.HighlightTokens { value = "Gina" } } }
+            };
+            view.AssignValues(new ContactItem { FullName = "Gina General" }, tokens);
+
+            Assert.Equal("Note:", view.Controls.Find("lblNote", true)[0].Text);
+            Assert.Equal("Anniversary:", view.Controls.Find("lblAnniversary", true)[0].Text);
+        }
+
+        /// <summary>
         /// A recurring task's recurrence text gives its time range from the start time to the
         /// end time.
         /// </summary>

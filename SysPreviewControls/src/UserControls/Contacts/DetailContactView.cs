@@ -921,6 +921,9 @@ namespace SysPreviewControls.UserControls.Contacts
                     // text they already had.
                     m_objHashCombPhone.Clear();
                     m_objHashCombAddr.Clear();
+                    // A Skype contact shown before left its own captions on these two rows.
+                    lblNote.Text = ResourceFetcher.ContactProperty.CONTACT_NOTE_LABLE;
+                    lblAnniversary.Text = ResourceFetcher.ContactProperty.CONTACT_ANNIVERSARY;
 
                     SetAnniversary(p_HighlightTokens, _objContactItem.Anniversary);
                     SetBirthday(p_HighlightTokens, _objContactItem.Birthday);
