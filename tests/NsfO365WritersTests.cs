@@ -29,6 +29,40 @@ namespace Tests
         }
 
         /// <summary>
+        /// A journal written once the size limit is reached goes to the next free journal file,
+        /// "Box_Journal(1).nsf" beside an existing "Box_Journal.nsf", and the mail path stays.
+        /// </summary>
+        [Fact]
+        public void NsfWriter_JournalOverLimit_TakesNextJournalFileAndKeepsMailPath()
+        {
+            string l_strFolder = Path.Combine(Path.GetTempPath(), "nsf_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(l_strFolder);
+            string l_strMail = Path.Combine(l_strFolder, "Box");
+            File.WriteAllText(l_strFolder + @"\Box_Journal.nsf", "");
+            Type l_objType = typeof(TORTEZA.NSFWriter.NSFWriterFactory).Assembly.GetType("TORTEZA.NSFWriter.LN8_5Writer");
+            object l_objWriter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(l_objType);
+            System.Reflection.BindingFlags l_flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            l_objType.GetField("m_DestionationPath", l_flags).SetValue(l_objWriter, l_strMail);
+            l_objType.GetField("m_NSFFile", l_flags).SetValue(l_objWriter, "Box");
+            System.Reflection.FieldInfo l_objSession = l_objType.GetField("m_LotusNotesSession", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            FakeNotes l_objNotes = new FakeNotes();
+            l_objSession.SetValue(null, l_objNotes);
+            try
+            {
+                l_objType.GetMethod("createJournalNSF", l_flags).Invoke(l_objWriter, new object[] { true });
+            }
+            finally
+            {
+                l_objSession.SetValue(null, null);
+                File.Delete(l_strFolder + @"\Box_Journal.nsf");
+                Directory.Delete(l_strFolder, true);
+            }
+
+            Assert.Equal(l_strFolder + @"\Box_Journal(1).nsf", l_objNotes.CopiedTo);
+            Assert.Equal(l_strMail, l_objType.GetField("m_DestionationPath", l_flags).GetValue(l_objWriter));
+        }
+
+        /// <summary>
         /// The Office 365 writer (044): its constructor's licence check refuses, so the factory
         /// gives no writer, even with impersonation and an admin name, where a built writer would
         /// be handed back whatever the sign-in gave.
@@ -110,6 +144,22 @@ namespace Tests
             Assert.NotNull(l_objMessage.Body);
             Assert.Contains("<body>Gr\u00FC\u00DFe</body>", l_objMessage.Body.Text);
             Assert.Equal(new[] { "Red" }, l_objMessage.Categories);
+        }
+
+        /// <summary>A Notes session whose databases record where they are copied to.</summary>
+        private class FakeNotes : Domino.NotesSession, Domino.NotesDatabase
+        {
+            public string CopiedTo;
+            public string FilePath { get { return CopiedTo; } }
+            public string Title { get; set; }
+            public void Initialize(string Password) { }
+            public string GetEnvironmentString(string Name, bool IsSystem) { return ""; }
+            public Domino.NotesDatabase GetDatabase(string Server, string DbFile, bool CreateOnFail) { return this; }
+            public Domino.NotesStream CreateStream() { return null; }
+            public Domino.NotesDatabase CreateCopy(string Server, string DbFile, int MaxSize) { CopiedTo = DbFile; return this; }
+            public Domino.NotesDocument CreateDocument() { return null; }
+            public Domino.NotesView GetView(string Name) { return null; }
+            public void EnableFolder(string Folder) { }
         }
 
         private static Microsoft.Graph.IUserRequestBuilder GraphUser()

@@ -1451,16 +1451,12 @@ namespace TORTEZA.NSFWriter
                     if (p_IsLarger)
                     {
                         int overflowNumber = 0;
-                        // On overflow the search starts from the mail destination path, and the
-                        // chosen journal name replaces m_DestionationPath.
-                        destPath = m_DestionationPath;
-                        tempPath = Path.GetDirectoryName(m_DestionationPath);
-
+                        // On overflow the search starts from "<base>_Journal.nsf" and takes the
+                        // first free "<base>_Journal(n).nsf"; the mail destination path is kept.
                         while (File.Exists(destPath))
                         {
                             destPath = tempPath + @"\" + m_NSFFile + "_Journal(" + (++overflowNumber) + ").nsf";
                         }
-                        m_DestionationPath = destPath;
                     }
 
                     if (!File.Exists(destPath))
