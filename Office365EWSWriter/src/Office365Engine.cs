@@ -419,6 +419,11 @@ namespace Office365EWSWriter
                                         {
                                             m_objLogFile.LogError("Office365Engine", FunctionName + ":ICSPath: ", ex);
                                         }
+                                        // The saved event is reported with its item info; objCalendar
+                                        // below is only the old service's item and is never made here.
+                                        f_itemInfo.Subject = objAppointmentItem.Subject;
+                                        f_itemInfo.FolderPath = objAppointmentItem.FolderPath;
+                                        f_itemInfo.ExportedEntryID = (objAppointmentItem.Appointment_ID.m_objFolderID.m_strFolderID) + "_" + objAppointmentItem.Appointment_ID.strCalendarID;
                                     }
                                     else
                                     {
@@ -465,6 +470,14 @@ namespace Office365EWSWriter
                                     if (!v_result)
                                     {
                                         m_objLogFile.LogError("Office365Engine", FunctionName + ": Failed to save tasks item.", objTaskItem.Subject + objTaskItem.FolderPath);
+                                    }
+                                    else
+                                    {
+                                        // The saved task is reported with its item info; objTask below
+                                        // is only the old service's item and is never made here.
+                                        f_itemInfo.Subject = objTaskItem.Subject;
+                                        f_itemInfo.FolderPath = objTaskItem.FolderPath;
+                                        f_itemInfo.ExportedEntryID = (objTaskItem.Task_ID.m_objFolderID.m_strFolderID) + "_" + objTaskItem.Task_ID.strTaskID;
                                     }
                                     f_itemInfo.Type = ItemType.TASK;
                                     if (objTask != null)
