@@ -179,6 +179,19 @@ namespace Tests
             Assert.Contains("i1", atts.Select(a => a.ContentID));
         }
 
+        /// <summary>Read by its path outside the folder explorer, a mail takes the folder id it is given.</summary>
+        [Fact]
+        public void EmlFile_ReadByPathOutsideFolderExplorer_KeepsBodyAndAttachment()
+        {
+            string path = Path.Combine(m_strDir, "p.eml");
+            File.WriteAllText(path, Message("ann@example.com", "Path", "Hello Bob", "a.bin"));
+            CreateParam param = new CreateParam { m_strSourcePath = path, m_strDestinationPath = m_strDir, m_strFileType = "EML" };
+            Mail mail = ((EMLReader)new EMLFactoryClass().CreateInstance(param, TORTEZA.Reader.Message.CHECK)).getMailObj(path, "f1", false);
+            Assert.Contains("Hello Bob", mail.Body);
+            Assert.Equal("f1", mail.m_objMailID.m_objFolderID.m_strFolderID);
+            Assert.Equal("f1", ((Attachment)Assert.Single(mail.Attachments)).Attachment_ID.m_objItemID.m_objFolderID.m_strFolderID);
+        }
+
         [Fact]
         public void MaildirFolder_ReadsExtensionlessMailFiles()
         {

@@ -1844,7 +1844,7 @@ namespace TORTEZA.MsgEngine
                 }
                 else
                 {
-                    _objMsgMail.m_objMailID = new MailID(m_Mailbox.m_objMailboxID.m_strReaderID, m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, p_MailObj.m_objMailID.m_strMailID);
+                    _objMsgMail.m_objMailID = new MailID(m_Mailbox.m_objMailboxID.m_strReaderID, m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID == null ? p_MailObj.m_strFolderPath : p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, p_MailObj.m_objMailID.m_strMailID);
                 }
                 if (!pIsGetAttachment)
                 {
@@ -2112,7 +2112,7 @@ namespace TORTEZA.MsgEngine
                             }
                             else
                             {
-                                _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
+                                _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, _objMsgMail.m_objMail_ID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                             }
 
                             _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
@@ -2173,7 +2173,7 @@ namespace TORTEZA.MsgEngine
                             }
                             else
                             {
-                                _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
+                                _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, _objMsgMail.m_objMail_ID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                             }
                             _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
                             isReceivedInlineItem = false;
@@ -2242,7 +2242,7 @@ namespace TORTEZA.MsgEngine
                                 }
                                 else
                                 {
-                                    embededMail.m_objMailID = new MailID(m_readerId.ToString(), m_mailBoxId.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID);
+                                    embededMail.m_objMailID = new MailID(m_readerId.ToString(), m_mailBoxId.m_strMailboxID, _objMsgMail.m_objMail_ID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID);
                                 }
                                 if (m_strViewType != null && m_strViewType.Equals("Folder Explorer"))
                                 {
@@ -2278,7 +2278,7 @@ namespace TORTEZA.MsgEngine
                                 }
                                 else
                                 {
-                                    _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, p_MailObj.m_objMailID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
+                                    _objAttachment.Attachment_ID = new AttachmentID(m_readerId.ToString(), m_Mailbox.m_objMailboxID.m_strMailboxID, _objMsgMail.m_objMail_ID.m_objFolderID.m_strFolderID, _objMsgMail.m_objMail_ID.m_strMailID, iAttIndex.ToString());
                                 }
                                 _objAttachment.Attachment_ID.m_objItemType = IPMClassType.NOTE;
                                 if (!string.IsNullOrEmpty(strEmbItemName) && strEmbItemName.EndsWith(".eml")) strEmbItemName = strEmbItemName.Replace(".eml", "");
