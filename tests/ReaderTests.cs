@@ -192,6 +192,19 @@ namespace Tests
             Assert.Equal("f1", ((Attachment)Assert.Single(mail.Attachments)).Attachment_ID.m_objItemID.m_objFolderID.m_strFolderID);
         }
 
+        /// <summary>A daily task ending after 5 occurrences every 2 days from 3 June ends on 11 June.</summary>
+        [Fact]
+        public void DailyTaskEndingAfterOccurrences_EndsOnTheLastOne()
+        {
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(stream);
+            foreach (short value in new short[] { 0x3004, 0x3004, 0x200A, 0, 0 }) writer.Write(value);
+            foreach (int value in new[] { 0, 2 * 1440, 0, 0x2022, 5, 0, 0, 0, 0, 0, 0 }) writer.Write(value);
+            TaskItem task = new TaskItem { StartDate = new DateTime(2024, 6, 3) };
+            new TORTEZA.SysReader2Helper.SysReader2CommanMethods().setRecuurence(task, stream.ToArray());
+            Assert.Equal(new DateTime(2024, 6, 11), task.ObjectRecurrence.RecurrenceEndDate);
+        }
+
         [Fact]
         public void MaildirFolder_ReadsExtensionlessMailFiles()
         {

@@ -533,13 +533,14 @@ namespace TORTEZA.SysReader2Helper
             date = new DateTime(1601, 1, 1);
             try
             {
-                // EndBy takes the stored date at offset 46. EndAfter counts days from the start
-                // date, so a start of 3 June with Occurrence 5 gives 8 June. If neither flag is
-                // set, the end stays 1601-01-01.
+                // EndBy takes the stored date at offset 46. EndAfter takes the last occurrence,
+                // Occurrence - 1 intervals after the start date (a weekday series, whose interval
+                // is 0, steps one day), so a start of 3 June with Occurrence 5 and Interval 2 gives
+                // 11 June. If neither flag is set, the end stays 1601-01-01.
                 if (f_oRecurrence.DailyRecurrence.EndBy == true)
                     dtEndDate = date.AddDays(span.Days);
                 else if (f_oRecurrence.DailyRecurrence.EndAfter == true)
-                    dtEndDate = (f_oRecurrence.RecurrenceStartDate).AddDays(f_oRecurrence.DailyRecurrence.Occurrence);
+                    dtEndDate = (f_oRecurrence.RecurrenceStartDate).AddDays((f_oRecurrence.DailyRecurrence.Occurrence - 1) * Math.Max(f_oRecurrence.DailyRecurrence.Interval, 1));
                 m_EndBy = false;
             }
             catch (Exception p_exc)
