@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Aspose.Email.Mapi;
 using GalneVan.Tools.SysDataGridView;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.MsgEngine;
@@ -36,6 +38,27 @@ namespace Tests
             IReaderFactory2 l_factory = ReaderManager.GetReaderFactory(ReaderManager.GetFileType(l_path));
             Assert.IsType<MSGFactoryClass>(l_factory);
             Assert.Contains("Invalid license", Assert.Throws<Exception>(() => l_factory.CreateInstance(l_param, KEY)).Message);
+        }
+
+        /// <summary>
+        /// A contact's e-mail addresses are named properties of the address set, which the reader
+        /// finds by name whatever ids the file gives them.
+        /// </summary>
+        [Fact]
+        public void MsgReaderReadsAContactsEmailAddresses()
+        {
+            string l_path = Path.Combine(NewDir(), "c.msg");
+            using (MapiMessage l_msg = new MapiMessage())
+            {
+                foreach (Tuple<long, string> l_prop in new[] { Tuple.Create(0x8080L, "Ann"), Tuple.Create(0x8082L, "SMTP"), Tuple.Create(0x8083L, "ann@example.com"), Tuple.Create(0x8093L, "ann@work.example") })
+                    l_msg.Properties[(l_prop.Item1 << 16) | 0x1F] = (MapiProperty)Activator.CreateInstance(typeof(MapiNamedProperty), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                        new object[] { (l_prop.Item1 << 16) | 0x1F, Encoding.Unicode.GetBytes(l_prop.Item2), new Guid("00062004-0000-0000-C000-000000000046"), l_prop.Item1, null }, null);
+                l_msg.Save(l_path);
+            }
+            MSGReader l_reader = new MSGReader();
+            typeof(MSGReader).GetField("m_Mailbox", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(l_reader, new Mailbox(new MailboxID("r", "m"), "box"));
+            ContactItem l_contact = l_reader.getContactObj(new ContactID("r", "m", "f", "c"), "f", l_path, false, false, false, 0);
+            Assert.Equal(new[] { "ann@example.com", "SMTP", "Ann", "ann@work.example" }, new[] { l_contact.Email1Address, l_contact.Email1AddressType, l_contact.Email1DisplayName, l_contact.Email2Address });
         }
 
         /// <summary>Index node as PFCReader.readFolders reads it (134 bytes).</summary>

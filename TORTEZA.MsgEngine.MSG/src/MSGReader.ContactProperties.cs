@@ -72,22 +72,28 @@ namespace TORTEZA.MsgEngine
                 }
 
 
-                // From here on each field is a direct property read. The record takes whatever
-                // GetPropertyString returns for a property that is absent, with no fallback.
+                // From here on each field but the e-mail addresses is a direct property read. The
+                // record takes whatever GetPropertyString returns for a property that is absent,
+                // with no fallback.
                 l_tmpContactObj.JobTitle = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_TITLE_W);
                 l_tmpContactObj.WebPage = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_BUSINESS_HOME_PAGE_W);
 
-                l_tmpContactObj.Email1Address = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_OWNER_W);
-                l_tmpContactObj.Email1AddressType = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_TARGET_ADDRESS_W);
-                l_tmpContactObj.Email1DisplayName = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_HOME_MDB_W);
+                // The e-mail addresses are named properties of the contact, so they are matched
+                // by their object-model name rather than read by a fixed tag.
+                foreach (MapiNamedProperty l_namedProperty in p_asposeMailObj.NamedProperties.Values)
+                {
+                    if (l_namedProperty.Oom == "Email1Address") l_tmpContactObj.Email1Address = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email1AddressType") l_tmpContactObj.Email1AddressType = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email1DisplayName") l_tmpContactObj.Email1DisplayName = l_namedProperty.GetString();
 
-                l_tmpContactObj.Email2Address = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_AUTOREPLY_MESSAGE_W);
-                l_tmpContactObj.Email2AddressType = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_TARGET_ADDRESS_W);
-                l_tmpContactObj.Email2DisplayName = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_HOME_MTA_W);
+                    if (l_namedProperty.Oom == "Email2Address") l_tmpContactObj.Email2Address = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email2AddressType") l_tmpContactObj.Email2AddressType = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email2DisplayName") l_tmpContactObj.Email2DisplayName = l_namedProperty.GetString();
 
-                l_tmpContactObj.Email3Address = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_IS_MEMBER_OF_DL_T_W);
-                l_tmpContactObj.Email3AddressType = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_TARGET_ADDRESS_W);
-                l_tmpContactObj.Email3DisplayName = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_IS_MEMBER_OF_DL_T_W);
+                    if (l_namedProperty.Oom == "Email3Address") l_tmpContactObj.Email3Address = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email3AddressType") l_tmpContactObj.Email3AddressType = l_namedProperty.GetString();
+                    if (l_namedProperty.Oom == "Email3DisplayName") l_tmpContactObj.Email3DisplayName = l_namedProperty.GetString();
+                }
 
                 l_tmpContactObj.BusinessHomePage = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_BUSINESS_HOME_PAGE_W);
                 // The two values are joined with a single space. When both are missing the result

@@ -111,6 +111,7 @@ namespace Aspose.Email.Mapi
     {
         internal static readonly Guid PSETID_Appointment = new Guid("00062002-0000-0000-C000-000000000046");
         internal static readonly Guid PSETID_Task = new Guid("00062003-0000-0000-C000-000000000046");
+        internal static readonly Guid PSETID_Address = new Guid("00062004-0000-0000-C000-000000000046");
         internal static readonly Guid PSETID_Common = new Guid("00062008-0000-0000-C000-000000000046");
         internal static readonly Guid PSETID_Log = new Guid("0006200A-0000-0000-C000-000000000046");
         internal static readonly Guid PS_PUBLIC_STRINGS = new Guid("00020329-0000-0000-C000-000000000046");
@@ -124,6 +125,15 @@ namespace Aspose.Email.Mapi
             { PSETID_Task + "/8102", "PercentComplete" },
             { PSETID_Task + "/8105", "TaskDueDate" },
             { PSETID_Task + "/811F", "TaskOwner" },
+            { PSETID_Address + "/8080", "Email1DisplayName" },
+            { PSETID_Address + "/8082", "Email1AddressType" },
+            { PSETID_Address + "/8083", "Email1Address" },
+            { PSETID_Address + "/8090", "Email2DisplayName" },
+            { PSETID_Address + "/8092", "Email2AddressType" },
+            { PSETID_Address + "/8093", "Email2Address" },
+            { PSETID_Address + "/80A0", "Email3DisplayName" },
+            { PSETID_Address + "/80A2", "Email3AddressType" },
+            { PSETID_Address + "/80A3", "Email3Address" },
             { PSETID_Common + "/8502", "ReminderTime" },
             { PSETID_Common + "/8506", "Private" },
             { PSETID_Common + "/8516", "CommonStart" },
