@@ -42,10 +42,10 @@ namespace Tests
 
         /// <summary>
         /// A contact's e-mail addresses are named properties of the address set, which the reader
-        /// finds by name whatever ids the file gives them.
+        /// finds by name whatever ids the file gives them; its suffix and full name are fixed tags.
         /// </summary>
         [Fact]
-        public void MsgReaderReadsAContactsEmailAddresses()
+        public void MsgReaderReadsAContactsEmailAddressesAndNames()
         {
             string l_path = Path.Combine(NewDir(), "c.msg");
             using (MapiMessage l_msg = new MapiMessage())
@@ -53,12 +53,15 @@ namespace Tests
                 foreach (Tuple<long, string> l_prop in new[] { Tuple.Create(0x8080L, "Ann"), Tuple.Create(0x8082L, "SMTP"), Tuple.Create(0x8083L, "ann@example.com"), Tuple.Create(0x8093L, "ann@work.example") })
                     l_msg.Properties[(l_prop.Item1 << 16) | 0x1F] = (MapiProperty)Activator.CreateInstance(typeof(MapiNamedProperty), BindingFlags.Instance | BindingFlags.NonPublic, null,
                         new object[] { (l_prop.Item1 << 16) | 0x1F, Encoding.Unicode.GetBytes(l_prop.Item2), new Guid("00062004-0000-0000-C000-000000000046"), l_prop.Item1, null }, null);
+                foreach (Tuple<long, string> l_prop in new[] { Tuple.Create(0x0037001FL, "Ann Lee"), Tuple.Create(0x3A16001FL, "Acme"), Tuple.Create(0x3A05001FL, "Jr.") })
+                    typeof(MapiPropertyContainer).GetMethod("SetString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(l_msg, new object[] { l_prop.Item1, l_prop.Item2 });
                 l_msg.Save(l_path);
             }
             MSGReader l_reader = new MSGReader();
             typeof(MSGReader).GetField("m_Mailbox", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(l_reader, new Mailbox(new MailboxID("r", "m"), "box"));
             ContactItem l_contact = l_reader.getContactObj(new ContactID("r", "m", "f", "c"), "f", l_path, false, false, false, 0);
             Assert.Equal(new[] { "ann@example.com", "SMTP", "Ann", "ann@work.example" }, new[] { l_contact.Email1Address, l_contact.Email1AddressType, l_contact.Email1DisplayName, l_contact.Email2Address });
+            Assert.Equal(new[] { "Jr.", "Acme Ann Lee" }, new[] { l_contact.Suffix, l_contact.CompanyAndFullName });
         }
 
         /// <summary>Index node as PFCReader.readFolders reads it (134 bytes).</summary>

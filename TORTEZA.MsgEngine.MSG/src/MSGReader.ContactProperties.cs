@@ -98,7 +98,7 @@ namespace TORTEZA.MsgEngine
                 l_tmpContactObj.BusinessHomePage = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_BUSINESS_HOME_PAGE_W);
                 // The two values are joined with a single space. When both are missing the result
                 // is just " " or the literal text of two empty strings, never null.
-                l_tmpContactObj.CompanyAndFullName = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_COMPANY_NAME_W) + " " + p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_EXTENSION_ATTRIBUTE_8_W);
+                l_tmpContactObj.CompanyAndFullName = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_COMPANY_NAME_W) + " " + p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_SUBJECT_W);
 
 
                 // The combined address joins street, city, state, postal code and country with
@@ -221,7 +221,7 @@ namespace TORTEZA.MsgEngine
 
                 l_tmpContactObj.Title = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_DISPLAY_NAME_PREFIX_W);
 
-                l_tmpContactObj.Suffix = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_EMS_AB_DISPLAY_NAME_SUFFIX_W);
+                l_tmpContactObj.Suffix = p_asposeMailObj.GetPropertyString(0x3A05001F); // PR_GENERATION_W
 
                 l_tmpContactObj.ContactAccount = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_ACCOUNT_W);
 
