@@ -257,6 +257,29 @@ namespace Tests
         }
 
         /// <summary>
+        /// The paper preferences' font colour stays as it was when the colour picker is cancelled.
+        /// </summary>
+        [Fact]
+        public void PaperPreference_ColourPickerCancelled_KeepsTheFontColour()
+        {
+            using (ExportModule.UserControls.PaperPreference l_Paper = new ExportModule.UserControls.PaperPreference())
+            using (Timer l_Timer = new Timer())
+            {
+                Control l_Label = l_Paper.Controls.Find("sysLblFontColor", true)[0];
+                l_Label.Text = "Red";
+                l_Timer.Interval = 200;
+                l_Timer.Tick += delegate
+                {
+                    foreach (Form l_Form in Application.OpenForms.Cast<Form>().ToArray())
+                        l_Form.DialogResult = DialogResult.Cancel;
+                };
+                l_Timer.Start();
+                typeof(ExportModule.UserControls.PaperPreference).GetMethod("cmbx_pdf_fontcolor_Click", ANY).Invoke(l_Paper, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Red", l_Label.Text);
+            }
+        }
+
+        /// <summary>
         /// Writes a mail of p_strText as note.eml (or a file named p_strName) in a new folder of its own.
         /// </summary>
         private static string WriteMail(string p_strText, string p_strName = "note.eml")

@@ -217,9 +217,9 @@ namespace ExportModule.UserControls
                 colorDialog.AllowFullOpen = false;
                 colorDialog.AnyColor = false;
                 colorDialog.SolidColorOnly = false;
-                // The dialog result is not checked. On Cancel, Color keeps its last value, which
-                // then goes through the same check.
-                colorDialog.ShowDialog();
+                // A cancelled dialog keeps the current font colour.
+                if (colorDialog.ShowDialog() != DialogResult.OK)
+                    return;
                 if (checkColorType.IsMatch(colorDialog.Color.Name) == true)
                 {
                     SysUtil.ShowAlert("PrinoVex ", Settings.Constant.m_Product, "Note:- Only Black, Red, Green, Blue, Yellow, Aqua, Fuchsia Lime, Teal, Grey, Maroon, Purple, Navy, White, Silver and Olive colors are supported.", Choice.OK, IconType.Information);
