@@ -262,6 +262,7 @@ namespace Tests
         [Fact]
         public void PaperPreference_ColourPickerCancelled_KeepsTheFontColour()
         {
+            ExportModule.Classes.Commons.ClassObjects.ResourceStrManager = new SYSLocalLibrary.ClassResourceManager("ExportModule.ExportModule", typeof(ExportModule.ExportOptionView).Assembly);
             using (ExportModule.UserControls.PaperPreference l_Paper = new ExportModule.UserControls.PaperPreference())
             using (Timer l_Timer = new Timer())
             {
@@ -276,6 +277,45 @@ namespace Tests
                 l_Timer.Start();
                 typeof(ExportModule.UserControls.PaperPreference).GetMethod("cmbx_pdf_fontcolor_Click", ANY).Invoke(l_Paper, new object[] { null, EventArgs.Empty });
                 Assert.Equal("Red", l_Label.Text);
+            }
+        }
+
+        /// <summary>
+        /// Validate checks the live-exchange user with the credentials set at the time: after the
+        /// export settings replace them, a second Validate uses the new ones (the address taken
+        /// into the mailbox table is the new credentials').
+        /// </summary>
+        [Fact]
+        public void UserValidation_SecondValidate_UsesTheCurrentCredentials()
+        {
+            // The export options' captions, as the options window sets them before its controls.
+            ExportModule.Classes.Commons.ClassObjects.ResourceStrManager = new SYSLocalLibrary.ClassResourceManager("ExportModule.ExportModule", typeof(ExportModule.ExportOptionView).Assembly);
+            ExportModule.Settings.ExportAs l_Was = ExportModule.ExportOptionView.ExpAs;
+            System.Data.DataTable l_Table = new System.Data.DataTable();
+            l_Table.Columns.Add("User SMTP Address");
+            l_Table.Rows.Add("");
+            ExportModule.Settings.GeneralSettings.m_dtMailboxInfo = l_Table;
+            ExportModule.ExportOptionView.ExpAs = ExportModule.Settings.ExportAs.EXCHANGE;
+            try
+            {
+                using (ExportModule.UserControls.UserValidationControl l_Control = new ExportModule.UserControls.UserValidationControl())
+                {
+                    l_Control.Controls.Find("sysTextBoxSamActName", true)[0].Text = "bob";
+                    l_Control.Controls.Find("sysTxtPass", true)[0].Text = "secret";
+                    foreach (string l_strAddress in new[] { "first@example.com", "second@example.com" })
+                    {
+                        ExportModule.Settings.GeneralSettings.m_objExchangeUserCredentials = new TORTEZA.Writer.SysWriterCommon.ExchangeUserCredentials();
+                        ExportModule.Settings.GeneralSettings.m_objExchangeUserCredentials.ExchangeActDirIP = "127.0.0.1";
+                        ExportModule.Settings.GeneralSettings.m_objExchangeUserCredentials.UserSMTPAdd = l_strAddress;
+                        l_Control.GetType().GetMethod("sysBtnValidate_Click", ANY).Invoke(l_Control, new object[] { null, EventArgs.Empty });
+                        Assert.Equal(l_strAddress, l_Table.Rows[0]["User SMTP Address"]);
+                    }
+                }
+            }
+            finally
+            {
+                ExportModule.ExportOptionView.ExpAs = l_Was;
+                ExportModule.Settings.GeneralSettings.m_objExchangeUserCredentials = null;
             }
         }
 

@@ -215,11 +215,9 @@ namespace ExportModule.UserControls
             try
             {
 
-                // The presenter is built once, with the credentials and ExpAs from the first call.
-                // Later calls reuse it, even if the user switches export type or the credentials
-                // object is replaced.
-                if (f_objUserValidationControlPresenter == null)
-                    this.f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportModule.ExportOptionView.ExpAs);
+                // The presenter is built on each call, with this call's credentials and ExpAs, so
+                // a switched export type or replaced credentials object is what gets validated.
+                this.f_objUserValidationControlPresenter = new UserValidationControlPresenter(p_objExchangeUserCredentials, ExportModule.ExportOptionView.ExpAs);
 
                 ValidateUserParam objValidateUserParam = new ValidateUserParam();
                 // Both expressions compare "false" with "true" and so always give false. The
