@@ -569,8 +569,16 @@ namespace PrinterWriter
                 FilePath = Path.Combine(TempStoragePath, FilePath + attachment.Extension);
                 if (!File.Exists(FilePath))
                     File.WriteAllBytes(FilePath, attachment.AsArray);
-                // The result is ignored; PrintFile removes the written file after printing.
-                this.PrintFile(FilePath);
+                // A PDF prints through PrintFile, which removes the written file after printing (the
+                // result is ignored); any other file goes to the print process's Print or PrintTo
+                // verb, and is kept, as the program that prints it opens it after Start returns.
+                if (string.Equals(Path.GetExtension(FilePath), ".pdf", StringComparison.OrdinalIgnoreCase))
+                    this.PrintFile(FilePath);
+                else
+                {
+                    m_PrintProcess.StartInfo.FileName = FilePath;
+                    m_PrintProcess.Start();
+                }
             }
             catch (Exception ex)
             {
