@@ -221,7 +221,7 @@ namespace TORTEZA.MsgEngine
 
                 l_tmpContactObj.Title = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_DISPLAY_NAME_PREFIX_W);
 
-                l_tmpContactObj.Suffix = p_asposeMailObj.GetPropertyString(0x3A05001F); // PR_GENERATION_W
+                l_tmpContactObj.Suffix = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_GENERATION_W);
 
                 l_tmpContactObj.ContactAccount = p_asposeMailObj.GetPropertyString(MapiPropertyTag.PR_ACCOUNT_W);
 

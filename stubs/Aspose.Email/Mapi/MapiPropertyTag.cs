@@ -28,6 +28,7 @@ namespace Aspose.Email.Mapi
 
         public const long PR_ACCOUNT_W = 0x3A00001F;
         public const long PR_CALLBACK_TELEPHONE_NUMBER_W = 0x3A02001F;
+        public const long PR_GENERATION_W = 0x3A05001F;
         public const long PR_GIVEN_NAME_W = 0x3A06001F;
         public const long PR_BUSINESS_TELEPHONE_NUMBER_W = 0x3A08001F;
         public const long PR_HOME_TELEPHONE_NUMBER_W = 0x3A09001F;
