@@ -123,6 +123,8 @@ namespace Tests
             // Without an end date the weekly rule carries INTERVAL instead of UNTIL.
             Assert.Contains("RRULE:FREQ=WEEKLY;INTERVAL=2;BYDAY=FR;\r\n", l_strText);
             Assert.Contains("\r\nCLASS:PRIVATE\r\n", l_strText);
+            // The non-recurring event gets no rule line, not a lone ";".
+            Assert.DoesNotContain("\r\n;\r\n", l_strText);
 
             // A second separate file of the same name gets "(1)".
             Assert.True(l_objWriter.AddItem(l_objFolder, Params(Appointment("A"), l_strFolder, "Same")));

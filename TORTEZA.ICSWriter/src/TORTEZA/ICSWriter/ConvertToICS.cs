@@ -252,9 +252,12 @@ namespace TORTEZA.ICSWriter
                         m_strIcsText = m_strIcsText + "LOCATION:" + m_objAppoitment.Location + "\r\n";
 
                         m_strIcsText += getChairData();
-                        // The ";\r\n" is always added. When the appointment does not recur,
-                        // getReccurringData returns null and only ";\r\n" is written.
-                        m_strIcsText = m_strIcsText + getReccurringData() + ";\r\n";
+                        // Daily, weekly and yearly by-week-day rules end without a line break,
+                        // so ";\r\n" closes their line. A non-recurring appointment, or a rule
+                        // that already ends its line, gets nothing more.
+                        m_strIcsText += getReccurringData();
+                        if (!m_strIcsText.EndsWith("\r\n"))
+                            m_strIcsText += ";\r\n";
 
                         m_strIcsText += "TRANSP:OPAQUE\r\n";
 
