@@ -133,6 +133,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ICS_SingleFile_KeepsEventsOfFileWithoutEndMarker()
+        {
+            string l_strFolder = NewFolder();
+            File.WriteAllText(l_strFolder + "\\Box.ics", "BEGIN:VCALENDAR\r\nBEGIN:VEVENT\r\nSUMMARY:Old\r\nEND:VEVENT\r\n");
+            IWriter l_objWriter = Load("TORTEZA.ICSWriter.dll", "ICSWriterFactory", l_strFolder);
+            Folder l_objFolder = new Folder();
+            l_objFolder.m_strMailboxName = "Box";
+            CreateParams l_objParams = Params(Appointment("New"), l_strFolder, "x");
+            l_objParams.ExportIntoSingleICS = true;
+            Assert.True(l_objWriter.AddItem(l_objFolder, l_objParams));
+            string l_strText = File.ReadAllText(l_strFolder + "\\Box.ics");
+            Assert.StartsWith("BEGIN:VCALENDAR\r\nBEGIN:VEVENT\r\nSUMMARY:Old\r\n", l_strText);
+            Assert.Contains("SUMMARY;LANGUAGE=en-us:New\r\n", l_strText);
+        }
+
+        [Fact]
         public void ICS_NonAppointment_RaisesFailure()
         {
             string l_strFolder = NewFolder();

@@ -181,13 +181,12 @@ namespace TORTEZA.ICSWriter
 
                                 // To append, the file text up to the last "END:VCALENDAR\r\n" is
                                 // kept and the new event opens inside the same calendar, so one
-                                // VCALENDAR wraps every event. If the marker is missing,
-                                // m_strIcsText stays null and the old content is not carried over.
+                                // VCALENDAR wraps every event. If the marker is missing, the
+                                // whole old text is kept and the new event follows it.
                                 int lastindex = strICS.LastIndexOf("END:VCALENDAR\r\n");
-                                if (lastindex != -1)
-                                {
-                                    m_strIcsText = strICS.Substring(0, lastindex) + "\r\nBEGIN:VEVENT\r\nDTSTAMP:" + changeDatetimeFormat(m_objAppoitment.Start, false) + "\r\n";
-                                }
+                                if (lastindex == -1)
+                                    lastindex = strICS.Length;
+                                m_strIcsText = strICS.Substring(0, lastindex) + "\r\nBEGIN:VEVENT\r\nDTSTAMP:" + changeDatetimeFormat(m_objAppoitment.Start, false) + "\r\n";
                                 // The old file must be removed because addToFile appends. Without
                                 // this, the kept prefix would appear twice in the rewritten file.
                                 if (File.Exists(l_strFolderPath))
