@@ -149,6 +149,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ICS_CustomName_TakenGoesInsideFolder()
+        {
+            string l_strFolder = NewFolder();
+            AppointmentItem l_objApp = Appointment("Named");
+            new TORTEZA.ICSWriter.ConvertToICS(l_objApp, "Plan").str_CreateICSText(l_strFolder);
+            Assert.Equal(l_strFolder + "\\Plan(1).ics", new TORTEZA.ICSWriter.ConvertToICS(l_objApp, "Plan").str_CreateICSText(l_strFolder));
+            Assert.Contains("SUMMARY;LANGUAGE=en-us:Named\r\n", File.ReadAllText(l_strFolder + "\\Plan(1).ics"));
+        }
+
+        [Fact]
         public void ICS_NonAppointment_RaisesFailure()
         {
             string l_strFolder = NewFolder();

@@ -573,11 +573,11 @@ namespace TORTEZA.ICSWriter
                     l_sFilePath = p_DestinationFolder + @"\" + l_objRandom.Next().ToString() + ".ics";
                 }
                 // The loop picks the first free name by counting: base "(1).ics", then "(2).ics",
-                // and so on. The counter is always added to p_DestinationFolder, even when a
-                // custom name was used.
+                // and so on. The base is the custom name inside the folder when one was given,
+                // else p_DestinationFolder.
                 while (File.Exists(l_sFilePath))
                 {
-                    l_sFilePath = p_DestinationFolder + "(" + Convert.ToString(l_iCopyNumber = l_iCopyNumber + 1) + ").ics";
+                    l_sFilePath = (string.IsNullOrEmpty(m_strIcsFileNameWithExt) ? p_DestinationFolder : p_DestinationFolder + @"\" + m_strIcsFileNameWithExt) + "(" + Convert.ToString(l_iCopyNumber = l_iCopyNumber + 1) + ").ics";
                 }
 
                 // The empty file is created here so the name is taken before any text is written.
