@@ -415,6 +415,7 @@ namespace TORTEZA.ICSWriter
             {
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, "ConvertToICS class -> CreateICSText(): " + ex.Message);
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, "Stack Strace :: " + ex.StackTrace);
+                FilePath = null;
             }
             return FilePath;
         }
@@ -522,8 +523,8 @@ namespace TORTEZA.ICSWriter
         
         #region private methods
         /// <summary>
-        /// Appends to the file, creating it if absent. Failures are only logged, so a caller cannot
-        /// tell that a write failed.
+        /// Appends to the file, creating it if absent. A failure is logged and rethrown, so the
+        /// caller's catch reports the item as not written.
         /// </summary>
         private void addToFile(string f_FileName, string f_IcsText)
         {
@@ -539,6 +540,7 @@ namespace TORTEZA.ICSWriter
             {
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, "ConvertToICS class -> SaveIcs() : " + ex.Message);
                 m_objLogFile.LogError(CLASS_NAME, METHOD_NAME, "Stack Strace :: " + ex.StackTrace);
+                throw;
             }
         }
 
