@@ -287,6 +287,38 @@ namespace Tests
         }
 
         /// <summary>
+        /// Export Selected after Down exports the row that Down opened, not the row of the last
+        /// mouse click (here none, so "One").
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.CalendarsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.TasksViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.NotesViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls.JournalsViewUserControl))]
+        public void ItemList_ExportAfterDownKey_ExportsTheRowMovedTo(System.Type listType)
+        {
+            using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
+            {
+                Control list = (Control)System.Activator.CreateInstance(listType, ItemListColumns());
+                var grid = ShowItemList(form, list);
+                var any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                string exported = null;
+                System.Action<object> open = o => { };
+                System.Action<object, int, int> export = (o, r, c) => exported = ((GenericItemID)o).m_strGenericID;
+                var opened = listType.GetEvents().First(v => v.Name.StartsWith("eGet"));
+                opened.AddEventHandler(list, System.Delegate.CreateDelegate(opened.EventHandlerType, open.Target, open.Method));
+                var exporting = listType.GetEvent("eve_del_Export_From_Grid");
+                exporting.AddEventHandler(list, System.Delegate.CreateDelegate(exporting.EventHandlerType, export.Target, export.Method));
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+
+                listType.GetMethod("ProcessCmdKey", any).Invoke(list, new object[] { new Message(), Keys.Down });
+                listType.GetMethod("sysBtnExport_Click", any).Invoke(list, new object[] { null, System.EventArgs.Empty });
+
+                Assert.Equal("Two", exported);
+            }
+        }
+
+        /// <summary>
         /// The columns an item list needs: its tick box, a text, the item's id and the deleted flag.
         /// </summary>
         private static System.Data.DataTable ItemListColumns()
@@ -300,13 +332,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// Shows the list in the form with the unticked rows "One" and "Two", and gives its grid.
+        /// Shows the list in the form with the unticked rows "One" and "Two" (their ids named alike),
+        /// and gives its grid.
         /// </summary>
         private static GalneVan.Tools.SysDataGridView.SysDataGridView ShowItemList(Form form, Control list)
         {
             var rows = ItemListColumns();
-            rows.Rows.Add(false, "One", null, false);
-            rows.Rows.Add(false, "Two", null, false);
+            rows.Rows.Add(false, "One", new MailID { m_strGenericID = "One" }, false);
+            rows.Rows.Add(false, "Two", new MailID { m_strGenericID = "Two" }, false);
             list.Dock = DockStyle.Fill;
             form.Controls.Add(list);
             form.Show(); // the list makes its header box when it is first shown

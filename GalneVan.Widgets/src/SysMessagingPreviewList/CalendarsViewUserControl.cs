@@ -530,6 +530,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         f_CalendarObj = this.sysDataGridViewCalendar.Rows[e.RowIndex].Cells["Tag"].Value;
                         this.eGetCalendarObject(f_CalendarObj);
                     }
+                    // The row opened (by a click, an arrow key or a new folder's first row) is the
+                    // one that Export Selected exports.
+                    this.RowIndex = e.RowIndex;
 
                     sysDataGridViewCalendar.Focus();
                 }
@@ -591,8 +594,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 }
 
                 // The export button is disabled first and re-enabled only when a row from an
-                // earlier mouse click is recorded. RowIndex keeps its last value across key
-                // presses.
+                // earlier mouse click or the row opened is recorded. RowIndex follows the row an
+                // arrow key opens.
                 this.sysBtnExport.Enabled = false;
                 this.m_bIsExportSelected = false;
 
@@ -601,9 +604,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
 
                 if (e.KeyCode == Keys.Up)
                 {
-                    // ColumnIndex and RowIndex here are the values stored by the last mouse click,
-                    // not the keyboard target. The Up key therefore resyncs the header for the row
-                    // that was last clicked.
+                    // ColumnIndex here is the value stored by the last mouse click and RowIndex the
+                    // row opened, which the key has moved to. The Up key therefore resyncs the
+                    // header for that row when the last click was in the tick column.
                     if (ColumnIndex == this.sysDataGridViewCalendar.Columns["Select All"].Index)
                     {
                         if (Convert.ToBoolean(this.sysDataGridViewCalendar[ColumnIndex, RowIndex].Value))
@@ -994,8 +997,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
             string strMethodName = "sysBtnExport_Click";
             try
             {
-                // This exports the item of the last clicked row, not every checked row. RowIndex
-                // starts at 0, so before any click it refers to row 0.
+                // This exports the item of the row last opened or right-clicked, not every
+                // checked row. RowIndex starts at 0, so before any click it refers to row 0.
                 if (eve_del_Export_From_Grid != null)
                     eve_del_Export_From_Grid(this.sysDataGridViewCalendar["Tag", RowIndex].Value, this.RowIndex, this.ColumnIndex);
             }

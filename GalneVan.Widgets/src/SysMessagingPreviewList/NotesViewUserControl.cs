@@ -476,6 +476,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         f_NotesObj = sysDataGridViewNotes.Rows[e.RowIndex].Cells["Tag"].Value;
                         eGetNoteObject(f_NotesObj);
                     }
+                    // The row opened (by a click, an arrow key or a new folder's first row) is the
+                    // one that Export Selected exports.
+                    RowIndex = e.RowIndex;
                     sysDataGridViewNotes.Focus();
                 }
                 catch (Exception ex)

@@ -528,6 +528,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                         f_TaskObject = sysDataGridViewTasks.Rows[e.RowIndex].Cells["Tag"].Value;
                         eGetTaskObject(f_TaskObject);
                     }
+                    // The row opened (by a click, an arrow key or a new folder's first row) is the
+                    // one that Export Selected exports.
+                    this.RowIndex = e.RowIndex;
                     sysDataGridViewTasks.Focus();
                 }
                 catch (Exception ex)
@@ -646,16 +649,16 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                     }
                 }
 
-                // Export becomes available again only when a row was hit last, since RowIndex is
-                // updated only by mouse clicks.
+                // Export becomes available again only when a row was hit or opened last, since
+                // RowIndex is updated by mouse clicks and by the row opened.
                 this.sysBtnExport.Enabled = false;
                 m_bIsExportSelected = false;
 
                 if (RowIndex >= 0)
                     this.sysBtnExport.Enabled = true;
 
-                // Up re-checks the header state using the RowIndex and ColumnIndex stored at the
-                // last mouse click, not the current cell.
+                // Up re-checks the header state using the ColumnIndex stored at the last mouse
+                // click and the RowIndex of the row opened, which the key has moved to.
                 if (e.KeyCode == Keys.Up)
                 {
                         if (ColumnIndex == this.sysDataGridViewTasks.Columns["Select All"].Index)
@@ -1016,8 +1019,8 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
         }
 
         /// <summary>
-        /// Exports the task in the row of the last mouse click. The button is enabled only after a
-        /// click hits a row.
+        /// Exports the task in the row last opened or right-clicked. The button is enabled only
+        /// after a click hits a row.
         /// </summary>
         private void sysBtnExport_Click(object sender, EventArgs e)
         {

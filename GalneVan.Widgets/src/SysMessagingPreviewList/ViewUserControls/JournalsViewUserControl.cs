@@ -205,7 +205,7 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                 }
 
                 // The Export button is enabled only while RowIndex holds a non-negative row, which
-                // was last set by a mouse click.
+                // was last set by a mouse click or by the row opened.
                 this.sysBtnExport.Enabled = false;
                 m_bIsExportSelected = false;
                 if (RowIndex >= 0)
@@ -213,8 +213,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
 
                 if (e.KeyCode == Keys.Up)
                 {
-                    // RowIndex and ColumnIndex come from the last mouse click, not from the key
-                    // press. So Up re-evaluates the header box against the clicked cell.
+                    // ColumnIndex comes from the last mouse click and RowIndex from the row opened,
+                    // which the key has moved to. So Up re-evaluates the header box against that
+                    // row when the last click was in the tick column.
                     if (ColumnIndex == this.sysDataGridViewJournals.Columns["Select All"].Index)
                     {
                         if (Convert.ToBoolean(this.sysDataGridViewJournals[ColumnIndex, RowIndex].Value))
@@ -633,6 +634,9 @@ namespace GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls
                         f_JournalObject = sysDataGridViewJournals.Rows[e.RowIndex].Cells["Tag"].Value;
                         eGetJournalObject(f_JournalObject);
                     }
+                    // The row opened (by a click, an arrow key or a new folder's first row) is the
+                    // one that Export Selected exports.
+                    RowIndex = e.RowIndex;
                     // Focus goes back to the grid so the keyboard shortcuts keep reaching
                     // ProcessCmdKey.
                     sysDataGridViewJournals.Focus();
