@@ -319,6 +319,34 @@ namespace Tests
         }
 
         /// <summary>
+        /// A row added one at a time while the header box is partly ticked keeps the other rows'
+        /// ticks; the box went to Unchecked and its CheckedChanged cleared every row.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.MailsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ContactsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.CalendarsViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.TasksViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.NotesViewUserControl))]
+        [InlineData(typeof(GalneVan.Widgets.SysMessagingPreviewList.ViewUserControls.JournalsViewUserControl))]
+        public void ItemList_RowAddedWhilePartlyTicked_KeepsTheTicks(System.Type listType)
+        {
+            using (Form form = new Form { Size = new System.Drawing.Size(800, 400) })
+            {
+                Control list = (Control)System.Activator.CreateInstance(listType, ItemListColumns());
+                var grid = ShowItemList(form, list);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                listType.GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { new Message(), Keys.Space });
+                Assert.Equal(CheckState.Indeterminate, grid.Controls.OfType<CheckBox>().First().CheckState);
+
+                grid.m_dtCacheSource.Rows.Add(false, "Three", null, false);
+                grid.UpdateSysGridView();
+
+                Assert.True((bool)grid.m_dtCacheSource.Rows[0]["Select All"]);
+            }
+        }
+
+        /// <summary>
         /// The columns an item list needs: its tick box, a text, the item's id and the deleted flag.
         /// </summary>
         private static System.Data.DataTable ItemListColumns()

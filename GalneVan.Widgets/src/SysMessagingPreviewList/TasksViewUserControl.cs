@@ -825,6 +825,10 @@ namespace GalneVan.Widgets.SysMessagingPreviewList
                 {
                     try
                     {
+                        // A partly ticked box is set from code here, so its CheckedChanged must not
+                        // rewrite the ticks of every row; CheckStateChanged raises the flag again.
+                        if (m_CkBox.CheckState == CheckState.Indeterminate)
+                            ProcessChkedChange = false;
                         m_CkBox.Checked = CKBoxValue;
                         if (CKBoxValue)
                             m_CkBox.CheckState = CheckState.Checked;
