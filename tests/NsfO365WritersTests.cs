@@ -63,6 +63,46 @@ namespace Tests
         }
 
         /// <summary>
+        /// A template that cannot be copied to the destination gives no database, so nothing is
+        /// written into the mail, names or journal template itself.
+        /// </summary>
+        [Fact]
+        public void NsfWriter_TemplateCopyFails_GivesNoDatabase()
+        {
+            FakeNotes l_objNotes = new FakeNotes();
+            l_objNotes.Fail = true;
+            object l_objWriter = NsfWriter(Path.Combine(Path.GetTempPath(), "nsf_" + Guid.NewGuid().ToString("N"), "Box"), l_objNotes);
+            try
+            {
+                Assert.Null(NsfCall(l_objWriter, "createJournalNSF", false));
+                Assert.Null(NsfCall(l_objWriter, "createNameNSF", false));
+                Assert.Null(NsfCall(l_objWriter, "createNSF", false));
+                Assert.Null(NsfCall(l_objWriter, "createNSF", false, Mode.SingleNSF));
+            }
+            finally
+            {
+                NsfWriter(null, null);
+            }
+        }
+
+        /// <summary>The NSF writer, unbuilt, with its mail path and base name set and the given Notes session.</summary>
+        private static object NsfWriter(string p_strMail, FakeNotes p_objNotes)
+        {
+            Type l_objType = typeof(TORTEZA.NSFWriter.NSFWriterFactory).Assembly.GetType("TORTEZA.NSFWriter.LN8_5Writer");
+            object l_objWriter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(l_objType);
+            System.Reflection.BindingFlags l_flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            l_objType.GetField("m_DestionationPath", l_flags).SetValue(l_objWriter, p_strMail);
+            l_objType.GetField("m_NSFFile", l_flags).SetValue(l_objWriter, "Box");
+            l_objType.GetField("m_LotusNotesSession", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, p_objNotes);
+            return l_objWriter;
+        }
+
+        private static object NsfCall(object p_objWriter, string p_strMethod, params object[] p_objArgs)
+        {
+            return Array.Find(p_objWriter.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic), m => m.Name == p_strMethod && m.GetParameters().Length == p_objArgs.Length).Invoke(p_objWriter, p_objArgs);
+        }
+
+        /// <summary>
         /// The Office 365 writer (044): its constructor's licence check refuses, so the factory
         /// gives no writer, even with impersonation and an admin name, where a built writer would
         /// be handed back whatever the sign-in gave.
@@ -150,13 +190,14 @@ namespace Tests
         private class FakeNotes : Domino.NotesSession, Domino.NotesDatabase
         {
             public string CopiedTo;
+            public bool Fail;
             public string FilePath { get { return CopiedTo; } }
             public string Title { get; set; }
             public void Initialize(string Password) { }
             public string GetEnvironmentString(string Name, bool IsSystem) { return ""; }
             public Domino.NotesDatabase GetDatabase(string Server, string DbFile, bool CreateOnFail) { return this; }
             public Domino.NotesStream CreateStream() { return null; }
-            public Domino.NotesDatabase CreateCopy(string Server, string DbFile, int MaxSize) { CopiedTo = DbFile; return this; }
+            public Domino.NotesDatabase CreateCopy(string Server, string DbFile, int MaxSize) { if (Fail) throw new System.Runtime.InteropServices.COMException("copy failed"); CopiedTo = DbFile; return this; }
             public Domino.NotesDocument CreateDocument() { return null; }
             public Domino.NotesView GetView(string Name) { return null; }
             public void EnableFolder(string Folder) { }

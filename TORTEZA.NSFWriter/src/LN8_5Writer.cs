@@ -1224,6 +1224,9 @@ namespace TORTEZA.NSFWriter
             }
             catch (Exception objException)
             {
+                // A template that was not copied is not returned, so no item is written into it.
+                if (nsfTemplate != null && nsfCopy == null)
+                    nsfLocBox = null;
                 m_objLogFile.LogError("LN8_5Writer", "createNSF", objException);
                 if (objException.Message.Contains("Insufficient disk space"))
                 {
@@ -1343,13 +1346,16 @@ namespace TORTEZA.NSFWriter
             }
             catch (Exception exObj)
             {
+                // A template that was not copied is not returned, so no item is written into it.
+                if (nsfTemplate != null && nsfCopy == null)
+                    nsfLocBox = null;
                 m_objLogFile.LogError("LN8_5Writer", exceptionHeader, exObj);
                 if (exObj.Message.Contains("Insufficient disk space"))
                 {
                     if (eDriveFullInfo != null)
                         eDriveFullInfo();
                     // On disk-full this overload returns null after notifying listeners. For other
-                    // errors it returns whatever was built before the failure.
+                    // errors it returns whatever was built before the failure, but no template.
                     return null;
                 }
             }
@@ -1420,6 +1426,9 @@ namespace TORTEZA.NSFWriter
             }
             catch (Exception objException)
             {
+                // A template that was not copied is not returned, so no item is written into it.
+                if (nsfTemplate != null && nsfCopy == null)
+                    nsfLocBox = null;
                 m_objLogFile.LogError("LN8_5Writer", "createNameNSF", objException);
             }
 
@@ -1470,8 +1479,8 @@ namespace TORTEZA.NSFWriter
 
                         try
                         {                                                                                                              
-                            // A failed copy is swallowed. The method then returns the template
-                            // database itself, and entries would be written there.
+                            // A failed copy returns no database, so no entry is written into
+                            // the template itself.
                             nsfCopy = nsfLocBox.CreateCopy("", destPath, CommonMessageLiterals.Size);
                             nsfCopy.Title = CommonMessageLiterals.NSFJournalTittle;
                             nsfLocBox = nsfCopy;
@@ -1479,7 +1488,8 @@ namespace TORTEZA.NSFWriter
                         }
                         catch (Exception exObj)
                         {
-
+                            nsfLocBox = nsfCopy;
+                            m_objLogFile.LogError("LN8_5Writer", "createJournalNSF", exObj);
                         }
                     }
                     else
