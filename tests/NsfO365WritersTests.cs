@@ -85,6 +85,39 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A mail that is not written is reported so: an unread mail whose save fails, and a mail
+        /// with its EML file given to a writer in HTML mode, which writes no EML file.
+        /// </summary>
+        [Fact]
+        public void NsfWriter_MailNotWritten_ReportsFalse()
+        {
+            object l_objWriter = NsfWriter(Path.Combine(Path.GetTempPath(), "Box"), null);
+            TORTEZA.SysMessagingItems.Mail l_objMail = new TORTEZA.SysMessagingItems.Mail();
+            l_objMail.Subject = "Hello";
+            l_objMail.UnRead = true;
+            FakeDoc l_objDoc = new FakeDoc();
+            l_objDoc.Fail = true;
+
+            Assert.False((bool)NsfCall(l_objWriter, "assigningPropertiesToMailDoc", l_objDoc, l_objMail, "Inbox", "Inbox"));
+
+            l_objWriter.GetType().GetField("m_IsHTML", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(l_objWriter, true);
+            Assert.False((bool)NsfCall(l_objWriter, "writeEMLtoNSF", l_objMail, "Hello.eml", "Inbox"));
+        }
+
+        /// <summary>A Notes document that keeps the last value of each item; a failing one cannot be saved.</summary>
+        private class FakeDoc : Domino.NotesDocument
+        {
+            public bool Fail;
+            public System.Collections.Generic.Dictionary<string, object> Items = new System.Collections.Generic.Dictionary<string, object>();
+            public object AppendItemValue(string ItemName, object Value) { Items[ItemName] = Value; return null; }
+            public Domino.NotesRichTextItem CreateRichTextItem(string Name) { return null; }
+            public Domino.NotesMIMEEntity CreateMIMEEntity(string ItemName) { return null; }
+            public bool ComputeWithForm(bool DoDataTypes, bool RaiseError) { return true; }
+            public bool Save(bool Force, bool MakeResponse, bool MarkRead) { if (Fail) throw new System.Runtime.InteropServices.COMException("save failed"); return true; }
+            public void PutInFolder(string Folder) { }
+        }
+
         /// <summary>The NSF writer, unbuilt, with its mail path and base name set and the given Notes session.</summary>
         private static object NsfWriter(string p_strMail, FakeNotes p_objNotes)
         {

@@ -1007,7 +1007,8 @@ namespace TORTEZA.NSFWriter
                 {                    
                     if (!string.IsNullOrEmpty(p_strFolder))
                     {
-                        // In HTML mode nothing is written here, and IsValid stays true.
+                        // In HTML mode nothing is written here, so the mail is reported as not
+                        // written.
                         if (!m_IsHTML)
                         {
                             objMailManipulator = new MailManipulator();
@@ -1025,8 +1026,7 @@ namespace TORTEZA.NSFWriter
                                 {
                                     // The mail passed in by the caller is written, not objMail.
                                     // The mapping step only decides whether the write goes ahead.
-                                    writeMailToNsf(p_objMail, p_strFolder);
-                                    IsValid = true;
+                                    IsValid = writeMailToNsf(p_objMail, p_strFolder);
                                    
 
                                 }
@@ -1041,6 +1041,11 @@ namespace TORTEZA.NSFWriter
                                 IsValid = false;
                                 m_objLogFile.LogInformation("unsuccesfull conversion eml to mail object(sysmesagingitem)");
                             }
+                        }
+                        else
+                        {
+                            IsValid = false;
+                            m_objLogFile.LogInformation("MethodwriteEMLtoNSF writes no EML file in HTML mode");
                         }
                     }
                     else
@@ -2592,6 +2597,8 @@ namespace TORTEZA.NSFWriter
                             }
                             catch (Exception ex)
                             {                                
+                                isValid = false;
+                                m_objLogFile.LogError("LN8_5Writer", "assigningPropertiesToMailDoc", ex);
                             }
                         }
                         else
