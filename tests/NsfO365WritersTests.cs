@@ -105,6 +105,36 @@ namespace Tests
             Assert.False((bool)NsfCall(l_objWriter, "writeEMLtoNSF", l_objMail, "Hello.eml", "Inbox"));
         }
 
+        /// <summary>
+        /// A single appointment is not marked as repeating; a monthly one by weekday gets its
+        /// week and day ("2.1"), and one by date its day of the month.
+        /// </summary>
+        [Fact]
+        public void NsfWriter_Appointments_GetTheirRepeatPattern()
+        {
+            object l_objWriter = NsfWriter(Path.Combine(Path.GetTempPath(), "Box"), null);
+            FakeDoc l_objDoc = new FakeDoc();
+            NsfCall(l_objWriter, "setReccurringEntries", l_objDoc, new TORTEZA.SysMessagingItems.AppointmentItem());
+            Assert.False(l_objDoc.Items.ContainsKey("Repeats"));
+
+            TORTEZA.SysMessagingItems.AppointmentItem l_objApp = new TORTEZA.SysMessagingItems.AppointmentItem();
+            l_objApp.RecurrenceObject = new TORTEZA.SysMessagingItems.Recurrence();
+            l_objApp.RecurrenceObject.RecurrencePattern = TORTEZA.SysMessagingItems.RecType.Monthly;
+            l_objApp.RecurrenceObject.MonthlyRecurrence = new TORTEZA.SysMessagingItems.Monthly();
+            l_objApp.RecurrenceObject.MonthlyRecurrence.RecSubType = TORTEZA.SysMessagingItems.RecSubType.Week;
+            l_objApp.RecurrenceObject.MonthlyRecurrence.Week_Day = "2.1";
+            l_objApp.RecurrenceObject.MonthlyRecurrence.DayOfMonth = "15";
+            NsfCall(l_objWriter, "setReccurringEntries", l_objDoc, l_objApp);
+            Assert.Equal("1", l_objDoc.Items["Repeats"]);
+            Assert.Equal("MP", l_objDoc.Items["RepeatUnit"]);
+            Assert.Equal("2.1", l_objDoc.Items["RepeatAdjust"]);
+
+            l_objApp.RecurrenceObject.MonthlyRecurrence.RecSubType = TORTEZA.SysMessagingItems.RecSubType.Day;
+            NsfCall(l_objWriter, "setReccurringEntries", l_objDoc, l_objApp);
+            Assert.Equal("MD", l_objDoc.Items["RepeatUnit"]);
+            Assert.Equal("15", l_objDoc.Items["RepeatAdjust"]);
+        }
+
         /// <summary>A Notes document that keeps the last value of each item; a failing one cannot be saved.</summary>
         private class FakeDoc : Domino.NotesDocument
         {

@@ -3362,13 +3362,12 @@ namespace TORTEZA.NSFWriter
             {
                 Recurrence objRecurrenceObj;
                 objRecurrenceObj = p_objCal.RecurrenceObject as Recurrence;
-                // The repeat flags are set for every appointment, including those without a
-                // recurrence object.
-                CalDoc.AppendItemValue(CommonCalLiterals.Repeats, "1");
-                CalDoc.AppendItemValue(CommonCalLiterals.OrgRepeats, "1");
 
                 if (objRecurrenceObj != null)
                 {
+                    // The repeat flags are set only for an appointment with a recurrence object.
+                    CalDoc.AppendItemValue(CommonCalLiterals.Repeats, "1");
+                    CalDoc.AppendItemValue(CommonCalLiterals.OrgRepeats, "1");
                     switch (objRecurrenceObj.RecurrencePattern)
                     {
                         case RecType.Daily:
@@ -3430,17 +3429,17 @@ namespace TORTEZA.NSFWriter
                             }
                         case RecType.Monthly:
                             {
-                                // MonthNth writes "MP" with DayOfMonth. Every other monthly
-                                // subtype writes "MD" with Week_Day.
+                                // MonthNth (by weekday) writes "MP" with Week_Day. Every other
+                                // monthly subtype (by date) writes "MD" with DayOfMonth.
                                 if (objRecurrenceObj.MonthlyRecurrence.RecSubType == RecSubType.MonthNth)
                                 {
                                     CalDoc.AppendItemValue(CommonCalLiterals.RepeatUnit, "MP");
-                                    CalDoc.AppendItemValue(CommonCalLiterals.RepeatAdjust, objRecurrenceObj.MonthlyRecurrence.DayOfMonth);
+                                    CalDoc.AppendItemValue(CommonCalLiterals.RepeatAdjust, objRecurrenceObj.MonthlyRecurrence.Week_Day);
                                 }
                                 else
                                 {
                                     CalDoc.AppendItemValue(CommonCalLiterals.RepeatUnit, "MD");
-                                    CalDoc.AppendItemValue(CommonCalLiterals.RepeatAdjust, objRecurrenceObj.MonthlyRecurrence.Week_Day);
+                                    CalDoc.AppendItemValue(CommonCalLiterals.RepeatAdjust, objRecurrenceObj.MonthlyRecurrence.DayOfMonth);
                                 }
 
                                 if (string.IsNullOrEmpty(objRecurrenceObj.MonthlyRecurrence.RepeatforUnit))
