@@ -127,6 +127,24 @@ namespace Tests
             Assert.Contains("\\notes(1).txt'><font color='blue'><u>notes(1).txt</u>", l_strHtml);
         }
 
+        /// <summary>
+        /// A mail handed without its EML file has each attachment saved once beside the page.
+        /// </summary>
+        [Fact]
+        public void HtmlWriter_MailWithoutEml_SavesEachAttachmentOnce()
+        {
+            string l_strFolder = NewFolder();
+            Mail l_objMail = ReadMail(l_strFolder);
+            l_objMail.m_strEMLFilePath = null;
+            CreateParams l_objParams = new CreateParams();
+            l_objParams.objGenericMsgItem = l_objMail;
+            l_objParams.DestinationFolderPath = l_strFolder;
+            l_objParams.DestinationFileNameWithoutExtension = "report";
+            Assert.True(LoadHtmlWriter(l_strFolder).AddItem(null, l_objParams));
+
+            Assert.Equal(new[] { "notes.txt" }, Array.ConvertAll(Directory.GetFiles(Path.Combine(l_strFolder, "report")), Path.GetFileName));
+        }
+
         [Fact]
         public void HtmlWriterProgram_WritesHtmlBesideFile_MissingFileWritesNothing()
         {

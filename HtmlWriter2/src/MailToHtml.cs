@@ -86,6 +86,7 @@ namespace HtmlWriter2
                     TempPath = p_Params.TempStorageFolderPath + "(" + objRandom.Next().ToString() + ")";
                     p_Params.TempStorageFolderPath = null;
                     p_Params.TempStorageFolderPath = TempPath;
+                    Directory.CreateDirectory(TempPath);
                 }
 
                 if (!string.IsNullOrEmpty(EMLFilePath) && System.IO.File.Exists(EMLFilePath))
@@ -94,7 +95,7 @@ namespace HtmlWriter2
                 {
                     SaveAttachToTempFolder((TORTEZA.SysMessagingItems.Mail)p_Params.objGenericMsgItem, p_Params.TempStorageFolderPath, ref AttchList, p_Params);
                     GenerateHtmlFromMailObject(p_Params, out HtmlCreated);
-                    if (p_Params.pdfPageDetails == null)
+                    if (p_Params.pdfPageDetails == null && ExportType != "HTML")
                         SaveAllMailObjectAttachmentsToDest(p_Params, AttchList, SavedFilePath, p_diskFullInfo);
                 }
                 if (ExportType != "HTML")
