@@ -400,5 +400,27 @@ namespace Tests
                 Assert.True(header.Width >= header.PreferredWidth, "header " + header.Width + " px for " + header.PreferredWidth);
             }
         }
+
+        /// <summary>
+        /// With search highlighting, a contact whose attachments hold no contact photo shows the
+        /// default picture, not the photo of the contact shown before.
+        /// </summary>
+        [Fact]
+        public void DetailContactView_WithHighlightingAndNoPhoto_DropsThePreviousPhoto()
+        {
+            var view = new SysPreviewControls.UserControls.Contacts.DetailContactView();
+            var tokens = new System.Collections.Generic.Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]>
+            {
+                { "FullName", new[] { new SelriVel.UI.MailPreview.HighlightTokens { value = "Ann" } } }
+            };
+            var photo = new System.IO.MemoryStream();
+            new System.Drawing.Bitmap(7, 7).Save(photo, System.Drawing.Imaging.ImageFormat.Png);
+            view.AssignValues(new ContactItem { FullName = "Ann Photo", Attachments = new ArrayList { new Attachment { AttachmentContactPhoto = true, AsArray = photo.ToArray() } } }, tokens);
+            PictureBox picture = (PictureBox)view.Controls.Find("PBContactImage", true)[0];
+            Assert.Equal(7, picture.BackgroundImage.Width);
+
+            view.AssignValues(new ContactItem { FullName = "Ann Plain", Attachments = new ArrayList { new Attachment { FileName = "notes.txt", AsArray = new byte[] { 1 } } } }, tokens);
+            Assert.NotEqual(7, picture.BackgroundImage.Width);
+        }
     }
 }

@@ -1018,6 +1018,8 @@ namespace SysPreviewControls.UserControls.Contacts
                         {
                             if (_arrByteValues != null)
                                 PBContactImage.BackgroundImage = Image.FromStream(new MemoryStream(_arrByteValues));
+                            else
+                                PBContactImage.BackgroundImage = ContactImages.Images[0];
                         }
                         catch (Exception ex)
                         {
