@@ -275,5 +275,30 @@ namespace Tests
         {
             return typeof(Office365EWSWriter.Office365Engine).GetMethod(p_strMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(p_objEngine, p_objArgs);
         }
+
+        /// <summary>
+        /// A calendar folder under another calendar folder is added to the user's calendars: the
+        /// parent's id is a calendar's, which names no calendar group to add it under.
+        /// </summary>
+        [Fact]
+        public void O365Writer_CalendarUnderCalendar_IsAddedToTheUsersCalendars()
+        {
+            System.Collections.Generic.List<string> l_lstPosts = new System.Collections.Generic.List<string>();
+            Microsoft.Graph.GraphServiceClient l_objClient = new Microsoft.Graph.GraphServiceClient("https://graph.microsoft.com/v1.0", new Microsoft.Graph.DelegateAuthenticationProvider(r =>
+            {
+                if (r.Method == System.Net.Http.HttpMethod.Post) lock (l_lstPosts) l_lstPosts.Add(r.RequestUri.AbsolutePath);
+                return System.Threading.Tasks.Task.FromResult(0);
+            }));
+            Type l_objType = typeof(Office365EWSWriter.Office365EWSWriter);
+            Office365EWSWriter.Office365EWSWriter l_objWriter = (Office365EWSWriter.Office365EWSWriter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(l_objType);
+            System.Reflection.BindingFlags l_flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            l_objType.GetField("UserService", l_flags).SetValue(l_objWriter, l_objClient.Users["user@example.com"]);
+            l_objType.GetField("m_objFolderColl", l_flags).SetValue(l_objWriter, new System.Collections.Generic.Dictionary<string, Microsoft.Exchange.WebServices.Data.FolderId> { { @"\Calendar", new Microsoft.Exchange.WebServices.Data.FolderId("cal-1") } });
+
+            l_objWriter.AddFolder(new TORTEZA.SysMessagingItems.Folder { m_folderPath = @"Calendar\Trips", m_FolderType = TORTEZA.SysMessagingItems.FolderType.APPOINTMENT });
+
+            Assert.NotEmpty(l_lstPosts);
+            Assert.All(l_lstPosts, p => Assert.Equal("/v1.0/users/user@example.com/calendars", p));
+        }
     }
 }

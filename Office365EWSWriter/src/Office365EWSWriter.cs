@@ -547,10 +547,10 @@ namespace Office365EWSWriter
                                                         destCalendarFolder = Task.Run(() => UserService.Calendars.Request().AddAsync(sourceCalendarFolder)).Result;
                                                     else if (f_objfolderID != null)
                                                     {
-                                                        // With a parent id, the new calendar is added under
-                                                        // a calendar group that has that id, not under a
-                                                        // calendar.
-                                                        destCalendarFolder = UserService.CalendarGroups[((ServiceId)f_objfolderID).UniqueId].Calendars.Request().AddAsync(sourceCalendarFolder).Result;
+                                                        // Calendars have no nesting, and the parent id is a
+                                                        // calendar's, so a calendar with a parent is still
+                                                        // created among the user's calendars.
+                                                        destCalendarFolder = UserService.Calendars.Request().AddAsync(sourceCalendarFolder).Result;
                                                         f_objfolderID = null;
                                                     }
                                                 }
