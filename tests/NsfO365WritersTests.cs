@@ -39,27 +39,21 @@ namespace Tests
             Directory.CreateDirectory(l_strFolder);
             string l_strMail = Path.Combine(l_strFolder, "Box");
             File.WriteAllText(l_strFolder + @"\Box_Journal.nsf", "");
-            Type l_objType = typeof(TORTEZA.NSFWriter.NSFWriterFactory).Assembly.GetType("TORTEZA.NSFWriter.LN8_5Writer");
-            object l_objWriter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(l_objType);
-            System.Reflection.BindingFlags l_flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            l_objType.GetField("m_DestionationPath", l_flags).SetValue(l_objWriter, l_strMail);
-            l_objType.GetField("m_NSFFile", l_flags).SetValue(l_objWriter, "Box");
-            System.Reflection.FieldInfo l_objSession = l_objType.GetField("m_LotusNotesSession", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
             FakeNotes l_objNotes = new FakeNotes();
-            l_objSession.SetValue(null, l_objNotes);
+            object l_objWriter = NsfWriter(l_strMail, l_objNotes);
             try
             {
-                l_objType.GetMethod("createJournalNSF", l_flags).Invoke(l_objWriter, new object[] { true });
+                NsfCall(l_objWriter, "createJournalNSF", true);
             }
             finally
             {
-                l_objSession.SetValue(null, null);
+                NsfWriter(null, null);
                 File.Delete(l_strFolder + @"\Box_Journal.nsf");
                 Directory.Delete(l_strFolder, true);
             }
 
             Assert.Equal(l_strFolder + @"\Box_Journal(1).nsf", l_objNotes.CopiedTo);
-            Assert.Equal(l_strMail, l_objType.GetField("m_DestionationPath", l_flags).GetValue(l_objWriter));
+            Assert.Equal(l_strMail, l_objWriter.GetType().GetField("m_DestionationPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(l_objWriter));
         }
 
         /// <summary>
